@@ -1,0 +1,77 @@
+using System.Net;
+using System.IO;
+using XDR;
+using XDR.Translator;
+
+/// <summary>
+/// Message XXP_TELRERO_V30_8_HatcheryInfoToS.
+/// </summary>
+public sealed class XXP_TELRERO_V30_8_HatcheryInfoToS : IMessage
+{
+    /*
+    [long][userNo]
+    */
+    public const int nMsgID = 142023338;
+    /// <summary>
+    /// When true, the message is nested and the ID header is skipped.
+    /// </summary>
+    private bool bSubMessageFlag;
+    public long userNo;
+
+    public XXP_TELRERO_V30_8_HatcheryInfoToS()
+    {
+        this.bSubMessageFlag = false;
+    }
+
+    public override int GetID()
+    {
+        return nMsgID;
+    }
+
+    public override string GetName()
+    {
+        return "XXP_TELRERO_V30_8_HatcheryInfoToS";
+    }
+
+    /// <summary>
+    /// The optional 4-byte ID plus userNo, matching what Save writes.
+    /// </summary>
+    public override int GetLength()
+    {
+        int size = 0;
+        if (!bSubMessageFlag) size += Serializer.GetIntLength(nMsgID);
+        size += Serializer.GetLongLength(userNo); // userNo
+        return size;
+    }
+
+    public override void Save(BinaryWriter stream)
+    {
+        // The ID is sent big-endian so the reader's NetworkToHostOrder gives back the same number.
+        if (!bSubMessageFlag) stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
+        Serializer.SaveLong(stream,userNo); // userNo
+    }
+
+    public override void Load(BinaryReader stream)
+    {
+        if (!bSubMessageFlag)
+        {
+            int nMsgIDRead = IPAddress.NetworkToHostOrder(stream.ReadInt32());
+            // A wrong ID throws before userNo is read or changed.
+            if (nMsgIDRead != nMsgID)
+            {
+                throw new XDRException("XXP_TELRERO_V30_8_HatcheryInfoToS.Load() - Invalid message identifier");
+            }
+        }
+        userNo = Serializer.LoadLong(stream); // userNo
+    }
+
+    public override void SetSubMessageFlag(bool bSubMessageFlag)
+    {
+        this.bSubMessageFlag = bSubMessageFlag;
+    }
+
+    public override bool GetSubMessageFlag()
+    {
+        return this.bSubMessageFlag;
+    }
+}

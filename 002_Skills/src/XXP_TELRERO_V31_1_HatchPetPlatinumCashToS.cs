@@ -1,0 +1,67 @@
+using System.IO;
+using System.Net;
+using XDR;
+using XDR.Translator;
+
+/// <summary>
+/// Request to hatch a platinum pet paid with cash; carries only the user number.
+/// </summary>
+public sealed class XXP_TELRERO_V31_1_HatchPetPlatinumCashToS : IMessage
+{
+    public const int nMsgID = 179125050;
+    private bool bSubMessageFlag = false;
+    public long userNo = 0;
+
+    public XXP_TELRERO_V31_1_HatchPetPlatinumCashToS()
+    {
+        this.bSubMessageFlag = false;
+    }
+    public override int GetID()
+    {
+        return nMsgID;
+    }
+    public override string GetName()
+    {
+        return "XXP_TELRERO_V31_1_HatchPetPlatinumCashToS";
+    }
+    public override int GetLength()
+    {
+        int nSize = 0;
+        if (!bSubMessageFlag)
+        {
+            // Counted only when not nested, keeping length equal to bytes written.
+            nSize += Serializer.GetIntLength(nMsgID);
+        }
+        nSize += Serializer.GetLongLength(userNo);
+        return nSize;
+    }
+    public override void Save(BinaryWriter stream) 
+    {
+        if (!bSubMessageFlag)
+        {
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
+        }
+        Serializer.SaveLong(stream, userNo);
+    }
+    public override void Load(BinaryReader stream) 
+    {
+        if (!bSubMessageFlag)
+        {
+            int nMsgID = IPAddress.NetworkToHostOrder(stream.ReadInt32());
+            // Throws on an identifier belonging to another message instead of reading userNo.
+            if (nMsgID != XXP_TELRERO_V31_1_HatchPetPlatinumCashToS.nMsgID)
+            {
+                throw new XDRException("XXP_TELRERO_V31_1_HatchPetPlatinumCashToS.Load() - Invalid message identifier");
+            }
+        }
+        userNo = Serializer.LoadLong(stream);
+    }
+    public override void SetSubMessageFlag(bool bSubMessageFlag) 
+    {
+        this.bSubMessageFlag = bSubMessageFlag;
+    }
+    public override bool GetSubMessageFlag() 
+    {
+        return bSubMessageFlag;
+    }
+}

@@ -1,0 +1,68 @@
+using System.IO;
+using System.Net;
+using XDR;
+using XDR.Translator;
+
+/// <summary>
+/// Request to hatch a silver pet paid with cash; it carries only the user number.
+/// </summary>
+public sealed class XXP_TELRERO_V31_1_HatchPetSilverCashToS : IMessage
+{
+    public const int nMsgID = 24672666;
+    private bool bSubMessageFlag = false;
+    public long userNo = 0;
+
+    public XXP_TELRERO_V31_1_HatchPetSilverCashToS()
+    {
+        this.bSubMessageFlag = false;
+    }
+    public override int GetID()
+    {
+        return nMsgID;
+    }
+    public override string GetName()
+    {
+        return "XXP_TELRERO_V31_1_HatchPetSilverCashToS";
+    }
+    public override int GetLength()
+    {
+        int nSize = 0;
+        if (!bSubMessageFlag)
+        {
+            // The identifier is counted only when it is written, so nesting changes the size.
+            nSize += Serializer.GetIntLength(nMsgID);
+        }
+        nSize += Serializer.GetLongLength(userNo);
+        return nSize;
+    }
+    public override void Save(BinaryWriter stream) 
+    {
+        if (!bSubMessageFlag)
+        {
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
+        }
+        Serializer.SaveLong(stream, userNo);
+    }
+    public override void Load(BinaryReader stream) 
+    {
+        if (!bSubMessageFlag)
+        {
+            int nMsgID = IPAddress.NetworkToHostOrder(stream.ReadInt32());
+            // A mismatched identifier raises XDRException rather than reading userNo from the
+            // wrong message.
+            if (nMsgID != XXP_TELRERO_V31_1_HatchPetSilverCashToS.nMsgID)
+            {
+                throw new XDRException("XXP_TELRERO_V31_1_HatchPetSilverCashToS.Load() - Invalid message identifier");
+            }
+        }
+        userNo = Serializer.LoadLong(stream);
+    }
+    public override void SetSubMessageFlag(bool bSubMessageFlag) 
+    {
+        this.bSubMessageFlag = bSubMessageFlag;
+    }
+    public override bool GetSubMessageFlag() 
+    {
+        return bSubMessageFlag;
+    }
+}

@@ -1,0 +1,64 @@
+using System.IO;
+using XDR;
+
+/// <summary>
+/// Server message carrying one signed byte, newYearRewardPocket, after the optional identifier
+/// header. Its value must lie between -128 and 127.
+/// </summary>
+public sealed class XXP_TELRERO_V9_7_RewardNewYearPocketToC : XDR.IMessage
+{
+	public const int nMsgID = 255591034;
+	private bool bSubMessageFlag;
+	public sbyte newYearRewardPocket;
+	public XXP_TELRERO_V9_7_RewardNewYearPocketToC()
+	{
+		this.bSubMessageFlag = false;
+	}
+	public override int GetID()
+	{
+		return 255591034;
+	}
+	public override string GetName()
+	{
+		return "XXP_TELRERO_V9_7_RewardNewYearPocketToC";
+	}
+	public override int GetLength()
+	{
+		int num = 0;
+		if (!this.bSubMessageFlag)
+		{
+			num += XDR.Translator.Serializer.GetIntLength(255591034);
+		}
+		return num + XDR.Translator.Serializer.GetSByteLength(this.newYearRewardPocket);
+	}
+	public override void Save(BinaryWriter stream)
+	{
+		if (!this.bSubMessageFlag)
+		{
+			// Big-endian so the identifier check in Load matches on any host.
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(255591034));
+		}
+		XDR.Translator.Serializer.SaveSByte(stream, this.newYearRewardPocket);
+	}
+	public override void Load(BinaryReader stream)
+	{
+		if (!this.bSubMessageFlag)
+		{
+			int i = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
+			// A wrong identifier throws and leaves newYearRewardPocket unchanged.
+			if (i != 255591034)
+			{
+				throw new XDR.XDRException("XXP_TELRERO_V9_7_RewardNewYearPocketToC.Load() - Invalid message identifier");
+			}
+		}
+		this.newYearRewardPocket = XDR.Translator.Serializer.LoadSByte(stream);
+	}
+	public override void SetSubMessageFlag(bool bSubMessageFlag)
+	{
+		this.bSubMessageFlag = bSubMessageFlag;
+	}
+	public override bool GetSubMessageFlag()
+	{
+		return this.bSubMessageFlag;
+	}
+}
