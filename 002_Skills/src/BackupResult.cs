@@ -13,7 +13,7 @@ public class BackupResult : MonoBehaviour
     /// </summary>
     void Start() 
     {
-		XXP_LINEPANGPANG_V20_RestoreSinglePlayResultToS testData = new XXP_LINEPANGPANG_V20_RestoreSinglePlayResultToS();
+		XXP_TELRERO_V20_RestoreSinglePlayResultToS testData = new XXP_TELRERO_V20_RestoreSinglePlayResultToS();
 
 		testData.userNo = 1;
 		testData.gameSeq = 2;
@@ -28,8 +28,8 @@ public class BackupResult : MonoBehaviour
 
 		Scoreboard._WriteFile("LeagueResult", testData);
 
-		XXP_LINEPANGPANG_V20_RestoreSinglePlayResultToS restoreData; 
-		Scoreboard._LoadFile<XXP_LINEPANGPANG_V20_RestoreSinglePlayResultToS>("LeagueResult", out restoreData);
+		XXP_TELRERO_V20_RestoreSinglePlayResultToS restoreData; 
+		Scoreboard._LoadFile<XXP_TELRERO_V20_RestoreSinglePlayResultToS>("LeagueResult", out restoreData);
 
 		Debug.Log("result = " + Test(testData, restoreData));
     }

@@ -9,7 +9,7 @@ public class BingoShop : MonoBehaviour
     /// <summary>
     /// Rebuilds the list from scratch on every reply, so repeated replies never duplicate items.
     /// </summary>
-    public void InitBingoTicketShop(XXP_TELRERO_V29_9_BingoTicketShopToC msg)
+    public void InitBingoTicketShop(XXP_LINEPANGPANG_V29_9_BingoTicketShopToC msg)
     {
         Logger.Log("InitBingoTicketShop");
         _ownTickets.Text = msg.ticket.ToString();

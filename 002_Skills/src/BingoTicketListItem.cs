@@ -33,7 +33,7 @@ public class BingoTicketListItem : ShopListItem
 		CaramelBehaviour.ShowOkayDialog(message, 
 			delegate() {
                 Scoreboard.instance.Relay(
-                    CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V29_9_BuyBingoTicketInShopToS), "userNo", (long)Caramel.instance.user._number, "code", itemCode));
+                    CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V29_9_BuyBingoTicketInShopToS), "userNo", (long)Caramel.instance.user._number, "code", itemCode));
             }, 
 			null);
 	}

@@ -63,7 +63,7 @@ public class BlockCollectionEventManager : CaramelBehaviour {
 	/// Shows the panel for eventType and fills it from msg. An unknown type still records
 	/// _eventType and hides every panel, which leaves nothing on screen.
 	/// </summary>
-	public void ActivateEvent(int eventType, XXP_TELRERO_V31_9_BlockCollectionEventMainToC msg) {
+	public void ActivateEvent(int eventType, XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC msg) {
 		this._eventType = eventType;
 		// Hiding runs before the chosen panel is activated. Activating first would then switch the
 		// chosen panel straight back off.

@@ -65,7 +65,7 @@ public class BonusCoupon : MonoBehaviour {
 		BuyItem(_itemCode2, price);
 	}
 
-	private void InitBonusCoupon(uint remainSec, int titleType, int rewardType, int rewardParam, XXP_TELRERO_V21_CouponProductInfo[] product
+	private void InitBonusCoupon(uint remainSec, int titleType, int rewardType, int rewardParam, XXP_LINEPANGPANG_V21_CouponProductInfo[] product
 	                             ){
 		// Shows days and hours when at least a day is left, otherwise hours and minutes, and drops
 		// leftover seconds. For example, 90061 seconds gives 1 day 1 hour, and 3700 seconds gives
@@ -105,8 +105,8 @@ public class BonusCoupon : MonoBehaviour {
 		}
 	}
 
-	public void InitBonusCoupon(XXP_TELRERO_V21_PopupCouponToC msg){
-		Logger.Log("XXP_TELRERO_V21_PopupCouponToC");
+	public void InitBonusCoupon(XXP_LINEPANGPANG_V21_PopupCouponToC msg){
+		Logger.Log("XXP_LINEPANGPANG_V21_PopupCouponToC");
 		InitBonusCoupon(msg.remainSec, msg.titleType, msg.rewardType, msg.rewardParam, msg.product);
 	}
 

@@ -50,7 +50,7 @@ public class BrownLuvConyEventMain : CaramelBehaviour
 public
 	void
 	InitBrownLuvConyEventMain(
-		XXP_LINEPANGPANG_V31_BrownLuvConyEventMainToC	msg
+		XXP_TELRERO_V31_BrownLuvConyEventMainToC	msg
 	)
 {
 

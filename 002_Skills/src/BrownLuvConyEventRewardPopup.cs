@@ -7,7 +7,7 @@ public class BrownLuvConyEventRewardPopup : MonoBehaviour
 	public SpriteText _desc;
 	public SpriteText _desc_shadow;
 
-	public	void	ShowPopup( XXP_LINEPANGPANG_V31_BrownLuvConyEventRewardToC msg )
+	public	void	ShowPopup( XXP_TELRERO_V31_BrownLuvConyEventRewardToC msg )
 	{
 		Logger.Log( "BrownLuvConyEventRewardPopup");
 		// Detaches the popup from its parent before it is handed to the notification queue.

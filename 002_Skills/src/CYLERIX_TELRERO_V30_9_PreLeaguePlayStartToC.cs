@@ -21,7 +21,7 @@ public sealed class CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC : IMessage {
 	public long startDate;
 	public byte lv;
 	public bool enableRareItem;
-	public List<CYLERIX_TELRERO_V7_RareItemInfo> rareItemInfo = new List<CYLERIX_TELRERO_V7_RareItemInfo>();
+	public List<XXP_TELRERO_V7_RareItemInfo> rareItemInfo = new List<XXP_TELRERO_V7_RareItemInfo>();
 
 	public CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC() {
 		bSubMessageFlag = false;
@@ -102,7 +102,7 @@ public sealed class CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC : IMessage {
 		rareItemInfo.Clear();
 		int rareItemInfoLen = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 		for (int i=0 ; i<rareItemInfoLen; i++) {
-			CYLERIX_TELRERO_V7_RareItemInfo o = new CYLERIX_TELRERO_V7_RareItemInfo();
+			XXP_TELRERO_V7_RareItemInfo o = new XXP_TELRERO_V7_RareItemInfo();
 			Serializer.LoadMessage(stream, o);
 			rareItemInfo.Add(o);
 		}	// for

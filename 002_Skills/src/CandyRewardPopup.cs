@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class CandyRewardPopup : PackedSprite
 {
-	public void ShowPopup(XXP_TELRERO_V30_2_RewardWhiteDayCandyEventToC msg)
+	public void ShowPopup(XXP_LINEPANGPANG_V30_2_RewardWhiteDayCandyEventToC msg)
 	{
 		Logger.Log("BrownVsChampion");
 

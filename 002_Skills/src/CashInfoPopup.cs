@@ -11,7 +11,7 @@ public class CashInfoPopup : UnityEngine.MonoBehaviour {
     private SpriteText _chargeKey;
     public SpriteText _freeCash;
     public SpriteText _chargeCash;
-    public void OnCashInfoPopupInit(XXP_LINEPANGPANG_V41_0_CashInfoToC msg) {
+    public void OnCashInfoPopupInit(XXP_TELRERO_V41_0_CashInfoToC msg) {
         _freeCash.Text = msg.freeCash.ToString();
         _chargeCash.Text = msg.cash.ToString();
         _freeKey.Text = msg.freeKey.ToString();

@@ -55,7 +55,7 @@ public class CherryBlossomEvent : CaramelBehaviour {
 		ResetItemEventType();
 	}
 
-	public void EventMainInit(XXP_TELRERO_V31_9_BlockCollectionEventMainToC msg) {
+	public void EventMainInit(XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC msg) {
 
 		// 이벤트 기간은 DB에서 받은 정보로 설정
 		if (msg.isExchangeDay) {

@@ -54,7 +54,7 @@ public class ChristMasEvent : CaramelBehaviour
         }
     }
 
-    public void ChristmasMainInit( XXP_LINEPANGPANG_V9_6_XMasEventMainToC msg )
+    public void ChristmasMainInit( XXP_TELRERO_V9_6_XMasEventMainToC msg )
     {
         _eventDay.Text = string.Format("{0:D2}/{1:D2} ~ {2:D2}/{3:D2}", msg.startMon, msg.startDay, msg.endMon, msg.endDay);
         BellCount = (int)msg.bellCount;
@@ -146,7 +146,7 @@ public class ChristMasEvent : CaramelBehaviour
             return;
         }
 
-        LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V9_5_EnterFirstAnniversaryEventToS)
+        LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V9_5_EnterFirstAnniversaryEventToS)
             , "userNo", (long)caramel.user._number));
     }
 }

@@ -61,7 +61,7 @@ public class ChristMasFrame : MonoBehaviour {
             return;
         }
 
-        CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V9_6_XMasRewardToS),
+        CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V9_6_XMasRewardToS),
             "userNo", (long)Caramel.instance.user._number,
             "rewardIndex", (uint)rewardIndex));
     }

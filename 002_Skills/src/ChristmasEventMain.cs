@@ -29,7 +29,7 @@ public class ChristmasEventMain : CaramelBehaviour {
 	public GameObject linedeco6;
 	public GameObject linedeco7;
 
-	public void InitChristMasEvent(XXP_TELRERO_V30_ValentineDayEventMainToC msg)
+	public void InitChristMasEvent(XXP_LINEPANGPANG_V30_ValentineDayEventMainToC msg)
 	{
 		_eventDay.Text = string.Format("{0:D2}/{1:D2} ~ {2:D2}/{3:D2}", msg.startMon, msg.startDay, msg.endMon, msg.endDay);
 		_currentProgressText.Text = _currentProgressText_shadow.Text = string.Format("[#ffffff]{0:N0} [#ffed23]/ {1:N0}", msg.curPoint, msg.goalPoint);

@@ -9,7 +9,7 @@ public class ChristmasEventRewardPopup : MonoBehaviour {
 	/// Queues the popup as a notification at 30 units in front of the main camera and hides it
 	/// until the controller shows it.
 	/// </summary>
-	public void ShowPopup(XXP_TELRERO_V30_ValentineDayEventRewardToC msg)
+	public void ShowPopup(XXP_LINEPANGPANG_V30_ValentineDayEventRewardToC msg)
 	{
 		Logger.Log("ChristmasEventRewardPopup");
 

@@ -74,7 +74,7 @@ public class ChristmasItemPackageTicket : MonoBehaviour
 			CaramelBehaviour.ShowOkayDialog(alert, () => 
 			{			
 				CaramelBehaviour.LobbyRelay(
-					CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V29_7_BuyXMasPackageToS),
+					CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V29_7_BuyXMasPackageToS),
 						"userNo", (long)Caramel.instance.user._number,
 						"packageNo", (byte)itemPackageType));
 				// Buttons lock only after OK is pressed, not while the prompt is open.
@@ -118,7 +118,7 @@ public class ChristmasItemPackageTicket : MonoBehaviour
 		}
 	}
 
-	public void ShowInitPackageIcket(XXP_LINEPANGPANG_V29_7_XMasPackageEventMainToC msg)
+	public void ShowInitPackageIcket(XXP_TELRERO_V29_7_XMasPackageEventMainToC msg)
 	{
 		Logger.Log.Invoke("ShowInitPackageIcket");
 

@@ -82,7 +82,7 @@ public class CouponInOutPutPopup : CaramelBehaviour
 		// Clears the waiting flag after 5 seconds if no reply arrives; CancelWait also stops this
 		// timer when it is called earlier.
 		this.Invoke (CancelWait, 5);
-		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V22_RegisterCouponToS), "userNo", (long)caramel.user._number, "couponSn", _keyboardText));
+		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V22_RegisterCouponToS), "userNo", (long)caramel.user._number, "couponSn", _keyboardText));
 	}
 	
 	public void CancelWait()
@@ -195,7 +195,7 @@ public class CouponInOutPutPopup : CaramelBehaviour
 		CaramelBehaviour.AdjustPosition(transform, 31);
 	}
 		
-	public void SetCouponReward(XXP_TELRERO_V22_RegisterCouponToC msg)
+	public void SetCouponReward(XXP_LINEPANGPANG_V22_RegisterCouponToC msg)
 	{
 		_popupType = 1;
 		_couponInput.SetActive(false);

@@ -9,7 +9,7 @@ public class CrossPromotionRewardPopup : MonoBehaviour {
 	/// Same queueing as the other reward popups: placed in front of the camera, hidden, then pushed
 	/// to the notification controller.
 	/// </summary>
-	public void ShowPopup(XXP_TELRERO_V31_8_LineGameCrossPromotionCompleteNoticeToC msg)
+	public void ShowPopup(XXP_LINEPANGPANG_V31_8_LineGameCrossPromotionCompleteNoticeToC msg)
 	{
 		Logger.Log("XXP_TELRERO_V31_BrownLuvConyEventRewardToC");
 

@@ -101,7 +101,7 @@ public class DailyLeagueLastLeagueRanking : MonoBehaviour
 	void Request(int offset)
 	{
 		CaramelBehaviour.LobbyRelay(new XDR.IMessage[]{
-			CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_LastLeagueRankingToS),
+			CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V41_0_LastLeagueRankingToS),
 			                             "userNo", (long)Caramel.instance.user._number, "rankingOffset", offset)
 		});
 		
@@ -165,7 +165,7 @@ public class DailyLeagueLastLeagueRanking : MonoBehaviour
 		btn.SetValueChangedDelegate(OnDownwardItemRequested);
 	}
 
-	public void SetRankingList(XXP_LINEPANGPANG_V41_0_LastLeagueRankingToC msg)
+	public void SetRankingList(XXP_TELRERO_V41_0_LastLeagueRankingToC msg)
 	{
 		bool foundMyRanking = false;
 
@@ -212,7 +212,7 @@ public class DailyLeagueLastLeagueRanking : MonoBehaviour
 		
 		int position = 0;
 
-		foreach(XXP_LINEPANGPANG_V41_0_LeagueRankingInfo info in msg.leagueRankingList)
+		foreach(XXP_TELRERO_V41_0_LeagueRankingInfo info in msg.leagueRankingList)
 		{
 			LeagueRankingItem item = _list.CreateItem(_item.gameObject) as LeagueRankingItem;
 			

@@ -80,9 +80,9 @@ public class DailyMissionControl : CaramelBehaviour
 	/// Reply to a single day's mission request; on a nonzero error code the dialog is shown and the
 	/// current display is left unchanged.
 	/// </summary>
-	public void OnDailyMissionInfo(XXP_TELRERO_V24_WeeklyMissionInfoToC msg)
+	public void OnDailyMissionInfo(XXP_LINEPANGPANG_V24_WeeklyMissionInfoToC msg)
 	{
-		Logger.Log ("XXP_TELRERO_V24_WeeklyMissionInfoToC");
+		Logger.Log ("XXP_LINEPANGPANG_V24_WeeklyMissionInfoToC");
 		if (msg.errCode != 0)
 		{
 			CaramelBehaviour.ShowErrorDialog(msg.errCode);
@@ -95,9 +95,9 @@ public class DailyMissionControl : CaramelBehaviour
     /// The loading view stays up when the main reply carries an error, since the switch to the
     /// mission view happens only after the error check.
     /// </summary>
-    public void OnDailyMissionMain(XXP_TELRERO_V24_WeeklyMissionMainToC msg)
+    public void OnDailyMissionMain(XXP_LINEPANGPANG_V24_WeeklyMissionMainToC msg)
     {
-        Logger.Log("XXP_TELRERO_V24_WeeklyMissionMainToC");
+        Logger.Log("XXP_LINEPANGPANG_V24_WeeklyMissionMainToC");
         if (msg.errCode != 0)
         {
             CaramelBehaviour.ShowErrorDialog(msg.errCode);

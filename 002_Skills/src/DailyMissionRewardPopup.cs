@@ -42,7 +42,7 @@ public class DailyMissionRewardPopup : CaramelBehaviour
         _starPosition.transform.localPosition = _startPos;
     }
 
-    public void ShowCompletePopup(XXP_TELRERO_V24_MissionCompleteToC msg)
+    public void ShowCompletePopup(XXP_LINEPANGPANG_V24_MissionCompleteToC msg)
     {
         // Detached from its parent so the notification queue can place it in front of the main
         // camera, 30 units along z.

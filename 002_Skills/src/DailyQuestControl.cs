@@ -71,7 +71,7 @@ public class DailyQuestControl : CaramelBehaviour {
         }
 		LobbyRelay(
 			CaramelBehaviour.MakeMessage(
-                typeof(XXP_LINEPANGPANG_V8_2_DailyMissionMainToS),
+                typeof(XXP_TELRERO_V8_2_DailyMissionMainToS),
 				"userNo", (long)caramel.user._number
 			)
 		);
@@ -98,7 +98,7 @@ public class DailyQuestControl : CaramelBehaviour {
 		}
     }
 
-	void InitDailyQuestMain( XXP_LINEPANGPANG_V8_2_DailyMissionMainToC toc ) {
+	void InitDailyQuestMain( XXP_TELRERO_V8_2_DailyMissionMainToC toc ) {
 		SetTextThisWeek( toc.startMonth, toc.startDay, toc.endMonth, toc.endDay );
 		_today = toc.todayOfWeek;
 		_selectDay = (eDailyQuest)_today;
@@ -420,7 +420,7 @@ public class DailyQuestControl : CaramelBehaviour {
                 }
 				LobbyRelay(
 					CaramelBehaviour.MakeMessage(
-                        typeof( XXP_LINEPANGPANG_V9_4_DailyMissionRewardToS ),
+                        typeof( XXP_TELRERO_V9_4_DailyMissionRewardToS ),
 						"userNo", (long)caramel.user._number
 						, "dayOfWeek", (byte)_selectDay
 					)
@@ -434,7 +434,7 @@ public class DailyQuestControl : CaramelBehaviour {
 		CaramelBehaviour.controller.LaunchWeb( string.Empty, StringValues.InfoDailyQuest );
 	}
 
-	public void OnDailyMissionMain( XXP_LINEPANGPANG_V8_2_DailyMissionMainToC temp ) {
+	public void OnDailyMissionMain( XXP_TELRERO_V8_2_DailyMissionMainToC temp ) {
 		_loading.SetActive( false );
 		_contents.SetActive( true );
 		InitDailyQuestMain( temp );
@@ -443,7 +443,7 @@ public class DailyQuestControl : CaramelBehaviour {
 	/// <summary>
 	/// The first reply for a day is cached; a later one is shown but does not replace it.
 	/// </summary>
-	public void OnDailyMission( XXP_LINEPANGPANG_V6_DailyMissionToC temp ) {
+	public void OnDailyMission( XXP_TELRERO_V6_DailyMissionToC temp ) {
 		if ( null == _dailyMission[ (int)_selectDay ] ) {
 			_dailyMission[ (int)_selectDay ] = temp.dailyMission;
 		}
@@ -455,7 +455,7 @@ public class DailyQuestControl : CaramelBehaviour {
 		_btnReCeive.SetControlState( UIButton.CONTROL_STATE.NORMAL );
 	}
 
-	public void OnDailyMissionReward( XXP_LINEPANGPANG_V9_4_DailyMissionRewardToC toc ) {
+	public void OnDailyMissionReward( XXP_TELRERO_V9_4_DailyMissionRewardToC toc ) {
 		// Cancel the pending timer so it does not fire again after the direct call below.
 		if ( IsInvoking( "EnableReceiveButton" ) ) {
 			CancelInvoke( "EnableReceiveButton" );

@@ -184,6 +184,6 @@ public class DayOfMission : CaramelBehaviour
         {
             CaramelBehaviour.RetryConnect();
         }
-        CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V24_WeeklyMissionInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number, "dayOfWeek", (sbyte)_thisDayOfWeek));
+        CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V24_WeeklyMissionInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number, "dayOfWeek", (sbyte)_thisDayOfWeek));
     }
 }

@@ -12,7 +12,7 @@ public class DeleteCandyEventPopup : MonoBehaviour
 	
 	public GameObject _checked;
 
-	public void CandyEventMain(XXP_TELRERO_V30_2_WhiteDayCandyEventMainToC msg)
+	public void CandyEventMain(XXP_LINEPANGPANG_V30_2_WhiteDayCandyEventMainToC msg)
 	{	
 		_eventDay.Text = string.Format("{0:D2}/{1:D2} ~ {2:D2}/{3:D2}", msg.startMon,msg.startDay, msg.endMon, msg.endDay);
 		_goalCandy.Text = msg.goalPoint.ToString("N0");

@@ -37,7 +37,7 @@ public class FairyTaleMinimonEvent : CaramelBehaviour
 	/// </summary>
 	private FairyTaleMinimonEventState[] _eventState = new FairyTaleMinimonEventState[5];
 
-	public void OnFairyTaleMinimonEventMain(XXP_LINEPANGPANG_V31_1_FairyTaleMinimonEventMainToC msg)
+	public void OnFairyTaleMinimonEventMain(XXP_TELRERO_V31_1_FairyTaleMinimonEventMainToC msg)
 	{
 		object[] formatParamList = new object[0];
 		Logger.Log(String.Format("OnFairyTaleMinimonEventMain", formatParamList));
@@ -131,7 +131,7 @@ public class FairyTaleMinimonEvent : CaramelBehaviour
 		}
 		LpLobbyControl.instance.OnHatchWhiteDay(true);
 		// Lobby state switches to the hatchery before its info is requested.
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V30_8_HatcheryInfoToS), "userNo", (long)caramel.user._number));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V30_8_HatcheryInfoToS), "userNo", (long)caramel.user._number));
 	}
 
 	private void OnReceiveButtonCommon(int rewardIndex)
@@ -146,10 +146,10 @@ public class FairyTaleMinimonEvent : CaramelBehaviour
 			return;
 		}
 		// rewardIndex is sent as sbyte, which holds the 0–4 slot range.
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToS), "userNo", (long)caramel.user._number, "rewardIndex", (sbyte)rewardIndex));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToS), "userNo", (long)caramel.user._number, "rewardIndex", (sbyte)rewardIndex));
 	}
 
-	public void OnRewardFairyTaleMinimonEvent(XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToC msg)
+	public void OnRewardFairyTaleMinimonEvent(XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC msg)
 	{
 		object[] formatParamList = new object[1] { msg.rewardType };
 		Logger.Log(String.Format("OnRewardWhiteDayMinimon rewardType : " + formatParamList[0] + "", formatParamList));
@@ -178,7 +178,7 @@ public class FairyTaleMinimonEvent : CaramelBehaviour
 		}
 		// Asks for the main event info again so the slots can be redrawn with the newly claimed
 		// state.
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V31_1_FairyTaleMinimonEventMainToS), "userNo", (long)caramel.user._number));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V31_1_FairyTaleMinimonEventMainToS), "userNo", (long)caramel.user._number));
 	}
 
 	/// <summary>

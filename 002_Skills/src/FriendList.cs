@@ -124,7 +124,7 @@ public class FriendList : MonoBehaviour
         ShowBrownLoading(true);
     }
 
-    public void OnGiftRubyFriendList(XXP_TELRERO_V24_CashGiftFriendListToC msg)
+    public void OnGiftRubyFriendList(XXP_LINEPANGPANG_V24_CashGiftFriendListToC msg)
     {
         ShowBrownLoading(false);
 
@@ -157,7 +157,7 @@ public class FriendList : MonoBehaviour
     }
 
 	// 친구 초대
-	public void OnInviteFriends(XXP_TELRERO_FriendListToC msg)
+	public void OnInviteFriends(XXP_LINEPANGPANG_FriendListToC msg)
     {
         ShowBrownLoading(false);
 
@@ -186,7 +186,7 @@ public class FriendList : MonoBehaviour
         }
     }
 
-    public void OnRequestHP(XXP_TELRERO_FriendListToC msg)
+    public void OnRequestHP(XXP_LINEPANGPANG_FriendListToC msg)
     {
         ShowBrownLoading(false);
 

@@ -79,7 +79,7 @@ public class FriendListItem : UIListItemContainer
         // Sends this row's list position as friendIndex along with the friend's user number.
         CaramelBehaviour.LobbyRelay(new XDR.IMessage[]{
             CaramelBehaviour.MakeMessage
-            (typeof(XXP_TELRERO_V9_3_InviteFriendToS), "userNo", (long)Caramel.instance.user._number,
+            (typeof(XXP_LINEPANGPANG_V9_3_InviteFriendToS), "userNo", (long)Caramel.instance.user._number,
                                                           "friendUserNo", _userNo, "friendIndex", (uint)Index)
         });
     }
@@ -114,7 +114,7 @@ public class FriendListItem : UIListItemContainer
 
         CaramelBehaviour.LobbyRelay(new XDR.IMessage[]{
             CaramelBehaviour.MakeMessage
-            (typeof(XXP_TELRERO_V9_ReqHPFriendToS), "userNo", (long)Caramel.instance.user._number,
+            (typeof(XXP_LINEPANGPANG_V9_ReqHPFriendToS), "userNo", (long)Caramel.instance.user._number,
                                                       "friendUserNo", _userNo, "friendIndex", Index)
         });
     }

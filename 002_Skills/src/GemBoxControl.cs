@@ -200,7 +200,7 @@ public class GemBoxControl : CaramelBehaviour
 			return;
 		}
 		
-		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V57_0_TreasureChestRateToS),
+		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V57_0_TreasureChestRateToS),
 		                       "userNo", (long)caramel.user._number));
 	}
 

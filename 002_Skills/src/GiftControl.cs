@@ -31,7 +31,7 @@ public class GiftControl : CaramelBehaviour {
 		Debug.LogWarning("itemcount = " + cashShopList.saleCashItemList.Count);
 		// Static, so the name is shared by every list item.
 		RubyListItem._userName = _friendName;		
-		foreach(XXP_TELRERO_CashItemInfo cashItemInfo in cashShopList.saleCashItemList) {
+		foreach(XXP_LINEPANGPANG_CashItemInfo cashItemInfo in cashShopList.saleCashItemList) {
 		    RubyListItem shopItem = _shopList.CreateItem(_rubyItem.gameObject) as RubyListItem;
 			shopItem.sendGift = false;
 			shopItem.itemCode = cashItemInfo.itemCode;

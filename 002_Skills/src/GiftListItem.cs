@@ -119,7 +119,7 @@ public class GiftListItem : UIListItemContainer
 	/// Stores only the ids and reward data that the accept handler sends back. It sets no text, so
 	/// a SetInfo method that writes the labels must also run.
 	/// </summary>
-	public void SetInfoCommon(XXP_TELRERO_V24_GiftMailInfo info)
+	public void SetInfoCommon(XXP_LINEPANGPANG_V24_GiftMailInfo info)
 	{
 		this._mailType = (GiftMailTitleType)info.titleType;
 		this._mailRewardType = (GiftMailRewardType)info.rewardType;
@@ -133,7 +133,7 @@ public class GiftListItem : UIListItemContainer
 	/// Unlike SetInfoCommon, this does not store rewardParam or the sender and receiver numbers, so
 	/// those fields keep whatever SetInfoCommon last wrote.
 	/// </summary>
-	public void SetInfoCommonGift(XXP_TELRERO_V24_GiftMailInfo info)
+	public void SetInfoCommonGift(XXP_LINEPANGPANG_V24_GiftMailInfo info)
 	{
 		// rewardType 1 is the item reward; itemType is only logged then because it matters only
 		// for item rewards.
@@ -323,7 +323,7 @@ public class GiftListItem : UIListItemContainer
 	/// Coupon rows set their own description text. Unlisted title types leave the whole row
 	/// unchanged apart from the stored ids.
 	/// </summary>
-	public void SetInfoCouponGift(XXP_TELRERO_V24_GiftMailInfo info)
+	public void SetInfoCouponGift(XXP_LINEPANGPANG_V24_GiftMailInfo info)
 	{
 		Logger.LogWarning("titleType = " + info.titleType + ", rewardType = " + info.rewardType + ", rewardParam = " + info.rewardParam);
 		if (info.rewardType == 1)
@@ -408,7 +408,7 @@ public class GiftListItem : UIListItemContainer
 	/// Only friend ruby gifts are drawn. The static description is hidden and the dynamic one is
 	/// shown, so a reused row for another type must switch them back.
 	/// </summary>
-	public void SetInfoRubyGift(XXP_TELRERO_V24_GiftMailInfo info)
+	public void SetInfoRubyGift(XXP_LINEPANGPANG_V24_GiftMailInfo info)
 	{
 		Logger.LogWarning("titleType = " + info.titleType + ", rewardType = " + info.rewardType + ", rewardParam = " + info.rewardParam);
 		if (info.rewardType == 1)
@@ -503,7 +503,7 @@ public class GiftListItem : UIListItemContainer
 						Logger.Log("GiftMailRewardType.GMRT_ITEM");
 						CaramelBehaviour.LobbyRelay(new XDR.IMessage[]
 						{
-							CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V24_AcceptGiftInMailBoxToS), new object[]
+							CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V24_AcceptGiftInMailBoxToS), new object[]
 							{
 								"userNo",
 								(long)Caramel.instance.user._number,

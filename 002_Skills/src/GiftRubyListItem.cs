@@ -55,13 +55,13 @@ public class GiftRubyListItem : UIListItemContainer
 			CaramelBehaviour.RetryConnect();
 			return;
 		}
-		CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V2_AcceptCashInCashMailBoxToS),
+		CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V2_AcceptCashInCashMailBoxToS),
 															"userNo", (long)Caramel.instance.user._number,
 															"mailIndex", (uint)this.Index,
 															"mailID", _mailIdentifier));
 	}
 
-	public void SetInfo(XXP_LINEPANGPANG_V2_CashMailInfo info)
+	public void SetInfo(XXP_TELRERO_V2_CashMailInfo info)
     {
         _msgLabel.Text = string.Format(StringValues.MyGiftMgs, info.friendNick, info.cash);
         _userNo = info.friendUserNo;

@@ -166,29 +166,29 @@ public class HatchButtonController : CaramelBehaviour
         {
             if (_gatchaPaymentType == EGatchaPaymentType.GPT_POPCOIN)      //팝코인 결제
             {
-                msg = MakeMessage(typeof(XXP_TELRERO_V41_0_HatchPetSilverCoinToS), "userNo", (long)caramel.user._number);
+                msg = MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_HatchPetSilverCoinToS), "userNo", (long)caramel.user._number);
             }
             else if (_gatchaPaymentType == EGatchaPaymentType.GPT_RUBY)      //캐쉬결제
             {
-                msg = MakeMessage(typeof(XXP_TELRERO_V41_0_HatchPetSilverCashToS), "userNo", (long)caramel.user._number);
+                msg = MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_HatchPetSilverCashToS), "userNo", (long)caramel.user._number);
             }
         }
         else if (_gachaGradeType == EGachaGradeType.GGT_GOLD_TYPE)     //"골드 타입"
         {
             if (_gatchaPaymentType == EGatchaPaymentType.GPT_POPCOIN)      //팝코인 결제
             {
-                msg = MakeMessage(typeof(XXP_TELRERO_V41_0_HatchPetGoldCoinToS), "userNo", (long)caramel.user._number);
+                msg = MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_HatchPetGoldCoinToS), "userNo", (long)caramel.user._number);
             }
             else if (_gatchaPaymentType == EGatchaPaymentType.GPT_RUBY)      //캐쉬결제
             {
-                msg = MakeMessage(typeof(XXP_TELRERO_V41_0_HatchPetGoldCashToS), "userNo", (long)caramel.user._number);
+                msg = MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_HatchPetGoldCashToS), "userNo", (long)caramel.user._number);
             }
         }
         else if (_gachaGradeType == EGachaGradeType.GGT_PLATINUM_TYPE)     //"플래티넘 타입"
         {
             if (_gatchaPaymentType == EGatchaPaymentType.GPT_RUBY)      //캐쉬결제
             {
-                msg = MakeMessage(typeof(XXP_TELRERO_V41_0_HatchPetPlatinumCashToS), "userNo", (long)caramel.user._number);
+                msg = MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_HatchPetPlatinumCashToS), "userNo", (long)caramel.user._number);
             }                
         }           
 

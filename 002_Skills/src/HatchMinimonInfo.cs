@@ -62,7 +62,7 @@ public class HatchMinimonInfo : CaramelBehaviour
         EnableList(EMinimonInfoType.SILVER_TYPE);
     }
 
-    public void InitMinimonRateList( XXP_TELRERO_V41_0_GoldHatchPetRateListToC msg )
+    public void InitMinimonRateList( XXP_LINEPANGPANG_V41_0_GoldHatchPetRateListToC msg )
     {
         msg.petinfoList.Sort(_minimonComparer);
 
@@ -74,7 +74,7 @@ public class HatchMinimonInfo : CaramelBehaviour
         EnableList(EMinimonInfoType.GOLD_TYPE);
     }
 
-    public void InitMinimonRateList( XXP_TELRERO_V41_0_PlatinumHatchPetRateListToC msg)
+    public void InitMinimonRateList( XXP_LINEPANGPANG_V41_0_PlatinumHatchPetRateListToC msg)
     {
         msg.petinfoList.Sort(_minimonComparer);
 
@@ -322,19 +322,19 @@ public class HatchMinimonInfo : CaramelBehaviour
         switch (m_eMinimonInfoType)
         {
             case EMinimonInfoType.SILVER_TYPE:
-                LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V57_0_SilverMinimonGotchaRateToS),
+                LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V57_0_SilverMinimonGotchaRateToS),
                    "userNo", (long)caramel.user._number
                 ));
                 break;
 
             case EMinimonInfoType.GOLD_TYPE:
-                LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V57_0_GoldMinimonGotchaRateToS),
+                LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToS),
                    "userNo", (long)caramel.user._number
                 ));
                 break;
 
             case EMinimonInfoType.PLATINUM_TYPE:
-                LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V57_0_PlatinumMinimonGotchaRateToS),
+                LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToS),
                    "userNo", (long)caramel.user._number
                 ));
                 break;

@@ -27,7 +27,7 @@ public class HyperBlockLevelInfo : CaramelBehaviour
 	
 	static public HyperBlockLevelInfo instance { get; private set; }
 	
-	XXP_TELRERO_V40_0_HyperBlockLevelInfoToC _hyperBlockLevelInfo;
+	XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC _hyperBlockLevelInfo;
 	private Dictionary<int, HyperBlockLevelListItem> _dicHyperBlockLevelListItem = new Dictionary<int, HyperBlockLevelListItem>();
 
     /// <summary>
@@ -88,11 +88,11 @@ public class HyperBlockLevelInfo : CaramelBehaviour
 		_hyper5List.ClearList(true);
 
 		// The reply is handled by OnHyperBlockLevelInfo, which fills the hyper 4 list.
-		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V40_0_HyperBlockLevelInfoToS),
+		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToS),
         				"userNo",	(long)(caramel.user._number)));
 	}
 
-	public void OnHyperBlockLevelInfo(XXP_TELRERO_V40_0_HyperBlockLevelInfoToC msg)
+	public void OnHyperBlockLevelInfo(XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC msg)
 	{
 		_hyperBlockLevelInfo = msg;
 
@@ -143,7 +143,7 @@ public class HyperBlockLevelInfo : CaramelBehaviour
 		Resources.UnloadUnusedAssets();
 	}
 
-	public void OnHyperBlockUpgrade(XXP_TELRERO_V40_0_HyperBlockUpgradeToC msg)
+	public void OnHyperBlockUpgrade(XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToC msg)
 	{
 		// Re-enables the button for any reply, success or error, as long as the type indexes an
 		// existing item.

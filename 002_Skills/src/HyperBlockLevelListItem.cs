@@ -180,7 +180,7 @@ public class HyperBlockLevelListItem : UIListItemContainer {
 
 				_nPrevBonusScore = _nCurBonusScore;
 
-				LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V40_0_HyperBlockUpgradeToS),
+				LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToS),
 				        				"userNo",	(long)(Caramel.instance.user._number),
 				        				"type",		(sbyte)(_blockType)));
 

@@ -80,7 +80,7 @@ public class ItemPackageTicket : MonoBehaviour
 			CaramelBehaviour.ShowOkayDialog(alert, () => 
 			{			
 				CaramelBehaviour.LobbyRelay(
-					CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V29_4_BuyItemPackageToS),
+					CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V29_4_BuyItemPackageToS),
 						"userNo", (long)Caramel.instance.user._number,
 						"itemPackageType", (sbyte)itemPackageType));
 				// The 5 second lock starts after OK, and the server reply is not awaited.
@@ -119,7 +119,7 @@ public class ItemPackageTicket : MonoBehaviour
 		}
 	}
 
-	public void ShowInitPackageIcket(XXP_LINEPANGPANG_V29_4_ItemPackageInfoToC msg)
+	public void ShowInitPackageIcket(XXP_TELRERO_V29_4_ItemPackageInfoToC msg)
 	{
 		Logger.Log.Invoke("ShowInitPackageIcket");
 

@@ -114,7 +114,7 @@ public sealed class XXP_LINEPANGPANG_V29_6_EquipPetToC : IMessage {
 	/// Initialised up front because Load fills the existing instance in place rather than replacing
 	/// it. A null here would fail both on save and on load.
 	/// </summary>
-	public XXP_LINEPANGPANG_V29_6_EquipPetSlot equipPetSlot = new XXP_LINEPANGPANG_V29_6_EquipPetSlot();
+	public XXP_TELRERO_V29_6_EquipPetSlot equipPetSlot = new XXP_TELRERO_V29_6_EquipPetSlot();
 
     public XXP_LINEPANGPANG_V29_6_EquipPetToC() {
         bSubMessageFlag = false;
@@ -270,7 +270,7 @@ public sealed class XXP_LINEPANGPANG_V29_6_EquipSubPetToC : IMessage {
 
 
 	public int errCode;
-	public List<XXP_LINEPANGPANG_V29_6_EquipSubPetSlot> equipSubPetSlot = new List<XXP_LINEPANGPANG_V29_6_EquipSubPetSlot>();
+	public List<XXP_TELRERO_V29_6_EquipSubPetSlot> equipSubPetSlot = new List<XXP_TELRERO_V29_6_EquipSubPetSlot>();
 
     public XXP_LINEPANGPANG_V29_6_EquipSubPetToC() {
         bSubMessageFlag = false;
@@ -338,7 +338,7 @@ public sealed class XXP_LINEPANGPANG_V29_6_EquipSubPetToC : IMessage {
 		// A zero or negative count reads no elements. Each element is a fresh instance, so list
 		// entries never share state.
 		for ( int i = 0; i < equipSubPetSlotLength; ++i ) {
-			XXP_LINEPANGPANG_V29_6_EquipSubPetSlot lstTemp = new XXP_LINEPANGPANG_V29_6_EquipSubPetSlot();
+			XXP_TELRERO_V29_6_EquipSubPetSlot lstTemp = new XXP_TELRERO_V29_6_EquipSubPetSlot();
 			Translator.Serializer.LoadMessage(stream, lstTemp);
 			equipSubPetSlot.Add(lstTemp);
 		}
@@ -441,7 +441,7 @@ public sealed class XXP_LINEPANGPANG_V29_6_OpenSubPetSlotToC : IMessage {
 
 
 	public int errCode;
-	public List<XXP_LINEPANGPANG_V29_6_EquipSubPetSlot> equipSubPetSlot = new List<XXP_LINEPANGPANG_V29_6_EquipSubPetSlot>();
+	public List<XXP_TELRERO_V29_6_EquipSubPetSlot> equipSubPetSlot = new List<XXP_TELRERO_V29_6_EquipSubPetSlot>();
 	public byte treasureKeyCount;
 
     public XXP_LINEPANGPANG_V29_6_OpenSubPetSlotToC() {
@@ -508,7 +508,7 @@ public sealed class XXP_LINEPANGPANG_V29_6_OpenSubPetSlotToC : IMessage {
 		equipSubPetSlot.Clear();
 		int equipSubPetSlotLength = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 		for ( int i = 0; i < equipSubPetSlotLength; ++i ) {
-			XXP_LINEPANGPANG_V29_6_EquipSubPetSlot lstTemp = new XXP_LINEPANGPANG_V29_6_EquipSubPetSlot();
+			XXP_TELRERO_V29_6_EquipSubPetSlot lstTemp = new XXP_TELRERO_V29_6_EquipSubPetSlot();
 			Translator.Serializer.LoadMessage(stream, lstTemp);
 			equipSubPetSlot.Add(lstTemp);
 		}
@@ -607,7 +607,7 @@ public sealed class XXP_LINEPANGPANG_V29_6_SubPetSlotInfoToC : IMessage {
 
 
 	public int errCode;
-	public List<XXP_LINEPANGPANG_V29_6_EquipSubPetSlot> equipSubPetSlot = new List<XXP_LINEPANGPANG_V29_6_EquipSubPetSlot>();
+	public List<XXP_TELRERO_V29_6_EquipSubPetSlot> equipSubPetSlot = new List<XXP_TELRERO_V29_6_EquipSubPetSlot>();
 
     public XXP_LINEPANGPANG_V29_6_SubPetSlotInfoToC() {
         bSubMessageFlag = false;
@@ -669,7 +669,7 @@ public sealed class XXP_LINEPANGPANG_V29_6_SubPetSlotInfoToC : IMessage {
 		equipSubPetSlot.Clear();
 		int equipSubPetSlotLength = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 		for ( int i = 0; i < equipSubPetSlotLength; ++i ) {
-			XXP_LINEPANGPANG_V29_6_EquipSubPetSlot lstTemp = new XXP_LINEPANGPANG_V29_6_EquipSubPetSlot();
+			XXP_TELRERO_V29_6_EquipSubPetSlot lstTemp = new XXP_TELRERO_V29_6_EquipSubPetSlot();
 			Translator.Serializer.LoadMessage(stream, lstTemp);
 			equipSubPetSlot.Add(lstTemp);
 		}

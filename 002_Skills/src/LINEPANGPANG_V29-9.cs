@@ -97,7 +97,7 @@ public sealed class XXP_LINEPANGPANG_V29_9_GotchBingoPetToC : IMessage {
 	/// <summary>
 	/// Allocated up front because Load deserialises into this existing instance.
 	/// </summary>
-	public XXP_LINEPANGPANG_V29_9_BingoBoard bingoBoard = new XXP_LINEPANGPANG_V29_9_BingoBoard();
+	public XXP_TELRERO_V29_9_BingoBoard bingoBoard = new XXP_TELRERO_V29_9_BingoBoard();
 	public bool isRewared;
 
     public XXP_LINEPANGPANG_V29_9_GotchBingoPetToC() {

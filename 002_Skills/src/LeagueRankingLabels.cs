@@ -71,7 +71,7 @@ public class LeagueRankingLabels : SpriteManager
             String.Format(StringValues.WeeklyResetTime_HourMinute, span.Hours, span.Minutes);
     }
 
-    public void SetInfo(XXP_LINEPANGPANG_V8_EnterLeagueToC msg)
+    public void SetInfo(XXP_TELRERO_V8_EnterLeagueToC msg)
     {
         // Category is set first because the label swap below and the mission goal both read it.
         category = (Category)msg.leagueCategory;
@@ -98,7 +98,7 @@ public class LeagueRankingLabels : SpriteManager
         }
     }
 
-    public void SetInfo(XXP_LINEPANGPANG_V41_0_LeagueRankingToC msg)
+    public void SetInfo(XXP_TELRERO_V41_0_LeagueRankingToC msg)
     {
         _rank.Text = msg.myRanking.ToString("N0");
         _points.Text = msg.myScore.ToString("N0");

@@ -179,8 +179,8 @@ public partial class LobbyControl : CaramelBehaviour, Scene
             }
             controller.XLobbyJoin(lobbyId, new[]
 			{
-                MakeMessage(typeof(XXP_LINEPANGPANG_V4_ClientLanguageToS), "userNo", (long) caramel.user._number, "langType", (sbyte) langType, "nationalCode", CaramelController.CaramelString(null, new []{6L})),
-                MakeMessage(typeof(XXP_LINEPANGPANG_CashShopIDToS), "cashShopID", (byte)2)
+                MakeMessage(typeof(XXP_TELRERO_V4_ClientLanguageToS), "userNo", (long) caramel.user._number, "langType", (sbyte) langType, "nationalCode", CaramelController.CaramelString(null, new []{6L})),
+                MakeMessage(typeof(XXP_TELRERO_CashShopIDToS), "cashShopID", (byte)2)
             });
         }
         else
@@ -591,9 +591,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         bool loginNew = loginState == LoginState.Trying;
 
         XDR.IMessage outputMessage;
-        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V30_9_MainUIToC.MESSAGE_ID, out outputMessage) == true)
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V30_9_MainUIToC.MESSAGE_ID, out outputMessage) == true)
         {
-            OnMainUI(outputMessage as XXP_LINEPANGPANG_V30_9_MainUIToC);
+            OnMainUI(outputMessage as XXP_TELRERO_V30_9_MainUIToC);
         }
         else
         {
@@ -604,10 +604,10 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         {
             SetLoginState(LoginState.Succeeded);
 
-            if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V31_9_NoticeListToC.MESSAGE_ID, out outputMessage) == true)
+            if (lobby._extras.TryGetValue(XXP_TELRERO_V31_9_NoticeListToC.MESSAGE_ID, out outputMessage) == true)
             {
-                Logger.Log("XXP_LINEPANGPANG_V31_9_NoticeListToC");
-                var msg = outputMessage as XXP_LINEPANGPANG_V31_9_NoticeListToC;
+                Logger.Log("XXP_TELRERO_V31_9_NoticeListToC");
+                var msg = outputMessage as XXP_TELRERO_V31_9_NoticeListToC;
                 if (msg != null)
                 {
                     // Show runs before SetState(Main) below, whose Main case calls PopNotice when
@@ -615,13 +615,13 @@ public partial class LobbyControl : CaramelBehaviour, Scene
                     _noticePopup.Show(msg);
                     // Handled messages are removed from _extras; entries that stay, such as
                     // MainUI, are handled again on every call with this lobby.
-                    lobby._extras.Remove(XXP_LINEPANGPANG_V31_9_NoticeListToC.MESSAGE_ID);
+                    lobby._extras.Remove(XXP_TELRERO_V31_9_NoticeListToC.MESSAGE_ID);
                 }
             }
             else
             {
                 _noticePopup.ResetPopup();
-                Logger.Log("XXP_LINEPANGPANG_V31_9_NoticeListToC is null");
+                Logger.Log("XXP_TELRERO_V31_9_NoticeListToC is null");
             }
 
             SetState(LobbyState.Main);
@@ -653,16 +653,16 @@ public partial class LobbyControl : CaramelBehaviour, Scene
                 }
             }
 
-            if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V2_DailyBonusInfoLoginToC.MESSAGE_ID, out outputMessage) == true)
+            if (lobby._extras.TryGetValue(XXP_TELRERO_V2_DailyBonusInfoLoginToC.MESSAGE_ID, out outputMessage) == true)
             {
-                var msg = outputMessage as XXP_LINEPANGPANG_V2_DailyBonusInfoLoginToC;
+                var msg = outputMessage as XXP_TELRERO_V2_DailyBonusInfoLoginToC;
                 if (msg != null)
                 {
                     // SetState(Main) above emptied the stack, so this call leaves [Main] on it and
                     // going back from the daily bonus returns to Main.
                     SetState(LobbyState.DailyBonus);
                     _slotmachine.Initialize(msg.price, msg.remainFreeSec, false, false);
-                    lobby._extras.Remove(XXP_LINEPANGPANG_V2_DailyBonusInfoLoginToC.MESSAGE_ID);
+                    lobby._extras.Remove(XXP_TELRERO_V2_DailyBonusInfoLoginToC.MESSAGE_ID);
                 }
             }
 
@@ -687,13 +687,13 @@ public partial class LobbyControl : CaramelBehaviour, Scene
             // Each event flag is reset before its lookup, so a missing message, or one of another
             // type, leaves the event closed.
             dravaRiaMainEventIsOpen = false;
-            if(lobby._extras.TryGetValue(XXP_LINEPANGPANG_V30_7_OpenCollectSallyBlockEventToC.MESSAGE_ID, out outputMessage) == true)
+            if(lobby._extras.TryGetValue(XXP_TELRERO_V30_7_OpenCollectSallyBlockEventToC.MESSAGE_ID, out outputMessage) == true)
             {
-                var msg = outputMessage as XXP_LINEPANGPANG_V30_7_OpenCollectSallyBlockEventToC;
+                var msg = outputMessage as XXP_TELRERO_V30_7_OpenCollectSallyBlockEventToC;
                 if(msg != null)
                 {
                     dravaRiaMainEventIsOpen = msg.isOpen;
-                    lobby._extras.Remove(XXP_LINEPANGPANG_V30_7_OpenCollectSallyBlockEventToC.MESSAGE_ID);
+                    lobby._extras.Remove(XXP_TELRERO_V30_7_OpenCollectSallyBlockEventToC.MESSAGE_ID);
                 }
             }
             _dravaRiaMainEventButton.gameObject.SetActive(dravaRiaMainEventIsOpen);
@@ -713,26 +713,26 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 
 
             packageEventIsOpen = false;
-            if(lobby._extras.TryGetValue(XXP_LINEPANGPANG_V29_4_OpenItemPackageToC.MESSAGE_ID, out outputMessage) == true)
+            if(lobby._extras.TryGetValue(XXP_TELRERO_V29_4_OpenItemPackageToC.MESSAGE_ID, out outputMessage) == true)
             {
-                var msg = outputMessage as XXP_LINEPANGPANG_V29_4_OpenItemPackageToC;
+                var msg = outputMessage as XXP_TELRERO_V29_4_OpenItemPackageToC;
                 if(msg != null)
                 {
                     packageEventIsOpen = msg.isOpen;
-                    lobby._extras.Remove(XXP_LINEPANGPANG_V29_4_OpenItemPackageToC.MESSAGE_ID);
+                    lobby._extras.Remove(XXP_TELRERO_V29_4_OpenItemPackageToC.MESSAGE_ID);
                 }
             }
             _packageItemBucket.SetActive(packageEventIsOpen);
 
 
             xMasPackageEventIsOpen = false;
-            if(lobby._extras.TryGetValue(XXP_LINEPANGPANG_V29_7_OpenXMasPackageEventToC.MESSAGE_ID, out outputMessage) == true)
+            if(lobby._extras.TryGetValue(XXP_TELRERO_V29_7_OpenXMasPackageEventToC.MESSAGE_ID, out outputMessage) == true)
             {
-                var msg = outputMessage as XXP_LINEPANGPANG_V29_7_OpenXMasPackageEventToC;
+                var msg = outputMessage as XXP_TELRERO_V29_7_OpenXMasPackageEventToC;
                 if(msg != null)
                 {
                     xMasPackageEventIsOpen = msg.isOpen;
-                    lobby._extras.Remove(XXP_LINEPANGPANG_V29_7_OpenXMasPackageEventToC.MESSAGE_ID);
+                    lobby._extras.Remove(XXP_TELRERO_V29_7_OpenXMasPackageEventToC.MESSAGE_ID);
                 }
             }
             _xMasPackageItemBucket.SetActive(xMasPackageEventIsOpen);
@@ -752,13 +752,13 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 
 
             minimonBingoEventIsOpen = false;
-            if(lobby._extras.TryGetValue(XXP_LINEPANGPANG_V29_9_OpenBingoEventToC.MESSAGE_ID, out outputMessage) == true)
+            if(lobby._extras.TryGetValue(XXP_TELRERO_V29_9_OpenBingoEventToC.MESSAGE_ID, out outputMessage) == true)
             {
-                var msg = outputMessage as XXP_LINEPANGPANG_V29_9_OpenBingoEventToC;
+                var msg = outputMessage as XXP_TELRERO_V29_9_OpenBingoEventToC;
                 if(msg != null)
                 {
                     minimonBingoEventIsOpen = msg.isOpen;
-                    lobby._extras.Remove(XXP_LINEPANGPANG_V29_9_OpenBingoEventToC.MESSAGE_ID);
+                    lobby._extras.Remove(XXP_TELRERO_V29_9_OpenBingoEventToC.MESSAGE_ID);
                 }
             }
             _bingoEventBucket.SetActive(minimonBingoEventIsOpen);
@@ -789,9 +789,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
             }
 
             
-            if(lobby._extras.TryGetValue(XXP_LINEPANGPANG_V30_5_OpenCashBackEventToC.MESSAGE_ID, out outputMessage) == true)
+            if(lobby._extras.TryGetValue(XXP_TELRERO_V30_5_OpenCashBackEventToC.MESSAGE_ID, out outputMessage) == true)
             {
-                var msg = outputMessage as XXP_LINEPANGPANG_V30_5_OpenCashBackEventToC;
+                var msg = outputMessage as XXP_TELRERO_V30_5_OpenCashBackEventToC;
                 OnOpenCashBackEvent(msg);
             }
 
@@ -862,38 +862,38 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 
         // Reset on every call, so the Collabo icon is hidden unless this call carries the message.
         bool openCollaboIcon = false;
-        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V29_3_OpenCrossPromotionToC.MESSAGE_ID, out outputMessage) == true)
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V29_3_OpenCrossPromotionToC.MESSAGE_ID, out outputMessage) == true)
         {
-            var msg = outputMessage as XXP_LINEPANGPANG_V29_3_OpenCrossPromotionToC;
+            var msg = outputMessage as XXP_TELRERO_V29_3_OpenCrossPromotionToC;
             if (msg != null)
             {
-                Logger.Log("XXP_LINEPANGPANG_V29_3_OpenCrossPromotionToC  onSidebar = " + msg.onSidebarButton + ", isOpen = " + msg.isOpen + ", pubID = " + msg.pubId + ", url = " + msg.url);
+                Logger.Log("XXP_TELRERO_V29_3_OpenCrossPromotionToC  onSidebar = " + msg.onSidebarButton + ", isOpen = " + msg.isOpen + ", pubID = " + msg.pubId + ", url = " + msg.url);
                 openCollaboIcon = msg.onSidebarButton;
                 
                 OpenCrossPromition(msg);
-                lobby._extras.Remove(XXP_LINEPANGPANG_V29_3_OpenCrossPromotionToC.MESSAGE_ID);
+                lobby._extras.Remove(XXP_TELRERO_V29_3_OpenCrossPromotionToC.MESSAGE_ID);
             }
         }
         _sideMenuControl.SetCollaboIcon(openCollaboIcon);
 
         isOpenDormantFriendEvent = false;
-        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC.MESSAGE_ID, out outputMessage) == true)
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V31_6_OpenDormantFriendEventToC.MESSAGE_ID, out outputMessage) == true)
         {
-            var msg = outputMessage as XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC;
+            var msg = outputMessage as XXP_TELRERO_V31_6_OpenDormantFriendEventToC;
             if (msg != null)
             {
                 isOpenDormantFriendEvent = msg.isOpen;
-                lobby._extras.Remove(XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC.MESSAGE_ID);
+                lobby._extras.Remove(XXP_TELRERO_V31_6_OpenDormantFriendEventToC.MESSAGE_ID);
             }
         }
 
-        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V31_6_NotifyComebackUserToC.MESSAGE_ID, out outputMessage) == true)
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V31_6_NotifyComebackUserToC.MESSAGE_ID, out outputMessage) == true)
         {
-            var msg = outputMessage as XXP_LINEPANGPANG_V31_6_NotifyComebackUserToC;
+            var msg = outputMessage as XXP_TELRERO_V31_6_NotifyComebackUserToC;
             if (msg != null)
             {
                 OnNotifyComebackUser(msg);
-                lobby._extras.Remove(XXP_LINEPANGPANG_V31_6_NotifyComebackUserToC.MESSAGE_ID);
+                lobby._extras.Remove(XXP_TELRERO_V31_6_NotifyComebackUserToC.MESSAGE_ID);
             }
         }
         //Event - Quest_Collection
@@ -945,15 +945,15 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         // Clear empties the list kept from the previous call; a new message replaces the reference
         // with its own list rather than filling this one.
         _luckyPocketList.Clear();
-        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V29_8_OpenLuckyPocketEventToC.MESSAGE_ID, out outputMessage) == true)
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V29_8_OpenLuckyPocketEventToC.MESSAGE_ID, out outputMessage) == true)
         {
-            var msg = outputMessage as XXP_LINEPANGPANG_V29_8_OpenLuckyPocketEventToC;
+            var msg = outputMessage as XXP_TELRERO_V29_8_OpenLuckyPocketEventToC;
             if (msg != null)
             {
                 isOpenLuckyPocketEvent = msg.isOpen;
                 _luckyPocketList = msg.luckyPocketType;
                 
-                lobby._extras.Remove(XXP_LINEPANGPANG_V29_8_OpenLuckyPocketEventToC.MESSAGE_ID);
+                lobby._extras.Remove(XXP_TELRERO_V29_8_OpenLuckyPocketEventToC.MESSAGE_ID);
             }
         }
 
@@ -978,7 +978,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         if (_rankingList.gameObject.activeSelf)
         {
             CaramelBehaviour.LobbyRelay(new[] {
-            CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V30_9_FriendRankingToS), "userNo", (long) caramel.user._number, "rankingOffset", 0U, "isSingleMode", Settings.singleMode)
+            CaramelBehaviour.MakeMessage(typeof(CYLERIX_TELRERO_V30_9_FriendRankingToS), "userNo", (long) caramel.user._number, "rankingOffset", 0U, "isSingleMode", Settings.singleMode)
             });
             CaramelBehaviour.LobbyRelay(new[] {
             CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V30_9_LeagueRankingToS), "userNo", (long) Caramel.instance.user._number, "rankingOffset", -1)

@@ -20,7 +20,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 	/// it copies the round's sequence number, start date and currencies into the lobby, then
 	/// rebuilds the startup steps.
 	/// </summary>
-	void OnSingleGameStart(XXP_LINEPANGPANG_V31_6_PreSinglePlayStartToC msg)
+	void OnSingleGameStart(XXP_TELRERO_V31_6_PreSinglePlayStartToC msg)
 	{
 		// A reply that arrives while single play is not ready is ignored completely, including the
 		// lobby save below.
@@ -175,14 +175,14 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnOpenBlockCollectionEvent(message as XXP_LINEPANGPANG_V31_9_OpenBlockCollectionEventToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_7_ExchangeSallyBlockToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_7_ExchangeSallyBlockToC"); 
-					OnExchangeSally(message as XXP_LINEPANGPANG_V30_7_ExchangeSallyBlockToC);
+				case XXP_TELRERO_V30_7_ExchangeSallyBlockToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V30_7_ExchangeSallyBlockToC"); 
+					OnExchangeSally(message as XXP_TELRERO_V30_7_ExchangeSallyBlockToC);
 					break;
 
-				case XXP_LINEPANGPANG_V29_8_RewardLuckyPocketToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V29_8_RewardLuckyPocketToC"); 
-					OnGetNewYearPocket(message as XXP_LINEPANGPANG_V29_8_RewardLuckyPocketToC);
+				case XXP_TELRERO_V29_8_RewardLuckyPocketToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V29_8_RewardLuckyPocketToC"); 
+					OnGetNewYearPocket(message as XXP_TELRERO_V29_8_RewardLuckyPocketToC);
 					break;
 
 				case XXP_LINEPANGPANG_V30_2_PopupDravaRia2CouponToC.protocolID:
@@ -205,9 +205,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnRewardWhiteDay(message as XXP_LINEPANGPANG_V30_2_RewardWhiteDayMinimonEventToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_7_CollectSallyBlockEventMainToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_7_CollectSallyBlockEventMainToC");
-					OnSallyEventInfo(message as XXP_LINEPANGPANG_V30_7_CollectSallyBlockEventMainToC);
+				case XXP_TELRERO_V30_7_CollectSallyBlockEventMainToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V30_7_CollectSallyBlockEventMainToC");
+					OnSallyEventInfo(message as XXP_TELRERO_V30_7_CollectSallyBlockEventMainToC);
 					break;
 
 				case XXP_LINEPANGPANG_V30_2_WhiteDayMinimonEventMainToC.protocolID:
@@ -225,9 +225,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnSingleEventMain_BlockCollection(message as XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC);
 					break;
 
-				case XXP_LINEPANGPANG_V31_6_ExchangeBlockCollectionToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V31_6_ExchangeBlockCollectionToC"); 
-					OnRewardSingleEvent_BlockCollection(message as XXP_LINEPANGPANG_V31_6_ExchangeBlockCollectionToC);
+				case XXP_TELRERO_V31_6_ExchangeBlockCollectionToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V31_6_ExchangeBlockCollectionToC"); 
+					OnRewardSingleEvent_BlockCollection(message as XXP_TELRERO_V31_6_ExchangeBlockCollectionToC);
 					break;
 
 				case XXP_LINEPANGPANG_V31_7_QuestCollectionEventMainToC.protocolID:
@@ -240,14 +240,14 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnRewardSingleEvent_QuestCollection(message as XXP_LINEPANGPANG_V31_9_QuestCollectionEventRewardToC);
 					break;
 
-				case XXP_LINEPANGPANG_V29_8_LuckyPocketEventMainToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V29_8_LuckyPocketEventMainToC");
-					OnSingleEventMain_LuckyPocket(message as XXP_LINEPANGPANG_V29_8_LuckyPocketEventMainToC);
+				case XXP_TELRERO_V29_8_LuckyPocketEventMainToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V29_8_LuckyPocketEventMainToC");
+					OnSingleEventMain_LuckyPocket(message as XXP_TELRERO_V29_8_LuckyPocketEventMainToC);
 					break;
 
-				case XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToC");
-					OnRewardSingleEvent_MinimonColection(message as XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToC);
+				case XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC");
+					OnRewardSingleEvent_MinimonColection(message as XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC);
 					break;
 
 				case XXP_LINEPANGPANG_V31_8_LineGameCrossPromotionCompleteNoticeToC.protocolID:
@@ -265,9 +265,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnLineGameCrossPromotionPublisherCookieInfo(message as XXP_LINEPANGPANG_V31_8_LineGameCrossPromotionPublisherCookieInfoToC);
 					break;
 
-				case XXP_LINEPANGPANG_V29_8_GotchaLuckyPocketToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V29_8_GotchaLuckyPocketToC"); 
-					OnNewYearPorketReward(message as XXP_LINEPANGPANG_V29_8_GotchaLuckyPocketToC);
+				case XXP_TELRERO_V29_8_GotchaLuckyPocketToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V29_8_GotchaLuckyPocketToC"); 
+					OnNewYearPorketReward(message as XXP_TELRERO_V29_8_GotchaLuckyPocketToC);
 					break;
 
 				case XXP_LINEPANGPANG_V29_9_BuyBingoTicketInShopToC.protocolID:
@@ -290,24 +290,24 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnBingoEventMain(message as XXP_LINEPANGPANG_V29_9_BingoEventMainToC);
 					break;
 
-				case XXP_LINEPANGPANG_V29_4_BuyItemPackageToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V29_4_BuyItemPackageToC");
-					OnBuyItemPackage(message as XXP_LINEPANGPANG_V29_4_BuyItemPackageToC);
+				case XXP_TELRERO_V29_4_BuyItemPackageToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V29_4_BuyItemPackageToC");
+					OnBuyItemPackage(message as XXP_TELRERO_V29_4_BuyItemPackageToC);
 					break;
 
-				case XXP_LINEPANGPANG_V29_4_ItemPackageInfoToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V29_4_ItemPackageInfoToC");
-					OnItemPackageInfo(message as XXP_LINEPANGPANG_V29_4_ItemPackageInfoToC);
+				case XXP_TELRERO_V29_4_ItemPackageInfoToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V29_4_ItemPackageInfoToC");
+					OnItemPackageInfo(message as XXP_TELRERO_V29_4_ItemPackageInfoToC);
 					break;
 
-				case XXP_LINEPANGPANG_V29_4_RewardItemPacakgeToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V29_4_RewardItemPacakgeToC");
-					rewardItemPackage(message as XXP_LINEPANGPANG_V29_4_RewardItemPacakgeToC);
+				case XXP_TELRERO_V29_4_RewardItemPacakgeToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V29_4_RewardItemPacakgeToC");
+					rewardItemPackage(message as XXP_TELRERO_V29_4_RewardItemPacakgeToC);
 					break;
 
-				case XXP_LINEPANGPANG_V25_WeeklyMissionAndQuestInfoLoginToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V25_WeeklyMissionAndQuestInfoLoginToC"); 
-					DailyinfoPopupToc(message as XXP_LINEPANGPANG_V25_WeeklyMissionAndQuestInfoLoginToC);
+				case XXP_TELRERO_V25_WeeklyMissionAndQuestInfoLoginToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V25_WeeklyMissionAndQuestInfoLoginToC"); 
+					DailyinfoPopupToc(message as XXP_TELRERO_V25_WeeklyMissionAndQuestInfoLoginToC);
 					break;
 
 				case XXP_LINEPANGPANG_V25_QuestCompleteToC.protocolID:
@@ -322,24 +322,24 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					PopQuestEnablePopup(true);
 					break;
 
-				case XXP_LINEPANGPANG_V31_QuestImmediateCommitToC.protocolID:				//퀘스트 완료리워드
-					TraceProtocol("XXP_LINEPANGPANG_V31_QuestImmediateCommitToC");
-					OnQuestImmediateCommit(message as XXP_LINEPANGPANG_V31_QuestImmediateCommitToC);
+				case XXP_TELRERO_V31_QuestImmediateCommitToC.protocolID:				//퀘스트 완료리워드
+					TraceProtocol("XXP_TELRERO_V31_QuestImmediateCommitToC");
+					OnQuestImmediateCommit(message as XXP_TELRERO_V31_QuestImmediateCommitToC);
 					break;
 
-				case XXP_LINEPANGPANG_V31_1_QuestMainToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V31_1_QuestMainToC"); 						// 퀘스트
-					OnQuestMain(message as XXP_LINEPANGPANG_V31_1_QuestMainToC);
+				case XXP_TELRERO_V31_1_QuestMainToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V31_1_QuestMainToC"); 						// 퀘스트
+					OnQuestMain(message as XXP_TELRERO_V31_1_QuestMainToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_9_LeagueInfoToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_9_LeagueInfoToC");
-					OnLeagueInfo(message as XXP_LINEPANGPANG_V30_9_LeagueInfoToC);
+				case XXP_TELRERO_V30_9_LeagueInfoToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V30_9_LeagueInfoToC");
+					OnLeagueInfo(message as XXP_TELRERO_V30_9_LeagueInfoToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_9_LastLeagueRankingToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_9_LastLeagueRankingToC");
-					OnLastLeagueRanking(message as XXP_LINEPANGPANG_V30_9_LastLeagueRankingToC);
+				case CYLERIX_TELRERO_V30_9_LastLeagueRankingToC.protocolID:
+					TraceProtocol("CYLERIX_TELRERO_V30_9_LastLeagueRankingToC");
+					OnLastLeagueRanking(message as CYLERIX_TELRERO_V30_9_LastLeagueRankingToC);
 					break;
 
 				case XXP_LINEPANGPANG_V24_TreasureKeyShopToC.protocolID:
@@ -356,14 +356,14 @@ public partial class LobbyControl : CaramelBehaviour, Scene
                     }
 					break;
 
-				case XXP_LINEPANGPANG_V30_5_OpenCashBackEventToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_5_OpenCashBackEventToC");
-					OnOpenCashBackEvent(message as XXP_LINEPANGPANG_V30_5_OpenCashBackEventToC);
+				case XXP_TELRERO_V30_5_OpenCashBackEventToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V30_5_OpenCashBackEventToC");
+					OnOpenCashBackEvent(message as XXP_TELRERO_V30_5_OpenCashBackEventToC);
 					break;
 
-				case XXP_LINEPANGPANG_V24_AcceptLeagueGiftInMailBoxToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V24_AcceptLeagueGiftInMailBoxToC");
-					OnAcceptLeagueGiftInMailBox(message as XXP_LINEPANGPANG_V24_AcceptLeagueGiftInMailBoxToC);
+				case XXP_TELRERO_V24_AcceptLeagueGiftInMailBoxToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V24_AcceptLeagueGiftInMailBoxToC");
+					OnAcceptLeagueGiftInMailBox(message as XXP_TELRERO_V24_AcceptLeagueGiftInMailBoxToC);
 					break;
 
 				case XXP_LINEPANGPANG_V23_RareItemEventDisplayToC.protocolID:
@@ -386,9 +386,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					ShowOkayDialog(leftText);
 					break;
 
-				case XXP_LINEPANGPANG_V24_AcceptGiftPackageInMailBoxToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V24_AcceptGiftPackageInMailBoxToC");
-					OnAcceptGiftPackageInMailBox(message as XXP_LINEPANGPANG_V24_AcceptGiftPackageInMailBoxToC);
+				case XXP_TELRERO_V24_AcceptGiftPackageInMailBoxToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V24_AcceptGiftPackageInMailBoxToC");
+					OnAcceptGiftPackageInMailBox(message as XXP_TELRERO_V24_AcceptGiftPackageInMailBoxToC);
 					break;
 
 				case XXP_LINEPANGPANG_V21_PopupCouponToC.protocolID:
@@ -396,9 +396,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnPopupCoupon(message as XXP_LINEPANGPANG_V21_PopupCouponToC);
 					break;
 
-				case XXP_LINEPANGPANG_V24_AcceptCouponInMailBoxToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V24_AcceptCouponInMailBoxToC");
-					OnAcceptCouponInMailBox(message as XXP_LINEPANGPANG_V24_AcceptCouponInMailBoxToC);
+				case XXP_TELRERO_V24_AcceptCouponInMailBoxToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V24_AcceptCouponInMailBoxToC");
+					OnAcceptCouponInMailBox(message as XXP_TELRERO_V24_AcceptCouponInMailBoxToC);
 					break;
 
 				case XXP_LINEPANGPANG_V24_AcceptGiftInMailBoxToC.protocolID:
@@ -416,44 +416,44 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnAcceptGiftPetLimitedInMailBox(message as XXP_LINEPANGPANG_V31_1_AcceptGiftPetLimitedInMailBoxToC);
 					break;
 
-				case XXP_LINEPANGPANG_V24_AcceptGiftStampInMailBoxToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V24_AcceptGiftStampInMailBoxToC");
-					OnAcceptGiftStampInMailBox(message as XXP_LINEPANGPANG_V24_AcceptGiftStampInMailBoxToC);
+				case XXP_TELRERO_V24_AcceptGiftStampInMailBoxToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V24_AcceptGiftStampInMailBoxToC");
+					OnAcceptGiftStampInMailBox(message as XXP_TELRERO_V24_AcceptGiftStampInMailBoxToC);
 					break;
 
-				case XXP_LINEPANGPANG_V2_GiveHPFriendInMailBoxToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V2_GiveHPFriendInMailBoxToC");
-					OnGiveHPFriendInMailBox(message as XXP_LINEPANGPANG_V2_GiveHPFriendInMailBoxToC);
+				case XXP_TELRERO_V2_GiveHPFriendInMailBoxToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V2_GiveHPFriendInMailBoxToC");
+					OnGiveHPFriendInMailBox(message as XXP_TELRERO_V2_GiveHPFriendInMailBoxToC);
 					break;
 
-				case XXP_LINEPANGPANG_V31_6_PreSinglePlayStartToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V31_6_PreSinglePlayStartToC");
-					OnSingleGameStart(message as XXP_LINEPANGPANG_V31_6_PreSinglePlayStartToC);
+				case XXP_TELRERO_V31_6_PreSinglePlayStartToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V31_6_PreSinglePlayStartToC");
+					OnSingleGameStart(message as XXP_TELRERO_V31_6_PreSinglePlayStartToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_9_FriendRankingToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_9_FriendRankingToC");
-					OnFriendRanking(message as XXP_LINEPANGPANG_V30_9_FriendRankingToC);
+				case XXP_TELRERO_V30_9_FriendRankingToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V30_9_FriendRankingToC");
+					OnFriendRanking(message as XXP_TELRERO_V30_9_FriendRankingToC);
 					break;
 				
-				case XXP_LINEPANGPANG_V8_OpenLeagueToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V8_OpenLeagueToC");
-					OnLeagueOpen(message as XXP_LINEPANGPANG_V8_OpenLeagueToC);
+				case XXP_TELRERO_V8_OpenLeagueToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V8_OpenLeagueToC");
+					OnLeagueOpen(message as XXP_TELRERO_V8_OpenLeagueToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_9_MainUIToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_9_MainUIToC");
-					OnMainUI(message as XXP_LINEPANGPANG_V30_9_MainUIToC);
+				case XXP_TELRERO_V30_9_MainUIToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V30_9_MainUIToC");
+					OnMainUI(message as XXP_TELRERO_V30_9_MainUIToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_9_RewardLeagueToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_9_RewardLeagueToC");
-					OnRewardLeague(message as XXP_LINEPANGPANG_V30_9_RewardLeagueToC);
+				case XXP_TELRERO_V30_9_RewardLeagueToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V30_9_RewardLeagueToC");
+					OnRewardLeague(message as XXP_TELRERO_V30_9_RewardLeagueToC);
 					break;
 
-				case XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC");
-					OnSetOpenDormantFriendEvent(message as XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC);
+				case XXP_TELRERO_V31_6_OpenDormantFriendEventToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V31_6_OpenDormantFriendEventToC");
+					OnSetOpenDormantFriendEvent(message as XXP_TELRERO_V31_6_OpenDormantFriendEventToC);
 					break;
 
 				case XXP_LINEPANGPANG_AddHPToC.protocolID:
@@ -491,9 +491,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnTreasureKeyBought(message as XXP_LINEPANGPANG_V24_BuyTreasureKeyInShopToC);
 					break;
 
-				case XXP_LINEPANGPANG_BuyCashItemInShopToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_BuyCashItemInShopToC");
-					OnBuyCashItem(message as XXP_LINEPANGPANG_BuyCashItemInShopToC);
+				case XXP_TELRERO_BuyCashItemInShopToC.protocolID:
+					TraceProtocol("XXP_TELRERO_BuyCashItemInShopToC");
+					OnBuyCashItem(message as XXP_TELRERO_BuyCashItemInShopToC);
 					break;
 
 				case XXP_LINEPANGPANG_BuyHPItemInShopToC.protocolID:
@@ -501,9 +501,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnHeartsItemBought(message as XXP_LINEPANGPANG_BuyHPItemInShopToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_2_MainPlayStartToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_2_MainPlayStartToC");
-					OnMainPlayStart_V9(message as XXP_LINEPANGPANG_V30_2_MainPlayStartToC);
+				case XXP_TELRERO_V30_2_MainPlayStartToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V30_2_MainPlayStartToC");
+					OnMainPlayStart_V9(message as XXP_TELRERO_V30_2_MainPlayStartToC);
 					break;
 
 				case XXP_LINEPANGPANG_SinglePlayRankingResultToC.protocolID:
@@ -511,9 +511,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnRankingResult(message as XXP_LINEPANGPANG_SinglePlayRankingResultToC);
 					break;
 
-				case XXP_LINEPANGPANG_V2_MailListToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V2_MailListToC");
-					OnMailList(message as XXP_LINEPANGPANG_V2_MailListToC);
+				case XXP_TELRERO_V2_MailListToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V2_MailListToC");
+					OnMailList(message as XXP_TELRERO_V2_MailListToC);
 					break;
 
 				case XXP_LINEPANGPANG_V24_GiftMailListToC.protocolID:
@@ -531,9 +531,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnSuccessUseHPRequest(message as XXP_LINEPANGPANG_UseHPInMailBoxToC_2);
 					break;
 
-				case XXP_LINEPANGPANG_V7_1_UseHPnCashInMailBoxToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V7_1_UseHPnCashInMailBoxToC");
-					OnSuccessUseHPnCash(message as XXP_LINEPANGPANG_V7_1_UseHPnCashInMailBoxToC);
+				case XXP_TELRERO_V7_1_UseHPnCashInMailBoxToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V7_1_UseHPnCashInMailBoxToC");
+					OnSuccessUseHPnCash(message as XXP_TELRERO_V7_1_UseHPnCashInMailBoxToC);
 					break;
 
 				case XXP_LINEPANGPANG_GiveHPInMailBoxToC_2.protocolID:
@@ -556,9 +556,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnShareRanking(message as XXP_LINEPANGPANG_V9_ShareChangedRankingToC);
 					break;
 
-				case XXP_LINEPANGPANG_V7_1_AcceptAllMailToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V7_1_AcceptAllMailToC");
-					OnAcceptAllMail(message as XXP_LINEPANGPANG_V7_1_AcceptAllMailToC);
+				case XXP_TELRERO_V7_1_AcceptAllMailToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V7_1_AcceptAllMailToC");
+					OnAcceptAllMail(message as XXP_TELRERO_V7_1_AcceptAllMailToC);
 					break;
 
 				case XXP_LINEPANGPANG_V9_ReqHPFriendToC.protocolID:
@@ -571,9 +571,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnSendHeart(message as XXP_LINEPANGPANG_V9_GiveHPFirendToC);
 					break;
 
-				case XXP_LINEPANGPANG_V9_3_GiveHPnCashFriendToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V9_3_GiveHPnCashFriendToC");
-					OnSendWakeUpGift(message as XXP_LINEPANGPANG_V9_3_GiveHPnCashFriendToC);
+				case XXP_TELRERO_V9_3_GiveHPnCashFriendToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V9_3_GiveHPnCashFriendToC");
+					OnSendWakeUpGift(message as XXP_TELRERO_V9_3_GiveHPnCashFriendToC);
 					break;
 
 				case XXP_LINEPANGPANG_LinkUpLineToC.protocolID:
@@ -591,9 +591,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnGiftCoin(message as XXP_LINEPANGPANG_V24_GiftCoinToC);
 					break;
 
-				case XXP_LINEPANGPANG_CoinToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_CoinToC");
-					OnCoin(message as XXP_LINEPANGPANG_CoinToC);
+				case XXP_TELRERO_CoinToC.protocolID:
+					TraceProtocol("XXP_TELRERO_CoinToC");
+					OnCoin(message as XXP_TELRERO_CoinToC);
 					break;
 
 				case XXP_LINEPANGPANG_V21_CouponCoinToC.protocolID:
@@ -611,23 +611,23 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnDailyBonusInfo(message as XXP_LINEPANGPANG_V23_DailyBonusInfoToC);
 					break;
 
-				case XXP_LINEPANGPANG_V25_DailyBonusSpinToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V25_DailyBonusSpinToC");
-					OnDailyBonusSpin(message as XXP_LINEPANGPANG_V25_DailyBonusSpinToC);
+				case XXP_TELRERO_V25_DailyBonusSpinToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V25_DailyBonusSpinToC");
+					OnDailyBonusSpin(message as XXP_TELRERO_V25_DailyBonusSpinToC);
 					break;
 
-				case XXP_LINEPANGPANG_V2_DailyBonusInfoLoginToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V2_DailyBonusInfoLoginToC");
-					OnDailyBonusInfoLogin(message as XXP_LINEPANGPANG_V2_DailyBonusInfoLoginToC);
+				case XXP_TELRERO_V2_DailyBonusInfoLoginToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V2_DailyBonusInfoLoginToC");
+					OnDailyBonusInfoLogin(message as XXP_TELRERO_V2_DailyBonusInfoLoginToC);
 					break;
 
-				case XXP_LINEPANGPANG_V20_RestoreSinglePlayResultToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V20_RestoreSinglePlayResultToC");
-					OnRestoreResult(message as XXP_LINEPANGPANG_V20_RestoreSinglePlayResultToC);
+				case XXP_TELRERO_V20_RestoreSinglePlayResultToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V20_RestoreSinglePlayResultToC");
+					OnRestoreResult(message as XXP_TELRERO_V20_RestoreSinglePlayResultToC);
 					break;
 
-				case XXP_LINEPANGPANG_V2_CashMailCountToC.protocolID:
-					XXP_LINEPANGPANG_V2_CashMailCountToC mailCount = message as XXP_LINEPANGPANG_V2_CashMailCountToC;
+				case XXP_TELRERO_V2_CashMailCountToC.protocolID:
+					XXP_TELRERO_V2_CashMailCountToC mailCount = message as XXP_TELRERO_V2_CashMailCountToC;
 					// The unread count is taken from the server as is and stored on the button,
 					// not computed from the mail list.
 					RubyGiftButton.unreads = mailCount.mailCount;
@@ -645,24 +645,24 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnPaymentApplied(message as XXP_LINEPANGPANG_V9_7_PaySinglePlayCostToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_9_PayLeaguePlayCostToC.protocolID:
-					Logger.Log("XXP_LINEPANGPANG_V30_9_PayLeaguePlayCostToC");
-					OnPaymentApplied(message as XXP_LINEPANGPANG_V30_9_PayLeaguePlayCostToC);
+				case XXP_TELRERO_V30_9_PayLeaguePlayCostToC.protocolID:
+					Logger.Log("XXP_TELRERO_V30_9_PayLeaguePlayCostToC");
+					OnPaymentApplied(message as XXP_TELRERO_V30_9_PayLeaguePlayCostToC);
 					break;
 
-				case XXP_LINEPANGPANG_V8_EnterLeagueToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V8_EnterLeagueToC");
-					OnLeagueEntered(message as XXP_LINEPANGPANG_V8_EnterLeagueToC);
+				case XXP_TELRERO_V8_EnterLeagueToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V8_EnterLeagueToC");
+					OnLeagueEntered(message as XXP_TELRERO_V8_EnterLeagueToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_9_LeagueRankingToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_9_LeagueRankingToC");
-					OnLeagueRanking(message as XXP_LINEPANGPANG_V30_9_LeagueRankingToC);
+				case CYLERIX_TELRERO_V30_9_LeagueRankingToC.protocolID:
+					TraceProtocol("CYLERIX_TELRERO_V30_9_LeagueRankingToC");
+					OnLeagueRanking(message as CYLERIX_TELRERO_V30_9_LeagueRankingToC);
 					break;
 
-				case XXP_LINEPANGPANG_V8_LeagueUserGameInfoToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V8_LeagueUserGameInfoToC");
-					OnLeagueUserGameInfo(message as XXP_LINEPANGPANG_V8_LeagueUserGameInfoToC);
+				case XXP_TELRERO_V8_LeagueUserGameInfoToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V8_LeagueUserGameInfoToC");
+					OnLeagueUserGameInfo(message as XXP_TELRERO_V8_LeagueUserGameInfoToC);
 					break;
 
 				case XXP_LINEPANGPANG_V8_FriendGameInfoToC.protocolID:
@@ -670,19 +670,19 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnUserInfoPopup(message as XXP_LINEPANGPANG_V8_FriendGameInfoToC);
 					break;
 
-				case XXP_LINEPANGPANG_V8_LeagueChannelToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V8_LeagueChannelToC");
-					OnLeagueChannel(message as XXP_LINEPANGPANG_V8_LeagueChannelToC);
+				case XXP_TELRERO_V8_LeagueChannelToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V8_LeagueChannelToC");
+					OnLeagueChannel(message as XXP_TELRERO_V8_LeagueChannelToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_9_LeagueMainPlayStartToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_9_LeagueMainPlayStartToC");
-					OnMainPlayStart(message as XXP_LINEPANGPANG_V30_9_LeagueMainPlayStartToC);
+				case CYLERIX_TELRERO_V30_9_LeagueMainPlayStartToC.protocolID:
+					TraceProtocol("CYLERIX_TELRERO_V30_9_LeagueMainPlayStartToC");
+					OnMainPlayStart(message as CYLERIX_TELRERO_V30_9_LeagueMainPlayStartToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_9_PreLeaguePlayStartToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_9_PreLeaguePlayStartToC");
-					OnLeaguePlayStart(message as XXP_LINEPANGPANG_V30_9_PreLeaguePlayStartToC);
+				case CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC.protocolID:
+					TraceProtocol("CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC");
+					OnLeaguePlayStart(message as CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC);
 					break;
 
 				case XXP_LINEPANGPANG_V31_9_LeaguePlayResultToC.protocolID:
@@ -696,30 +696,30 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					break;
 
 				// gotcha cashback
-				case XXP_LINEPANGPANG_V6_GotchaCashBackSpinToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V6_GotchaCashBackSpinToC");
-					OnCashBackSpin(message as XXP_LINEPANGPANG_V6_GotchaCashBackSpinToC);
+				case XXP_TELRERO_V6_GotchaCashBackSpinToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V6_GotchaCashBackSpinToC");
+					OnCashBackSpin(message as XXP_TELRERO_V6_GotchaCashBackSpinToC);
 					break;
 
-				case XXP_LINEPANGPANG_V6_GotchaCashBackInfoToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V6_GotchaCashBackInfoToC");
-					OnCashBackInfo(message as XXP_LINEPANGPANG_V6_GotchaCashBackInfoToC);
+				case XXP_TELRERO_V6_GotchaCashBackInfoToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V6_GotchaCashBackInfoToC");
+					OnCashBackInfo(message as XXP_TELRERO_V6_GotchaCashBackInfoToC);
 					break;
 
-				case XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToC");
-					OnCashBackInfoToShop(message as XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToC);
+				case XXP_TELRERO_V6_GotchaCashBackSimpleInfoToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V6_GotchaCashBackSimpleInfoToC");
+					OnCashBackInfoToShop(message as XXP_TELRERO_V6_GotchaCashBackSimpleInfoToC);
 					break;
 
 				// review event
-				case XXP_LINEPANGPANG_V6_ReviewEventToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V6_ReviewEventToC");
-					OnReviewEvent(message as XXP_LINEPANGPANG_V6_ReviewEventToC);
+				case XXP_TELRERO_V6_ReviewEventToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V6_ReviewEventToC");
+					OnReviewEvent(message as XXP_TELRERO_V6_ReviewEventToC);
 					break;
 
-				case XXP_LINEPANGPANG_V6_WriteReviewToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V6_WriteReviewToC");
-					OnWriteReview(message as XXP_LINEPANGPANG_V6_WriteReviewToC);
+				case XXP_TELRERO_V6_WriteReviewToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V6_WriteReviewToC");
+					OnWriteReview(message as XXP_TELRERO_V6_WriteReviewToC);
 					break;
 
 				case XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC.protocolID:
@@ -744,9 +744,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnDailyMissionComplete(message as XXP_LINEPANGPANG_V24_MissionCompleteToC);
 					break;
 
-				case XXP_LINEPANGPANG_V7_TreasureInfoToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V7_TreasureInfoToC");
-					OnTreasureInfo(message as XXP_LINEPANGPANG_V7_TreasureInfoToC);
+				case XXP_TELRERO_V7_TreasureInfoToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V7_TreasureInfoToC");
+					OnTreasureInfo(message as XXP_TELRERO_V7_TreasureInfoToC);
 					break;
 
 				case XXP_LINEPANGPANG_V8_2_TreasureInfoLoginToC.protocolID:
@@ -754,9 +754,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnTreasureInfoLoginToC(message as XXP_LINEPANGPANG_V8_2_TreasureInfoLoginToC);
 					break;
 
-				case XXP_LINEPANGPANG_V7_EquipFrameToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V7_EquipFrameToC");
-					_userFrame.OnEquipFrame(message as XXP_LINEPANGPANG_V7_EquipFrameToC);
+				case XXP_TELRERO_V7_EquipFrameToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V7_EquipFrameToC");
+					_userFrame.OnEquipFrame(message as XXP_TELRERO_V7_EquipFrameToC);
 					break;
 
 				case XXP_LINEPANGPANG_V31_7_OpenTreasureChestToC.protocolID:
@@ -769,9 +769,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnOpenSubPetSlot(message as XXP_LINEPANGPANG_V29_6_OpenSubPetSlotToC);
 					break;
 
-				case XXP_LINEPANGPANG_V31_7_PetMainToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V31_7_PetMainToC");
-					OnPetMain(message as XXP_LINEPANGPANG_V31_7_PetMainToC);
+				case XXP_TELRERO_V31_7_PetMainToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V31_7_PetMainToC");
+					OnPetMain(message as XXP_TELRERO_V31_7_PetMainToC);
 					break;
 
 				case XXP_LINEPANGPANG_V23_ExchangeStarPointToC.protocolID:
@@ -779,14 +779,14 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnExchangeStarPoint(message as XXP_LINEPANGPANG_V23_ExchangeStarPointToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_5_FriendPetInfoToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_5_FriendPetInfoToC");
-					OnFriendPetMain(message as XXP_LINEPANGPANG_V30_5_FriendPetInfoToC);
+				case XXP_TELRERO_V30_5_FriendPetInfoToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V30_5_FriendPetInfoToC");
+					OnFriendPetMain(message as XXP_TELRERO_V30_5_FriendPetInfoToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_5_LeagueUserPetInfoToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_5_LeagueUserPetInfoToC");
-					OnLeagueFriendPetMain(message as XXP_LINEPANGPANG_V30_5_LeagueUserPetInfoToC);
+				case XXP_TELRERO_V30_5_LeagueUserPetInfoToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V30_5_LeagueUserPetInfoToC");
+					OnLeagueFriendPetMain(message as XXP_TELRERO_V30_5_LeagueUserPetInfoToC);
 					break;
 
 				case XXP_LINEPANGPANG_V29_6_SubPetSlotInfoToC.protocolID:
@@ -804,9 +804,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnEquipSubPet(message as XXP_LINEPANGPANG_V29_6_EquipSubPetToC);
 					break;
 
-				case XXP_LINEPANGPANG_V29_6_UnequipSubPetToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V29_6_UnequipSubPetToC");
-					OnUnequipSubPet(message as XXP_LINEPANGPANG_V29_6_UnequipSubPetToC);
+				case XXP_TELRERO_V29_6_UnequipSubPetToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V29_6_UnequipSubPetToC");
+					OnUnequipSubPet(message as XXP_TELRERO_V29_6_UnequipSubPetToC);
 					break;
 
 				case XXP_LINEPANGPANG_V9_UnequipPetToC.protocolID:
@@ -814,29 +814,29 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnUnequipPet(message as XXP_LINEPANGPANG_V9_UnequipPetToC);
 					break;
 
-				case XXP_LINEPANGPANG_V30_8_HatcheryInfoToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V30_8_HatcheryInfoToC");
-					OnHatchInfo(message as XXP_LINEPANGPANG_V30_8_HatcheryInfoToC);
+				case XXP_TELRERO_V30_8_HatcheryInfoToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V30_8_HatcheryInfoToC");
+					OnHatchInfo(message as XXP_TELRERO_V30_8_HatcheryInfoToC);
 					break;
 
-				case XXP_LINEPANGPANG_V31_1_HatchPetSilverCashToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V31_1_HatchPetSilverCashToC");
-					OnHatchPetSilverCash(message as XXP_LINEPANGPANG_V31_1_HatchPetSilverCashToC);
+				case XXP_TELRERO_V31_1_HatchPetSilverCashToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V31_1_HatchPetSilverCashToC");
+					OnHatchPetSilverCash(message as XXP_TELRERO_V31_1_HatchPetSilverCashToC);
 					break;
 
-				case XXP_LINEPANGPANG_V31_1_HatchPetSilverCoinToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V31_1_HatchPetSilverCoinToC");
-					OnHatchPetSilverCoin(message as XXP_LINEPANGPANG_V31_1_HatchPetSilverCoinToC);
+				case XXP_TELRERO_V31_1_HatchPetSilverCoinToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V31_1_HatchPetSilverCoinToC");
+					OnHatchPetSilverCoin(message as XXP_TELRERO_V31_1_HatchPetSilverCoinToC);
 					break;
 
-				case XXP_LINEPANGPANG_V31_1_HatchPetGoldCashToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V31_1_HatchPetGoldCashToC");
-					OnHatchPetGoldCash(message as XXP_LINEPANGPANG_V31_1_HatchPetGoldCashToC);
+				case XXP_TELRERO_V31_1_HatchPetGoldCashToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V31_1_HatchPetGoldCashToC");
+					OnHatchPetGoldCash(message as XXP_TELRERO_V31_1_HatchPetGoldCashToC);
 					break;
 
-				case XXP_LINEPANGPANG_V31_1_HatchPetGoldCoinToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V31_1_HatchPetGoldCoinToC");
-					OnHatchPetGoldCoin(message as XXP_LINEPANGPANG_V31_1_HatchPetGoldCoinToC);
+				case XXP_TELRERO_V31_1_HatchPetGoldCoinToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V31_1_HatchPetGoldCoinToC");
+					OnHatchPetGoldCoin(message as XXP_TELRERO_V31_1_HatchPetGoldCoinToC);
 					break;
 
 				case XXP_LINEPANGPANG_V31_1_HatchPetPlatinumCashToC.protocolID:
@@ -849,9 +849,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnAcceptGiftPetGotchaInMailBox(message as XXP_LINEPANGPANG_V31_1_AcceptGiftPetGotchaInMailBoxToC);
 					break;
 
-				case XXP_LINEPANGPANG_V31_1_AcceptGiftPetStarInMailBoxToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V31_1_AcceptGiftPetStarInMailBoxToC");
-					OnAcceptGiftPetStarInMailBox(message as XXP_LINEPANGPANG_V31_1_AcceptGiftPetStarInMailBoxToC);
+				case XXP_TELRERO_V31_1_AcceptGiftPetStarInMailBoxToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V31_1_AcceptGiftPetStarInMailBoxToC");
+					OnAcceptGiftPetStarInMailBox(message as XXP_TELRERO_V31_1_AcceptGiftPetStarInMailBoxToC);
 					break;
 
 				case XXP_LINEPANGPANG_V30_8_SilverHatchPetRateListToC.protocolID:
@@ -869,9 +869,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnHatchMinimonRateListPlatinum(message as XXP_LINEPANGPANG_V30_8_PlatinumHatchPetRateListToC);
 					break;
 
-				case XXP_LINEPANGPANG_V31_7_MinimonFusionResultInfoToC.protocolID:
-					Logger.Log("XXP_LINEPANGPANG_V31_7_MinimonFusionResultInfoToC");
-					OnFusionMinimonRateList(message as XXP_LINEPANGPANG_V31_7_MinimonFusionResultInfoToC);
+				case XXP_TELRERO_V31_7_MinimonFusionResultInfoToC.protocolID:
+					Logger.Log("XXP_TELRERO_V31_7_MinimonFusionResultInfoToC");
+					OnFusionMinimonRateList(message as XXP_TELRERO_V31_7_MinimonFusionResultInfoToC);
 					break;
 
 				case XXP_LINEPANGPANG_V22_RegisterCouponToC.protocolID:
@@ -879,9 +879,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 					OnCouponReward(message as XXP_LINEPANGPANG_V22_RegisterCouponToC);
 					break;
 
-				case XXP_LINEPANGPANG_V9_5_FrameInventoryToC.protocolID:
-					TraceProtocol("XXP_LINEPANGPANG_V9_5_FrameInventoryToC");
-					OnFrameInventory(message as XXP_LINEPANGPANG_V9_5_FrameInventoryToC);
+				case XXP_TELRERO_V9_5_FrameInventoryToC.protocolID:
+					TraceProtocol("XXP_TELRERO_V9_5_FrameInventoryToC");
+					OnFrameInventory(message as XXP_TELRERO_V9_5_FrameInventoryToC);
 					break;
 
 				case XXP_LINEPANGPANG_V9_5_CashInfoToC.protocolID:
@@ -917,7 +917,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 	/// both cash-back lists are updated whether or not the event is open. A null message changes
 	/// nothing.
 	/// </summary>
-	void OnOpenCashBackEvent(XXP_LINEPANGPANG_V30_5_OpenCashBackEventToC openCashback)
+	void OnOpenCashBackEvent(XXP_TELRERO_V30_5_OpenCashBackEventToC openCashback)
 	{
 		if(null != openCashback)
 		{
@@ -1075,9 +1075,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 	/// <summary>
 	/// Opens the Sally block event screen, or shows the error dialog for a non-zero code.
 	/// </summary>
-	void OnSallyEventInfo(XXP_LINEPANGPANG_V30_7_CollectSallyBlockEventMainToC msg)
+	void OnSallyEventInfo(XXP_TELRERO_V30_7_CollectSallyBlockEventMainToC msg)
 	{
-		Logger.Log("XXP_LINEPANGPANG_V30_7_CollectSallyBlockEventMainToC");
+		Logger.Log("XXP_TELRERO_V30_7_CollectSallyBlockEventMainToC");
 
 		if(0 != msg.errCode )
 		{
@@ -1124,11 +1124,11 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 	/// Updates the shop's bonus-ruby button from a short cash-back summary. On success the button
 	/// is always shown, even with zero spins left.
 	/// </summary>
-	void OnCashBackInfoToShop(XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToC msg)
+	void OnCashBackInfoToShop(XXP_TELRERO_V6_GotchaCashBackSimpleInfoToC msg)
 	{
 		if (msg.errCode == 0)
 		{
-			Logger.Log("XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToC >> remainSpinCount = " + msg.remainSpinCount);
+			Logger.Log("XXP_TELRERO_V6_GotchaCashBackSimpleInfoToC >> remainSpinCount = " + msg.remainSpinCount);
 			_shop.ShowBonusRubyButton(true);
 			_shop.SetCashBackSpinCount(msg.remainSpinCount);
 		}

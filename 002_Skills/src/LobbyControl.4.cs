@@ -81,7 +81,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         SetState(LobbyState.UserInfo, true);
     }
 
-    void OnUserInfoPopup(XXP_TELRERO_V8_FriendGameInfoToC msg)
+    void OnUserInfoPopup(XXP_LINEPANGPANG_V8_FriendGameInfoToC msg)
     {
         if (msg.errCode != 0)
         {
@@ -132,14 +132,14 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         Scoreboard.DeleteResult("LastResult");
         OnMyInfo(msg.myInfo);
     }
-    void OnRestoreLeagueResult(XXP_TELRERO_V20_RestoreLeaguePlayResultToC msg)
+    void OnRestoreLeagueResult(XXP_LINEPANGPANG_V20_RestoreLeaguePlayResultToC msg)
     {
-        Logger.Log("XXP_TELRERO_V20_RestoreLeaguePlayResultToC");
+        Logger.Log("XXP_LINEPANGPANG_V20_RestoreLeaguePlayResultToC");
         Scoreboard.DeleteResult("LeagueResult");
         OnMyInfo(msg.myInfo);
     }
 
-    void OnDailyBonusInfo(XXP_TELRERO_V23_DailyBonusInfoToC msg)
+    void OnDailyBonusInfo(XXP_LINEPANGPANG_V23_DailyBonusInfoToC msg)
     {
         Logger.Log("OnDailyBonusInfo");
         // Only this code is handled specially. It shows the level limit and returns before the
@@ -202,9 +202,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         this._slotmachine.SpinSlots(msg.result, msg.rewardDouble);
     }
 
-    void OnSlideNotice(XXP_TELRERO_V8_2_SlideNoticeListToC msg)
+    void OnSlideNotice(XXP_LINEPANGPANG_V8_2_SlideNoticeListToC msg)
     {
-        Logger.Log("XXP_TELRERO_V8_2_SlideNoticeListToC noti count = " + msg.noticeList.Count);
+        Logger.Log("XXP_LINEPANGPANG_V8_2_SlideNoticeListToC noti count = " + msg.noticeList.Count);
 
         // The banner shows only when there is at least one notice and slide notices are enabled.
         // Otherwise it is hidden.
@@ -222,15 +222,15 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         }
     }
 
-    void OnEventReward(XXP_TELRERO_V8_2_EventRewardNoticeListToC msg)
+    void OnEventReward(XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC msg)
     {
-        Logger.Log("XXP_TELRERO_V8_2_EventRewardNoticeListToC noti count = "  +  msg.noticeList.Count);
+        Logger.Log("XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC noti count = "  +  msg.noticeList.Count);
 
         // Balances are absolute values, not deltas. Each notice overwrites them, so after the loop
         // the last notice's values remain.
         for (int i = 0; i < msg.noticeList.Count; i++)
         {
-            XXP_TELRERO_V8_2_EventRewardNotiToC eventInfo = msg.noticeList[i];
+            XXP_LINEPANGPANG_V8_2_EventRewardNotiToC eventInfo = msg.noticeList[i];
 
             // type 2 는 이벤트 팝업을 띄우지 않고 HP만 갱신.
             if (eventInfo.type != 2)
@@ -267,7 +267,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         }
     }
 
-    void OnShowLastRanking(XXP_TELRERO_FriendPastRankingToC msg)
+    void OnShowLastRanking(XXP_LINEPANGPANG_FriendPastRankingToC msg)
     {
         Logger.Log("OnShowLastRanking List Count = " + msg.friendRankingList.Count);
         this.SetState(LobbyState.LastRanking, true);
@@ -281,7 +281,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         // the items are added.
         myList._loading.gameObject.SetActive(false);
 
-        foreach (XXP_TELRERO_FriendRankingInfo info in msg.friendRankingList)
+        foreach (XXP_LINEPANGPANG_FriendRankingInfo info in msg.friendRankingList)
         {
             LastWeekRankingListItem item = myList._list.CreateItem(myList._listItem.gameObject) as LastWeekRankingListItem;
             item.SetInfo(info);
@@ -303,7 +303,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         this._bonusCouponRewardPopup.InitPopup(popupType, rewardParam);
     }
 
-    void OnCouponCoin(XXP_TELRERO_V21_CouponCoinToC msg)
+    void OnCouponCoin(XXP_LINEPANGPANG_V21_CouponCoinToC msg)
     {
         this.rubies = (int)msg.cash;
         _bonusCouponPopup.ClosePopup();
@@ -333,9 +333,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
     }
     #endregion
 
-    void OnGiftCoin(XXP_TELRERO_V24_GiftCoinToC msg)
+    void OnGiftCoin(XXP_LINEPANGPANG_V24_GiftCoinToC msg)
     {
-        Logger.Log("XXP_TELRERO_V24_GiftCoinToC cash = " + msg.cash);
+        Logger.Log("XXP_LINEPANGPANG_V24_GiftCoinToC cash = " + msg.cash);
         this.rubies = (int)msg.cash;
 
         // Unlike OnCoin, this checks only the mode and not whether the shop is active.
@@ -376,7 +376,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         CaramelBehaviour.ShowOkayDialog(StringValues.RubyPurchasingNotice, OnRubyPurchasingNoticeOK, OnRubyPurchasingNoticeOK);
     }
 
-    void OnUnlockResult(XXP_TELRERO_SinglePlayItemUnLockResultToC msg)
+    void OnUnlockResult(XXP_LINEPANGPANG_SinglePlayItemUnLockResultToC msg)
     {
         CaramelBehaviour.ShowOkayDialog(StringValues.ItemUnlock);
     }
@@ -440,9 +440,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         }
     }
 
-    void OnTreasureKeyBought(XXP_TELRERO_V24_BuyTreasureKeyInShopToC msg)
+    void OnTreasureKeyBought(XXP_LINEPANGPANG_V24_BuyTreasureKeyInShopToC msg)
     {
-        Logger.LogWarning("XXP_TELRERO_V24_BuyTreasureKeyInShopToC");
+        Logger.LogWarning("XXP_LINEPANGPANG_V24_BuyTreasureKeyInShopToC");
         // On any error a dialog is shown and the method returns before any balance changes.
         if (msg.errCode != 0)
         {
@@ -495,7 +495,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         ShowOkayDialog(StringValues.RubyPurchasingNotice);
     }
 
-    void OnHeartsItemBought(XXP_TELRERO_BuyHPItemInShopToC msg)
+    void OnHeartsItemBought(XXP_LINEPANGPANG_BuyHPItemInShopToC msg)
     {
         this._hearts.SetCount(msg.hp);
         this.rubies = (int)msg.cash;
@@ -515,14 +515,14 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         }
     }
 
-    void OnCashGiftFriendList(XXP_TELRERO_V24_CashGiftFriendListToC msg)
+    void OnCashGiftFriendList(XXP_LINEPANGPANG_V24_CashGiftFriendListToC msg)
     {
         _friendList.ClearList(true);
         _friendList._list.RepositionItems();
         _friendList.OnGiftRubyFriendList(msg);
     }
 
-    void OnFriendList(XXP_TELRERO_FriendListToC msg)
+    void OnFriendList(XXP_LINEPANGPANG_FriendListToC msg)
     {
         // The list is cleared first and refilled only in the Friends or RequestHeart state. In any
         // other state it stays empty.
@@ -538,7 +538,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         }
     }
     
-    void OnAddNewHeart(XXP_TELRERO_AddHPToC msg)
+    void OnAddNewHeart(XXP_LINEPANGPANG_AddHPToC msg)
     {
         if(msg.errCode != 0)
         {
@@ -877,9 +877,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         _messages.ShowMailList(msg.mailList);
     }
 
-    void OnGiftMailList(XXP_TELRERO_V24_GiftMailListToC msg)
+    void OnGiftMailList(XXP_LINEPANGPANG_V24_GiftMailListToC msg)
     {
-        Logger.LogWarning("XXP_TELRERO_V24_GiftMailListToC");
+        Logger.LogWarning("XXP_LINEPANGPANG_V24_GiftMailListToC");
         _messages.ShowGiftMailList(msg.giftMailList);
     }
 }

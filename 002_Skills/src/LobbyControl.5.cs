@@ -71,7 +71,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene {
         if (msgItem) {
             ShowYesNoDialog(StringValues.SuccessUseHPRequest, () => {
                 LobbyRelay(new XDR.IMessage[] {
-                    MakeMessage(typeof(XXP_LINEPANGPANG_V2_GiveHPFriendInMailBoxToS), new object[] {
+                    MakeMessage(typeof(XXP_TELRERO_V2_GiveHPFriendInMailBoxToS), new object[] {
                         "userNo", (long)caramel.user._number,
                         "mailIndex", (int)msg.mailIndex,
                         "friendUserNo", msgItem._userNo
@@ -85,8 +85,8 @@ public partial class LobbyControl : CaramelBehaviour, Scene {
         _messages.RemoveMailItem((int)msg.mailIndex);
     }
 
-    private void OnSuccessUseHPnCash(XXP_LINEPANGPANG_V7_1_UseHPnCashInMailBoxToC msg) {
-        Logger.Log("XXP_LINEPANGPANG_V7_1_UseHPnCashInMailBoxToC");
+    private void OnSuccessUseHPnCash(XXP_TELRERO_V7_1_UseHPnCashInMailBoxToC msg) {
+        Logger.Log("XXP_TELRERO_V7_1_UseHPnCashInMailBoxToC");
         if (msg.errCode != 0) {
             if ((LINEPANGPANG_ERROR_CODE)msg.errCode == LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT) {
                 ShowOkayDialog(StringValues.WarningExceedRecieveHearts, (Action)null, (Action)null);
@@ -118,7 +118,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene {
         _messages.RemoveMailItem((int)msg.mailIndex);
     }
 
-    private void OnGiveHPFriendInMailBox(XXP_LINEPANGPANG_V2_GiveHPFriendInMailBoxToC msg) {
+    private void OnGiveHPFriendInMailBox(XXP_TELRERO_V2_GiveHPFriendInMailBoxToC msg) {
         // Errors here are only logged and no dialog is shown.
         if (msg.errCode != 0) {
             LINEPANGPANG_ERROR_CODE errorCode = (LINEPANGPANG_ERROR_CODE)msg.errCode;
@@ -155,7 +155,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene {
     /// Uses the same error-to-dialog mapping as OnAcceptGiftInMailBox and
     /// OnAcceptGiftPackageInMailBox, so a new code should be added to all three.
     /// </summary>
-    private void OnAcceptLeagueGiftInMailBox(XXP_LINEPANGPANG_V24_AcceptLeagueGiftInMailBoxToC msg) {
+    private void OnAcceptLeagueGiftInMailBox(XXP_TELRERO_V24_AcceptLeagueGiftInMailBoxToC msg) {
         Logger.LogWarning("XXP_LINEPANGPANG_V23_AcceptLeagueGiftInMailBoxToC");
         if (msg.errCode != 0) {
             switch ((LINEPANGPANG_ERROR_CODE)msg.errCode) {
@@ -300,8 +300,8 @@ public partial class LobbyControl : CaramelBehaviour, Scene {
         _messages.giftCount = (int)msg.newMailCount;
     }
 
-    private void OnAcceptGiftStampInMailBox(XXP_LINEPANGPANG_V24_AcceptGiftStampInMailBoxToC msg) {
-        Logger.LogWarning("XXP_LINEPANGPANG_V24_AcceptGiftStampInMailBoxToC");
+    private void OnAcceptGiftStampInMailBox(XXP_TELRERO_V24_AcceptGiftStampInMailBoxToC msg) {
+        Logger.LogWarning("XXP_TELRERO_V24_AcceptGiftStampInMailBoxToC");
         if (msg.errCode != 0) {
             if ((LINEPANGPANG_ERROR_CODE)msg.errCode == LINEPANGPANG_ERROR_CODE.ERR_INVALID_MAIL_ID) {
                 ShowOkayDialog(StringValues.RequestFail, (Action)null, (Action)null);
@@ -324,7 +324,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene {
         }
     }
 
-    private void OnAcceptGiftPackageInMailBox(XXP_LINEPANGPANG_V24_AcceptGiftPackageInMailBoxToC msg) {
+    private void OnAcceptGiftPackageInMailBox(XXP_TELRERO_V24_AcceptGiftPackageInMailBoxToC msg) {
         Logger.LogWarning("XXP_LINEPANGPANG_V21_AcceptGiftPackageInMailBoxToC");
         if (msg.errCode != 0) {
             switch ((LINEPANGPANG_ERROR_CODE)msg.errCode) {
@@ -388,8 +388,8 @@ public partial class LobbyControl : CaramelBehaviour, Scene {
         }
     }
 
-    private void OnAcceptCouponInMailBox(XXP_LINEPANGPANG_V24_AcceptCouponInMailBoxToC msg) {
-        Logger.LogWarning("XXP_LINEPANGPANG_V24_AcceptCouponInMailBoxToC");
+    private void OnAcceptCouponInMailBox(XXP_TELRERO_V24_AcceptCouponInMailBoxToC msg) {
+        Logger.LogWarning("XXP_TELRERO_V24_AcceptCouponInMailBoxToC");
         if (msg.errCode != 0) {
             if ((LINEPANGPANG_ERROR_CODE)msg.errCode == LINEPANGPANG_ERROR_CODE.ERR_INVALID_MAIL_ID) {
                 ShowOkayDialog(StringValues.RequestFail, (Action)null, (Action)null);
@@ -473,8 +473,8 @@ public partial class LobbyControl : CaramelBehaviour, Scene {
     /// <summary>
     /// On success the hearts and rubies from every accepted mail arrive as totals in one reply.
     /// </summary>
-    private void OnAcceptAllMail(XXP_LINEPANGPANG_V7_1_AcceptAllMailToC msg) {
-        Logger.LogWarning("XXP_LINEPANGPANG_V7_1_AcceptAllMailToC");
+    private void OnAcceptAllMail(XXP_TELRERO_V7_1_AcceptAllMailToC msg) {
+        Logger.LogWarning("XXP_TELRERO_V7_1_AcceptAllMailToC");
         if (msg.errCode != 0) {
             if ((LINEPANGPANG_ERROR_CODE)msg.errCode == LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT) {
                 ShowOkayDialog(StringValues.WarningExceedRecieveAllHearts, (Action)null, (Action)null);
@@ -562,7 +562,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene {
         }
     }
 
-    private void OnSendWakeUpGift(XXP_LINEPANGPANG_V9_3_GiveHPnCashFriendToC msg) {
+    private void OnSendWakeUpGift(XXP_TELRERO_V9_3_GiveHPnCashFriendToC msg) {
         if (msg.errCode != 0) {
             // The dormant-friend limit reuses the send-heart warning text.
             if ((LINEPANGPANG_ERROR_CODE)msg.errCode == LINEPANGPANG_ERROR_CODE.ERR_EXCEED_DORMANT_COUNT) {

@@ -11,7 +11,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		if(msg.errCode == 0)
 		{
 			Logger.Log("XXP_LINEPANGPANG_LinkUpLineToC Request FriendRankingList");
-			LobbyRelay(new XDR.IMessage[] { MakeMessage(typeof(XXP_LINEPANGPANG_V30_9_FriendRankingToS), new object[] { "userNo", (long)caramel.user._number, "rankingOffset", 0u, "isSingleMode", Settings.singleMode }) });
+			LobbyRelay(new XDR.IMessage[] { MakeMessage(typeof(CYLERIX_TELRERO_V30_9_FriendRankingToS), new object[] { "userNo", (long)caramel.user._number, "rankingOffset", 0u, "isSingleMode", Settings.singleMode }) });
 		}
 	}
 
@@ -192,7 +192,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 			return false;
 		}
 	}
-	void OnMainPlayStart_V9(XXP_LINEPANGPANG_V30_2_MainPlayStartToC msg)
+	void OnMainPlayStart_V9(XXP_TELRERO_V30_2_MainPlayStartToC msg)
 	{
 		try
 		{
@@ -216,7 +216,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 			return;
 		}
 
-		Logger.Log("XXP_LINEPANGPANG_V30_2_MainPlayStartToC");
+		Logger.Log("XXP_TELRERO_V30_2_MainPlayStartToC");
 
 		LobbyControl.instance.lobbyEquipMinimon = (MinimonList)msg.equipPet;
 		// Only the first sub pet is used. An empty list keeps the previous help minimon.
@@ -513,7 +513,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 	}
 	
 	// treasure chest
-	public void OnTreasureInfo(XXP_LINEPANGPANG_V7_TreasureInfoToC msg)
+	public void OnTreasureInfo(XXP_TELRERO_V7_TreasureInfoToC msg)
 	{
 		treasureChest = msg.chestCount;
 		treasureKey = msg.keyCount;
@@ -553,7 +553,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		SetState(LobbyState.DailyMission);
 	}
 	
-	void OnHatchPetSilverCoin(XXP_LINEPANGPANG_V31_1_HatchPetSilverCoinToC msg)
+	void OnHatchPetSilverCoin(XXP_TELRERO_V31_1_HatchPetSilverCoinToC msg)
 	{
 		Logger.Log("OnHatchPetSilverCoin");
 
@@ -581,7 +581,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		_minimonHatch.OnHatchPetSilverCoin(msg);
 	}
 	
-	void OnHatchPetSilverCash(XXP_LINEPANGPANG_V31_1_HatchPetSilverCashToC msg)
+	void OnHatchPetSilverCash(XXP_TELRERO_V31_1_HatchPetSilverCashToC msg)
 	{
 		Logger.Log("OnHatchPetSilverCash");
 		
@@ -605,7 +605,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		_minimonHatch.OnHatchPetSilverCash(msg);
 	}
 	
-	void OnHatchPetGoldCoin(XXP_LINEPANGPANG_V31_1_HatchPetGoldCoinToC msg)
+	void OnHatchPetGoldCoin(XXP_TELRERO_V31_1_HatchPetGoldCoinToC msg)
 	{
 		Logger.Log("OnHatchPetGoldCash");
 
@@ -630,7 +630,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		_minimonHatch.OnHatchPetGoldCoin(msg);
 	}
 	
-	void OnHatchPetGoldCash(XXP_LINEPANGPANG_V31_1_HatchPetGoldCashToC msg)
+	void OnHatchPetGoldCash(XXP_TELRERO_V31_1_HatchPetGoldCashToC msg)
 	{
 		Logger.Log("OnHatchPetGoldCash");
 
@@ -702,7 +702,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		_minimonHatch.OnAcceptGiftPetGotchaInMailBox(msg);
 	}
 	
-	void OnAcceptGiftPetStarInMailBox(XXP_LINEPANGPANG_V31_1_AcceptGiftPetStarInMailBoxToC msg)
+	void OnAcceptGiftPetStarInMailBox(XXP_TELRERO_V31_1_AcceptGiftPetStarInMailBoxToC msg)
 	{
 		if (msg.errCode != 0)
 		{
@@ -723,7 +723,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		_minimonHatch.OnAcceptGiftPetStarInMailBox(msg);
 	}
 	
-	void OnFusionMinimonRateList(XXP_LINEPANGPANG_V31_7_MinimonFusionResultInfoToC msg)
+	void OnFusionMinimonRateList(XXP_TELRERO_V31_7_MinimonFusionResultInfoToC msg)
 	{
 		Logger.Log("OnMinimonFusionResultList");
 		if (msg != null)
@@ -769,7 +769,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		_minimonHatch._whiteDayEvent = whiteDay;	
 	}
 	
-	void OnHatchInfo(XXP_LINEPANGPANG_V30_8_HatcheryInfoToC msg)
+	void OnHatchInfo(XXP_TELRERO_V30_8_HatcheryInfoToC msg)
 	{
 		Logger.Log("OnHatchInfo");
 
@@ -809,7 +809,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		}
 	}
 	
-	void OnUnequipSubPet(XXP_LINEPANGPANG_V29_6_UnequipSubPetToC msg)
+	void OnUnequipSubPet(XXP_TELRERO_V29_6_UnequipSubPetToC msg)
 	{
 		Logger.Log("OnUnequipSubPet");
 		if (msg.errCode != 0)

@@ -90,9 +90,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	private void OnPetMain(XXP_LINEPANGPANG_V31_7_PetMainToC msg)
+	private void OnPetMain(XXP_TELRERO_V31_7_PetMainToC msg)
 	{
-		Log("XXP_LINEPANGPANG_V31_7_PetMainToC");
+		Log("XXP_TELRERO_V31_7_PetMainToC");
 		// A null or failed reply is ignored with no dialog, and the lobby stays in its current
 		// state.
 		if (msg != null && msg.errCode == 0)
@@ -119,7 +119,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	private void OnFriendPetMain(XXP_LINEPANGPANG_V30_5_FriendPetInfoToC msg)
+	private void OnFriendPetMain(XXP_TELRERO_V30_5_FriendPetInfoToC msg)
 	{
 		if (msg.errCode != 0)
 		{
@@ -141,7 +141,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		_minimonMain.InitFriendMinimonMain(msg);
 	}
 
-	private void OnLeagueFriendPetMain(XXP_LINEPANGPANG_V30_5_LeagueUserPetInfoToC msg)
+	private void OnLeagueFriendPetMain(XXP_TELRERO_V30_5_LeagueUserPetInfoToC msg)
 	{
 		if (msg.errCode != 0)
 		{
@@ -171,7 +171,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 			RetryConnect();
 			return;
 		}
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V31_7_PetMainToS), "userNo", CaramelBehaviour.caramel.user._number));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V31_7_PetMainToS), "userNo", CaramelBehaviour.caramel.user._number));
 	}
 
 	public void OnMinimonButtonClicked()
@@ -189,7 +189,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 			RetryConnect();
 			return;
 		}
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V30_5_FriendPetInfoToS), "userNo", CaramelBehaviour.caramel.user._number, "friendUserNo", friendSno));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V30_5_FriendPetInfoToS), "userNo", CaramelBehaviour.caramel.user._number, "friendUserNo", friendSno));
 	}
 
 	public void OnRequestLeagueFriendMinimon(long friendSno)
@@ -200,7 +200,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 			RetryConnect();
 			return;
 		}
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V30_5_LeagueUserPetInfoToS), "userNo", CaramelBehaviour.caramel.user._number, "leagueUserNo", friendSno));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V30_5_LeagueUserPetInfoToS), "userNo", CaramelBehaviour.caramel.user._number, "leagueUserNo", friendSno));
 	}
 
 	public void OnPopCoinButtonClicked()
@@ -242,8 +242,8 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		Speaker.instance.Play(SoundTags.Button);
 		// Both cash-back requests are only sent here. Their replies arrive later, after the ruby
 		// tab is already showing.
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToS), "userNo", CaramelBehaviour.caramel.user._number));
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V30_5_OpenCashBackEventToS), "userNo", CaramelBehaviour.caramel.user._number));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V6_GotchaCashBackSimpleInfoToS), "userNo", CaramelBehaviour.caramel.user._number));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V30_5_OpenCashBackEventToS), "userNo", CaramelBehaviour.caramel.user._number));
 		ShopControl component = _states[3].GetComponent<ShopControl>();
 		component.OnRubyTabClicked();
 	}
@@ -252,8 +252,8 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 	{
 		LogWarning("OnRubyPlusInGame");
 		Speaker.instance.Play(SoundTags.Button);
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToS), "userNo", CaramelBehaviour.caramel.user._number));
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V30_5_OpenCashBackEventToS), "userNo", CaramelBehaviour.caramel.user._number));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V6_GotchaCashBackSimpleInfoToS), "userNo", CaramelBehaviour.caramel.user._number));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V30_5_OpenCashBackEventToS), "userNo", CaramelBehaviour.caramel.user._number));
 		_shop.OnRubyTabClicked();
 		// In game the shop is not a lobby state. It is reparented under the stage and placed at a
 		// fixed local offset, then activated directly.
@@ -267,8 +267,8 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		LogWarning("OpenShopBuyKey");
 		SetState(LobbyState.Shop);
 		Speaker.instance.Play(SoundTags.Button);
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToS), "userNo", CaramelBehaviour.caramel.user._number));
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V30_5_OpenCashBackEventToS), "userNo", CaramelBehaviour.caramel.user._number));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V6_GotchaCashBackSimpleInfoToS), "userNo", CaramelBehaviour.caramel.user._number));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V30_5_OpenCashBackEventToS), "userNo", CaramelBehaviour.caramel.user._number));
 		ShopControl component = _states[3].GetComponent<ShopControl>();
 		component.OnRubyTabClicked();
 		// The ruby tab is selected first, and the treasure key tab is chosen on top of it.
@@ -398,7 +398,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 			RetryConnect();
 			return;
 		}
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V30_9_LeagueInfoToS), "userNo", CaramelBehaviour.caramel.user._number));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V30_9_LeagueInfoToS), "userNo", CaramelBehaviour.caramel.user._number));
 	}
 
 	private void OpenDailyLeagueTabProcess()
@@ -474,13 +474,13 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		}
 		else
 		{
-			LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V30_9_LastLeagueRankingToS), "userNo", Caramel.instance.user._number, "rankingOffset", -1));
+			LobbyRelay(MakeMessage(typeof(CYLERIX_TELRERO_V30_9_LastLeagueRankingToS), "userNo", Caramel.instance.user._number, "rankingOffset", -1));
 		}
 	}
 
-	private void OnExchangeSally(XXP_LINEPANGPANG_V30_7_ExchangeSallyBlockToC msg)
+	private void OnExchangeSally(XXP_TELRERO_V30_7_ExchangeSallyBlockToC msg)
 	{
-		Log("XXP_LINEPANGPANG_V30_7_ExchangeSallyBlockToC ");
+		Log("XXP_TELRERO_V30_7_ExchangeSallyBlockToC ");
 		if (msg.errCode != 0)
 		{
 			LINEPANGPANG_ERROR_CODE errCode = (LINEPANGPANG_ERROR_CODE)msg.errCode;
@@ -516,7 +516,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 			{
 				if (Caramel.instance.joinedLobby != null)
 				{
-					LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V9_5_FrameInventoryToS), "userNo", (long)Caramel.instance.user._number));
+					LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V9_5_FrameInventoryToS), "userNo", (long)Caramel.instance.user._number));
 				}
 			};
 		}
@@ -550,13 +550,13 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		// notice closes with no request.
 		if (_shop.cashBackEnabled)
 		{
-			LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V6_GotchaCashBackInfoToS), "userNo", CaramelBehaviour.caramel.user._number));
+			LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V6_GotchaCashBackInfoToS), "userNo", CaramelBehaviour.caramel.user._number));
 		}
 	}
 
-	public void OnReviewEvent(XXP_LINEPANGPANG_V6_ReviewEventToC msg)
+	public void OnReviewEvent(XXP_TELRERO_V6_ReviewEventToC msg)
 	{
-		Log("XXP_LINEPANGPANG_V6_ReviewEventToC  reward =  " + msg.rewardCash);
+		Log("XXP_TELRERO_V6_ReviewEventToC  reward =  " + msg.rewardCash);
 		int num = 0;
 		// Inactive children are counted too, so hidden event popups still add to the number passed
 		// to the review popup.
@@ -579,14 +579,14 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		component.gameObject.SetActive(!component.bShowResult);
 	}
 
-	public void OnWriteReview(XXP_LINEPANGPANG_V6_WriteReviewToC msg)
+	public void OnWriteReview(XXP_TELRERO_V6_WriteReviewToC msg)
 	{
 		if (msg.errCode != 0)
 		{
 			ShowErrorDialog(msg.errCode);
 			return;
 		}
-		Log("XXP_LINEPANGPANG_V6_WriteReviewToC reward - " + msg.cash);
+		Log("XXP_TELRERO_V6_WriteReviewToC reward - " + msg.cash);
 		// Rubies are updated before the store opens, so the balance is current when the player
 		// comes back.
 		rubies = (int)msg.cash;
@@ -635,7 +635,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 				RetryConnect();
 				return;
 			}
-			LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V30_7_CollectSallyBlockEventMainToS), "userNo", CaramelBehaviour.caramel.user._number));
+			LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V30_7_CollectSallyBlockEventMainToS), "userNo", CaramelBehaviour.caramel.user._number));
 		}
 	}
 
@@ -669,7 +669,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 				RetryConnect();
 				return;
 			}
-			LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V31_7_QuestCollectionEventMainToS), "userNo", CaramelBehaviour.caramel.user._number));
+			LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V31_7_QuestCollectionEventMainToS), "userNo", CaramelBehaviour.caramel.user._number));
 		}
 	}
 
@@ -729,7 +729,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 				RetryConnect();
 				return;
 			}
-			LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V29_8_LuckyPocketEventMainToS), "userNo", CaramelBehaviour.caramel.user._number));
+			LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V29_8_LuckyPocketEventMainToS), "userNo", CaramelBehaviour.caramel.user._number));
 		}
 	}
 
@@ -759,7 +759,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 				RetryConnect();
 				return;
 			}
-			LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V29_7_XMasPackageEventMainToS), "userNo", CaramelBehaviour.caramel.user._number));
+			LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V29_7_XMasPackageEventMainToS), "userNo", CaramelBehaviour.caramel.user._number));
 		}
 	}
 
@@ -791,7 +791,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 				RetryConnect();
 				return;
 			}
-			LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V29_4_ItemPackageInfoToS), "userNo", CaramelBehaviour.caramel.user._number));
+			LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V29_4_ItemPackageInfoToS), "userNo", CaramelBehaviour.caramel.user._number));
 		}
 	}
 
@@ -821,7 +821,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 				RetryConnect();
 				return;
 			}
-			LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V29_9_BingoEventMainToS), "userNo", CaramelBehaviour.caramel.user._number));
+			LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V29_9_BingoEventMainToS), "userNo", CaramelBehaviour.caramel.user._number));
 		}
 	}
 

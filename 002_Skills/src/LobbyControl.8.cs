@@ -54,9 +54,9 @@ public partial class LobbyControl : CaramelBehaviour , Scene
     #endregion
 
     #region Frame
-    private void OnFrameInventory(XXP_LINEPANGPANG_V9_5_FrameInventoryToC msg)
+    private void OnFrameInventory(XXP_TELRERO_V9_5_FrameInventoryToC msg)
     {
-        Logger.Log("XXP_LINEPANGPANG_V9_5_FrameInventoryToC");
+        Logger.Log("XXP_TELRERO_V9_5_FrameInventoryToC");
         if (msg.errCode == 0)
         {
             // The trailing true is passed together with the owner's nickname, photo and number
@@ -169,7 +169,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
             return;
         }
 
-        XDR.IMessage msg = MakeMessage(typeof(XXP_LINEPANGPANG_V7_TreasureInfoToS),
+        XDR.IMessage msg = MakeMessage(typeof(XXP_TELRERO_V7_TreasureInfoToS),
                 "userNo", (long)Caramel.instance.user._number);
 
         LobbyRelay(msg);
@@ -218,9 +218,9 @@ public partial class LobbyControl : CaramelBehaviour , Scene
         }
     }
 
-    public void OnQuestImmediateCommit(XXP_LINEPANGPANG_V31_QuestImmediateCommitToC msg)
+    public void OnQuestImmediateCommit(XXP_TELRERO_V31_QuestImmediateCommitToC msg)
     {
-        Logger.Log("XXP_LINEPANGPANG_V31_QuestImmediateCommitToC");
+        Logger.Log("XXP_TELRERO_V31_QuestImmediateCommitToC");
         if (msg.errCode == 0)
         {
             UnityEngine.Object pop = Resources.Load("Prefabs/PopQuestCompletePopup");
@@ -265,7 +265,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
         }
     }
 
-    public void OnQuestMain(XXP_LINEPANGPANG_V31_1_QuestMainToC msg)
+    public void OnQuestMain(XXP_TELRERO_V31_1_QuestMainToC msg)
     {
         Logger.Log("XXP_LINEPANGPANG_V31_QuestMainToC");
         // A reply that arrives after the quest window was closed is dropped, so the lobby state
@@ -331,7 +331,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
                 return;
             }
 
-            XDR.IMessage msg = MakeMessage(typeof(XXP_LINEPANGPANG_V31_1_QuestMainToS),
+            XDR.IMessage msg = MakeMessage(typeof(XXP_TELRERO_V31_1_QuestMainToS),
                                               "userNo", (long)Caramel.instance.user._number,
                                               "questTowerType", (int)questTowerType);
             LobbyRelay(msg);
@@ -364,7 +364,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
         }
     }
 
-    public void DailyinfoPopupToc(XXP_LINEPANGPANG_V25_WeeklyMissionAndQuestInfoLoginToC msg)
+    public void DailyinfoPopupToc(XXP_TELRERO_V25_WeeklyMissionAndQuestInfoLoginToC msg)
     {
         Logger.Log("DailyinfoPopupToc");
         if (msg.errCode == 0)
@@ -415,7 +415,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
                         RetryConnect();
                     }
 
-                    XDR.IMessage msg = MakeMessage(typeof(XXP_LINEPANGPANG_V25_WeeklyMissionAndQuestInfoLoginToS),
+                    XDR.IMessage msg = MakeMessage(typeof(XXP_TELRERO_V25_WeeklyMissionAndQuestInfoLoginToS),
                                                   "userNo", (long)Caramel.instance.user._number);
                     LobbyRelay(msg);
 
@@ -437,9 +437,9 @@ public partial class LobbyControl : CaramelBehaviour , Scene
 
     #region 아이템 패키지
 
-    void OnItemPackageInfo(XXP_LINEPANGPANG_V29_4_ItemPackageInfoToC msg)
+    void OnItemPackageInfo(XXP_TELRERO_V29_4_ItemPackageInfoToC msg)
     {
-        Logger.Log("XXP_LINEPANGPANG_V29_4_ItemPackageInfoToC");
+        Logger.Log("XXP_TELRERO_V29_4_ItemPackageInfoToC");
         if (msg.errCode == 0)
         {
             // The ticket popup is created once and reused; later replies only reparent and refill
@@ -462,9 +462,9 @@ public partial class LobbyControl : CaramelBehaviour , Scene
         }
     }
 
-    void rewardItemPackage(XXP_LINEPANGPANG_V29_4_RewardItemPacakgeToC msg)
+    void rewardItemPackage(XXP_TELRERO_V29_4_RewardItemPacakgeToC msg)
     {
-        Logger.Log("XXP_LINEPANGPANG_V29_4_RewardItemPacakgeToC");
+        Logger.Log("XXP_TELRERO_V29_4_RewardItemPacakgeToC");
         {
             UnityEngine.Object pop = Resources.Load("Prefabs/EventPopup");
             GameObject popObj = Instantiate(pop) as GameObject;
@@ -475,9 +475,9 @@ public partial class LobbyControl : CaramelBehaviour , Scene
         }
     }
 
-    void OnBuyItemPackage(XXP_LINEPANGPANG_V29_4_BuyItemPackageToC msg)
+    void OnBuyItemPackage(XXP_TELRERO_V29_4_BuyItemPackageToC msg)
     {
-        Logger.Log("XXP_LINEPANGPANG_V29_4_BuyItemPackageToC");
+        Logger.Log("XXP_TELRERO_V29_4_BuyItemPackageToC");
         if (msg.errCode == 0)
         {
             // Cash here is assigned without a cast, unlike the other handlers.
@@ -515,7 +515,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
     #endregion Item Package
 
     #region Cross Promotion
-    void OpenCrossPromition(XXP_LINEPANGPANG_V29_3_OpenCrossPromotionToC msg)
+    void OpenCrossPromition(XXP_TELRERO_V29_3_OpenCrossPromotionToC msg)
     {
         Logger.LogWarning("isOpen = " + msg.isOpen + ", url : " + msg.url + ", pubId = " + msg.pubId);
 
@@ -544,9 +544,9 @@ public partial class LobbyControl : CaramelBehaviour , Scene
 
     #region Vs Brown
 
-    void OnRewardVsBrownEvent(XXP_LINEPANGPANG_V29_3_RewardVsBrownEventToC msg)
+    void OnRewardVsBrownEvent(XXP_TELRERO_V29_3_RewardVsBrownEventToC msg)
     {
-        Logger.Log("XXP_LINEPANGPANG_V29_3_RewardVsBrownEventToC");
+        Logger.Log("XXP_TELRERO_V29_3_RewardVsBrownEventToC");
 
         string rewardItemStr = string.Empty;
 
@@ -698,9 +698,9 @@ public partial class LobbyControl : CaramelBehaviour , Scene
     #endregion
 
     #region 민몬 콜렉션 온
-    void OnFairyTaleMinimonEventMain(XXP_LINEPANGPANG_V31_1_FairyTaleMinimonEventMainToC msg)
+    void OnFairyTaleMinimonEventMain(XXP_TELRERO_V31_1_FairyTaleMinimonEventMainToC msg)
     {
-        Logger.Log("XXP_LINEPANGPANG_V31_1_FairyTaleMinimonEventMainToC");
+        Logger.Log("XXP_TELRERO_V31_1_FairyTaleMinimonEventMainToC");
 
         if (msg.errCode == 0)
         {
@@ -714,9 +714,9 @@ public partial class LobbyControl : CaramelBehaviour , Scene
         }
     }
 
-    public void OnRewardFairyTaleMinimonEvent(XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToC msg)
+    public void OnRewardFairyTaleMinimonEvent(XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC msg)
     {
-        Logger.Log("XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToC");
+        Logger.Log("XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC");
 
         if (msg.errCode == 0)
         {
@@ -790,7 +790,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
     }
 
 
-    public void OnSingleEventMain_LuckyPocket(XXP_LINEPANGPANG_V29_8_LuckyPocketEventMainToC msg)
+    public void OnSingleEventMain_LuckyPocket(XXP_TELRERO_V29_8_LuckyPocketEventMainToC msg)
     {
         Logger.Log("XXP_LINEPANGPANG_V30_ValentineDayEventRewardToC");
 
@@ -807,13 +807,13 @@ public partial class LobbyControl : CaramelBehaviour , Scene
     }
     #endregion
 
-    public void OnRewardSingleEvent_BlockCollection(XXP_LINEPANGPANG_V31_6_ExchangeBlockCollectionToC msg)
+    public void OnRewardSingleEvent_BlockCollection(XXP_TELRERO_V31_6_ExchangeBlockCollectionToC msg)
     {
         // Runs before the error check, so the block count is updated from the reply even when the
         // exchange fails.
         _blockCollectionEventManager.SetBlockCount((int)msg.collectionCount);
 
-        Logger.Log("XXP_LINEPANGPANG_V31_6_ExchangeBlockCollectionToC");
+        Logger.Log("XXP_TELRERO_V31_6_ExchangeBlockCollectionToC");
 
         if (msg.errCode == 0)
         {
@@ -831,7 +831,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
                 {
                     if (Caramel.instance.joinedLobby != null)
                     {
-                        XDR.IMessage xxpMsg = MakeMessage(typeof(XXP_LINEPANGPANG_V9_5_FrameInventoryToS),
+                        XDR.IMessage xxpMsg = MakeMessage(typeof(XXP_TELRERO_V9_5_FrameInventoryToS),
                                                               "userNo", (long)Caramel.instance.user._number);
 
                         LobbyRelay(xxpMsg);

@@ -257,9 +257,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	public void OnMainPlayStart(XXP_LINEPANGPANG_V30_9_LeagueMainPlayStartToC msg)
+	public void OnMainPlayStart(CYLERIX_TELRERO_V30_9_LeagueMainPlayStartToC msg)
 	{
-		Debug.Log("XXP_LINEPANGPANG_V30_9_LeagueMainPlayStartToC");
+		Debug.Log("CYLERIX_TELRERO_V30_9_LeagueMainPlayStartToC");
 		// Every failure clears the startup sequence, so no queued step runs after the dialog.
 		if (msg.errCode != 0)
 		{
@@ -377,11 +377,11 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	public void OnLeagueOpen(XXP_LINEPANGPANG_V8_OpenLeagueToC msg)
+	public void OnLeagueOpen(XXP_TELRERO_V8_OpenLeagueToC msg)
 	{
 	}
 
-	public void OnLeaguePlayStart(XXP_LINEPANGPANG_V30_9_PreLeaguePlayStartToC msg)
+	public void OnLeaguePlayStart(CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC msg)
 	{
 		// Ignored unless the league ranking reports it is ready for single play.
 		if (!this.leagueRanking.readyForSinglePlay)
@@ -412,7 +412,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 			Debug.LogError(ex.Message);
 			return;
 		}
-		Debug.LogWarning("XXP_LINEPANGPANG_V30_9_PreLeaguePlayStartToC");
+		Debug.LogWarning("CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC");
 		// Success falls through to start the game. Every error shows a dialog and returns before
 		// any state below changes.
 		switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
@@ -452,7 +452,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 			// StartImmediately. This branch reads element 0, so enableRareItem requires
 			// rareItemInfo to hold at least one entry.
 			this.startupSequence.Clear();
-			XXP_LINEPANGPANG_V7_RareItemInfo msg2 = msg.rareItemInfo[0];
+			XXP_TELRERO_V7_RareItemInfo msg2 = msg.rareItemInfo[0];
 			this.startupSequence.Add(new LobbyControl.RareItemFindout(msg2));
 		}
 		this.startupSequence.Add(new LeagueRanking.StartImmediately(msg.hp));
@@ -531,7 +531,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	private void OnLeagueRanking(XXP_LINEPANGPANG_V30_9_LeagueRankingToC msg)
+	private void OnLeagueRanking(CYLERIX_TELRERO_V30_9_LeagueRankingToC msg)
 	{
 		switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
 		{
@@ -557,7 +557,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		this.RefreshLeagueTicketNum(msg.leagueTicketCount);
 	}
 
-	private void OnLeagueInfo(XXP_LINEPANGPANG_V30_9_LeagueInfoToC msg)
+	private void OnLeagueInfo(XXP_TELRERO_V30_9_LeagueInfoToC msg)
 	{
 		Debug.Log("OnLastLeagueRanking");
 		// A null message is ignored, and on error the reset guide and ticket count are left
@@ -576,7 +576,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	private void OnLastLeagueRanking(XXP_LINEPANGPANG_V30_9_LastLeagueRankingToC msg)
+	private void OnLastLeagueRanking(CYLERIX_TELRERO_V30_9_LastLeagueRankingToC msg)
 	{
 		Debug.Log("OnLastLeagueRanking");
 		if (msg != null)
@@ -607,7 +607,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	private void OnLeagueEntered(XXP_LINEPANGPANG_V8_EnterLeagueToC msg)
+	private void OnLeagueEntered(XXP_TELRERO_V8_EnterLeagueToC msg)
 	{
 	}
 

@@ -29,9 +29,9 @@ public partial class LobbyControl : CaramelBehaviour , Scene
     #endregion
 
     #region Minimon Collection Event ( 21주차- 동화)
-    public void OnRewardSingleEvent_MinimonColection( XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToC msg )
+    public void OnRewardSingleEvent_MinimonColection( XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC msg )
     {
-        Logger.Log( "XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToC" );
+        Logger.Log( "XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC" );
 
         // Every error returns before rubies, keys or hearts change. ERR_AREADY_REWARDED shows
         // nothing.
@@ -236,7 +236,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
 
     private void OnRewardWhiteDayCandy( XXP_LINEPANGPANG_V30_2_RewardWhiteDayCandyEventToC msg )
     {
-        Logger.Log( "XXP_LINEPANGPANG_V29_4_RewardItemPacakgeToC" );
+        Logger.Log( "XXP_TELRERO_V29_4_RewardItemPacakgeToC" );
 
         UnityEngine.Object halloweenEventResourceObject = Resources.Load( "Prefabs/EtcPopup/CandyRewardPopup" );
         GameObject go = Instantiate( halloweenEventResourceObject ) as GameObject;
@@ -264,9 +264,9 @@ public partial class LobbyControl : CaramelBehaviour , Scene
     #region NewYear Event
 
     // NewYear Pork Event
-    private void OnNewYearPorketReward( XXP_LINEPANGPANG_V29_8_GotchaLuckyPocketToC msg )
+    private void OnNewYearPorketReward( XXP_TELRERO_V29_8_GotchaLuckyPocketToC msg )
     {
-        Logger.Log( "XXP_LINEPANGPANG_V29_8_GotchaLuckyPocketToC" );
+        Logger.Log( "XXP_TELRERO_V29_8_GotchaLuckyPocketToC" );
         
         // The open button is unlocked before the error check, so it is released on failure too.
         _luckyPocketEvent.UnlockOpenButton();
@@ -297,9 +297,9 @@ public partial class LobbyControl : CaramelBehaviour , Scene
         popcoins = (int)msg.coin;
     }
 
-    private void OnGetNewYearPocket( XXP_LINEPANGPANG_V29_8_RewardLuckyPocketToC msg )
+    private void OnGetNewYearPocket( XXP_TELRERO_V29_8_RewardLuckyPocketToC msg )
     {
-        Logger.Log( "XXP_LINEPANGPANG_V29_8_RewardLuckyPocketToC" );
+        Logger.Log( "XXP_TELRERO_V29_8_RewardLuckyPocketToC" );
 
         // With no result popup present, this reply is dropped.
         if( _luckyPocketResultPopup ) 
@@ -411,8 +411,8 @@ public partial class LobbyControl : CaramelBehaviour , Scene
     /// </summary>
     public class RareItemFindout : IReaction
     {
-        XXP_LINEPANGPANG_V7_RareItemInfo _info;
-        public RareItemFindout( XXP_LINEPANGPANG_V7_RareItemInfo info )
+        XXP_TELRERO_V7_RareItemInfo _info;
+        public RareItemFindout( XXP_TELRERO_V7_RareItemInfo info )
         {
             _info = info;
         }
@@ -443,7 +443,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
         {
             // Payment info is saved under the single-play cost message type before the game
             // starts.
-            control.SavePaymentInfo( typeof( XXP_LINEPANGPANG_V9_7_PaySinglePlayCostToS ) );
+            control.SavePaymentInfo( typeof( XXP_TELRERO_V9_7_PaySinglePlayCostToS ) );
             control.StartGameImmediately( _heart );
             control.startupSequence.Remove( this );
         }
@@ -541,7 +541,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
                 {
                     CaramelBehaviour.LobbyRelay(
                         CaramelBehaviour.MakeMessage(
-                            typeof( XXP_LINEPANGPANG_V30_9_FriendRankingToS ),
+                            typeof( CYLERIX_TELRERO_V30_9_FriendRankingToS ),
                             "userNo" , (long)CaramelBehaviour.caramel.user._number ,
                             "rankingOffset" , 0u ,
                             "isSingleMode" , Settings.singleMode
@@ -579,7 +579,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
 
             // A PreSinglePlayStartToS already held by the scoreboard is not sent again.
             // WaitForSinglePlay is still queued below, so the timeout runs either way.
-            if( !scoreboard.HasMessage(typeof(XXP_LINEPANGPANG_V31_6_PreSinglePlayStartToS)))
+            if( !scoreboard.HasMessage(typeof(XXP_TELRERO_V31_6_PreSinglePlayStartToS)))
             {
                 ItemShop shop = control.itemShop;
                 var purchase = shop.purchasedItems;
@@ -587,7 +587,7 @@ public partial class LobbyControl : CaramelBehaviour , Scene
 
                 CaramelBehaviour.LobbyRelay(
                     CaramelBehaviour.MakeMessage(
-                        typeof( XXP_LINEPANGPANG_V31_6_PreSinglePlayStartToS ) , 
+                        typeof( XXP_TELRERO_V31_6_PreSinglePlayStartToS ) , 
                         "userNo" , (long)CaramelBehaviour.caramel.user._number ,
                         "buyGameItemCodeList" , purchase ,
                         "useInventoryItemList" , spins, 

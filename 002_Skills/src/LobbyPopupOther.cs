@@ -133,7 +133,7 @@ public void InitUserInfo(XXP_TELRERO_V8_LeagueUserGameInfo info)
 	_leagueScore[2].Text = info.leagueTrophy[2].ToString();
 }
 
-public void InitUserInfo(XXP_TELRERO_V8_FriendGameInfo info)
+public void InitUserInfo(XXP_LINEPANGPANG_V8_FriendGameInfo info)
 {
 	this._nickname			.Text	= info.nickname;
 	_photoUrl = info.photoURL;

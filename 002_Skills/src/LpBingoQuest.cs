@@ -201,7 +201,7 @@ public class LpBingoQuest : CaramelBehaviour
 	//--------------------------------------
 	//	Network Relative
 	//--------------------------------------
-	public void InitBingoQuest(XXP_TELRERO_V43_0_BingoQuestEventMainToC a_kcMessage)
+	public void InitBingoQuest(XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC a_kcMessage)
 	{
 		byte nStartMon =							a_kcMessage.startMon;
 		byte nStartDay =							a_kcMessage.startDay;
@@ -221,7 +221,7 @@ public class LpBingoQuest : CaramelBehaviour
         m_nResetTreasureKeyCount =                  a_kcMessage.resetTreasureKey;
 		m_strRewardURL =							a_kcMessage.url;
 		m_nBingoMaxLine =							a_kcMessage.maxLine;
-		XXP_TELRERO_V43_0_BingoBoard kcBoard =	a_kcMessage.bingoBoard;
+		XXP_LINEPANGPANG_V43_0_BingoBoard kcBoard =	a_kcMessage.bingoBoard;
 		InitBignoBoard(kcBoard);
 
         if (null != _ResetKeyCount)
@@ -282,7 +282,7 @@ public class LpBingoQuest : CaramelBehaviour
 		}
 	}
 
-	public void OnSuccessResetBingoQuest(	XXP_TELRERO_V43_0_BingoBoard kcBoard,
+	public void OnSuccessResetBingoQuest(	XXP_LINEPANGPANG_V43_0_BingoBoard kcBoard,
 											uint nPetNo,
 											string strMissionTitle,
 											uint nGoalPoint)
@@ -456,7 +456,7 @@ public class LpBingoQuest : CaramelBehaviour
 								strDesc,
 								() =>
 								{
-									XDR.IMessage kcOutMessage =		MakeMessage(typeof(XXP_TELRERO_V43_0_UserSelectBingoQuestEventToS),
+									XDR.IMessage kcOutMessage =		MakeMessage(typeof(XXP_LINEPANGPANG_V43_0_UserSelectBingoQuestEventToS),
 																				"userNo",				(long)caramel.user._number,
 																				"petNo",				(ushort)nPetNo);
 									LobbyRelay(kcOutMessage);
@@ -689,7 +689,7 @@ public class LpBingoQuest : CaramelBehaviour
 	//	Button Relative
 	//--------------------------------------
 	//private
-	private void InitBignoBoard(XXP_TELRERO_V43_0_BingoBoard kcBoard)
+	private void InitBignoBoard(XXP_LINEPANGPANG_V43_0_BingoBoard kcBoard)
 	{
 		// The list is kept by reference for GetPetIndex, so square index i maps to petID[i] in
 		// row-major order. For example, i = 7 is row 1, column 2.
@@ -904,7 +904,7 @@ public class LpBingoQuest : CaramelBehaviour
 										strDesc,
 										() =>
 										{
-											XDR.IMessage kcOutMessage =						MakeMessage(typeof(XXP_TELRERO_V43_0_AutoSelectBingoQuestEventToS),
+											XDR.IMessage kcOutMessage =						MakeMessage(typeof(XXP_LINEPANGPANG_V43_0_AutoSelectBingoQuestEventToS),
 																										"userNo",				(long)caramel.user._number);
 											LobbyRelay(kcOutMessage);
 								},
@@ -952,7 +952,7 @@ public class LpBingoQuest : CaramelBehaviour
 								strDesc,
 								() =>
 								{
-									XDR.IMessage kcOutMessage =		MakeMessage(typeof(XXP_TELRERO_V43_0_ResetBingoBoardToS),
+									XDR.IMessage kcOutMessage =		MakeMessage(typeof(XXP_LINEPANGPANG_V43_0_ResetBingoBoardToS),
 																				"userNo",				(long)caramel.user._number);
 									LobbyRelay(kcOutMessage);
 								},
@@ -990,7 +990,7 @@ public class LpBingoQuest : CaramelBehaviour
 								strDesc,
 								() =>
 								{
-									XDR.IMessage kcOutMessage =		MakeMessage(typeof(XXP_TELRERO_V43_0_CancelBingoQuestEventToS),
+									XDR.IMessage kcOutMessage =		MakeMessage(typeof(XXP_LINEPANGPANG_V43_0_CancelBingoQuestEventToS),
 																				"userNo",				(long)caramel.user._number,
 																				"petNo",				(ushort)m_nCurrPetNo);
 									LobbyRelay(kcOutMessage);
@@ -1034,7 +1034,7 @@ public class LpBingoQuest : CaramelBehaviour
 								strDesc,
 								() =>
 								{
-									XDR.IMessage kcOutMessage =		MakeMessage(typeof(XXP_TELRERO_V43_0_BingoQuestImmediateCommitToS),
+									XDR.IMessage kcOutMessage =		MakeMessage(typeof(XXP_LINEPANGPANG_V43_0_BingoQuestImmediateCommitToS),
 																				"userNo",				(long)caramel.user._number,
 																				"petNo",				(ushort)m_nCurrPetNo);
 									LobbyRelay(kcOutMessage);

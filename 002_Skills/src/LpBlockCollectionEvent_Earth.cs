@@ -93,7 +93,7 @@ public class LpBlockCollectionEvent_Earth : CaramelBehaviour
     {
         ResetItemEventType();
     }
-    public void EventMainInit(XXP_TELRERO_V31_9_BlockCollectionEventMainToC msg)
+    public void EventMainInit(XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC msg)
     {
 		// Starts the rain again so the effect plays each time a message is applied.
 		_rainFaliing.PlayRainStart("earth_rain");

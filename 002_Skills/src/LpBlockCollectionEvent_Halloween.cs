@@ -64,7 +64,7 @@ public class LpBlockCollectionEvent_Halloween : CaramelBehaviour {
     {
         ResetItemEventType();
     }
-    public void EventMainInit(XXP_TELRERO_V31_9_BlockCollectionEventMainToC msg)
+    public void EventMainInit(XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC msg)
     {
         SetGlobalText(_TopLabel, ELpUITextGuid.TEXT_HALLOWEEN_DESC_01);
         SetGlobalText(_TopLabelShadow, ELpUITextGuid.TEXT_HALLOWEEN_DESC_01);

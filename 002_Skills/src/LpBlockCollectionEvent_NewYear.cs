@@ -91,7 +91,7 @@ public class LpBlockCollectionEvent_NewYear : CaramelBehaviour
     /// Fills the panel from the server message, then recomputes slot states. The count and current
     /// index must be set before ResetItemEventType reads them.
     /// </summary>
-    public void EventMainInit(XXP_TELRERO_V31_9_BlockCollectionEventMainToC msg) {
+    public void EventMainInit(XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC msg) {
         SetGlobalText(_TopLabel, ELpUITextGuid.TEXT_NEWYEAR_DESC_01);
         SetGlobalText(_TopLabelShadow, ELpUITextGuid.TEXT_NEWYEAR_DESC_01);
         SetGlobalText(_BottomLabel, ELpUITextGuid.TEXT_COSMOS_DESC_02);

@@ -35,7 +35,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 	/// Handles the lucky pocket event main reply. _luckyPocketEvent is used without a null check
 	/// here, unlike the other event managers in this file.
 	/// </summary>
-	public void OnSingleEventMain_LuckyPocket(XXP_LINEPANGPANG_V29_8_LuckyPocketEventMainToC msg)
+	public void OnSingleEventMain_LuckyPocket(XXP_TELRERO_V29_8_LuckyPocketEventMainToC msg)
 	{
 		Debug.Log("XXP_LINEPANGPANG_V30_ValentineDayEventRewardToC");
 		
@@ -57,12 +57,12 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 	/// Handles the block exchange reply. It shows one reward popup whose text depends on both
 	/// msg.rewardType and the opened collection type.
 	/// </summary>
-	public void OnRewardSingleEvent_BlockCollection(XXP_LINEPANGPANG_V31_6_ExchangeBlockCollectionToC msg)
+	public void OnRewardSingleEvent_BlockCollection(XXP_TELRERO_V31_6_ExchangeBlockCollectionToC msg)
 	{
 		// The block count is applied before errCode is checked, so a failed exchange still updates
 		// the count from msg.collectionCount.
 		_blockCollectionEventManager.SetBlockCount((int)msg.collectionCount);
-		Debug.Log("XXP_LINEPANGPANG_V31_6_ExchangeBlockCollectionToC");
+		Debug.Log("XXP_TELRERO_V31_6_ExchangeBlockCollectionToC");
 		
 		if(0 != msg.errCode)
 		{
@@ -134,7 +134,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 					)
 				{
 					CaramelBehaviour.LobbyRelay(
-						CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V9_5_FrameInventoryToS),
+						CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V9_5_FrameInventoryToS),
 													 "userNo", (long)Caramel.instance.user._number
 													 )
 												 );
@@ -391,9 +391,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 	}
 	
-	public void OnRewardSingleEvent_MinimonColection(XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToC msg)
+	public void OnRewardSingleEvent_MinimonColection(XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC msg)
 	{
-		Debug.Log("XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToC");
+		Debug.Log("XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC");
 		
 		// ERR_AREADY_REWARDED is left silent on purpose: no dialog is shown, and the handler still
 		// returns without touching the counts.
@@ -610,7 +610,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 	
 	private void OnRewardWhiteDayCandy(XXP_LINEPANGPANG_V30_2_RewardWhiteDayCandyEventToC msg)
 	{
-		Debug.Log("XXP_LINEPANGPANG_V29_4_RewardItemPacakgeToC");
+		Debug.Log("XXP_TELRERO_V29_4_RewardItemPacakgeToC");
 		
 		var prefab = Resources.Load("Prefabs/EtcPopup/CandyRewardPopup");
 		var obj = Instantiate(prefab) as GameObject;
@@ -638,9 +638,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 	}
 	
-	private void OnNewYearPorketReward(XXP_LINEPANGPANG_V29_8_GotchaLuckyPocketToC msg)
+	private void OnNewYearPorketReward(XXP_TELRERO_V29_8_GotchaLuckyPocketToC msg)
 	{
-		Debug.Log("XXP_LINEPANGPANG_V29_8_GotchaLuckyPocketToC");
+		Debug.Log("XXP_TELRERO_V29_8_GotchaLuckyPocketToC");
 		// The open button is unlocked before errCode is checked, so it becomes usable again after
 		// both failed and successful replies.
 		_luckyPocketEvent.UnlockOpenButton();
@@ -675,9 +675,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		popcoins = (int)msg.coin;
 	}
 	
-	private void OnGetNewYearPocket(XXP_LINEPANGPANG_V29_8_RewardLuckyPocketToC msg)
+	private void OnGetNewYearPocket(XXP_TELRERO_V29_8_RewardLuckyPocketToC msg)
 	{
-		Debug.Log("XXP_LINEPANGPANG_V29_8_RewardLuckyPocketToC");
+		Debug.Log("XXP_TELRERO_V29_8_RewardLuckyPocketToC");
 		
 		if(null != _luckyPocketResultPopup)
 		{

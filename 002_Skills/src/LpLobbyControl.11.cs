@@ -194,7 +194,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 	/// On success only the ruby balance is applied here. The board update arrives in the
 	/// mission-complete message.
 	/// </summary>
-	private void RecvBingoQuest_ImmediateComplete( XXP_LINEPANGPANG_V43_0_BingoQuestImmediateCommitToC kcMessage )
+	private void RecvBingoQuest_ImmediateComplete( XXP_TELRERO_V43_0_BingoQuestImmediateCommitToC kcMessage )
 	{
 		Debug.Log("LpLobbyControl::RecvBingoQuest_ImmediateComplete");
 
@@ -241,7 +241,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 	/// updates at once. Otherwise a notice popup is shown first, and the board only updates after
 	/// that popup's callback runs.
 	/// </summary>
-	private void RecvBingoQuest_SuccessQuest( XXP_LINEPANGPANG_V43_0_BingoQuestEventMissionCompleteToC kcMessage )
+	private void RecvBingoQuest_SuccessQuest( XXP_TELRERO_V43_0_BingoQuestEventMissionCompleteToC kcMessage )
 	{
 		Debug.Log("LpLobbyControl::RecvBingoQuest_SuccessQuest");
 
@@ -389,7 +389,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 				if (!control.gameObject.activeInHierarchy)
 				{
 					CaramelBehaviour.LobbyRelay(
-						CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_FriendRankingToS),
+						CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V41_0_FriendRankingToS),
 							"userNo", (long)CaramelBehaviour.caramel.user._number,
 							"rankingOffset", (UInt32)0,
 							"isSingleMode", Settings.singleMode));
@@ -423,13 +423,13 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 			
 			var score = Scoreboard.instance;
 				// A pre-start message already queued on the scoreboard is not sent a second time.
-				if(! score.HasMessage(typeof(XXP_LINEPANGPANG_V44_0_PreSinglePlayStartToS)) )
+				if(! score.HasMessage(typeof(XXP_TELRERO_V44_0_PreSinglePlayStartToS)) )
 				{
 					var item_shop = control.itemShop;
 					List<long> _list0 = item_shop.purchasedItems;
 					List<byte> _list1 = item_shop.spinItems;
 			
-					CaramelBehaviour.LobbyRelay( CaramelBehaviour.MakeMessage( typeof(XXP_LINEPANGPANG_V44_0_PreSinglePlayStartToS), 
+					CaramelBehaviour.LobbyRelay( CaramelBehaviour.MakeMessage( typeof(XXP_TELRERO_V44_0_PreSinglePlayStartToS), 
 					                                                 "userNo", (long)CaramelBehaviour.caramel.user._number, 
 																"buyGameItemCodeList", _list0, 
 																"useInventoryItemList", _list1, 
@@ -503,7 +503,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		{
 			Logger.LogWarning("send MainPlayStartToS");
 			
-			CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_MainPlayStartToS),
+			CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V41_0_MainPlayStartToS),
 				"userNo", (long)CaramelBehaviour.caramel.user._number, "isVsBrownPlay", false));
 			// The follow-up waiter is added before this step removes itself, so the sequence never
 			// becomes empty in between.
@@ -526,7 +526,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 
 		public void React(LpLobbyControl control)
 		{
-			control.SavePaymentInfo(typeof(XXP_LINEPANGPANG_V9_7_PaySinglePlayCostToS));
+			control.SavePaymentInfo(typeof(XXP_TELRERO_V9_7_PaySinglePlayCostToS));
 			control.StartGameImmediately(_heart);
 			control.startupSequence.Remove(this);
 		}
@@ -534,9 +534,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 
 	public class RareItemFindout : IReaction
 	{
-		private XXP_LINEPANGPANG_V7_RareItemInfo _info;
+		private XXP_TELRERO_V7_RareItemInfo _info;
 
-		public RareItemFindout(XXP_LINEPANGPANG_V7_RareItemInfo info)
+		public RareItemFindout(XXP_TELRERO_V7_RareItemInfo info)
 		{
 			_info = info;
 		}

@@ -545,12 +545,12 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         // first, as the Main case does.
         if (_rankingList.gameObject.activeSelf)
         {
-            CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_FriendRankingToS),
+            CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V41_0_FriendRankingToS),
                 "userNo", (long)caramel.user._number,
                 "rankingOffset", 0u,
                 "isSingleMode", Settings.singleMode));
 
-            CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_LeagueRankingToS),
+            CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V41_0_LeagueRankingToS),
                 "userNo", (long)Caramel.instance.user._number,
                 "rankingOffset", (int)-1));
 

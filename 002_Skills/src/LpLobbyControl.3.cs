@@ -42,7 +42,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         CaramelBehaviour.LobbyRelay(new IMessage[]
         {
             CaramelBehaviour.MakeMessage(
-                typeof (XXP_LINEPANGPANG_V41_0_PetMainToS), "userNo",
+                typeof (XXP_TELRERO_V41_0_PetMainToS), "userNo",
                 (long)CaramelBehaviour.caramel.user._number)
         });
     }
@@ -60,7 +60,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         CaramelBehaviour.LobbyRelay(new IMessage[]
         {
             CaramelBehaviour.MakeMessage(
-                typeof (XXP_LINEPANGPANG_V41_0_FriendPetInfoToS),"userNo", (long)CaramelBehaviour.caramel.user._number,"friendUserNo",friendSno)
+                typeof (XXP_TELRERO_V41_0_FriendPetInfoToS),"userNo", (long)CaramelBehaviour.caramel.user._number,"friendUserNo",friendSno)
         });
     }
 
@@ -78,7 +78,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         CaramelBehaviour.LobbyRelay(new IMessage[]
         {
             CaramelBehaviour.MakeMessage(
-                typeof (XXP_LINEPANGPANG_V41_0_LeagueUserPetInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number, "leagueUserNo", friendSno)
+                typeof (XXP_TELRERO_V41_0_LeagueUserPetInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number, "leagueUserNo", friendSno)
         });
     }
 
@@ -97,7 +97,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         CaramelBehaviour.LobbyRelay(new IMessage[]
         {
             CaramelBehaviour.MakeMessage(
-                typeof (XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number)
+                typeof (XXP_TELRERO_V6_GotchaCashBackSimpleInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number)
 
         });
 
@@ -106,7 +106,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         {   
             CaramelBehaviour.MakeMessage
             (
-                typeof (XXP_LINEPANGPANG_V30_5_OpenCashBackEventToS), "userNo", (long)CaramelBehaviour.caramel.user._number
+                typeof (XXP_TELRERO_V30_5_OpenCashBackEventToS), "userNo", (long)CaramelBehaviour.caramel.user._number
             )
         });
 
@@ -129,7 +129,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         CaramelBehaviour.LobbyRelay(new IMessage[]
         {
             CaramelBehaviour.MakeMessage(
-                typeof (XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number)
+                typeof (XXP_TELRERO_V6_GotchaCashBackSimpleInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number)
 
         });
 
@@ -138,7 +138,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         {   
             CaramelBehaviour.MakeMessage
             (
-                typeof (XXP_LINEPANGPANG_V30_5_OpenCashBackEventToS), "userNo", (long)CaramelBehaviour.caramel.user._number
+                typeof (XXP_TELRERO_V30_5_OpenCashBackEventToS), "userNo", (long)CaramelBehaviour.caramel.user._number
             )
         });
 
@@ -230,7 +230,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         CaramelBehaviour.LobbyRelay(new IMessage[]
         {
             CaramelBehaviour.MakeMessage(
-                typeof (XXP_LINEPANGPANG_V30_9_LeagueInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number)
+                typeof (XXP_TELRERO_V30_9_LeagueInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number)
         });
     }
 
@@ -373,7 +373,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         }
 
         CaramelBehaviour.LobbyRelay(new IMessage[]{ 
-            CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V7_TreasureInfoToS), "userNo", (long)Caramel.instance.user._number)});
+            CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V7_TreasureInfoToS), "userNo", (long)Caramel.instance.user._number)});
     }
 
     public void CheckQuestCompletePopup()
@@ -427,7 +427,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                 return;
             }
             CaramelBehaviour.LobbyRelay(new IMessage[]{ 
-                CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V31_1_QuestMainToS), "userNo", (long)Caramel.instance.user._number, "questTowerType" , questTowerType)});
+                CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V31_1_QuestMainToS), "userNo", (long)Caramel.instance.user._number, "questTowerType" , questTowerType)});
         }
     }
 
@@ -489,7 +489,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                     }
                     
                     CaramelBehaviour.LobbyRelay(new IMessage[] {
-                        CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V25_WeeklyMissionAndQuestInfoLoginToS), "userNo", (long)Caramel.instance.user._number)
+                        CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V25_WeeklyMissionAndQuestInfoLoginToS), "userNo", (long)Caramel.instance.user._number)
                     });
 
                     // The date is stored only after the relay call, so the next run on the same
@@ -904,7 +904,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         CaramelBehaviour.LobbyRelay(new IMessage[]
         {
             CaramelBehaviour.MakeMessage(
-                typeof (XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number)
+                typeof (XXP_TELRERO_V6_GotchaCashBackSimpleInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number)
 
 
         });
@@ -914,7 +914,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         {   
             CaramelBehaviour.MakeMessage
             (
-                typeof (XXP_LINEPANGPANG_V30_5_OpenCashBackEventToS), "userNo", (long)CaramelBehaviour.caramel.user._number
+                typeof (XXP_TELRERO_V30_5_OpenCashBackEventToS), "userNo", (long)CaramelBehaviour.caramel.user._number
             )
         });
 
@@ -1004,7 +1004,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         CaramelBehaviour.LobbyRelay(new IMessage[]
         {
             CaramelBehaviour.MakeMessage(
-                typeof (XXP_LINEPANGPANG_V41_0_LastLeagueRankingToS), "userNo", (long)Caramel.instance.user._number, "rankingOffset", -1)
+                typeof (XXP_TELRERO_V41_0_LastLeagueRankingToS), "userNo", (long)Caramel.instance.user._number, "rankingOffset", -1)
         });
     }
     #endregion
@@ -1019,7 +1019,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                 {   
                     CaramelBehaviour.MakeMessage
                     (
-                        typeof (XXP_LINEPANGPANG_V6_GotchaCashBackInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number
+                        typeof (XXP_TELRERO_V6_GotchaCashBackInfoToS), "userNo", (long)CaramelBehaviour.caramel.user._number
                     )
                 });
         }
@@ -1056,7 +1056,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             CaramelBehaviour.LobbyRelay(new IMessage[] 
             {  
                 CaramelBehaviour.MakeMessage(
-                    typeof (XXP_LINEPANGPANG_V30_7_CollectSallyBlockEventMainToS), "userNo", (long)CaramelBehaviour.caramel.user._number )
+                    typeof (XXP_TELRERO_V30_7_CollectSallyBlockEventMainToS), "userNo", (long)CaramelBehaviour.caramel.user._number )
             });
         }
     }
@@ -1095,7 +1095,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             }
             CaramelBehaviour.LobbyRelay(new IMessage[] 
             {  
-                CaramelBehaviour.MakeMessage(typeof (XXP_LINEPANGPANG_V31_7_QuestCollectionEventMainToS), "userNo", (long)CaramelBehaviour.caramel.user._number )
+                CaramelBehaviour.MakeMessage(typeof (XXP_TELRERO_V31_7_QuestCollectionEventMainToS), "userNo", (long)CaramelBehaviour.caramel.user._number )
             });
         }
     }

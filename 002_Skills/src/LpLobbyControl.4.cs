@@ -19,9 +19,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         // succeeds; an entry of the wrong type stays in the map.
         IMessage message;
         // 메인 UI 노출 정보
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V30_9_MainUIToC, out message))
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V30_9_MainUIToC.nMsgID, out message))
         {
-            OnMainUI(message as XXP_LINEPANGPANG_V30_9_MainUIToC);
+            OnMainUI(message as XXP_TELRERO_V30_9_MainUIToC);
         }
         else
         {
@@ -37,14 +37,14 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             SetLoginState(LoginState.Succeeded);
 
             // 공지사항
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V31_9_NoticeListToC, out message))
+            if (lobby._extras.TryGetValue(XXP_TELRERO_V31_9_NoticeListToC.nMsgID, out message))
             {
-                Debug.Log("XXP_LINEPANGPANG_V31_9_NoticeListToC");
-                XXP_LINEPANGPANG_V31_9_NoticeListToC noticeListToC = message as XXP_LINEPANGPANG_V31_9_NoticeListToC;
+                Debug.Log("XXP_TELRERO_V31_9_NoticeListToC");
+                XXP_TELRERO_V31_9_NoticeListToC noticeListToC = message as XXP_TELRERO_V31_9_NoticeListToC;
                 if (null != noticeListToC)
                 {
                     _noticePopup.Show(noticeListToC);
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V31_9_NoticeListToC);
+                    lobby._extras.Remove(XXP_TELRERO_V31_9_NoticeListToC.nMsgID);
                 }//~ if (null != noticeListToC)
             }
             else
@@ -52,7 +52,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                 // With no notice list, the popup is reset. Otherwise content from an earlier
                 // session could still be showing.
                 _noticePopup.ResetPopup();
-                Debug.Log("XXP_LINEPANGPANG_V31_9_NoticeListToC is null");
+                Debug.Log("XXP_TELRERO_V31_9_NoticeListToC is null");
             }//~ if (lobby._extras.TryGetValue
 
             // The main state is entered after the notice popup is prepared and before the daily
@@ -60,14 +60,14 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             // DailyBonus.
             SetState(LobbyState.Main, true);
 
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V8_2_SlideNoticeListToC, out message))
+            if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V8_2_SlideNoticeListToC.nMsgID, out message))
             {
                 Debug.Log("XXP_LINEPANGPANG_V8_2_SlideNoticeListToC");
                 XXP_LINEPANGPANG_V8_2_SlideNoticeListToC slideNoticeListToC = message as XXP_LINEPANGPANG_V8_2_SlideNoticeListToC;
                 if (null != slideNoticeListToC)
                 {
                     OnSlideNotice(slideNoticeListToC);
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V8_2_SlideNoticeListToC);
+                    lobby._extras.Remove(XXP_LINEPANGPANG_V8_2_SlideNoticeListToC.nMsgID);
                 }//~ if (null != slideNoticeListToC)
             }
             else
@@ -78,19 +78,19 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                 Debug.Log("XXP_LINEPANGPANG_V8_2_SlideNoticeListToC is null");
             }
 
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC, out message))
+            if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC.nMsgID, out message))
             {
                 XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC rewardNoticeToC = message as XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC;
                 if (null != rewardNoticeToC)
                 {
                     OnEventReward(rewardNoticeToC);
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC);
+                    lobby._extras.Remove(XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC.nMsgID);
                 }//~ if (null != rewardNoticeToC)
             }
 
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V2_DailyBonusInfoLoginToC, out message))
+            if (lobby._extras.TryGetValue(XXP_TELRERO_V2_DailyBonusInfoLoginToC.nMsgID, out message))
             {
-                XXP_LINEPANGPANG_V2_DailyBonusInfoLoginToC dailyBonusInfo = message as XXP_LINEPANGPANG_V2_DailyBonusInfoLoginToC;
+                XXP_TELRERO_V2_DailyBonusInfoLoginToC dailyBonusInfo = message as XXP_TELRERO_V2_DailyBonusInfoLoginToC;
                 if (null != dailyBonusInfo)
                 {
                     SetState(LobbyState.DailyBonus, true);
@@ -99,7 +99,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                         price: dailyBonusInfo.price,
                         free: false,
                         remainFreeSec: dailyBonusInfo.remainFreeSec);
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V2_DailyBonusInfoLoginToC);
+                    lobby._extras.Remove(XXP_TELRERO_V2_DailyBonusInfoLoginToC.nMsgID);
                 }//~ if (null != dailyBonusInfo)
             }//~ if (lobby._extras.TryGetValue
 
@@ -108,7 +108,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             // Only the presence of this message matters; its content is never read. The flag
             // starts as true at line 93 and any matching entry turns it off. The entry is not
             // removed, so it stays in _extras.
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V30_4_OpenRegistCouponEventToC, out message))
+            if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V30_4_OpenRegistCouponEventToC.nMsgID, out message))
             {
                 registCouponOpen = false;
             }//~ if (lobby._extras.TryGetValue
@@ -117,84 +117,84 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             _inviteFriends.SetActive(true);
             // Same rule as the coupon check. The invite button is shown unless this message
             // exists, and the entry is not removed.
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V30_4_OpenInviteFriendEventToC, out message)) {
+            if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V30_4_OpenInviteFriendEventToC.nMsgID, out message)) {
                 _inviteFriends.SetActive(false);
             }//~ if (lobby._extras.TryGetValue
 
             // 라인 이벤트
             dravaRiaMainEventIsOpen = false;
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V30_7_OpenCollectSallyBlockEventToC, out message))
+            if (lobby._extras.TryGetValue(XXP_TELRERO_V30_7_OpenCollectSallyBlockEventToC.nMsgID, out message))
             {
-                XXP_LINEPANGPANG_V30_7_OpenCollectSallyBlockEventToC minimonBlockEvent = message as XXP_LINEPANGPANG_V30_7_OpenCollectSallyBlockEventToC;
+                XXP_TELRERO_V30_7_OpenCollectSallyBlockEventToC minimonBlockEvent = message as XXP_TELRERO_V30_7_OpenCollectSallyBlockEventToC;
                 if (null != minimonBlockEvent) {
                     dravaRiaMainEventIsOpen = minimonBlockEvent.isOpen;
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V30_7_OpenCollectSallyBlockEventToC);
+                    lobby._extras.Remove(XXP_TELRERO_V30_7_OpenCollectSallyBlockEventToC.nMsgID);
                 }//~ if (null != minimonBlockEvent)
             }//~ if (lobby._extras.TryGetValue
             _dravaRiaMainEventButton.gameObject.SetActive(dravaRiaMainEventIsOpen);
 
             dravaRiaSubEventIsOpen = false;
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V30_2_OpenWhiteDayMinimonEventToC, out message))
+            if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V30_2_OpenWhiteDayMinimonEventToC.nMsgID, out message))
             {
                 XXP_LINEPANGPANG_V30_2_OpenWhiteDayMinimonEventToC minimonEvent = message as XXP_LINEPANGPANG_V30_2_OpenWhiteDayMinimonEventToC;
                 if (null != minimonEvent) {
                     dravaRiaSubEventIsOpen = minimonEvent.isOpen;
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V30_2_OpenWhiteDayMinimonEventToC);
+                    lobby._extras.Remove(XXP_LINEPANGPANG_V30_2_OpenWhiteDayMinimonEventToC.nMsgID);
                 }//~ if (null != minimonEvent)
             }//~ if (lobby._extras.TryGetValue
             _dravaRiaSubEventButton.gameObject.SetActive(dravaRiaSubEventIsOpen);
             
             packageEventIsOpen = false;
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V29_4_OpenItemPackageToC, out message))
+            if (lobby._extras.TryGetValue(XXP_TELRERO_V29_4_OpenItemPackageToC.nMsgID, out message))
             {
-                XXP_LINEPANGPANG_V29_4_OpenItemPackageToC packageEvent = message as XXP_LINEPANGPANG_V29_4_OpenItemPackageToC;
+                XXP_TELRERO_V29_4_OpenItemPackageToC packageEvent = message as XXP_TELRERO_V29_4_OpenItemPackageToC;
                 if (null != packageEvent)
                 {
                     packageEventIsOpen = packageEvent.isOpen;
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V29_4_OpenItemPackageToC);
+                    lobby._extras.Remove(XXP_TELRERO_V29_4_OpenItemPackageToC.nMsgID);
                 }//~ if (null != packageEvent)
             }//~ if (lobby._extras.TryGetValue
             _packageItemBucket.SetActive(packageEventIsOpen);
 
             xMasPackageEventIsOpen = false;
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V29_7_OpenXMasPackageEventToC, out message)) {
-                XXP_LINEPANGPANG_V29_7_OpenXMasPackageEventToC xmasPackageEvent = message as XXP_LINEPANGPANG_V29_7_OpenXMasPackageEventToC;
+            if (lobby._extras.TryGetValue(XXP_TELRERO_V29_7_OpenXMasPackageEventToC.nMsgID, out message)) {
+                XXP_TELRERO_V29_7_OpenXMasPackageEventToC xmasPackageEvent = message as XXP_TELRERO_V29_7_OpenXMasPackageEventToC;
                 if (null != xmasPackageEvent) {
                     xMasPackageEventIsOpen = xmasPackageEvent.isOpen;
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V29_7_OpenXMasPackageEventToC);
+                    lobby._extras.Remove(XXP_TELRERO_V29_7_OpenXMasPackageEventToC.nMsgID);
                 }//~ if (null != xmasPackageEvent)
             }//~ if (lobby._extras.TryGetValue
             _xMasPackageItemBucket.SetActive(xMasPackageEventIsOpen);
 
             superCandyEventIsOpen = false;
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V30_2_OpenWhiteDayCandyEventToC, out message))
+            if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V30_2_OpenWhiteDayCandyEventToC.nMsgID, out message))
             {
                 XXP_LINEPANGPANG_V30_2_OpenWhiteDayCandyEventToC candyEvent = message as XXP_LINEPANGPANG_V30_2_OpenWhiteDayCandyEventToC;
                 if (null != candyEvent) {
                     superCandyEventIsOpen = candyEvent.isOpen;
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V30_2_OpenWhiteDayCandyEventToC);
+                    lobby._extras.Remove(XXP_LINEPANGPANG_V30_2_OpenWhiteDayCandyEventToC.nMsgID);
                 }//~ if (null != candyEvent)
             }//~ if (lobby._extras.TryGetValue
             _superCandyEventBucket.SetActive(superCandyEventIsOpen);
 
             minimonBingoEventIsOpen = false;
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V29_9_OpenBingoEventToC, out message))
+            if (lobby._extras.TryGetValue(XXP_TELRERO_V29_9_OpenBingoEventToC.nMsgID, out message))
             {
-                XXP_LINEPANGPANG_V29_9_OpenBingoEventToC bingoEvent = message as XXP_LINEPANGPANG_V29_9_OpenBingoEventToC;
+                XXP_TELRERO_V29_9_OpenBingoEventToC bingoEvent = message as XXP_TELRERO_V29_9_OpenBingoEventToC;
                 if (null != bingoEvent) {
                     minimonBingoEventIsOpen = bingoEvent.isOpen;
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V29_9_OpenBingoEventToC);
+                    lobby._extras.Remove(XXP_TELRERO_V29_9_OpenBingoEventToC.nMsgID);
                 }//~ if (null != bingoEvent)
             }//~ if (lobby._extras.TryGetValue
             _bingoEventBucket.SetActive(minimonBingoEventIsOpen);
 
             _freeRareItemShow = false;
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V23_RareItemEventDisplayToC, out message))
+            if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V23_RareItemEventDisplayToC.nMsgID, out message))
             {
                 XXP_LINEPANGPANG_V23_RareItemEventDisplayToC rareItemEvent = message as XXP_LINEPANGPANG_V23_RareItemEventDisplayToC;
                 if (null != rareItemEvent) {
                     _freeRareItemShow = rareItemEvent.isShow;
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V23_RareItemEventDisplayToC);
+                    lobby._extras.Remove(XXP_LINEPANGPANG_V23_RareItemEventDisplayToC.nMsgID);
                 }//~ if (null != rareItemEvent)
             }//~ if (lobby._extras.TryGetValue
             // On a rare item event, the popup is reparented under the play button. Its local
@@ -211,8 +211,8 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             }//~ if ( _freeRareItemShow )
             
             // 캐시백 팝업
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V30_5_OpenCashBackEventToC, out message)) {
-                XXP_LINEPANGPANG_V30_5_OpenCashBackEventToC cashBackEvent = message as XXP_LINEPANGPANG_V30_5_OpenCashBackEventToC;
+            if (lobby._extras.TryGetValue(XXP_TELRERO_V30_5_OpenCashBackEventToC.nMsgID, out message)) {
+                XXP_TELRERO_V30_5_OpenCashBackEventToC cashBackEvent = message as XXP_TELRERO_V30_5_OpenCashBackEventToC;
                 // The cast result goes to OnOpenCashBackEvent without a null check, so a mistyped
                 // entry arrives there as null. This entry is not removed.
                 OnOpenCashBackEvent(cashBackEvent);
@@ -220,7 +220,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             
             // web shop 배너 Icon 여부
             webShopIconOpen = false;
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V9_8_OpenWebShopBannerToC, out message))
+            if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V9_8_OpenWebShopBannerToC.nMsgID, out message))
             {
                 XXP_LINEPANGPANG_V9_8_OpenWebShopBannerToC webShopEvent = message as XXP_LINEPANGPANG_V9_8_OpenWebShopBannerToC;
                 if (null != webShopEvent)
@@ -229,14 +229,14 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                     // The URL is stored in a static field on WebShopIcon. It is shared by every
                     // WebShopIcon and outlives this lobby object.
                     WebShopIcon._webshopURL = webShopEvent.webShopURL;
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V9_8_OpenWebShopBannerToC);
+                    lobby._extras.Remove(XXP_LINEPANGPANG_V9_8_OpenWebShopBannerToC.nMsgID);
                 }//~ if (null != webShopEvent)
             }//~ if (lobby._extras.TryGetValue
         }
         else    // 최초 진입이 아닌 경우
         {
         	// 보상 쿠폰 수령 이벤트
-            if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC, out message))
+            if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC.nMsgID, out message))
             {
                 // On later joins only the event reward notice is handled. The notice, news, daily
                 // bonus and event button messages from a first login are left unread.
@@ -244,26 +244,26 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                 if (null != rewardNoticeToC)
                 {
                     OnEventReward(rewardNoticeToC);
-                    lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC);
+                    lobby._extras.Remove(XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC.nMsgID);
                 }//~ if (null != rewardNoticeToC)
             }
         }//~ if else (isFirst)
 
         // 보상 지급 요청 패킷
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V29_9_RewardLoginBingoTicketToC, out message))
+        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V29_9_RewardLoginBingoTicketToC.nMsgID, out message))
         {
             // From here on, every check runs on every join, whether or not it is the first.
             XXP_LINEPANGPANG_V29_9_RewardLoginBingoTicketToC loginBingoTicketToC = message as XXP_LINEPANGPANG_V29_9_RewardLoginBingoTicketToC;
             if (null != loginBingoTicketToC)
             {
                 OnBingoLoginTicket();
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V29_9_RewardLoginBingoTicketToC);
+                lobby._extras.Remove(XXP_LINEPANGPANG_V29_9_RewardLoginBingoTicketToC.nMsgID);
             }//~ if (null != loginBingoTicketToC)
         }//~ if (lobby._extras.TryGetValue
 
 
         // 결과창에 나타나는 포인트 팝업창
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V9_BonusCoinInfoToC, out message))
+        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V9_BonusCoinInfoToC.nMsgID, out message))
         {
             XXP_LINEPANGPANG_V9_BonusCoinInfoToC bonusCoinInfoToC = message as XXP_LINEPANGPANG_V9_BonusCoinInfoToC;
             if (null != bonusCoinInfoToC)
@@ -287,7 +287,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                 _popcoinRewardInfo.lvUP = bonusCoinInfoToC.lvUP;
                 _popcoinRewardInfo.bestScore = bonusCoinInfoToC.bestScore;
                 _popcoinRewardInfo.changeRanking = bonusCoinInfoToC.changeRanking;
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V9_BonusCoinInfoToC);
+                lobby._extras.Remove(XXP_LINEPANGPANG_V9_BonusCoinInfoToC.nMsgID);
 
                 // Each result description puts a server figure into its format string. For
                 // example, with lvUP = 5 the level-up text shows 5 in its placeholder.
@@ -298,68 +298,68 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         }//~ if (lobby._extras.TryGetValue
 
 
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V21_DoHaveGiftMailToC, out message))
+        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V21_DoHaveGiftMailToC.nMsgID, out message))
         {
             XXP_LINEPANGPANG_V21_DoHaveGiftMailToC doHaveGiftMailToC = message as XXP_LINEPANGPANG_V21_DoHaveGiftMailToC;
             if (null != doHaveGiftMailToC)
             {
                 Debug.Log("XXP_LINEPANGPANG_V21_DoHaveGiftMailToC  doHaveGiftMail = " + doHaveGiftMailToC.doHaveGiftMail);
                 this._doHaveGiftMail = doHaveGiftMailToC.doHaveGiftMail;
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V21_DoHaveGiftMailToC);
+                lobby._extras.Remove(XXP_LINEPANGPANG_V21_DoHaveGiftMailToC.nMsgID);
             }//~ if (null != doHaveGiftMailToC)
         }//~ if (lobby._extras.TryGetValue
 
         // The sidebar icon defaults to off. SetCollaboIcon at line 294 is always called, so the
         // icon is hidden whenever the cross promotion message is missing.
         bool onSidebarButton = false;
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V29_3_OpenCrossPromotionToC, out message))
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V29_3_OpenCrossPromotionToC.nMsgID, out message))
         {
-            XXP_LINEPANGPANG_V29_3_OpenCrossPromotionToC crossPromotionToC = message as XXP_LINEPANGPANG_V29_3_OpenCrossPromotionToC;
+            XXP_TELRERO_V29_3_OpenCrossPromotionToC crossPromotionToC = message as XXP_TELRERO_V29_3_OpenCrossPromotionToC;
             if (null != crossPromotionToC)
             {
-                Debug.Log("XXP_LINEPANGPANG_V29_3_OpenCrossPromotionToC" +
+                Debug.Log("XXP_TELRERO_V29_3_OpenCrossPromotionToC" +
                           " onSidebar = " + crossPromotionToC.onSidebarButton +
                           ", isOpen = " + crossPromotionToC.isOpen + 
                           ", pubID = " + crossPromotionToC.pubId + 
                           ", url = " + crossPromotionToC.url);
                 onSidebarButton = crossPromotionToC.onSidebarButton;
                 OpenCrossPromition(crossPromotionToC);
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V29_3_OpenCrossPromotionToC);
+                lobby._extras.Remove(XXP_TELRERO_V29_3_OpenCrossPromotionToC.nMsgID);
             }//~ if (null != crossPromotionToC)
         }//~ if (lobby._extras.TryGetValue
         _sideMenuControl.SetCollaboIcon(onSidebarButton);
 
         // 휴면 친구 초대 이벤트 사용 여부
         isOpenDormantFriendEvent = false;
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC, out message))
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V31_6_OpenDormantFriendEventToC.nMsgID, out message))
         {
-            XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC dormantFriendEvent = message as XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC;
+            XXP_TELRERO_V31_6_OpenDormantFriendEventToC dormantFriendEvent = message as XXP_TELRERO_V31_6_OpenDormantFriendEventToC;
             if (null != dormantFriendEvent)
             {
                 isOpenDormantFriendEvent = dormantFriendEvent.isOpen;
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC);
+                lobby._extras.Remove(XXP_TELRERO_V31_6_OpenDormantFriendEventToC.nMsgID);
             }//~ if (null != dormantFriendEvent)
         }//~ if (lobby._extras.TryGetValue
 
         // 휴먼 사용자 재접속 알림 이벤트 사용 여부
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V31_6_NotifyComebackUserToC, out message))
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V31_6_NotifyComebackUserToC.nMsgID, out message))
         {
-            XXP_LINEPANGPANG_V31_6_NotifyComebackUserToC comebackEvent = message as XXP_LINEPANGPANG_V31_6_NotifyComebackUserToC;
+            XXP_TELRERO_V31_6_NotifyComebackUserToC comebackEvent = message as XXP_TELRERO_V31_6_NotifyComebackUserToC;
             if (null != comebackEvent)
             {
                 OnNotifyComebackUser(comebackEvent);
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V31_6_NotifyComebackUserToC);
+                lobby._extras.Remove(XXP_TELRERO_V31_6_NotifyComebackUserToC.nMsgID);
             }//~ if (null != comebackEvent)
         }//~ if (lobby._extras.TryGetValue
 
         // 하이퍼 상자(피버 상자) 미리보기 정보
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC, out message))
+        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC.nMsgID, out message))
         {
             XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC hyperBlockEvent = message as XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC;
             if (null != hyperBlockEvent)
             {
                 OnHyperBlockLevelInfo(hyperBlockEvent);
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC);
+                lobby._extras.Remove(XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC.nMsgID);
             }//~ if (null != hyperBlockEvent)
         }//~ if (lobby._extras.TryGetValue
 
@@ -367,13 +367,13 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         isOpenRaidRedWhite = false;
         hasStartedRedWhiteBattle = false;
         RepositionRankingList(isOpenRaidRedWhite);
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC, out message))
+        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC.nMsgID, out message))
         {
             XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC eventRewardToC = message as XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC;
             if (null != eventRewardToC)
             {
                 OnRaidEventNotifyReward(eventRewardToC);
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC);
+                lobby._extras.Remove(XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC.nMsgID);
             }//~ if (null != eventRewardToC)
         }//~ if (lobby._extras.TryGetValue
         else
@@ -383,13 +383,13 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             _mainTabManager.DestroyRaidEventReward();
         }//~ if else (lobby._extras.TryGetValue
 
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC, out message))
+        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC.nMsgID, out message))
         {
             XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC eventRewardToC = message as XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC;
             if (null != eventRewardToC)
             {
                 OnRaidEventNotifyTeamScore(eventRewardToC);
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC);
+                lobby._extras.Remove(XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC.nMsgID);
             }//~ if (null != eventRewardToC)
         }//~ if (lobby._extras.TryGetValue
         else
@@ -398,18 +398,18 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             _mainTabManager.DestroyRaidEventResult();
         }//~ if else (lobby._extras.TryGetValue
 
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamRewardToC, out message))
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC.nMsgID, out message))
         {
-            XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamRewardToC rewardToC = message as XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamRewardToC;
+            XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC rewardToC = message as XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC;
             if (null != rewardToC)
             {
                 OnRaidEventNotifyTeamReward(rewardToC);
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamRewardToC);
+                lobby._extras.Remove(XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC.nMsgID);
             }//~ if (null != rewardToC)
         }//~ if (lobby._extras.TryGetValue
 
         // 로비 - 타임어택&레드앤화이트 이벤트 공지 배너
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V40_0_RaidEventMainToC, out message))
+        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V40_0_RaidEventMainToC.nMsgID, out message))
         {
             XXP_LINEPANGPANG_V40_0_RaidEventMainToC mainToC = message as XXP_LINEPANGPANG_V40_0_RaidEventMainToC;
             if (null != mainToC)
@@ -421,7 +421,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 					OnRaidEventNotice(mainToC);
 					hasBeenOpenedRaidEventNotice = true;
 				}
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V40_0_RaidEventMainToC);
+                lobby._extras.Remove(XXP_LINEPANGPANG_V40_0_RaidEventMainToC.nMsgID);
             }//~ if (null != mainToC)
         }//~ if (lobby._extras.TryGetValue
 
@@ -435,46 +435,46 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         isOpenLineGameCrossPromotion = false;
 
         // 퀘스트 모음 사용 여부
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V31_9_OpenQuestCollectionEventToC, out message))
+        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V31_9_OpenQuestCollectionEventToC.nMsgID, out message))
         {
             XXP_LINEPANGPANG_V31_9_OpenQuestCollectionEventToC questCollectionEventToC = message as XXP_LINEPANGPANG_V31_9_OpenQuestCollectionEventToC;
             if (null != questCollectionEventToC) {
                 isOpenSingleEvent_QuestCollection = questCollectionEventToC.isOpen;
                 openedQuestCollectionType = questCollectionEventToC.type;
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V31_9_OpenQuestCollectionEventToC);
+                lobby._extras.Remove(XXP_LINEPANGPANG_V31_9_OpenQuestCollectionEventToC.nMsgID);
             }//~ if (null != questCollectionEventToC)
         }//~ if (lobby._extras.TryGetValue
         
         // 멸망블록 모으기 사용 여부
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V31_9_OpenBlockCollectionEventToC, out message))
+        if (lobby._extras.TryGetValue(XXP_LINEPANGPANG_V31_9_OpenBlockCollectionEventToC.nMsgID, out message))
         {
             XXP_LINEPANGPANG_V31_9_OpenBlockCollectionEventToC blockEvent = message as XXP_LINEPANGPANG_V31_9_OpenBlockCollectionEventToC;
             if (null != blockEvent) {
                 isOpenSingleEvent_BlockCollection = blockEvent.isOpen;
                 openedBlockCollectionType = blockEvent.type;
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V31_9_OpenBlockCollectionEventToC);
+                lobby._extras.Remove(XXP_LINEPANGPANG_V31_9_OpenBlockCollectionEventToC.nMsgID);
             }//~ if (null != blockEvent)
         }//~ if (lobby._extras.TryGetValue
 
         // 보상 럭키 상자 이벤트 사용 여부
         _luckyPocketList.Clear();
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V29_8_OpenLuckyPocketEventToC, out message))
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V29_8_OpenLuckyPocketEventToC.nMsgID, out message))
         {
-            XXP_LINEPANGPANG_V29_8_OpenLuckyPocketEventToC luckyPocketEventToC = message as XXP_LINEPANGPANG_V29_8_OpenLuckyPocketEventToC;
+            XXP_TELRERO_V29_8_OpenLuckyPocketEventToC luckyPocketEventToC = message as XXP_TELRERO_V29_8_OpenLuckyPocketEventToC;
             if (null != luckyPocketEventToC) {
                 isOpenLuckyPocketEvent = luckyPocketEventToC.isOpen;
                 _luckyPocketList = luckyPocketEventToC.luckyPocketType;
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V29_8_OpenLuckyPocketEventToC);
+                lobby._extras.Remove(XXP_TELRERO_V29_8_OpenLuckyPocketEventToC.nMsgID);
             }//~ if (null != luckyPocketEventToC)
         }//~ if (lobby._extras.TryGetValue
 
         // 리그 랭킹 보상 정보
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V42_0_RaidEventNotifyLeagueRewardToC, out message))
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V42_0_RaidEventNotifyLeagueRewardToC.nMsgID, out message))
         {
-            XXP_LINEPANGPANG_V42_0_RaidEventNotifyLeagueRewardToC leagueRewardToC = message as XXP_LINEPANGPANG_V42_0_RaidEventNotifyLeagueRewardToC;
+            XXP_TELRERO_V42_0_RaidEventNotifyLeagueRewardToC leagueRewardToC = message as XXP_TELRERO_V42_0_RaidEventNotifyLeagueRewardToC;
             if (null != leagueRewardToC) {
                 OnRaidEventRankingReward(leagueRewardToC);
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V42_0_RaidEventNotifyLeagueRewardToC);
+                lobby._extras.Remove(XXP_TELRERO_V42_0_RaidEventNotifyLeagueRewardToC.nMsgID);
             }//~ if (null != leagueRewardToC)
         }//~ if (lobby._extras.TryGetValue
 
@@ -511,11 +511,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 
         // The bucket is hidden first so that it appears only when this message says isOpen. It
         // stays hidden when the message is missing or the bucket reference is null.
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V43_0_OpenBingoQuestEventToC, out message))
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V43_0_OpenBingoQuestEventToC.nMsgID, out message))
         {
             // 빙고 메인 정보 요청 패킷 TOS 주기 
             // TOC => UI 활성화 여부.
-            XXP_LINEPANGPANG_V43_0_OpenBingoQuestEventToC oOpenBingoQuestEventToC = message as XXP_LINEPANGPANG_V43_0_OpenBingoQuestEventToC;
+            XXP_TELRERO_V43_0_OpenBingoQuestEventToC oOpenBingoQuestEventToC = message as XXP_TELRERO_V43_0_OpenBingoQuestEventToC;
             if (null != oOpenBingoQuestEventToC)
             {
                 bool isOpen = oOpenBingoQuestEventToC.isOpen;
@@ -571,15 +571,15 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                 }
                 // The entry is removed whenever the cast succeeds, even if the bucket is missing
                 // or the event is closed.
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V43_0_OpenBingoQuestEventToC);
+                lobby._extras.Remove(XXP_TELRERO_V43_0_OpenBingoQuestEventToC.nMsgID);
             }
         }
         
         //빙고퀘스트 메인 정보 조회 요청 패킷
         //첫 로그인시에 로비 진입시 자동 호출한다.
-        if (lobby._extras.TryGetValue((int)MessageType.XXP_LINEPANGPANG_V43_0_BingoQuestEventFirstLoginToC, out message))
+        if (lobby._extras.TryGetValue(XXP_TELRERO_V43_0_BingoQuestEventFirstLoginToC.nMsgID, out message))
         {
-            XXP_LINEPANGPANG_V43_0_BingoQuestEventFirstLoginToC oBingoQuestInfo = message as XXP_LINEPANGPANG_V43_0_BingoQuestEventFirstLoginToC;
+            XXP_TELRERO_V43_0_BingoQuestEventFirstLoginToC oBingoQuestInfo = message as XXP_TELRERO_V43_0_BingoQuestEventFirstLoginToC;
             if (null != oBingoQuestInfo)
             {
                 // 이벤트 팝업으로 여부를 체크한다.
@@ -609,7 +609,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                                 null
                             );
                 }
-                lobby._extras.Remove((int)MessageType.XXP_LINEPANGPANG_V43_0_BingoQuestEventFirstLoginToC);                
+                lobby._extras.Remove(XXP_TELRERO_V43_0_BingoQuestEventFirstLoginToC.nMsgID);                
             }
         }//~ if (lobby._extras.TryGetValue
     }

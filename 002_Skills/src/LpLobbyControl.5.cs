@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using APMiniGameServerExt;
 
 public partial class LpLobbyControl: CaramelBehaviour, Scene
 {
@@ -14,93 +13,93 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 		foreach (XDR.IMessage msg in messages) {
 			switch (msg.GetID())
 			{
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V30_7_ExchangeSallyBlockToC.ID:
-				OnExchangeSally(msg as XXP_LINEPANGPANG_V30_7_ExchangeSallyBlockToC);
+			case XXP_TELRERO_V30_7_ExchangeSallyBlockToC.nMsgID:
+				OnExchangeSally(msg as XXP_TELRERO_V30_7_ExchangeSallyBlockToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V29_8_RewardLuckyPocketToC.ID:
-				OnGetNewYearPocket(msg as XXP_LINEPANGPANG_V29_8_RewardLuckyPocketToC);
+			case XXP_TELRERO_V29_8_RewardLuckyPocketToC.nMsgID:
+				OnGetNewYearPocket(msg as XXP_TELRERO_V29_8_RewardLuckyPocketToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V30_2_PopupDravaRia2CouponToC.ID:
+			case XXP_LINEPANGPANG_V30_2_PopupDravaRia2CouponToC.nMsgID:
 				OnDravaRia2Coupon(msg as XXP_LINEPANGPANG_V30_2_PopupDravaRia2CouponToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V30_2_RewardWhiteDayCandyEventToC.ID:
+			case XXP_LINEPANGPANG_V30_2_RewardWhiteDayCandyEventToC.nMsgID:
 				OnRewardWhiteDayCandy(msg as XXP_LINEPANGPANG_V30_2_RewardWhiteDayCandyEventToC);
 				break;
-			case XXP_LINEPANGPANG_V30_2_WhiteDayCandyEventMainToC.ID:
+			case XXP_LINEPANGPANG_V30_2_WhiteDayCandyEventMainToC.nMsgID:
 				OnWhiteDayCandyEventMain(msg as XXP_LINEPANGPANG_V30_2_WhiteDayCandyEventMainToC);
 				break;
-			case XXP_LINEPANGPANG_V30_2_RewardWhiteDayMinimonEventToC.ID:
+			case XXP_LINEPANGPANG_V30_2_RewardWhiteDayMinimonEventToC.nMsgID:
 				OnRewardWhiteDay(msg as XXP_LINEPANGPANG_V30_2_RewardWhiteDayMinimonEventToC);
 				break;
-			case XXP_LINEPANGPANG_V30_7_CollectSallyBlockEventMainToC.ID:
-				OnSallyEventInfo(msg as XXP_LINEPANGPANG_V30_7_CollectSallyBlockEventMainToC);
+			case XXP_TELRERO_V30_7_CollectSallyBlockEventMainToC.nMsgID:
+				OnSallyEventInfo(msg as XXP_TELRERO_V30_7_CollectSallyBlockEventMainToC);
 				break;
-			case XXP_LINEPANGPANG_V30_2_WhiteDayMinimonEventMainToC.ID:
+			case XXP_LINEPANGPANG_V30_2_WhiteDayMinimonEventMainToC.nMsgID:
 				OnWhiteDayEventMain(msg as XXP_LINEPANGPANG_V30_2_WhiteDayMinimonEventMainToC);
 				break;
-			case XXP_LINEPANGPANG_V30_ValentineDayEventRewardToC.ID:
+			case XXP_LINEPANGPANG_V30_ValentineDayEventRewardToC.nMsgID:
 				OnValentineDayEventReward(msg as XXP_LINEPANGPANG_V30_ValentineDayEventRewardToC);
 				break;
-			case XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC.ID:
+			case XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC.nMsgID:
 				OnSingleEventMain_BlockCollection(msg as XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC);
 				break;
-			case XXP_LINEPANGPANG_V31_6_ExchangeBlockCollectionToC.ID:
-				OnRewardSingleEvent_BlockCollection(msg as XXP_LINEPANGPANG_V31_6_ExchangeBlockCollectionToC);
+			case XXP_TELRERO_V31_6_ExchangeBlockCollectionToC.nMsgID:
+				OnRewardSingleEvent_BlockCollection(msg as XXP_TELRERO_V31_6_ExchangeBlockCollectionToC);
 				break;
-			case XXP_LINEPANGPANG_V31_7_QuestCollectionEventMainToC.ID:
+			case XXP_LINEPANGPANG_V31_7_QuestCollectionEventMainToC.nMsgID:
 				OnSingleEventMain_QuestCollection(msg as XXP_LINEPANGPANG_V31_7_QuestCollectionEventMainToC);
 				break;
-			case XXP_LINEPANGPANG_V31_9_QuestCollectionEventRewardToC.ID:
+			case XXP_LINEPANGPANG_V31_9_QuestCollectionEventRewardToC.nMsgID:
 				OnRewardSingleEvent_QuestCollection(msg as XXP_LINEPANGPANG_V31_9_QuestCollectionEventRewardToC);
 				break;
-			case XXP_LINEPANGPANG_V29_8_LuckyPocketEventMainToC.ID:
-				OnSingleEventMain_LuckyPocket(msg as XXP_LINEPANGPANG_V29_8_LuckyPocketEventMainToC);
+			case XXP_TELRERO_V29_8_LuckyPocketEventMainToC.nMsgID:
+				OnSingleEventMain_LuckyPocket(msg as XXP_TELRERO_V29_8_LuckyPocketEventMainToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToC.ID:
-				OnRewardSingleEvent_MinimonColection(msg as XXP_LINEPANGPANG_V31_1_RewardFairyTaleMinimonEventToC);
+			case XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC.nMsgID:
+				OnRewardSingleEvent_MinimonColection(msg as XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC);
 				break;
-			case XXP_LINEPANGPANG_V31_8_LineGameCrossPromotionCompleteNoticeToC.ID:
+			case XXP_LINEPANGPANG_V31_8_LineGameCrossPromotionCompleteNoticeToC.nMsgID:
 				OnRewardLineGameCrossPromotion(msg as XXP_LINEPANGPANG_V31_8_LineGameCrossPromotionCompleteNoticeToC);
 				break;
-			case XXP_LINEPANGPANG_V31_8_LineGameCrossPromotionAdvertiserCookieInfoToC.ID:
+			case XXP_LINEPANGPANG_V31_8_LineGameCrossPromotionAdvertiserCookieInfoToC.nMsgID:
 				OnLineGameCrossPromotionAdvertiserCookieInfo(msg as XXP_LINEPANGPANG_V31_8_LineGameCrossPromotionAdvertiserCookieInfoToC);
 				break;
-			case XXP_LINEPANGPANG_V31_8_LineGameCrossPromotionPublisherCookieInfoToC.ID:
+			case XXP_LINEPANGPANG_V31_8_LineGameCrossPromotionPublisherCookieInfoToC.nMsgID:
 				OnLineGameCrossPromotionPublisherCookieInfo(msg as XXP_LINEPANGPANG_V31_8_LineGameCrossPromotionPublisherCookieInfoToC);
 				break;
-			case XXP_LINEPANGPANG_V29_8_GotchaLuckyPocketToC.ID:
-				OnNewYearPorketReward(msg as XXP_LINEPANGPANG_V29_8_GotchaLuckyPocketToC);
+			case XXP_TELRERO_V29_8_GotchaLuckyPocketToC.nMsgID:
+				OnNewYearPorketReward(msg as XXP_TELRERO_V29_8_GotchaLuckyPocketToC);
 				break;
-			case XXP_LINEPANGPANG_V29_9_BuyBingoTicketInShopToC.ID:
+			case XXP_LINEPANGPANG_V29_9_BuyBingoTicketInShopToC.nMsgID:
 				OnBuyBingoTicket (msg as XXP_LINEPANGPANG_V29_9_BuyBingoTicketInShopToC);
 				break;
-			case XXP_LINEPANGPANG_V41_0_GotchBingoPetToC.ID:
-				OnGotchBingo (msg as XXP_LINEPANGPANG_V41_0_GotchBingoPetToC);
+			case XXP_TELRERO_V41_0_GotchBingoPetToC.nMsgID:
+				OnGotchBingo (msg as XXP_TELRERO_V41_0_GotchBingoPetToC);
 				break;
-			case XXP_LINEPANGPANG_V29_9_ResetBingoToC.ID:
+			case XXP_LINEPANGPANG_V29_9_ResetBingoToC.nMsgID:
 				OnBingoReset (msg as XXP_LINEPANGPANG_V29_9_ResetBingoToC);
 				break;
-			case XXP_LINEPANGPANG_V29_9_BingoEventMainToC.ID:
+			case XXP_LINEPANGPANG_V29_9_BingoEventMainToC.nMsgID:
 				OnBingoEventMain (msg as XXP_LINEPANGPANG_V29_9_BingoEventMainToC);
 				break;
 				
-			case XXP_LINEPANGPANG_V29_4_BuyItemPackageToC.ID:
-				OnBuyItemPackage(msg as XXP_LINEPANGPANG_V29_4_BuyItemPackageToC);
+			case XXP_TELRERO_V29_4_BuyItemPackageToC.nMsgID:
+				OnBuyItemPackage(msg as XXP_TELRERO_V29_4_BuyItemPackageToC);
 				break;
-			case XXP_LINEPANGPANG_V29_4_ItemPackageInfoToC.ID:
-				OnItemPackageInfo(msg as XXP_LINEPANGPANG_V29_4_ItemPackageInfoToC);
+			case XXP_TELRERO_V29_4_ItemPackageInfoToC.nMsgID:
+				OnItemPackageInfo(msg as XXP_TELRERO_V29_4_ItemPackageInfoToC);
 				break;
-			case XXP_LINEPANGPANG_V29_4_RewardItemPacakgeToC.ID:
-				RewardItemPackage(msg as XXP_LINEPANGPANG_V29_4_RewardItemPacakgeToC);
+			case XXP_TELRERO_V29_4_RewardItemPacakgeToC.nMsgID:
+				RewardItemPackage(msg as XXP_TELRERO_V29_4_RewardItemPacakgeToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V25_WeeklyMissionAndQuestInfoLoginToC.ID:
-				DailyinfoPopupToc(msg as XXP_LINEPANGPANG_V25_WeeklyMissionAndQuestInfoLoginToC);
+			case XXP_TELRERO_V25_WeeklyMissionAndQuestInfoLoginToC.nMsgID:
+				DailyinfoPopupToc(msg as XXP_TELRERO_V25_WeeklyMissionAndQuestInfoLoginToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V25_QuestCompleteToC.ID:        // V25 퀘스트 성공 이벤트 추가로 인해서 추가
+			case XXP_LINEPANGPANG_V25_QuestCompleteToC.nMsgID:        // V25 퀘스트 성공 이벤트 추가로 인해서 추가
 				OnQuestComplete(msg as XXP_LINEPANGPANG_V25_QuestCompleteToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V25_QuestStartToC.ID:
+			case XXP_LINEPANGPANG_V25_QuestStartToC.nMsgID:
 			{
 				Debug.Log("XXP_LINEPANGPANG_V25_QuestStartToC");
 
@@ -109,20 +108,20 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 				PopQuestEnablePopup(true, 0);
 			}
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V31_QuestImmediateCommitToC.ID:
-				OnQuestImmediateCommit(msg as XXP_LINEPANGPANG_V31_QuestImmediateCommitToC);
+			case XXP_TELRERO_V31_QuestImmediateCommitToC.nMsgID:
+				OnQuestImmediateCommit(msg as XXP_TELRERO_V31_QuestImmediateCommitToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V31_1_QuestMainToC.ID:
-				OnQuestMain(msg as XXP_LINEPANGPANG_V31_1_QuestMainToC);
+			case XXP_TELRERO_V31_1_QuestMainToC.nMsgID:
+				OnQuestMain(msg as XXP_TELRERO_V31_1_QuestMainToC);
 				break;
-			case XXP_LINEPANGPANG_V30_9_LeagueInfoToC.ID:
-				OnLeagueInfo(msg as XXP_LINEPANGPANG_V30_9_LeagueInfoToC);
+			case XXP_TELRERO_V30_9_LeagueInfoToC.nMsgID:
+				OnLeagueInfo(msg as XXP_TELRERO_V30_9_LeagueInfoToC);
 				break;
-			case XXP_LINEPANGPANG_V41_0_LastLeagueRankingToC.ID:
-				OnLastLeagueRanking(msg as XXP_LINEPANGPANG_V41_0_LastLeagueRankingToC);
+			case XXP_TELRERO_V41_0_LastLeagueRankingToC.nMsgID:
+				OnLastLeagueRanking(msg as XXP_TELRERO_V41_0_LastLeagueRankingToC);
 				break;
 
-			case XXP_LINEPANGPANG_V24_TreasureKeyShopToC.ID:
+			case XXP_LINEPANGPANG_V24_TreasureKeyShopToC.nMsgID:
 			{
 				XXP_LINEPANGPANG_V24_TreasureKeyShopToC keyShop = msg as XXP_LINEPANGPANG_V24_TreasureKeyShopToC;
 				// A failed cast skips caching silently instead of throwing.
@@ -140,13 +139,13 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 				}
 				break;
 			}
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V30_5_OpenCashBackEventToC.ID:
-				OnOpenCashBackEvent(msg as XXP_LINEPANGPANG_V30_5_OpenCashBackEventToC);
+			case XXP_TELRERO_V30_5_OpenCashBackEventToC.nMsgID:
+				OnOpenCashBackEvent(msg as XXP_TELRERO_V30_5_OpenCashBackEventToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V24_AcceptLeagueGiftInMailBoxToC.ID:
-				OnAcceptLeagueGiftInMailBox(msg as XXP_LINEPANGPANG_V24_AcceptLeagueGiftInMailBoxToC);
+			case XXP_TELRERO_V24_AcceptLeagueGiftInMailBoxToC.nMsgID:
+				OnAcceptLeagueGiftInMailBox(msg as XXP_TELRERO_V24_AcceptLeagueGiftInMailBoxToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V23_RareItemEventDisplayToC.ID:
+			case XXP_LINEPANGPANG_V23_RareItemEventDisplayToC.nMsgID:
 			{
 				Debug.Log("XXP_LINEPANGPANG_V23_RareItemEventDisplayToC");
 
@@ -156,7 +155,7 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 				_freeRareItemShow = toc.isShow;
 			}
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V21_CouponGiftMailLeftTimeToC.ID:
+			case XXP_LINEPANGPANG_V21_CouponGiftMailLeftTimeToC.nMsgID:
 			{
 				Debug.Log("XXP_LINEPANGPANG_V21_CouponGiftMailLeftTimeToC");
 
@@ -168,447 +167,447 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 				ShowOkayDialog(time, null, null);
 			}
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V24_AcceptGiftPackageInMailBoxToC.ID:
-				OnAcceptGiftPackageInMailBox(msg as XXP_LINEPANGPANG_V24_AcceptGiftPackageInMailBoxToC);
+			case XXP_TELRERO_V24_AcceptGiftPackageInMailBoxToC.nMsgID:
+				OnAcceptGiftPackageInMailBox(msg as XXP_TELRERO_V24_AcceptGiftPackageInMailBoxToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V21_PopupCouponToC.ID:
+			case XXP_LINEPANGPANG_V21_PopupCouponToC.nMsgID:
 				OnPopupCoupon(msg as XXP_LINEPANGPANG_V21_PopupCouponToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V24_AcceptCouponInMailBoxToC.ID:
-				OnAcceptCouponInMailBox(msg as XXP_LINEPANGPANG_V24_AcceptCouponInMailBoxToC);
+			case XXP_TELRERO_V24_AcceptCouponInMailBoxToC.nMsgID:
+				OnAcceptCouponInMailBox(msg as XXP_TELRERO_V24_AcceptCouponInMailBoxToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V24_AcceptGiftInMailBoxToC.ID:
+			case XXP_LINEPANGPANG_V24_AcceptGiftInMailBoxToC.nMsgID:
 				OnAcceptGiftInMailBox(msg as XXP_LINEPANGPANG_V24_AcceptGiftInMailBoxToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_AcceptGiftPetInMailBoxToC.ID:
+			case XXP_LINEPANGPANG_V41_0_AcceptGiftPetInMailBoxToC.nMsgID:
 				OnAcceptGiftPetInMailBox(msg as XXP_LINEPANGPANG_V41_0_AcceptGiftPetInMailBoxToC);
 				break;	
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_AcceptGiftPetLimitedInMailBoxToC.ID: 
-				OnAcceptGiftPetLimitedInMailBox(msg as XXP_LINEPANGPANG_V41_0_AcceptGiftPetLimitedInMailBoxToC);
+			case XXP_TELRERO_V41_0_AcceptGiftPetLimitedInMailBoxToC.nMsgID: 
+				OnAcceptGiftPetLimitedInMailBox(msg as XXP_TELRERO_V41_0_AcceptGiftPetLimitedInMailBoxToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V24_AcceptGiftStampInMailBoxToC.ID:
-				OnAcceptGiftStampInMailBox(msg as XXP_LINEPANGPANG_V24_AcceptGiftStampInMailBoxToC);
+			case XXP_TELRERO_V24_AcceptGiftStampInMailBoxToC.nMsgID:
+				OnAcceptGiftStampInMailBox(msg as XXP_TELRERO_V24_AcceptGiftStampInMailBoxToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V2_GiveHPFriendInMailBoxToC.ID:
-				OnGiveHPFriendInMailBox(msg as XXP_LINEPANGPANG_V2_GiveHPFriendInMailBoxToC);
+			case XXP_TELRERO_V2_GiveHPFriendInMailBoxToC.nMsgID:
+				OnGiveHPFriendInMailBox(msg as XXP_TELRERO_V2_GiveHPFriendInMailBoxToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V44_0_PreSinglePlayStartToC.ID:
-				OnSingleGameStart(msg as XXP_LINEPANGPANG_V44_0_PreSinglePlayStartToC);
+			case XXP_TELRERO_V44_0_PreSinglePlayStartToC.nMsgID:
+				OnSingleGameStart(msg as XXP_TELRERO_V44_0_PreSinglePlayStartToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_FriendRankingToC.ID:
-				OnFriendRanking(msg as XXP_LINEPANGPANG_V41_0_FriendRankingToC);
+			case XXP_TELRERO_V41_0_FriendRankingToC.nMsgID:
+				OnFriendRanking(msg as XXP_TELRERO_V41_0_FriendRankingToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V8_OpenLeagueToC.ID:
-				OnLeagueOpen(msg as XXP_LINEPANGPANG_V8_OpenLeagueToC);
+			case XXP_TELRERO_V8_OpenLeagueToC.nMsgID:
+				OnLeagueOpen(msg as XXP_TELRERO_V8_OpenLeagueToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V30_9_MainUIToC.ID:	// 디폴트 가디언 리그의 개편으로 V8_MainUIToC를 V30_9_MainUIToC로 변경 함
-				OnMainUI(msg as XXP_LINEPANGPANG_V30_9_MainUIToC);
+			case XXP_TELRERO_V30_9_MainUIToC.nMsgID:	// 디폴트 가디언 리그의 개편으로 V8_MainUIToC를 V30_9_MainUIToC로 변경 함
+				OnMainUI(msg as XXP_TELRERO_V30_9_MainUIToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V30_9_RewardLeagueToC.ID:	// 디폴트 가디언 리그의 개편으로 V8_RewardLeagueToC를 V30_9_RewardLeagueToC 변경 함
-				OnRewardLeague(msg as XXP_LINEPANGPANG_V30_9_RewardLeagueToC);
+			case XXP_TELRERO_V30_9_RewardLeagueToC.nMsgID:	// 디폴트 가디언 리그의 개편으로 V8_RewardLeagueToC를 V30_9_RewardLeagueToC 변경 함
+				OnRewardLeague(msg as XXP_TELRERO_V30_9_RewardLeagueToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC.ID:
-				OnSetOpenDormantFriendEvent(msg as XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC);
+			case XXP_TELRERO_V31_6_OpenDormantFriendEventToC.nMsgID:
+				OnSetOpenDormantFriendEvent(msg as XXP_TELRERO_V31_6_OpenDormantFriendEventToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_AddHPToC.ID:  
+			case XXP_LINEPANGPANG_AddHPToC.nMsgID:  
 				OnAddNewHeart(msg as XXP_LINEPANGPANG_AddHPToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V40_0_SinglePlayResultToC.ID:
+			case XXP_LINEPANGPANG_V40_0_SinglePlayResultToC.nMsgID:
 				OnResult(msg as XXP_LINEPANGPANG_V40_0_SinglePlayResultToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V3_SinglePlayLvUpResultToC.ID:
+			case XXP_LINEPANGPANG_V3_SinglePlayLvUpResultToC.nMsgID:
 				OnLevelup(msg as XXP_LINEPANGPANG_V3_SinglePlayLvUpResultToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_SinglePlayNewRecordResultToC.ID:
+			case XXP_LINEPANGPANG_SinglePlayNewRecordResultToC.nMsgID:
 				OnNewRecord(msg as XXP_LINEPANGPANG_SinglePlayNewRecordResultToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_FriendListToC.ID:
+			case XXP_LINEPANGPANG_FriendListToC.nMsgID:
 				OnFriendList(msg as XXP_LINEPANGPANG_FriendListToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V24_CashGiftFriendListToC.ID:
+			case XXP_LINEPANGPANG_V24_CashGiftFriendListToC.nMsgID:
 				OnCashGiftFriendList(msg as XXP_LINEPANGPANG_V24_CashGiftFriendListToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V24_BuyTreasureKeyInShopToC.ID:
+			case XXP_LINEPANGPANG_V24_BuyTreasureKeyInShopToC.nMsgID:
 				OnTreasureKeyBought(msg as XXP_LINEPANGPANG_V24_BuyTreasureKeyInShopToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_BuyCashItemInShopToC.ID:
-				OnBuyCashItem(msg as XXP_LINEPANGPANG_BuyCashItemInShopToC);
+			case XXP_TELRERO_BuyCashItemInShopToC.nMsgID:
+				OnBuyCashItem(msg as XXP_TELRERO_BuyCashItemInShopToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_BuyHPItemInShopToC.ID:
+			case XXP_LINEPANGPANG_BuyHPItemInShopToC.nMsgID:
 				OnHeartsItemBought(msg as XXP_LINEPANGPANG_BuyHPItemInShopToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_MainPlayStartToC.ID:
-				OnMainPlayStart_V9(msg as XXP_LINEPANGPANG_V41_0_MainPlayStartToC);
+			case XXP_TELRERO_V41_0_MainPlayStartToC.nMsgID:
+				OnMainPlayStart_V9(msg as XXP_TELRERO_V41_0_MainPlayStartToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_SinglePlayRankingResultToC.ID:
+			case XXP_LINEPANGPANG_SinglePlayRankingResultToC.nMsgID:
 				OnRankingResult(msg as XXP_LINEPANGPANG_SinglePlayRankingResultToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V2_MailListToC.ID:
-				OnMailList(msg as XXP_LINEPANGPANG_V2_MailListToC);
+			case XXP_TELRERO_V2_MailListToC.nMsgID:
+				OnMailList(msg as XXP_TELRERO_V2_MailListToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V24_GiftMailListToC.ID:
+			case XXP_LINEPANGPANG_V24_GiftMailListToC.nMsgID:
 				OnGiftMailList(msg as XXP_LINEPANGPANG_V24_GiftMailListToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V9_3_InviteFriendToC.ID:
+			case XXP_LINEPANGPANG_V9_3_InviteFriendToC.nMsgID:
 				OnSuccessInviteFriend(msg as XXP_LINEPANGPANG_V9_3_InviteFriendToC);
 				break;			
-			case APMiniGameServerExt.XXP_LINEPANGPANG_UseHPInMailBoxToC_2.ID:
+			case XXP_LINEPANGPANG_UseHPInMailBoxToC_2.nMsgID:
 				OnSuccessUseHPRequest(msg as XXP_LINEPANGPANG_UseHPInMailBoxToC_2);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V7_1_UseHPnCashInMailBoxToC.ID:
-				OnSuccessUseHPnCash(msg as XXP_LINEPANGPANG_V7_1_UseHPnCashInMailBoxToC);
+			case XXP_TELRERO_V7_1_UseHPnCashInMailBoxToC.nMsgID:
+				OnSuccessUseHPnCash(msg as XXP_TELRERO_V7_1_UseHPnCashInMailBoxToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_GiveHPInMailBoxToC_2.ID:
+			case XXP_LINEPANGPANG_GiveHPInMailBoxToC_2.nMsgID:
 				OnSuccessGiveHPRequest(msg as XXP_LINEPANGPANG_GiveHPInMailBoxToC_2);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V9_TimeLineLevelUpToC.ID:
+			case XXP_LINEPANGPANG_V9_TimeLineLevelUpToC.nMsgID:
 				OnShareLevelUp(msg as XXP_LINEPANGPANG_V9_TimeLineLevelUpToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V9_TimeLineNewRecordToC.ID:
+			case XXP_LINEPANGPANG_V9_TimeLineNewRecordToC.nMsgID:
 				OnShareNewRecord(msg as XXP_LINEPANGPANG_V9_TimeLineNewRecordToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V9_ShareChangedRankingToC.ID:
+			case XXP_LINEPANGPANG_V9_ShareChangedRankingToC.nMsgID:
 				OnShareRanking(msg as XXP_LINEPANGPANG_V9_ShareChangedRankingToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V7_1_AcceptAllMailToC.ID:
-				OnAcceptAllMail(msg as XXP_LINEPANGPANG_V7_1_AcceptAllMailToC);
+			case XXP_TELRERO_V7_1_AcceptAllMailToC.nMsgID:
+				OnAcceptAllMail(msg as XXP_TELRERO_V7_1_AcceptAllMailToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V9_ReqHPFriendToC.ID:
+			case XXP_LINEPANGPANG_V9_ReqHPFriendToC.nMsgID:
 				OnRequestHeart (msg as XXP_LINEPANGPANG_V9_ReqHPFriendToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V9_GiveHPFirendToC.ID:
+			case XXP_LINEPANGPANG_V9_GiveHPFirendToC.nMsgID:
 				OnSendHeart (msg as XXP_LINEPANGPANG_V9_GiveHPFirendToC);
 				break;			
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V9_3_GiveHPnCashFriendToC.ID:
-				OnSendWakeUpGift(msg as XXP_LINEPANGPANG_V9_3_GiveHPnCashFriendToC);
+			case XXP_TELRERO_V9_3_GiveHPnCashFriendToC.nMsgID:
+				OnSendWakeUpGift(msg as XXP_TELRERO_V9_3_GiveHPnCashFriendToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_LinkUpLineToC.ID:
+			case XXP_LINEPANGPANG_LinkUpLineToC.nMsgID:
 				OnLinkUpLine (msg as XXP_LINEPANGPANG_LinkUpLineToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_SinglePlayItemUnLockResultToC.ID:
+			case XXP_LINEPANGPANG_SinglePlayItemUnLockResultToC.nMsgID:
 				OnUnlockResult (msg as XXP_LINEPANGPANG_SinglePlayItemUnLockResultToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V24_GiftCoinToC.ID:
+			case XXP_LINEPANGPANG_V24_GiftCoinToC.nMsgID:
 				OnGiftCoin (msg as XXP_LINEPANGPANG_V24_GiftCoinToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_CoinToC.ID:
-				OnCoin (msg as XXP_LINEPANGPANG_CoinToC);
+			case XXP_TELRERO_CoinToC.nMsgID:
+				OnCoin (msg as XXP_TELRERO_CoinToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V21_CouponCoinToC.ID:
+			case XXP_LINEPANGPANG_V21_CouponCoinToC.nMsgID:
 				OnCouponCoin (msg as XXP_LINEPANGPANG_V21_CouponCoinToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_FriendPastRankingToC.ID:
+			case XXP_LINEPANGPANG_FriendPastRankingToC.nMsgID:
 				OnShowLastRanking(msg as XXP_LINEPANGPANG_FriendPastRankingToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V23_DailyBonusInfoToC.ID:
+			case XXP_LINEPANGPANG_V23_DailyBonusInfoToC.nMsgID:
 				OnDailyBonusInfo(msg as XXP_LINEPANGPANG_V23_DailyBonusInfoToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V25_DailyBonusSpinToC.ID:
-				OnDailyBonusSpin(msg as XXP_LINEPANGPANG_V25_DailyBonusSpinToC);
+			case XXP_TELRERO_V25_DailyBonusSpinToC.nMsgID:
+				OnDailyBonusSpin(msg as XXP_TELRERO_V25_DailyBonusSpinToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V2_DailyBonusInfoLoginToC.ID:
-				OnDailyBonusInfoLogin(msg as XXP_LINEPANGPANG_V2_DailyBonusInfoLoginToC);
+			case XXP_TELRERO_V2_DailyBonusInfoLoginToC.nMsgID:
+				OnDailyBonusInfoLogin(msg as XXP_TELRERO_V2_DailyBonusInfoLoginToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V20_RestoreSinglePlayResultToC.ID:
-				OnRestoreResult(msg as XXP_LINEPANGPANG_V20_RestoreSinglePlayResultToC);
+			case XXP_TELRERO_V20_RestoreSinglePlayResultToC.nMsgID:
+				OnRestoreResult(msg as XXP_TELRERO_V20_RestoreSinglePlayResultToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V2_CashMailCountToC.ID:
+			case XXP_TELRERO_V2_CashMailCountToC.nMsgID:
 				// This case has no braces, so cmsg is scoped to the whole switch and its name
 				// can't be declared again in another case.
-				XXP_LINEPANGPANG_V2_CashMailCountToC cmsg = msg as XXP_LINEPANGPANG_V2_CashMailCountToC;
+				XXP_TELRERO_V2_CashMailCountToC cmsg = msg as XXP_TELRERO_V2_CashMailCountToC;
 
 				// The unread count is set from the server value as is, not added to the current
 				// count.
 				RubyGiftButton.unreads = cmsg.mailCount;
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V3_NoticeListToC.ID:
+			case XXP_LINEPANGPANG_V3_NoticeListToC.nMsgID:
 				Debug.Log("XXP_LINEPANGPANG_V3_NoticeListToC !!!!!!!");
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V9_7_PaySinglePlayCostToC.ID:
+			case XXP_LINEPANGPANG_V9_7_PaySinglePlayCostToC.nMsgID:
 				OnPaymentApplied(msg as XXP_LINEPANGPANG_V9_7_PaySinglePlayCostToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V30_9_PayLeaguePlayCostToC.ID:	// 이 프로토콜은 실제로 PayLeaguePlayCostToC가 아니라 V30_9_LeaguePlayResultToC에 대한 응답으로 와야 함
-				OnPaymentApplied(msg as XXP_LINEPANGPANG_V30_9_PayLeaguePlayCostToC);
+			case XXP_TELRERO_V30_9_PayLeaguePlayCostToC.nMsgID:	// 이 프로토콜은 실제로 PayLeaguePlayCostToC가 아니라 V30_9_LeaguePlayResultToC에 대한 응답으로 와야 함
+				OnPaymentApplied(msg as XXP_TELRERO_V30_9_PayLeaguePlayCostToC);
 				break;
 				
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V8_EnterLeagueToC.ID:
-				OnLeagueEntered(msg as XXP_LINEPANGPANG_V8_EnterLeagueToC);
+			case XXP_TELRERO_V8_EnterLeagueToC.nMsgID:
+				OnLeagueEntered(msg as XXP_TELRERO_V8_EnterLeagueToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_LeagueRankingToC.ID:
-				OnLeagueRanking(msg as XXP_LINEPANGPANG_V41_0_LeagueRankingToC);
+			case XXP_TELRERO_V41_0_LeagueRankingToC.nMsgID:
+				OnLeagueRanking(msg as XXP_TELRERO_V41_0_LeagueRankingToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V8_LeagueUserGameInfoToC.ID:
-				OnLeagueUserGameInfo(msg as XXP_LINEPANGPANG_V8_LeagueUserGameInfoToC);
+			case XXP_TELRERO_V8_LeagueUserGameInfoToC.nMsgID:
+				OnLeagueUserGameInfo(msg as XXP_TELRERO_V8_LeagueUserGameInfoToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V8_FriendGameInfoToC.ID:
+			case XXP_LINEPANGPANG_V8_FriendGameInfoToC.nMsgID:
 				OnUserInfoPopup(msg as XXP_LINEPANGPANG_V8_FriendGameInfoToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V8_LeagueChannelToC.ID:
-				OnLeagueChannel(msg as XXP_LINEPANGPANG_V8_LeagueChannelToC);
+			case XXP_TELRERO_V8_LeagueChannelToC.nMsgID:
+				OnLeagueChannel(msg as XXP_TELRERO_V8_LeagueChannelToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_LeagueMainPlayStartToC.ID:
+			case XXP_LINEPANGPANG_V41_0_LeagueMainPlayStartToC.nMsgID:
 				OnMainPlayStart(msg as XXP_LINEPANGPANG_V41_0_LeagueMainPlayStartToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V44_0_PreLeaguePlayStartToC.ID:
-				OnLeaguePlayStart(msg as XXP_LINEPANGPANG_V44_0_PreLeaguePlayStartToC);
+			case XXP_TELRERO_V44_0_PreLeaguePlayStartToC.nMsgID:
+				OnLeaguePlayStart(msg as XXP_TELRERO_V44_0_PreLeaguePlayStartToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V40_0_LeaguePlayResultToC.ID:
+			case XXP_LINEPANGPANG_V40_0_LeaguePlayResultToC.nMsgID:
 				OnLeagueResult(msg as XXP_LINEPANGPANG_V40_0_LeaguePlayResultToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V8_LeaguePrizeToC.ID:
+			case XXP_LINEPANGPANG_V8_LeaguePrizeToC.nMsgID:
 				OnLeaguePrize(msg as XXP_LINEPANGPANG_V8_LeaguePrizeToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V6_GotchaCashBackSpinToC.ID:
-				OnCashBackSpin(msg as XXP_LINEPANGPANG_V6_GotchaCashBackSpinToC);
+			case XXP_TELRERO_V6_GotchaCashBackSpinToC.nMsgID:
+				OnCashBackSpin(msg as XXP_TELRERO_V6_GotchaCashBackSpinToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V6_GotchaCashBackInfoToC.ID:
-				OnCashBackInfo(msg as XXP_LINEPANGPANG_V6_GotchaCashBackInfoToC);
+			case XXP_TELRERO_V6_GotchaCashBackInfoToC.nMsgID:
+				OnCashBackInfo(msg as XXP_TELRERO_V6_GotchaCashBackInfoToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToC.ID:
-				OnCashBackInfoToShop (msg as XXP_LINEPANGPANG_V6_GotchaCashBackSimpleInfoToC);
+			case XXP_TELRERO_V6_GotchaCashBackSimpleInfoToC.nMsgID:
+				OnCashBackInfoToShop (msg as XXP_TELRERO_V6_GotchaCashBackSimpleInfoToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V6_ReviewEventToC.ID:
-				OnReviewEvent(msg as XXP_LINEPANGPANG_V6_ReviewEventToC);
+			case XXP_TELRERO_V6_ReviewEventToC.nMsgID:
+				OnReviewEvent(msg as XXP_TELRERO_V6_ReviewEventToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V6_WriteReviewToC.ID:
-				OnWriteReview(msg as XXP_LINEPANGPANG_V6_WriteReviewToC);
+			case XXP_TELRERO_V6_WriteReviewToC.nMsgID:
+				OnWriteReview(msg as XXP_TELRERO_V6_WriteReviewToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC.ID:
+			case XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC.nMsgID:
 			{
 				XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC reward = msg as XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC;
 				OnEventReward(reward);
 			}
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V24_WeeklyMissionMainToC.ID:
+			case XXP_LINEPANGPANG_V24_WeeklyMissionMainToC.nMsgID:
 				// These two weekly mission messages go straight to the mission component, not
 				// through a lobby handler.
 				_dailyMission.OnDailyMissionMain(msg as XXP_LINEPANGPANG_V24_WeeklyMissionMainToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V24_WeeklyMissionInfoToC.ID:
+			case XXP_LINEPANGPANG_V24_WeeklyMissionInfoToC.nMsgID:
 				_dailyMission.OnDailyMissionInfo(msg as XXP_LINEPANGPANG_V24_WeeklyMissionInfoToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V24_MissionCompleteToC.ID:
+			case XXP_LINEPANGPANG_V24_MissionCompleteToC.nMsgID:
 				OnDailyMissionComplete(msg as XXP_LINEPANGPANG_V24_MissionCompleteToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V7_TreasureInfoToC.ID:
-				OnTreasureInfo(msg as XXP_LINEPANGPANG_V7_TreasureInfoToC);
+			case XXP_TELRERO_V7_TreasureInfoToC.nMsgID:
+				OnTreasureInfo(msg as XXP_TELRERO_V7_TreasureInfoToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V8_2_TreasureInfoLoginToC.ID:
+			case XXP_LINEPANGPANG_V8_2_TreasureInfoLoginToC.nMsgID:
 				OnTreasureInfoLoginToC(msg as XXP_LINEPANGPANG_V8_2_TreasureInfoLoginToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V7_EquipFrameToC.ID:
+			case XXP_TELRERO_V7_EquipFrameToC.nMsgID:
 				// Frame equipping is handled by the frame component directly.
-				_userFrame.OnEquipFrame(msg as XXP_LINEPANGPANG_V7_EquipFrameToC);
+				_userFrame.OnEquipFrame(msg as XXP_TELRERO_V7_EquipFrameToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_OpenTreasureChestToC.ID:
-				OnTreasureChestOpened(msg as XXP_LINEPANGPANG_V41_0_OpenTreasureChestToC);
+			case XXP_TELRERO_V41_0_OpenTreasureChestToC.nMsgID:
+				OnTreasureChestOpened(msg as XXP_TELRERO_V41_0_OpenTreasureChestToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V57_0_TreasureChestRateToC.ID:
+			case XXP_LINEPANGPANG_V57_0_TreasureChestRateToC.nMsgID:
 				OnTreasureChestInfo(msg as XXP_LINEPANGPANG_V57_0_TreasureChestRateToC);
 				break;
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_OpenSubPetSlotToC.ID:
-				OnOpenSubPetSlot (msg as XXP_LINEPANGPANG_V41_0_OpenSubPetSlotToC);
+			case XXP_TELRERO_V41_0_OpenSubPetSlotToC.nMsgID:
+				OnOpenSubPetSlot (msg as XXP_TELRERO_V41_0_OpenSubPetSlotToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_PetMainToC.ID:
-				OnPetMain (msg as XXP_LINEPANGPANG_V41_0_PetMainToC);
+			case XXP_TELRERO_V41_0_PetMainToC.nMsgID:
+				OnPetMain (msg as XXP_TELRERO_V41_0_PetMainToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V23_ExchangeStarPointToC.ID:
+			case XXP_LINEPANGPANG_V23_ExchangeStarPointToC.nMsgID:
 				OnExchangeStarPoint (msg as XXP_LINEPANGPANG_V23_ExchangeStarPointToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_FriendPetInfoToC.ID:
-				OnFriendPetMain (msg as XXP_LINEPANGPANG_V41_0_FriendPetInfoToC);
+			case XXP_TELRERO_V41_0_FriendPetInfoToC.nMsgID:
+				OnFriendPetMain (msg as XXP_TELRERO_V41_0_FriendPetInfoToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_LeagueUserPetInfoToC.ID:			//가디언리그 상대 펫정보
-				OnLeagueFriendPetMain(msg as XXP_LINEPANGPANG_V41_0_LeagueUserPetInfoToC);
+			case XXP_TELRERO_V41_0_LeagueUserPetInfoToC.nMsgID:			//가디언리그 상대 펫정보
+				OnLeagueFriendPetMain(msg as XXP_TELRERO_V41_0_LeagueUserPetInfoToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_SubPetSlotInfoToC.ID:
-		   		OnSetSubPetSlot(msg as XXP_LINEPANGPANG_V41_0_SubPetSlotInfoToC);
+			case XXP_TELRERO_V41_0_SubPetSlotInfoToC.nMsgID:
+		   		OnSetSubPetSlot(msg as XXP_TELRERO_V41_0_SubPetSlotInfoToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_EquipPetToC.ID:
-				OnEquipPet(msg as XXP_LINEPANGPANG_V41_0_EquipPetToC);
+			case XXP_TELRERO_V41_0_EquipPetToC.nMsgID:
+				OnEquipPet(msg as XXP_TELRERO_V41_0_EquipPetToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_EquipSubPetToC.ID:
-				OnEquipSubPet(msg as XXP_LINEPANGPANG_V41_0_EquipSubPetToC);
+			case XXP_TELRERO_V41_0_EquipSubPetToC.nMsgID:
+				OnEquipSubPet(msg as XXP_TELRERO_V41_0_EquipSubPetToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V29_6_UnequipSubPetToC.ID:
-				OnUnequipSubPet(msg as XXP_LINEPANGPANG_V29_6_UnequipSubPetToC);
+			case XXP_TELRERO_V29_6_UnequipSubPetToC.nMsgID:
+				OnUnequipSubPet(msg as XXP_TELRERO_V29_6_UnequipSubPetToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V9_UnequipPetToC.ID:
+			case XXP_LINEPANGPANG_V9_UnequipPetToC.nMsgID:
 				OnUnequipPet(msg as XXP_LINEPANGPANG_V9_UnequipPetToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V30_8_HatcheryInfoToC.ID:
-				OnHatchInfo(msg as XXP_LINEPANGPANG_V30_8_HatcheryInfoToC);
+			case XXP_TELRERO_V30_8_HatcheryInfoToC.nMsgID:
+				OnHatchInfo(msg as XXP_TELRERO_V30_8_HatcheryInfoToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_HatchPetSilverCashToC.ID:
+			case XXP_LINEPANGPANG_V41_0_HatchPetSilverCashToC.nMsgID:
 				OnHatchPetSilverCash(msg as XXP_LINEPANGPANG_V41_0_HatchPetSilverCashToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_HatchPetSilverCoinToC.ID:
+			case XXP_LINEPANGPANG_V41_0_HatchPetSilverCoinToC.nMsgID:
 				OnHatchPetSilverCoin(msg as XXP_LINEPANGPANG_V41_0_HatchPetSilverCoinToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_HatchPetGoldCashToC.ID:
+			case XXP_LINEPANGPANG_V41_0_HatchPetGoldCashToC.nMsgID:
 				OnHatchPetGoldCash(msg as XXP_LINEPANGPANG_V41_0_HatchPetGoldCashToC);
 				break;
 					
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_HatchPetGoldCoinToC.ID:
+			case XXP_LINEPANGPANG_V41_0_HatchPetGoldCoinToC.nMsgID:
 				OnHatchPetGoldCoin(msg as XXP_LINEPANGPANG_V41_0_HatchPetGoldCoinToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_HatchPetPlatinumCashToC.ID:
+			case XXP_LINEPANGPANG_V41_0_HatchPetPlatinumCashToC.nMsgID:
 				OnHatchPetPlatinumCash(msg as XXP_LINEPANGPANG_V41_0_HatchPetPlatinumCashToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_AcceptGiftPetGotchaInMailBoxToC.ID:
-				OnAcceptGiftPetGotchaInMailBox(msg as XXP_LINEPANGPANG_V41_0_AcceptGiftPetGotchaInMailBoxToC);
+			case XXP_TELRERO_V41_0_AcceptGiftPetGotchaInMailBoxToC.nMsgID:
+				OnAcceptGiftPetGotchaInMailBox(msg as XXP_TELRERO_V41_0_AcceptGiftPetGotchaInMailBoxToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_AcceptGiftPetStarInMailBoxToC.ID:
-				OnAcceptGiftPetStarInMailBox(msg as XXP_LINEPANGPANG_V41_0_AcceptGiftPetStarInMailBoxToC);
+			case XXP_TELRERO_V41_0_AcceptGiftPetStarInMailBoxToC.nMsgID:
+				OnAcceptGiftPetStarInMailBox(msg as XXP_TELRERO_V41_0_AcceptGiftPetStarInMailBoxToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_SilverHatchPetRateListToC.ID:
-				OnHatchMinimonRateListSilver(msg as XXP_LINEPANGPANG_V41_0_SilverHatchPetRateListToC);
+			case XXP_TELRERO_V41_0_SilverHatchPetRateListToC.nMsgID:
+				OnHatchMinimonRateListSilver(msg as XXP_TELRERO_V41_0_SilverHatchPetRateListToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_GoldHatchPetRateListToC.ID:
+			case XXP_LINEPANGPANG_V41_0_GoldHatchPetRateListToC.nMsgID:
 				OnHatchMinimonRateListGold(msg as XXP_LINEPANGPANG_V41_0_GoldHatchPetRateListToC);
 				break;
 				
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_PlatinumHatchPetRateListToC.ID:
+			case XXP_LINEPANGPANG_V41_0_PlatinumHatchPetRateListToC.nMsgID:
 				OnHatchMinimonRateListPlatinum(msg as XXP_LINEPANGPANG_V41_0_PlatinumHatchPetRateListToC);
 				break;
 				
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_MinimonFusionResultInfoToC.ID:
-				OnFusionMinimonRateList(msg as XXP_LINEPANGPANG_V41_0_MinimonFusionResultInfoToC);
+			case XXP_TELRERO_V41_0_MinimonFusionResultInfoToC.nMsgID:
+				OnFusionMinimonRateList(msg as XXP_TELRERO_V41_0_MinimonFusionResultInfoToC);
 				break;				
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V22_RegisterCouponToC.ID:
+			case XXP_LINEPANGPANG_V22_RegisterCouponToC.nMsgID:
 				OnCouponReward(msg as XXP_LINEPANGPANG_V22_RegisterCouponToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V9_5_FrameInventoryToC.ID:
-				OnFrameInventory(msg as XXP_LINEPANGPANG_V9_5_FrameInventoryToC);
+			case XXP_TELRERO_V9_5_FrameInventoryToC.nMsgID:
+				OnFrameInventory(msg as XXP_TELRERO_V9_5_FrameInventoryToC);
 				break;
 				
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_CashInfoToC.ID:
-				OnCashInfo(msg as XXP_LINEPANGPANG_V41_0_CashInfoToC);
+			case XXP_TELRERO_V41_0_CashInfoToC.nMsgID:
+				OnCashInfo(msg as XXP_TELRERO_V41_0_CashInfoToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_SynthesizePetMainToC.ID:
-				OnMinimonFusionMain(msg as XXP_LINEPANGPANG_V41_0_SynthesizePetMainToC);
+			case XXP_TELRERO_V41_0_SynthesizePetMainToC.nMsgID:
+				OnMinimonFusionMain(msg as XXP_TELRERO_V41_0_SynthesizePetMainToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_EvolvePetMainToC.ID:
-				OnMinimonEvolutionMain(msg as XXP_LINEPANGPANG_V41_0_EvolvePetMainToC);
+			case XXP_TELRERO_V41_0_EvolvePetMainToC.nMsgID:
+				OnMinimonEvolutionMain(msg as XXP_TELRERO_V41_0_EvolvePetMainToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_SynthesizePetToC.ID:
+			case XXP_LINEPANGPANG_V41_0_SynthesizePetToC.nMsgID:
 				OnMinimonFusionComplete(msg as XXP_LINEPANGPANG_V41_0_SynthesizePetToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V41_0_EvolvePetToC.ID:
+			case XXP_LINEPANGPANG_V41_0_EvolvePetToC.nMsgID:
 				OnMinimonEvolutionComplete (msg as XXP_LINEPANGPANG_V41_0_EvolvePetToC);
 				break;
 
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC.ID:
+			case XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC.nMsgID:
 				OnHyperBlockLevelInfo (msg as XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC);
 				break;
 			
-			case APMiniGameServerExt.XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToC.ID:
+			case XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToC.nMsgID:
 				OnHyperBlockUpgrade (msg as XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToC);
 				break;
 
-			case XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC.ID:
+			case XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC.nMsgID:
 				OnRaidEventNotifyReward(msg as XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC);
 				break;
 		
-			case XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC.ID:
+			case XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC.nMsgID:
 				OnRaidEventNotifyTeamScore(msg as XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC);
 				break;
 
-			case XXP_LINEPANGPANG_V40_0_RaidEventReceiveRewardToC.ID:
-				OnRaidEventRewardReceived(msg as XXP_LINEPANGPANG_V40_0_RaidEventReceiveRewardToC);
+			case XXP_TELRERO_V40_0_RaidEventReceiveRewardToC.nMsgID:
+				OnRaidEventRewardReceived(msg as XXP_TELRERO_V40_0_RaidEventReceiveRewardToC);
 				break;
 
-			case XXP_LINEPANGPANG_V40_0_RaidEventMainToC.ID:
+			case XXP_LINEPANGPANG_V40_0_RaidEventMainToC.nMsgID:
 				OnRaidEventMain(msg as XXP_LINEPANGPANG_V40_0_RaidEventMainToC);
 				break;
-			case XXP_LINEPANGPANG_V40_0_RaidEventNotifyStepRewardToC.ID:
-				OnRaidEventNotifyStepReward(msg as XXP_LINEPANGPANG_V40_0_RaidEventNotifyStepRewardToC);
+			case XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC.nMsgID:
+				OnRaidEventNotifyStepReward(msg as XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC);
 				break;
-			case XXP_LINEPANGPANG_V40_0_RaidEventNotifyFinalStepRewardToC.ID:
-				OnRaidEventNotifyFinalStepReward(msg as XXP_LINEPANGPANG_V40_0_RaidEventNotifyFinalStepRewardToC);
+			case XXP_TELRERO_V40_0_RaidEventNotifyFinalStepRewardToC.nMsgID:
+				OnRaidEventNotifyFinalStepReward(msg as XXP_TELRERO_V40_0_RaidEventNotifyFinalStepRewardToC);
 				break;
-			case XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamRewardToC.ID:
-				OnRaidEventNotifyTeamReward(msg as XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamRewardToC);
+			case XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC.nMsgID:
+				OnRaidEventNotifyTeamReward(msg as XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC);
 				break;
-			case XXP_LINEPANGPANG_V40_0_RaidEventCheerToC.ID:
+			case XXP_LINEPANGPANG_V40_0_RaidEventCheerToC.nMsgID:
 				OnRaidEventCheer(msg as XXP_LINEPANGPANG_V40_0_RaidEventCheerToC);
 				break;
-			case XXP_LINEPANGPANG_V42_0_RedWhiteShowProfileToC.ID:
-				OnRaidEventProfile(msg as XXP_LINEPANGPANG_V42_0_RedWhiteShowProfileToC);
+			case XXP_TELRERO_V42_0_RedWhiteShowProfileToC.nMsgID:
+				OnRaidEventProfile(msg as XXP_TELRERO_V42_0_RedWhiteShowProfileToC);
 				break;
-			case XXP_LINEPANGPANG_V42_0_RedWhiteRankingToC.ID:
-				OnRaidEventRankingInfo (msg as XXP_LINEPANGPANG_V42_0_RedWhiteRankingToC);
+			case XXP_TELRERO_V42_0_RedWhiteRankingToC.nMsgID:
+				OnRaidEventRankingInfo (msg as XXP_TELRERO_V42_0_RedWhiteRankingToC);
 				break;
-			case XXP_LINEPANGPANG_V42_0_RaidEventNotifyLeagueRewardToC.ID:
-				OnRaidEventRankingReward(msg as XXP_LINEPANGPANG_V42_0_RaidEventNotifyLeagueRewardToC);
+			case XXP_TELRERO_V42_0_RaidEventNotifyLeagueRewardToC.nMsgID:
+				OnRaidEventRankingReward(msg as XXP_TELRERO_V42_0_RaidEventNotifyLeagueRewardToC);
 				break;
 
-			case XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC.ID:
+			case XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC.nMsgID:
 				RecvBingoQuest_Init (msg as XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC);
 				break;
 
-			case XXP_LINEPANGPANG_V43_0_UserSelectBingoQuestEventToC.ID:
+			case XXP_LINEPANGPANG_V43_0_UserSelectBingoQuestEventToC.nMsgID:
 				RecvBingoQuest_SelectQuest (msg as XXP_LINEPANGPANG_V43_0_UserSelectBingoQuestEventToC);
 				break;
 
-			case XXP_LINEPANGPANG_V43_0_AutoSelectBingoQuestEventToC.ID:
+			case XXP_LINEPANGPANG_V43_0_AutoSelectBingoQuestEventToC.nMsgID:
 				RecvBingoQuest_AutoSelectQuest (msg as XXP_LINEPANGPANG_V43_0_AutoSelectBingoQuestEventToC);
 				break;
 
-			case XXP_LINEPANGPANG_V43_0_CancelBingoQuestEventToC.ID:
+			case XXP_LINEPANGPANG_V43_0_CancelBingoQuestEventToC.nMsgID:
 				RecvBingoQuest_CancelQuest (msg as XXP_LINEPANGPANG_V43_0_CancelBingoQuestEventToC);
 				break;
 
-			case XXP_LINEPANGPANG_V43_0_ResetBingoBoardToC.ID:
+			case XXP_LINEPANGPANG_V43_0_ResetBingoBoardToC.nMsgID:
 				RecvBingoQuest_Reset (msg as XXP_LINEPANGPANG_V43_0_ResetBingoBoardToC);
 				break;
 
-			case XXP_LINEPANGPANG_V43_0_BingoQuestImmediateCommitToC.ID:
-				RecvBingoQuest_ImmediateComplete (msg as XXP_LINEPANGPANG_V43_0_BingoQuestImmediateCommitToC);
+			case XXP_TELRERO_V43_0_BingoQuestImmediateCommitToC.nMsgID:
+				RecvBingoQuest_ImmediateComplete (msg as XXP_TELRERO_V43_0_BingoQuestImmediateCommitToC);
 				break;
 
-			case XXP_LINEPANGPANG_V43_0_BingoQuestEventMissionCompleteToC.ID:
-				RecvBingoQuest_SuccessQuest (msg as XXP_LINEPANGPANG_V43_0_BingoQuestEventMissionCompleteToC);
+			case XXP_TELRERO_V43_0_BingoQuestEventMissionCompleteToC.nMsgID:
+				RecvBingoQuest_SuccessQuest (msg as XXP_TELRERO_V43_0_BingoQuestEventMissionCompleteToC);
 				break;
 
-			case XXP_LINEPANGPANG_V57_0_SilverMinimonGotchaRateToC.ID:
+			case XXP_LINEPANGPANG_V57_0_SilverMinimonGotchaRateToC.nMsgID:
 				OnSilverMinimonGotchaRate (msg as XXP_LINEPANGPANG_V57_0_SilverMinimonGotchaRateToC);
 				break;
 
-			case XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToC.ID:
+			case XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToC.nMsgID:
 				OnGoldMinimonGotchaRate (msg as XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToC);
 				break;
 
-			case XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToC.ID:
+			case XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToC.nMsgID:
 				OnPlatinumMinimonGotchaRate (msg as XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToC);
 				break;
 			}
@@ -623,7 +622,7 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 	/// Handles the server reply to a raid reward claim and shows either an error or the reward
 	/// popup.
 	/// </summary>
-	public void OnRaidEventRewardReceived(XXP_LINEPANGPANG_V40_0_RaidEventReceiveRewardToC msg)
+	public void OnRaidEventRewardReceived(XXP_TELRERO_V40_0_RaidEventReceiveRewardToC msg)
 	{
 		// The waiting flag is cleared before the error check, so the lobby stops waiting whether
 		// the claim succeeded or failed.
@@ -654,7 +653,7 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 		}
 	}
 
-	public void OnRaidEventRankingReward(XXP_LINEPANGPANG_V42_0_RaidEventNotifyLeagueRewardToC msg)
+	public void OnRaidEventRankingReward(XXP_TELRERO_V42_0_RaidEventNotifyLeagueRewardToC msg)
 	{
 		// The server's reward fields are cast to the client reward enum and an unsigned count
 		// before the name and count text is built.
@@ -781,9 +780,9 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 	/// 레이드 이벤트 레드화이트 스탭 레벨 도달 보상 팝업
 	/// </summary>
 	/// <param name="msg">Message.</param>
-	public void OnRaidEventNotifyStepReward(XXP_LINEPANGPANG_V40_0_RaidEventNotifyStepRewardToC msg)
+	public void OnRaidEventNotifyStepReward(XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC msg)
 	{
-		Debug.Log("XXP_LINEPANGPANG_V40_0_RaidEventNotifyStepRewardToC");
+		Debug.Log("XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC");
 		UnityEngine.Object prefab = null;
 		// The popup prefab is loaded from Resources each time a step reward arrives. Each message
 		// creates its own popup instance.
@@ -805,9 +804,9 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 	/// 레이드 이벤트 결과 발표 보상 팝업
 	/// </summary>
 	/// <param name="msg">Message.</param>
-	public void OnRaidEventNotifyFinalStepReward(XXP_LINEPANGPANG_V40_0_RaidEventNotifyFinalStepRewardToC msg)
+	public void OnRaidEventNotifyFinalStepReward(XXP_TELRERO_V40_0_RaidEventNotifyFinalStepRewardToC msg)
 	{
-		Debug.Log("XXP_LINEPANGPANG_V40_0_RaidEventNotifyStepRewardToC");
+		Debug.Log("XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC");
 		UnityEngine.Object prefab = null;
 		// Final results use the same prefab, object name and component as step rewards. The
 		// component's ShowPopup overload for the final reward message decides what is shown.

@@ -216,16 +216,16 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         startupSequence[0].React(this);
     }
 
-    void OnHyperBlockLevelInfo(XXP_TELRERO_V40_0_HyperBlockLevelInfoToC msg)
+    void OnHyperBlockLevelInfo(XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC msg)
     {
-        Debug.LogWarning("XXP_TELRERO_V40_0_HyperBlockLevelInfoToC");
+        Debug.LogWarning("XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC");
         if (null != _hyperBlockLevelInfo)
             _hyperBlockLevelInfo.OnHyperBlockLevelInfo(msg);
     }
 
-    void OnHyperBlockUpgrade(XXP_TELRERO_V40_0_HyperBlockUpgradeToC msg)
+    void OnHyperBlockUpgrade(XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToC msg)
     {
-        Debug.LogWarning("XXP_TELRERO_V40_0_HyperBlockLevelInfoToC");
+        Debug.LogWarning("XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC");
         if (null != _hyperBlockLevelInfo)
             _hyperBlockLevelInfo.OnHyperBlockUpgrade(msg);
     }
@@ -273,7 +273,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// On failure the evolve button is re-enabled here. On success the result handler is left to
     /// manage it.
     /// </summary>
-    void OnMinimonEvolutionComplete(XXP_TELRERO_V41_0_EvolvePetToC msg)
+    void OnMinimonEvolutionComplete(XXP_LINEPANGPANG_V41_0_EvolvePetToC msg)
     {
         if (msg.errCode != 0)
         {
@@ -304,7 +304,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         if (null != _minimonEvolution)
             _minimonEvolution.OnEvolutionResult(msg.result);
     }
-    void OnMinimonFusionComplete(XXP_TELRERO_V41_0_SynthesizePetToC msg)
+    void OnMinimonFusionComplete(XXP_LINEPANGPANG_V41_0_SynthesizePetToC msg)
     {
         Debug.Log("OnMinimonFusionComplete");
         if (msg.errCode != 0)
@@ -411,7 +411,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         }
     }
 
-    void OnTreasureChestInfo(XXP_TELRERO_V57_0_TreasureChestRateToC msg)
+    void OnTreasureChestInfo(XXP_LINEPANGPANG_V57_0_TreasureChestRateToC msg)
     {
         Debug.Log("OnTreasureChestInfo");
         if (null != msg)
@@ -526,7 +526,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         SetState(LobbyState.UserInfo);
     }
 
-    void OnUserInfoPopup(XXP_TELRERO_V8_FriendGameInfoToC msg)
+    void OnUserInfoPopup(XXP_LINEPANGPANG_V8_FriendGameInfoToC msg)
     {
         if (msg.errCode != 0)
         {
@@ -585,16 +585,16 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         OnMyInfo(msg.myInfo);
     }
 
-    void OnRestoreLeagueResult(XXP_TELRERO_V20_RestoreLeaguePlayResultToC msg)
+    void OnRestoreLeagueResult(XXP_LINEPANGPANG_V20_RestoreLeaguePlayResultToC msg)
     {
-        Debug.Log("XXP_TELRERO_V20_RestoreLeaguePlayResultToC");
+        Debug.Log("XXP_LINEPANGPANG_V20_RestoreLeaguePlayResultToC");
         Scoreboard.DeleteResult("LeagueResult");
         OnMyInfo(msg.myInfo);
     }
     #endregion
 
     #region Receiver for slot
-    void OnDailyBonusInfo(XXP_TELRERO_V23_DailyBonusInfoToC msg)
+    void OnDailyBonusInfo(XXP_LINEPANGPANG_V23_DailyBonusInfoToC msg)
     {
         Debug.Log("OnDailyBonusInfo");
 
@@ -670,9 +670,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     #endregion
 
     #region Receiver for info
-	void OnSlideNotice(XXP_TELRERO_V8_2_SlideNoticeListToC msg)
+	void OnSlideNotice(XXP_LINEPANGPANG_V8_2_SlideNoticeListToC msg)
 	{
-        Debug.Log("XXP_TELRERO_V8_2_SlideNoticeListToC noti count = " + msg.noticeList.Count);
+        Debug.Log("XXP_LINEPANGPANG_V8_2_SlideNoticeListToC noti count = " + msg.noticeList.Count);
         // The strip is hidden when the list is empty or slide notices are turned off.
         if(msg.noticeList.Count > 0 && _showSlideNoti == true)
         {
@@ -694,12 +694,12 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 	/// Each notice carries absolute totals, so the last notice in the list decides the final
 	/// counts. A popup opens for every notice that isn't a slide notice.
 	/// </summary>
-	void OnEventReward(XXP_TELRERO_V8_2_EventRewardNoticeListToC msg)
+	void OnEventReward(XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC msg)
 	{
-        Debug.Log("XXP_TELRERO_V8_2_EventRewardNoticeListToC noti count = " + msg.noticeList.Count);
+        Debug.Log("XXP_LINEPANGPANG_V8_2_EventRewardNoticeListToC noti count = " + msg.noticeList.Count);
         for (int i = 0; i < msg.noticeList.Count; i++)
 		{
-			XXP_TELRERO_V8_2_EventRewardNotiToC noti = msg.noticeList[i];
+			XXP_LINEPANGPANG_V8_2_EventRewardNotiToC noti = msg.noticeList[i];
             
 			if (noti.type != (int)ENUM_EVENT_REWARD_BLOCK_TYPE.EVENT_SLIDE_NOTICE)
 			{
@@ -736,7 +736,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         }
     }
 
-    void OnShowLastRanking(XXP_TELRERO_FriendPastRankingToC msg)
+    void OnShowLastRanking(XXP_LINEPANGPANG_FriendPastRankingToC msg)
     {
         Debug.Log("OnShowLastRanking List Count = " + msg.friendRankingList.Count);
 
@@ -751,7 +751,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         LastWeekRankingList rankingList = gameObj.GetComponent<LastWeekRankingList>();
         rankingList._loading.gameObject.SetActive(false);
 
-        foreach (XXP_TELRERO_FriendRankingInfo rankingInfo in msg.friendRankingList)
+        foreach (XXP_LINEPANGPANG_FriendRankingInfo rankingInfo in msg.friendRankingList)
         {
             var item = rankingList._list.CreateItem(rankingList._listItem.gameObject) as LastWeekRankingListItem;
             item.SetInfo(rankingInfo);
@@ -766,7 +766,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 	#endregion
 
 	#region Receiver for shop
-	void OnCouponCoin(XXP_TELRERO_V21_CouponCoinToC msg)
+	void OnCouponCoin(XXP_LINEPANGPANG_V21_CouponCoinToC msg)
 	{
 		rubies = (int)msg.cash;
 		
@@ -796,9 +796,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 												() => SetOpenBonusCouponPopup(msg.popupType, msg.rewardParam));
 	}
 
-	void OnGiftCoin(XXP_TELRERO_V24_GiftCoinToC msg)
+	void OnGiftCoin(XXP_LINEPANGPANG_V24_GiftCoinToC msg)
 	{
-		Debug.Log("XXP_TELRERO_V24_GiftCoinToC cash = " + msg.cash);
+		Debug.Log("XXP_LINEPANGPANG_V24_GiftCoinToC cash = " + msg.cash);
 
 		rubies = (int)msg.cash;
 
@@ -841,7 +841,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		ShowOkayDialog(StringValues.RubyPurchasingNotice, OnRubyPurchasingNoticeOK, OnRubyPurchasingNoticeOK);
 	}
 
-	void OnUnlockResult(XXP_TELRERO_SinglePlayItemUnLockResultToC msg)
+	void OnUnlockResult(XXP_LINEPANGPANG_SinglePlayItemUnLockResultToC msg)
 	{
 		ShowOkayDialog(StringValues.ItemUnlock, null, null);
 	}

@@ -93,7 +93,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 	/// This reply has no error check and always overwrites the ruby balance and shows the success
 	/// notice.
 	/// </summary>
-	void OnBuyCashItem(XXP_LINEPANGPANG_BuyCashItemInShopToC msg)
+	void OnBuyCashItem(XXP_TELRERO_BuyCashItemInShopToC msg)
 	{
 		rubies = (int)msg.cash;
 		Speaker.instance.Play(SoundTags.Buy);
@@ -160,7 +160,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		_hearts.SetCount((int)msg.hp, (int)msg.remainHPSec);
 	}
 
-	void OnMyInfo(XXP_LINEPANGPANG_V20_MyInfo info)
+	void OnMyInfo(XXP_TELRERO_V20_MyInfo info)
 	{
 		level = info.lv;
 
@@ -197,7 +197,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         _messages.giftCount = (int)info.newGiftMailCount;
 	}
 	
-	void OnMainUI(XXP_LINEPANGPANG_V30_9_MainUIToC msg)
+	void OnMainUI(XXP_TELRERO_V30_9_MainUIToC msg)
 	{
 		Debug.LogWarning("onmainui");
 		// OnMyInfo must run first, because the welcome check below reads the playCount it sets.
@@ -217,7 +217,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	void OnRewardLeague(XXP_LINEPANGPANG_V30_9_RewardLeagueToC msg)
+	void OnRewardLeague(XXP_TELRERO_V30_9_RewardLeagueToC msg)
 	{
 		UnityEngine.Object dailyLeagueRewardPopup = Resources.Load("Prefabs/EtcPopup/DailyLeagueRewardPopup");
 		GameObject popup_go = GameObject.Instantiate(dailyLeagueRewardPopup) as GameObject;
@@ -225,10 +225,10 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		DailyLeagueRewardPopup drp = popup_go.GetComponent<DailyLeagueRewardPopup>();
 		drp.PopupLeagueReward(msg);
 	}
-	void OnSetOpenDormantFriendEvent(XXP_LINEPANGPANG_V31_6_OpenDormantFriendEventToC msg) {
+	void OnSetOpenDormantFriendEvent(XXP_TELRERO_V31_6_OpenDormantFriendEventToC msg) {
 		isOpenDormantFriendEvent = msg.isOpen;
 	}
-	void OnNotifyComebackUser(XXP_LINEPANGPANG_V31_6_NotifyComebackUserToC msg) {
+	void OnNotifyComebackUser(XXP_TELRERO_V31_6_NotifyComebackUserToC msg) {
 
 		UnityEngine.Object notifyComebackUserPopup = Resources.Load("Prefabs/EtcPopup/NotifyComebackUserPopup");
 		GameObject popup_go = GameObject.Instantiate(notifyComebackUserPopup) as GameObject;
@@ -237,7 +237,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		n.PopupNotifyCombackUser(msg);
 	}
 
-	void RefreshFriendRanking(List<XXP_LINEPANGPANG_V41_0_FriendRankingInfo> list)
+	void RefreshFriendRanking(List<XXP_TELRERO_V41_0_FriendRankingInfo> list)
 	{
 		Debug.LogWarning("CALVIRIX.RefreshFriendRanking");
 		
@@ -249,7 +249,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		_loading.SetActive(false);
 		
 		float autoScrollTarget = 0;
-		foreach (XXP_LINEPANGPANG_V41_0_FriendRankingInfo info in list)
+		foreach (XXP_TELRERO_V41_0_FriendRankingInfo info in list)
 		{
 			RankingListItem listItem = _rankingList.CreateItem(_rankingItem.gameObject) as RankingListItem;
 			listItem.SetInfo(info);
@@ -307,7 +307,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 
 
 
-	void OnFriendRanking(XXP_LINEPANGPANG_V41_0_FriendRankingToC msg)
+	void OnFriendRanking(XXP_TELRERO_V41_0_FriendRankingToC msg)
 	{
 		// Replies that arrive while the lobby object is inactive are dropped, so the ranking is
 		// not rebuilt on a hidden screen.
@@ -319,9 +319,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		RefreshLeagueTicketNum(msg.leagueTicketCount);
 	}
 	
-	void OnMailList(XXP_LINEPANGPANG_V2_MailListToC msg)
+	void OnMailList(XXP_TELRERO_V2_MailListToC msg)
 	{
-		Debug.LogWarning("XXP_LINEPANGPANG_V2_MailListToC");
+		Debug.LogWarning("XXP_TELRERO_V2_MailListToC");
 		_messages.ShowMailList(msg.mailList);
 	}
 
@@ -409,7 +409,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 				ShowYesNoDialog(StringValues.SuccessUseHPRequest,
 				                () =>
 				                {
-					LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V2_GiveHPFriendInMailBoxToS),
+					LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V2_GiveHPFriendInMailBoxToS),
 						"userNo", (long)caramel.user._number,
 						"mailIndex", (int)msg.mailIndex,
 						"friendUserNo", msgItem._userNo));
@@ -422,9 +422,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 			_messages.RemoveMailItem((int)msg.mailIndex);
 		}
 	}
-	void OnSuccessUseHPnCash(XXP_LINEPANGPANG_V7_1_UseHPnCashInMailBoxToC msg)
+	void OnSuccessUseHPnCash(XXP_TELRERO_V7_1_UseHPnCashInMailBoxToC msg)
 	{
-		Debug.Log("XXP_LINEPANGPANG_V7_1_UseHPnCashInMailBoxToC");
+		Debug.Log("XXP_TELRERO_V7_1_UseHPnCashInMailBoxToC");
 		
 		if (msg.errCode != 0)
 		{
@@ -477,7 +477,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 			
 	}
 
-	void OnGiveHPFriendInMailBox(XXP_LINEPANGPANG_V2_GiveHPFriendInMailBoxToC msg)
+	void OnGiveHPFriendInMailBox(XXP_TELRERO_V2_GiveHPFriendInMailBoxToC msg)
 	{
 		if (msg.errCode != 0)
 		{
@@ -517,7 +517,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		dmp.ShowCompletePopup(msg);
 	}
 
-	void OnAcceptLeagueGiftInMailBox(XXP_LINEPANGPANG_V24_AcceptLeagueGiftInMailBoxToC msg)
+	void OnAcceptLeagueGiftInMailBox(XXP_TELRERO_V24_AcceptLeagueGiftInMailBoxToC msg)
 	{
 		Debug.LogWarning("XXP_LINEPANGPANG_V23_AcceptLeagueGiftInMailBoxToC");
 		if (msg.errCode != 0)
@@ -750,7 +750,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	void OnAcceptGiftPetLimitedInMailBox(XXP_LINEPANGPANG_V41_0_AcceptGiftPetLimitedInMailBoxToC msg)
+	void OnAcceptGiftPetLimitedInMailBox(XXP_TELRERO_V41_0_AcceptGiftPetLimitedInMailBoxToC msg)
 	{
 		Debug.LogWarning("XXP_LINEPANGPANG_V30_5_AcceptGiftPetLimitedInMailBoxToC");
 		if (msg.errCode != 0)
@@ -777,9 +777,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 			_messages.giftCount = (int)msg.newMailCount;
 		}
 	}
-	void OnAcceptGiftStampInMailBox(XXP_LINEPANGPANG_V24_AcceptGiftStampInMailBoxToC msg)
+	void OnAcceptGiftStampInMailBox(XXP_TELRERO_V24_AcceptGiftStampInMailBoxToC msg)
 	{
-		Debug.LogWarning("XXP_LINEPANGPANG_V24_AcceptGiftStampInMailBoxToC");
+		Debug.LogWarning("XXP_TELRERO_V24_AcceptGiftStampInMailBoxToC");
 		if (msg.errCode != 0)
 		{
 			

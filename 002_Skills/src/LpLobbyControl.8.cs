@@ -21,7 +21,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// 보상 하트나 핑코를  수신
     /// </summary>
     /// <param name="msg"></param>
-    private void OnAcceptGiftPackageInMailBox(XXP_LINEPANGPANG_V24_AcceptGiftPackageInMailBoxToC msg)
+    private void OnAcceptGiftPackageInMailBox(XXP_TELRERO_V24_AcceptGiftPackageInMailBoxToC msg)
     {
         Debug.LogWarning("XXP_LINEPANGPANG_V21_AcceptGiftPackageInMailBoxToC");
         if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
@@ -110,9 +110,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         }
     }
 
-    private void OnAcceptCouponInMailBox(XXP_LINEPANGPANG_V24_AcceptCouponInMailBoxToC msg)
+    private void OnAcceptCouponInMailBox(XXP_TELRERO_V24_AcceptCouponInMailBoxToC msg)
     {
-        Debug.LogWarning("XXP_LINEPANGPANG_V24_AcceptCouponInMailBoxToC");
+        Debug.LogWarning("XXP_TELRERO_V24_AcceptCouponInMailBoxToC");
         if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
         {
             switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
@@ -255,9 +255,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     }
 
     // 모두 수령하기
-    private void OnAcceptAllMail(XXP_LINEPANGPANG_V7_1_AcceptAllMailToC msg)
+    private void OnAcceptAllMail(XXP_TELRERO_V7_1_AcceptAllMailToC msg)
     {
-        Debug.LogWarning("XXP_LINEPANGPANG_V7_1_AcceptAllMailToC");
+        Debug.LogWarning("XXP_TELRERO_V7_1_AcceptAllMailToC");
 
         if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
         {
@@ -399,7 +399,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// This is the reply to a wake-up gift sent to a dormant friend. On success the server's ruby
     /// total is applied.
     /// </summary>
-    private void OnSendWakeUpGift(XXP_LINEPANGPANG_V9_3_GiveHPnCashFriendToC msg)
+    private void OnSendWakeUpGift(XXP_TELRERO_V9_3_GiveHPnCashFriendToC msg)
     {
         // 결과 처리
         if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
@@ -455,7 +455,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         if (msg.errCode == (UInt32)LINEPANGPANG_ERROR_CODE.ERR_OK)
         {
             Debug.Log("XXP_LINEPANGPANG_LinkUpLineToC Request FriendRankingList");
-            LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_FriendRankingToS), "userNo", (Int64)caramel.user._number, "rankingOffset", (UInt32)0, "isSingleMode", Settings.singleMode));//랭킹리스트 　요청
+            LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V41_0_FriendRankingToS), "userNo", (Int64)caramel.user._number, "rankingOffset", (UInt32)0, "isSingleMode", Settings.singleMode));//랭킹리스트 　요청
         }
     }
 
@@ -526,7 +526,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         _result.SetInfo(msg);
     }
 
-    private void OnMainPlayStart_V9(XXP_LINEPANGPANG_V41_0_MainPlayStartToC msg)
+    private void OnMainPlayStart_V9(XXP_TELRERO_V41_0_MainPlayStartToC msg)
     {
 
         try
@@ -554,7 +554,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             return;
         }
 
-        Debug.Log ("XXP_LINEPANGPANG_V30_2_MainPlayStartToC");
+        Debug.Log ("XXP_TELRERO_V30_2_MainPlayStartToC");
 
         instance.lobbyEquipMinimon = (MinimonList)msg.equipPet;
 
@@ -618,7 +618,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// <summary>
     /// 트레져 정보
     /// </summary>
-    public void OnTreasureInfo(XXP_LINEPANGPANG_V7_TreasureInfoToC msg)
+    public void OnTreasureInfo(XXP_TELRERO_V7_TreasureInfoToC msg)
     {
         // This message and the login variant below set the same fields. The login variant casts
         // its counts to Int32.
@@ -800,7 +800,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// <summary>
     /// 가챠 미니몬 우편함에서 수령
     /// </summary>
-    private void OnAcceptGiftPetGotchaInMailBox(XXP_LINEPANGPANG_V41_0_AcceptGiftPetGotchaInMailBoxToC msg)
+    private void OnAcceptGiftPetGotchaInMailBox(XXP_TELRERO_V41_0_AcceptGiftPetGotchaInMailBoxToC msg)
     {
         if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
         {
@@ -828,7 +828,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// <summary>
     /// 스타 미니몬 우편함에서 수령
     /// </summary>
-    private void OnAcceptGiftPetStarInMailBox(XXP_LINEPANGPANG_V41_0_AcceptGiftPetStarInMailBoxToC msg)
+    private void OnAcceptGiftPetStarInMailBox(XXP_TELRERO_V41_0_AcceptGiftPetStarInMailBoxToC msg)
     {
         if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
         {
@@ -856,7 +856,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// <summary>
     /// 미니몬 부화장 퓨전 정보
     /// </summary>
-    private void OnFusionMinimonRateList(XXP_LINEPANGPANG_V41_0_MinimonFusionResultInfoToC msg)
+    private void OnFusionMinimonRateList(XXP_TELRERO_V41_0_MinimonFusionResultInfoToC msg)
     {
         Debug.Log("OnMinimonFusionResultList");
         // Null messages are ignored. The info state is entered before the list is filled.
@@ -872,7 +872,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// <summary>
     /// 실버 미니몬 확률 리스트
     /// </summary>
-    private void OnHatchMinimonRateListSilver(XXP_LINEPANGPANG_V41_0_SilverHatchPetRateListToC msg)
+    private void OnHatchMinimonRateListSilver(XXP_TELRERO_V41_0_SilverHatchPetRateListToC msg)
     {
         Debug.Log("OnHatchPetRateListSilver");
         if (msg != null)
@@ -910,7 +910,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     #endregion
 
     #region ====== 미니몬 가챠 서버 메시지 ======
-    private void OnHatchInfo(XXP_LINEPANGPANG_V30_8_HatcheryInfoToC msg)
+    private void OnHatchInfo(XXP_TELRERO_V30_8_HatcheryInfoToC msg)
     {
         Debug.Log("OnHatchInfo");
         // All errors, including a missing sender index, go to the generic error dialog.
@@ -978,7 +978,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// <summary>
     /// 보조펫 등록
     /// </summary>
-    private void OnSetSubPetSlot(XXP_LINEPANGPANG_V41_0_SubPetSlotInfoToC msg)
+    private void OnSetSubPetSlot(XXP_TELRERO_V41_0_SubPetSlotInfoToC msg)
     {
         Debug.Log("OnSetSubPetSlot");
         if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
@@ -1003,7 +1003,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// <summary>
     /// 보조펫 해제
     /// </summary>
-    private void OnUnequipSubPet(XXP_LINEPANGPANG_V29_6_UnequipSubPetToC msg)
+    private void OnUnequipSubPet(XXP_TELRERO_V29_6_UnequipSubPetToC msg)
     {
         Debug.Log("OnUnequipSubPet");
         if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)

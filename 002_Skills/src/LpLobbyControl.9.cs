@@ -4,7 +4,7 @@ using UnityEngine;
 
 public partial class LpLobbyControl : CaramelBehaviour, Scene
 {
-	private void OnUnequipPet(XXP_TELRERO_V9_UnequipPetToC msg)
+	private void OnUnequipPet(XXP_LINEPANGPANG_V9_UnequipPetToC msg)
 	{
 		Debug.Log("OnUnequipPet");
 		// On success both ranking views get pet id 0 before the minimon screen unequips, so no
@@ -90,9 +90,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	private void OnExchangeStarPoint(XXP_TELRERO_V23_ExchangeStarPointToC msg)
+	private void OnExchangeStarPoint(XXP_LINEPANGPANG_V23_ExchangeStarPointToC msg)
 	{
-		Debug.Log("XXP_TELRERO_V23_ExchangeStarPointToC");
+		Debug.Log("XXP_LINEPANGPANG_V23_ExchangeStarPointToC");
 		if (msg != null)
 		{
 			UnityEngine.Object original = Resources.Load("Prefabs/StarPointRewardPopup");
@@ -339,9 +339,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	private void OnCouponReward(XXP_TELRERO_V22_RegisterCouponToC msg)
+	private void OnCouponReward(XXP_LINEPANGPANG_V22_RegisterCouponToC msg)
 	{
-		Debug.Log("XXP_TELRERO_V22_RegisterCouponToC");
+		Debug.Log("XXP_LINEPANGPANG_V22_RegisterCouponToC");
 		// Waiting state is cancelled before errCode is checked, so the coupon popup stops waiting
 		// on both success and failure.
 		this._couponRewardPopup.CancelWait();
@@ -420,9 +420,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	public void OnQuestComplete(XXP_TELRERO_V25_QuestCompleteToC msg)
+	public void OnQuestComplete(XXP_LINEPANGPANG_V25_QuestCompleteToC msg)
 	{
-		Debug.Log("XXP_TELRERO_V25_QuestCompleteToC");
+		Debug.Log("XXP_LINEPANGPANG_V25_QuestCompleteToC");
 		UnityEngine.Object original = Resources.Load("Prefabs/PopQuestCompletePopup");
 		GameObject gameObject = UnityEngine.Object.Instantiate(original) as GameObject;
 		gameObject.name = "PopQuestCompletePopup";
@@ -660,9 +660,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		component.ShowEventInfo(0, msg2);
 	}
 
-	private void OnBuyBingoTicket(XXP_TELRERO_V29_9_BuyBingoTicketInShopToC msg)
+	private void OnBuyBingoTicket(XXP_LINEPANGPANG_V29_9_BuyBingoTicketInShopToC msg)
 	{
-		Debug.LogWarning("XXP_TELRERO_V29_9_BuyBingoTicketInShopToC");
+		Debug.LogWarning("XXP_LINEPANGPANG_V29_9_BuyBingoTicketInShopToC");
 		if (msg.errCode != 0)
 		{
 			TELRERO_ERROR_CODE errorCode = (TELRERO_ERROR_CODE)msg.errCode;
@@ -715,9 +715,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	private void OnBingoReset(XXP_TELRERO_V29_9_ResetBingoToC msg)
+	private void OnBingoReset(XXP_LINEPANGPANG_V29_9_ResetBingoToC msg)
 	{
-		Debug.Log("XXP_TELRERO_V29_9_ResetBingoToC");
+		Debug.Log("XXP_LINEPANGPANG_V29_9_ResetBingoToC");
 		if (msg.errCode != 0)
 		{
 			CaramelBehaviour.ShowErrorDialog(msg.errCode, null);
@@ -728,9 +728,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	private void OnBingoEventMain(XXP_TELRERO_V29_9_BingoEventMainToC msg)
+	private void OnBingoEventMain(XXP_LINEPANGPANG_V29_9_BingoEventMainToC msg)
 	{
-		Debug.Log("XXP_TELRERO_V29_9_BingoEventMainToC");
+		Debug.Log("XXP_LINEPANGPANG_V29_9_BingoEventMainToC");
 		if (msg.errCode != 0)
 		{
 			CaramelBehaviour.ShowErrorDialog(msg.errCode, null);
@@ -807,9 +807,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 	}
 
-	private void OnSingleEventMain_BlockCollection(XXP_TELRERO_V31_9_BlockCollectionEventMainToC msg)
+	private void OnSingleEventMain_BlockCollection(XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC msg)
 	{
-		Debug.Log("XXP_TELRERO_V31_9_BlockCollectionEventMainToC");
+		Debug.Log("XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC");
 		if (msg.errCode != 0)
 		{
 			CaramelBehaviour.ShowErrorDialog(msg.errCode, null);

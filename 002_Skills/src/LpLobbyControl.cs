@@ -151,7 +151,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         }
     }
 
-    public void OnLeagueOpen(XXP_LINEPANGPANG_V8_OpenLeagueToC msg)
+    public void OnLeagueOpen(XXP_TELRERO_V8_OpenLeagueToC msg)
     {
         if (msg.openMissionLeague == false
             && msg.openScoreLeague == false)
@@ -160,7 +160,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         }
     }
     
-    public void OnLeaguePlayStart(XXP_LINEPANGPANG_V44_0_PreLeaguePlayStartToC msg)
+    public void OnLeaguePlayStart(XXP_TELRERO_V44_0_PreLeaguePlayStartToC msg)
     {
         // Replies that arrive before the ranking screen is ready for single play are dropped
         // without touching the startup sequence.
@@ -195,7 +195,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             return;
         }
 
-        Debug.LogWarning("XXP_LINEPANGPANG_V30_9_PreLeaguePlayStartToC");
+        Debug.LogWarning("CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC");
 
         switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
         {
@@ -255,7 +255,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             // start. Only the first rare item in the list is shown, and the list is assumed to be
             // non-empty when enableRareItem is true.
             startupSequence.Clear();
-            XXP_LINEPANGPANG_V7_RareItemInfo rareItem = msg.rareItemInfo[0];
+            XXP_TELRERO_V7_RareItemInfo rareItem = msg.rareItemInfo[0];
             startupSequence.Add(new RareItemFindout(rareItem));
         }
 
@@ -347,7 +347,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     public LeagueRanking _leagueRanking;
 
     #region Message Handlers
-    void OnLeagueRanking(XXP_LINEPANGPANG_V41_0_LeagueRankingToC msg)
+    void OnLeagueRanking(XXP_TELRERO_V41_0_LeagueRankingToC msg)
     {
         switch((LINEPANGPANG_ERROR_CODE)msg.errCode)
         {
@@ -376,7 +376,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         RefreshLeagueTicketNum(msg.leagueTicketCount);
     }
 
-    void OnLeagueInfo(XXP_LINEPANGPANG_V30_9_LeagueInfoToC msg)
+    void OnLeagueInfo(XXP_TELRERO_V30_9_LeagueInfoToC msg)
     {
         Debug.Log("OnLastLeagueRanking");
 
@@ -393,7 +393,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         }
     }
 
-    void OnLastLeagueRanking(XXP_LINEPANGPANG_V41_0_LastLeagueRankingToC msg)
+    void OnLastLeagueRanking(XXP_TELRERO_V41_0_LastLeagueRankingToC msg)
     {
         Debug.Log("OnLastLeagueRanking");
 
@@ -421,7 +421,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         }
     }
 
-    void OnLeagueEntered(XXP_LINEPANGPANG_V8_EnterLeagueToC msg)
+    void OnLeagueEntered(XXP_TELRERO_V8_EnterLeagueToC msg)
     {
 
     }

@@ -65,7 +65,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene {
 		}
 
 		LpLobbyControl.LobbyRelay(
-			LpLobbyControl.MakeMessage(typeof(XXP_LINEPANGPANG_V29_8_LuckyPocketEventMainToS),
+			LpLobbyControl.MakeMessage(typeof(XXP_TELRERO_V29_8_LuckyPocketEventMainToS),
 				"userNo", (long) caramel.user._number
 			)
 		);
@@ -96,7 +96,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene {
 			return;
 		}
 	    LpLobbyControl.LobbyRelay(
-			LpLobbyControl.MakeMessage(typeof(XXP_LINEPANGPANG_V29_7_XMasPackageEventMainToS),
+			LpLobbyControl.MakeMessage(typeof(XXP_TELRERO_V29_7_XMasPackageEventMainToS),
 				"userNo", (long)caramel.user._number
 			)
 		);
@@ -129,7 +129,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene {
 			return;
 		}
 	    LpLobbyControl.LobbyRelay(
-			LpLobbyControl.MakeMessage(typeof(XXP_LINEPANGPANG_V29_4_ItemPackageInfoToS),
+			LpLobbyControl.MakeMessage(typeof(XXP_TELRERO_V29_4_ItemPackageInfoToS),
 				"userNo", (long) caramel.user._number
 			)
 		);
@@ -161,7 +161,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene {
         }
 
         LpLobbyControl.LobbyRelay(
-            LpLobbyControl.MakeMessage(typeof(XXP_LINEPANGPANG_V29_9_BingoEventMainToS),
+            LpLobbyControl.MakeMessage(typeof(XXP_TELRERO_V29_9_BingoEventMainToS),
                 "userNo", (long)caramel.user._number
             )
         );
@@ -293,12 +293,12 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene {
             // order. The language type is narrowed to sbyte, so any new LangType value must fit in
             // -128..127.
             CaramelBehaviour.controller.XLobbyJoin(anylobby,
-                LpLobbyControl.MakeMessage(typeof(XXP_LINEPANGPANG_V4_ClientLanguageToS),
+                LpLobbyControl.MakeMessage(typeof(XXP_TELRERO_V4_ClientLanguageToS),
 					"userNo", (long) caramel.user._number,
 					"langType", (sbyte) lang,
 					"nationalCode", CaramelController.CaramelString(null, new long[] { 6 })
 				),
-				LpLobbyControl.MakeMessage(typeof(XXP_LINEPANGPANG_CashShopIDToS),
+				LpLobbyControl.MakeMessage(typeof(XXP_TELRERO_CashShopIDToS),
 					"cashShopID", (byte) 2
 				)
 			);

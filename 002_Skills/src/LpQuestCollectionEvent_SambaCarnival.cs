@@ -74,7 +74,7 @@ public class LpQuestCollectionEvent_SambaCarnival : QuestCollectionEvent2
     /// <summary>
     /// The missionCount argument is ignored; MISSION_COUNT is always passed on instead.
     /// </summary>
-    public override void InitializeUI(XXP_TELRERO_V31_7_QuestCollectionEventMainToC msg, int missionCount = 0)
+    public override void InitializeUI(XXP_LINEPANGPANG_V31_7_QuestCollectionEventMainToC msg, int missionCount = 0)
     {
         // Must run before base.InitializeUI, because the base may call OnRewardStateCompleted,
         // which writes into m_bIsShowWearingEffect.

@@ -68,7 +68,7 @@ public class MainNews : PackedSprite
     /// Notices are framed by tab-only padding items so the text enters and leaves the view empty;
     /// an empty list leaves the ticker unchanged.
     /// </summary>
-    public void SetSlideNotice(XXP_TELRERO_V8_2_SlideNoticeListToC msg)
+    public void SetSlideNotice(XXP_LINEPANGPANG_V8_2_SlideNoticeListToC msg)
     {
 		if(msg.noticeList.Count < 1)
 		{

@@ -152,7 +152,7 @@ public class MessageOpenPopup : MonoBehaviour {
 		switch( _popupMode ) {		
 		case MESSAGE_OPEN_MODE.MINIMON_HATCH:			
 			CaramelBehaviour.LobbyRelay(
-				CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V41_0_AcceptGiftPetInMailBoxToS),
+				CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_AcceptGiftPetInMailBoxToS),
 				     "userNo", (long)Caramel.instance.user._number   ,
 				     "mailIndex", ((uint)_listIndex),
 				     "mailID"   , _mailID,
@@ -275,7 +275,7 @@ public class MessageOpenPopup : MonoBehaviour {
 		}		
 	}
 	
-	public void SetHatchResultMinimon( XXP_TELRERO_V41_0_HatchPetResultInfo result )
+	public void SetHatchResultMinimon( XXP_LINEPANGPANG_V41_0_HatchPetResultInfo result )
 	{
 		Logger.Log ("SetHatchResultMinimon rewardID = " + result.petIDResult + ", grade = " + result.petGrade + " , isEvolvable = " + result.isEvolvable);
 		_rewardPetID = result.petIDResult;

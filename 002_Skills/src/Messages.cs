@@ -224,7 +224,7 @@ public class Messages : CaramelBehaviour
 			_giftObject.SetActive(false);
 			_messageList.ClearList(true);
 			_giftList.ClearList(true);
-			LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V2_MailListToS), "userNo", (long)caramel.user._number));
+			LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V2_MailListToS), "userNo", (long)caramel.user._number));
 		}
 	}
 
@@ -299,13 +299,13 @@ public class Messages : CaramelBehaviour
 		_giftList.RepositionItems();
 	}
 
-	public void ShowMailList(List<XXP_LINEPANGPANG_V2_MailInfo> list)
+	public void ShowMailList(List<XXP_TELRERO_V2_MailInfo> list)
 	{
 		_loading.SetActive(false);
 		// This counts every entry, including those of an unknown mailType that the loop skips.
 		count = list.Count;
 		_messageList.ClearList(true);
-		foreach (XXP_LINEPANGPANG_V2_MailInfo info in list)
+		foreach (XXP_TELRERO_V2_MailInfo info in list)
 		{
 			MsgListItem item = null;
 			switch (info.mailType)
@@ -380,7 +380,7 @@ public class Messages : CaramelBehaviour
 		}
 	}
 
-	public void OnAcceptLeagueGiftInMailBox(XXP_LINEPANGPANG_V24_AcceptLeagueGiftInMailBoxToC msg)
+	public void OnAcceptLeagueGiftInMailBox(XXP_TELRERO_V24_AcceptLeagueGiftInMailBoxToC msg)
 	{
 		// The popup is loaded from Resources the first time only, then reused.
 		if (_leagueRewardPopup == null)
@@ -394,7 +394,7 @@ public class Messages : CaramelBehaviour
 		RemoveGiftItem((int)msg.mailIndex);
 	}
 
-	public void OnAcceptGiftLimitedPetInMailBox(XXP_LINEPANGPANG_V41_0_AcceptGiftPetLimitedInMailBoxToC msg)
+	public void OnAcceptGiftLimitedPetInMailBox(XXP_TELRERO_V41_0_AcceptGiftPetLimitedInMailBoxToC msg)
 	{
 		_messageOpenPopup.SetHatchResultLimitedMinimon(msg.result.petIDResult, msg.result.petGrade, (int)msg.result.petCount, msg.result.isEvolvable);
 		RemoveGiftItem((int)msg.mailIndex);
@@ -408,7 +408,7 @@ public class Messages : CaramelBehaviour
 
 	private void OnAcceptAllButoonClicked()
 	{
-		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V7_1_AcceptAllMailToS), "userNo", (long)Caramel.instance.user._number));
+		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V7_1_AcceptAllMailToS), "userNo", (long)Caramel.instance.user._number));
 	}
 
 	public void OpenHatchMinimonPopup(long mailID, long sendUserNo, long recvUserNo, int index, bool isLimited)

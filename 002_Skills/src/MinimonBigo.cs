@@ -102,7 +102,7 @@ public class MinimonBigo : CaramelBehaviour {
 		}
 	}
 
-	public void InitBingoPan(XXP_LINEPANGPANG_V29_9_BingoBoard board)
+	public void InitBingoPan(XXP_TELRERO_V29_9_BingoBoard board)
 	{
 		Logger.Log("board.petID.Count = " + board.petID.Count + ", board.owned.Count = " + board.owned.Count);
 
@@ -162,7 +162,7 @@ public class MinimonBigo : CaramelBehaviour {
 		InitBingoPan(msg.bingoBoard);
 	}
 	
-	private XXP_LINEPANGPANG_V29_9_BingoBoard _tempSave;
+	private XXP_TELRERO_V29_9_BingoBoard _tempSave;
 	private int _tempResultIndex = -1;
 	private bool _tempIsRewared = false;
 	private bool _tempIsNewPetID = false;
@@ -170,7 +170,7 @@ public class MinimonBigo : CaramelBehaviour {
 	/// <summary>
 	/// Stores the drawn result until the popup's reveal calls ShowAction and AfterShowAction.
 	/// </summary>
-	public void GotchBingo(XXP_LINEPANGPANG_V41_0_GotchBingoPetToC msg) {
+	public void GotchBingo(XXP_TELRERO_V41_0_GotchBingoPetToC msg) {
 		Logger.Log("GotchBingo");
 
 		ticketCount = (int)msg.ticketCount;
@@ -357,7 +357,7 @@ public class MinimonBigo : CaramelBehaviour {
 			else
 			{
 				LobbyRelay(
-					MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_GotchBingoPetToS), 
+					MakeMessage(typeof(XXP_TELRERO_V41_0_GotchBingoPetToS), 
 				            "userNo", (long)caramel.user._number));
 				
 				// Locked only after a request is sent; the GotchBingo reply path unlocks again.

@@ -19,7 +19,7 @@ public class MinimonEvolution : CaramelBehaviour
     private const int SLOT_COUNT = 4;
     private MinimonFrameListItem[] _minimonFrames = null;
 
-    private List<XXP_LINEPANGPANG_V41_0_PetSlot> _petInventory = null;
+    private List<XXP_TELRERO_V41_0_PetSlot> _petInventory = null;
     private List<ushort> _lstInventory = null;
 
     private const int EVOLUTION_MINIMON_COUNT = 5;
@@ -49,7 +49,7 @@ public class MinimonEvolution : CaramelBehaviour
 
     private int _minimonID = 0;
 
-    public void InitMinimonEvolution(XXP_LINEPANGPANG_V41_0_EvolvePetMainToC msg)
+    public void InitMinimonEvolution(XXP_TELRERO_V41_0_EvolvePetMainToC msg)
     {
         Logger.Log("InitMinimonEvolution");
 
@@ -156,7 +156,7 @@ public class MinimonEvolution : CaramelBehaviour
         }
     }
 
-    public void InitFrameSet(List<XXP_LINEPANGPANG_V41_0_PetSlot> petInventory)
+    public void InitFrameSet(List<XXP_TELRERO_V41_0_PetSlot> petInventory)
     {
         _list.ClearList(true);
         _list.CreateItem(_list.prefabItems[0].item);
@@ -190,7 +190,7 @@ public class MinimonEvolution : CaramelBehaviour
         }
     }
 
-    public void SettingFrameSet(List<XXP_LINEPANGPANG_V41_0_PetSlot> petInventory)
+    public void SettingFrameSet(List<XXP_TELRERO_V41_0_PetSlot> petInventory)
     {
         int count = 0;
         // Sorting happens in place on the message's list. Because _petInventory keeps the same
@@ -216,7 +216,7 @@ public class MinimonEvolution : CaramelBehaviour
         _list.ScrollListTo(0);
     }
 
-    private int SortMinimon(XXP_LINEPANGPANG_V41_0_PetSlot lhs, XXP_LINEPANGPANG_V41_0_PetSlot rhs)
+    private int SortMinimon(XXP_TELRERO_V41_0_PetSlot lhs, XXP_TELRERO_V41_0_PetSlot rhs)
     {
         // Arguments are swapped so the order is descending: most copies first, then higher id
         // first on a tie.

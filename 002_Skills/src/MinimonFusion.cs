@@ -46,7 +46,7 @@ public class MinimonFusion : CaramelBehaviour
     private int _curStarLevel;
 	private List<int> _lstDeckInfo = new List<int>();	
 	private List<XXP_TELRERO_V41_0_PetSlot> _petInventory;
-	private XXP_TELRERO_V41_0_HatchPetResultInfo _info;
+	private XXP_LINEPANGPANG_V41_0_HatchPetResultInfo _info;
 	
     sbyte[] priceType = new sbyte[3];
     uint[] price = new uint[3];
@@ -502,7 +502,7 @@ public class MinimonFusion : CaramelBehaviour
 			petID.Add((ushort)_fusionDeck[i].minimonID);
 		}
 
-		LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V41_0_SynthesizePetToS), 
+		LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_SynthesizePetToS), 
 			"userNo", (long)caramel.user._number,
 			"petId", petID));		
 		
@@ -515,7 +515,7 @@ public class MinimonFusion : CaramelBehaviour
 		ShowOkayDialog(StringValues.MinimonFusionDesc, null, null);
     }
 	
-	public void OnFusionResult(XXP_TELRERO_V41_0_HatchPetResultInfo info)
+	public void OnFusionResult(XXP_LINEPANGPANG_V41_0_HatchPetResultInfo info)
 	{
 		Logger.Log.Invoke("OnFusionResult");
 		_info = info;
@@ -537,7 +537,7 @@ public class MinimonFusion : CaramelBehaviour
 	/// The first yield delays the effects by one frame; the wait then covers the pet and ball clips
 	/// of slot 0 plus half a second.
 	/// </summary>
-	IEnumerator ShowFusionResult(XXP_TELRERO_V41_0_HatchPetResultInfo info)
+	IEnumerator ShowFusionResult(XXP_LINEPANGPANG_V41_0_HatchPetResultInfo info)
 	{
 		yield return 0;
 		

@@ -161,7 +161,7 @@ public class MinimonHatch : CaramelBehaviour
 		// InitMinimonHatch reads, so prices and event flags reload after every result.
 		CaramelBehaviour.LobbyRelay(new XDR.IMessage[]
 		{
-			CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V30_8_HatcheryInfoToS), new object[]
+			CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V30_8_HatcheryInfoToS), new object[]
 			{
 				"userNo",
 				(Int64)CaramelBehaviour.caramel.user._number
@@ -388,7 +388,7 @@ public class MinimonHatch : CaramelBehaviour
 		this.SetHideFreeHatchButtons(false);
 	}
 
-	public void InitMinimonHatch(XXP_LINEPANGPANG_V30_8_HatcheryInfoToC msg)
+	public void InitMinimonHatch(XXP_TELRERO_V30_8_HatcheryInfoToC msg)
 	{
 		Logger.Log.Invoke(string.Concat(new object[]
 		{
@@ -471,12 +471,12 @@ public class MinimonHatch : CaramelBehaviour
 		return this._silverCashButtonCtrl._price.text;
 	}
 
-	public void OnAcceptGiftPetGotchaInMailBox(XXP_LINEPANGPANG_V41_0_AcceptGiftPetGotchaInMailBoxToC msg)
+	public void OnAcceptGiftPetGotchaInMailBox(XXP_TELRERO_V41_0_AcceptGiftPetGotchaInMailBoxToC msg)
 	{
 		this.OnResultHatchPet(msg.result);
 	}
 
-	public void OnAcceptGiftPetStarInMailBox(XXP_LINEPANGPANG_V41_0_AcceptGiftPetStarInMailBoxToC msg)
+	public void OnAcceptGiftPetStarInMailBox(XXP_TELRERO_V41_0_AcceptGiftPetStarInMailBoxToC msg)
 	{
 		this.OnResultHatchPet(msg.result);
 	}
@@ -551,7 +551,7 @@ public class MinimonHatch : CaramelBehaviour
 		}
 		CaramelBehaviour.LobbyRelay(new XDR.IMessage[]
 		{
-			CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_SilverHatchPetRateListToS), new object[]
+			CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V41_0_SilverHatchPetRateListToS), new object[]
 			{
 				"userNo",
 				(Int64)CaramelBehaviour.caramel.user._number
@@ -569,7 +569,7 @@ public class MinimonHatch : CaramelBehaviour
 		}
 		CaramelBehaviour.LobbyRelay(new XDR.IMessage[]
 		{
-			CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_GoldHatchPetRateListToS), new object[]
+			CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V41_0_GoldHatchPetRateListToS), new object[]
 			{
 				"userNo",
 				(Int64)CaramelBehaviour.caramel.user._number
@@ -612,7 +612,7 @@ public class MinimonHatch : CaramelBehaviour
 		{
 			CaramelBehaviour.LobbyRelay(new XDR.IMessage[]
 			{
-				CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_AcceptGiftPetStarInMailBoxToS), new object[]
+				CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V41_0_AcceptGiftPetStarInMailBoxToS), new object[]
 				{
 					"userNo",
 					(Int64)Caramel.instance.user._number,
@@ -631,7 +631,7 @@ public class MinimonHatch : CaramelBehaviour
 		{
 			CaramelBehaviour.LobbyRelay(new XDR.IMessage[]
 			{
-				CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_AcceptGiftPetGotchaInMailBoxToS), new object[]
+				CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V41_0_AcceptGiftPetGotchaInMailBoxToS), new object[]
 				{
 					"userNo",
 					(Int64)Caramel.instance.user._number,

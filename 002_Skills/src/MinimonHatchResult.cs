@@ -59,7 +59,7 @@ public class MinimonHatchResult : MonoBehaviour
 		{
 			CaramelBehaviour.LobbyRelay(new XDR.IMessage[]
 			{
-				CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_SynthesizePetMainToS), new object[]
+				CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V41_0_SynthesizePetMainToS), new object[]
 				{
 					"userNo",
 					(Int64)Caramel.instance.user._number
@@ -70,7 +70,7 @@ public class MinimonHatchResult : MonoBehaviour
 		{
 			CaramelBehaviour.LobbyRelay(new XDR.IMessage[]
 			{
-				CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_EvolvePetMainToS), new object[]
+				CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V41_0_EvolvePetMainToS), new object[]
 				{
 					"userNo",
 					(Int64)Caramel.instance.user._number

@@ -173,8 +173,8 @@ public class MinimonLeadOrHelpPopup : CaramelBehaviour {
 
 		List<IMessage> messages = new List<IMessage>();
 		
-		// send XXP_LINEPANGPANG_V41_0_EquipPetToS
-		messages.Add(MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_EquipPetToS),
+		// send XXP_TELRERO_V41_0_EquipPetToS
+		messages.Add(MakeMessage(typeof(XXP_TELRERO_V41_0_EquipPetToS),
 		                         "userNo", (long)caramel.user._number,
 								 "petID", (ushort)_minimon));
 
@@ -188,8 +188,8 @@ public class MinimonLeadOrHelpPopup : CaramelBehaviour {
 
 		List<IMessage> messages = new List<IMessage>();
 		
-		// send XXP_LINEPANGPANG_V41_0_EquipPetToS
-		messages.Add(MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_EquipPetToS),
+		// send XXP_TELRERO_V41_0_EquipPetToS
+		messages.Add(MakeMessage(typeof(XXP_TELRERO_V41_0_EquipPetToS),
 		                         "userNo", (long)caramel.user._number,
 		                         "petID", (ushort)_minimon));
 		
@@ -203,8 +203,8 @@ public class MinimonLeadOrHelpPopup : CaramelBehaviour {
 		
 		List<IMessage> messages = new List<IMessage>();
 		
-		// send XXP_LINEPANGPANG_V41_0_EquipSubPetToS
-		messages.Add(MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_EquipSubPetToS), "userNo", (long)caramel.user._number,
+		// send XXP_TELRERO_V41_0_EquipSubPetToS
+		messages.Add(MakeMessage(typeof(XXP_TELRERO_V41_0_EquipSubPetToS), "userNo", (long)caramel.user._number,
 		                         "subPetSlot", (byte)0,
 		                         "petID", (ushort)_minimon));
 		

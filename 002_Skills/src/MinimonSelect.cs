@@ -378,7 +378,7 @@ public class MinimonSelect : CaramelBehaviour {
 				if(LpLobbyControl.instance.lobbyEquipHelpMinimon != MinimonList.NONE) {
 					CaramelBehaviour.ShowOkayDialog(StringValues.MinimonCantUnEquipLead, null);
 				} else {
-					CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V9_UnequipPetToS),
+					CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V9_UnequipPetToS),
 						"userNo", 		(long)CaramelBehaviour.caramel.user._number));
 				}
 			} else {

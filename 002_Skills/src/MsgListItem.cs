@@ -34,7 +34,7 @@ public class MsgListItem : UIListItemContainer {
         _mailDesc = null;
     }
 
-    public void SetInfo(XXP_LINEPANGPANG_V2_MailInfo info) {
+    public void SetInfo(XXP_TELRERO_V2_MailInfo info) {
         Logger.LogWarning("friendUserNo = " + info.friendUserNo);
         // Types 2 and 3 are received hearts, 1 is a heart request and 4 is gems plus heart. Any
         // other type keeps the previous text, photo and user number, and only the mail ID is
@@ -100,7 +100,7 @@ public class MsgListItem : UIListItemContainer {
         if (waiting) return;
         Wait();
         CaramelBehaviour.LobbyRelay(
-            CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V7_1_UseHPnCashInMailBoxToS),
+            CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V7_1_UseHPnCashInMailBoxToS),
                 "userNo", (long)Caramel.instance.user._number,
                 "mailIndex", (uint)Index,
                 "mailID", _mailID

@@ -51,7 +51,7 @@ public sealed class XXP_LINEPANGPANG_V29_9_BingoEventMainToC
     nLength_ += XDR.Translator.Serializer.GetUIntLength(ticketCount); // uint ticketCount
     // The nested board's length is added without its own id header only if the board has its
     // sub-message flag set. This call has to agree with how SaveMessage writes it.
-    nLength_ += XDR.Translator.Serializer.GetMessageLength(bingoBoard); // XXP_LINEPANGPANG_V29_9_BingoBoard bingoBoard
+    nLength_ += XDR.Translator.Serializer.GetMessageLength(bingoBoard); // XXP_TELRERO_V29_9_BingoBoard bingoBoard
     nLength_ += XDR.Translator.Serializer.GetStringLength(url, "utf-8"); // string url
 
     return nLength_;
@@ -72,7 +72,7 @@ public sealed class XXP_LINEPANGPANG_V29_9_BingoEventMainToC
     XDR.Translator.Serializer.SaveByte(stream, endMon); // byte endMon
     XDR.Translator.Serializer.SaveByte(stream, endDay); // byte endDay
     XDR.Translator.Serializer.SaveUInt(stream, ticketCount); // uint ticketCount
-    XDR.Translator.Serializer.SaveMessage(stream, bingoBoard); // XXP_LINEPANGPANG_V29_9_BingoBoard bingoBoard
+    XDR.Translator.Serializer.SaveMessage(stream, bingoBoard); // XXP_TELRERO_V29_9_BingoBoard bingoBoard
     XDR.Translator.Serializer.SaveString(stream, url, "utf-8"); // string url
   }
 
@@ -97,7 +97,7 @@ public sealed class XXP_LINEPANGPANG_V29_9_BingoEventMainToC
     ticketCount = XDR.Translator.Serializer.LoadUInt(stream); // uint ticketCount
     // The board is loaded into the existing instance rather than replaced, so it must not be null
     // when Load runs.
-    XDR.Translator.Serializer.LoadMessage(stream, bingoBoard); // XXP_LINEPANGPANG_V29_9_BingoBoard bingoBoard
+    XDR.Translator.Serializer.LoadMessage(stream, bingoBoard); // XXP_TELRERO_V29_9_BingoBoard bingoBoard
     url = XDR.Translator.Serializer.LoadString(stream, "utf-8"); // string url
   }
   public override void SetSubMessageFlag(bool bSubMessageFlag)
@@ -123,7 +123,7 @@ public sealed class XXP_LINEPANGPANG_V29_9_BingoEventMainToC
   /// The board is created up front so that GetLength, Save and Load can use it without a null
   /// check.
   /// </summary>
-  public XXP_LINEPANGPANG_V29_9_BingoBoard bingoBoard = new XXP_LINEPANGPANG_V29_9_BingoBoard();
+  public XXP_TELRERO_V29_9_BingoBoard bingoBoard = new XXP_TELRERO_V29_9_BingoBoard();
   public string url;
 }
 
@@ -247,7 +247,7 @@ public sealed class XXP_LINEPANGPANG_V29_9_ResetBingoToC
     }
 
     nLength_ += XDR.Translator.Serializer.GetIntLength(errCode); // int errCode
-    nLength_ += XDR.Translator.Serializer.GetMessageLength(bingoBoard); // XXP_LINEPANGPANG_V29_9_BingoBoard bingoBoard
+    nLength_ += XDR.Translator.Serializer.GetMessageLength(bingoBoard); // XXP_TELRERO_V29_9_BingoBoard bingoBoard
 
     return nLength_;
   }
@@ -260,7 +260,7 @@ public sealed class XXP_LINEPANGPANG_V29_9_ResetBingoToC
     }
 
     XDR.Translator.Serializer.SaveInt(stream, errCode); // int errCode
-    XDR.Translator.Serializer.SaveMessage(stream, bingoBoard); // XXP_LINEPANGPANG_V29_9_BingoBoard bingoBoard
+    XDR.Translator.Serializer.SaveMessage(stream, bingoBoard); // XXP_TELRERO_V29_9_BingoBoard bingoBoard
   }
 
   public override void Load(System.IO.BinaryReader stream)
@@ -276,7 +276,7 @@ public sealed class XXP_LINEPANGPANG_V29_9_ResetBingoToC
 
     errCode = XDR.Translator.Serializer.LoadInt(stream); // int errCode
     // The board is filled in place, so a board held elsewhere sees the new values after Load.
-    XDR.Translator.Serializer.LoadMessage(stream, bingoBoard); // XXP_LINEPANGPANG_V29_9_BingoBoard bingoBoard
+    XDR.Translator.Serializer.LoadMessage(stream, bingoBoard); // XXP_TELRERO_V29_9_BingoBoard bingoBoard
   }
   public override void SetSubMessageFlag(bool bSubMessageFlag)
   {
@@ -292,7 +292,7 @@ public sealed class XXP_LINEPANGPANG_V29_9_ResetBingoToC
   //
 
   public int errCode;
-  public XXP_LINEPANGPANG_V29_9_BingoBoard bingoBoard = new XXP_LINEPANGPANG_V29_9_BingoBoard();
+  public XXP_TELRERO_V29_9_BingoBoard bingoBoard = new XXP_TELRERO_V29_9_BingoBoard();
 }
 
 /// <summary>

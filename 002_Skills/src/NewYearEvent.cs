@@ -111,7 +111,7 @@ public class NewYearEvent : CaramelBehaviour
         }
     }
 
-    public void EventMainInit(XXP_LINEPANGPANG_V29_8_LuckyPocketEventMainToC msg)
+    public void EventMainInit(XXP_TELRERO_V29_8_LuckyPocketEventMainToC msg)
     {
         if (msg.isExchangeDay == true)
             _eventDay.Text = StringValues.Terminated;
@@ -259,13 +259,13 @@ public class NewYearEvent : CaramelBehaviour
             Logger.Log("OpenPorketReward3");
             LockOpenButton();
 
-            LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V29_8_GotchaLuckyPocketToS),
+            LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V29_8_GotchaLuckyPocketToS),
                     "userNo", (long)caramel.user._number,
                     "luckyPocketType", (sbyte)porketType));
         }
     }
 
-    public void OpenRewardToC(XXP_LINEPANGPANG_V29_8_GotchaLuckyPocketToC msg)
+    public void OpenRewardToC(XXP_TELRERO_V29_8_GotchaLuckyPocketToC msg)
     {
         Logger.Log("OpenRewardToC result type = " + msg.rewardType + " count = " + msg.rewardParam);
         // The counts in the reply replace the local ones. The local values are never decremented.

@@ -8,7 +8,7 @@ public class NotifyComebackUserPopup : CaramelBehaviour {
 	/// <summary>
 	/// Queues the popup as a notification and hides it until the controller shows it.
 	/// </summary>
-	public void PopupNotifyCombackUser(XXP_LINEPANGPANG_V31_6_NotifyComebackUserToC msg) {
+	public void PopupNotifyCombackUser(XXP_TELRERO_V31_6_NotifyComebackUserToC msg) {
 		Debug.Log("PopupNotifyCombackUser");
 		
 		_description.Text = StringValues.WelcomeBackPopupDesc;

@@ -270,7 +270,7 @@ public sealed class XXP_LINEPANGPANG_V31_9_SinglePlayResultToC : IMessage
     /// <summary>
     /// Created up front so that LoadMessage can fill it and SaveMessage never receives a null.
     /// </summary>
-    public XXP_LINEPANGPANG_V20_MyInfo myInfo = new XXP_LINEPANGPANG_V20_MyInfo();
+    public XXP_TELRERO_V20_MyInfo myInfo = new XXP_TELRERO_V20_MyInfo();
     /// <summary>
     /// GetLength, Save and Load all enumerate this map, so setting it to null makes each of them
     /// throw.
@@ -745,7 +745,7 @@ public sealed class XXP_LINEPANGPANG_V31_9_LeaguePlayResultToC : IMessage
     /// <summary>
     /// Must not be null: GetLength, Save and Load all pass it to the Serializer without checking.
     /// </summary>
-    public XXP_LINEPANGPANG_V20_MyInfo myInfo = new XXP_LINEPANGPANG_V20_MyInfo();
+    public XXP_TELRERO_V20_MyInfo myInfo = new XXP_TELRERO_V20_MyInfo();
     public Dictionary<byte, ushort> mapEventBlockInfo = new Dictionary<byte, ushort>();
 
     public byte luckyPocketPlayCount;

@@ -60,7 +60,7 @@ public class PopQuestCompletePopup : MonoBehaviour
     /// Branch order matters: a last quest wins over a rewarded one, so a rewarded last quest shows
     /// no reward button and adds no gift.
     /// </summary>
-    public void ShowPopup(XXP_TELRERO_V25_NextQuestInfo msg)
+    public void ShowPopup(XXP_LINEPANGPANG_V25_NextQuestInfo msg)
     {
         InitLanguage();
         gameObject.transform.parent = null;

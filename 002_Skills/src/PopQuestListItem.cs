@@ -58,7 +58,7 @@ public class PopQuestListItem : UIListItemContainer
 	
 	private List<XXP_DALLADOR_V25_QuestRewardInfo> _popRewardInfoList = new List<XXP_DALLADOR_V25_QuestRewardInfo>();
 	
-	private List<XXP_TELRERO_V25_QuestUserInfo> _popUserList  = new List<XXP_TELRERO_V25_QuestUserInfo>();
+	private List<XXP_LINEPANGPANG_V25_QuestUserInfo> _popUserList  = new List<XXP_LINEPANGPANG_V25_QuestUserInfo>();
 	
 	
 	/// <summary>
@@ -98,7 +98,7 @@ public class PopQuestListItem : UIListItemContainer
 	/// Returns true only when both lists hold the same users at the same quest numbers, in any
 	/// order. Two empty lists give false, so an empty list always rebuilds.
 	/// </summary>
-	public bool IsEqualWithSavedUserList(List<XXP_TELRERO_V25_QuestUserInfo> userList)
+	public bool IsEqualWithSavedUserList(List<XXP_LINEPANGPANG_V25_QuestUserInfo> userList)
 	{
 		bool isEqual = false;
 		if(_popUserList.Count != userList.Count)
@@ -151,7 +151,7 @@ public class PopQuestListItem : UIListItemContainer
 	/// userList is expected to be grouped by questNo. Only consecutive entries with the same floor
 	/// share a marker; myIndex marks the local player.
 	/// </summary>
-	public void InitPopQuestRank(List<XXP_TELRERO_V25_QuestUserInfo> userList, int myIndex)
+	public void InitPopQuestRank(List<XXP_LINEPANGPANG_V25_QuestUserInfo> userList, int myIndex)
 	{
 		bool isEqual = IsEqualWithSavedUserList(userList);
 		

@@ -241,11 +241,11 @@ public class RaidEventMain : CaramelBehaviour
 			enterRaidEventRankingPopup.ShowPopup(delegate
 			{
 				PlayerPrefs.SetInt("RaidRankingProfile", 1);
-				LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V42_0_RedWhiteShowProfileToS), "userNo", (long)caramel.user._number, "showProfile", true));
+				LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V42_0_RedWhiteShowProfileToS), "userNo", (long)caramel.user._number, "showProfile", true));
 			}, delegate
 			{
 				PlayerPrefs.SetInt("RaidRankingProfile", 0);
-				LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V42_0_RedWhiteShowProfileToS), "userNo", (long)caramel.user._number, "showProfile", false));
+				LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V42_0_RedWhiteShowProfileToS), "userNo", (long)caramel.user._number, "showProfile", false));
 			});
 		}
 	}

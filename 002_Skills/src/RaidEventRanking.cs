@@ -45,7 +45,7 @@ public class RaidEventRanking : MonoBehaviour {
 			OnRankRequest(0);
 	}
 	
-	public void UpdateRanking(XXP_LINEPANGPANG_V42_0_RedWhiteRankingToC msg, long userNo) {
+	public void UpdateRanking(XXP_TELRERO_V42_0_RedWhiteRankingToC msg, long userNo) {
 		// A score of 0 or less means the player has no rank, so both fields show a dash.
 		if(msg.myScore > 0) {
 			if(msg.isRankPercent) {

@@ -60,7 +60,7 @@ public class RankingListItem : UIListItemContainer
 		get { return _photoUrl; }
 	}
 
-	public void SetInfo( XXP_LINEPANGPANG_V41_0_FriendRankingInfo info )
+	public void SetInfo( XXP_TELRERO_V41_0_FriendRankingInfo info )
     {
 		if( info.isNPC )
 		{

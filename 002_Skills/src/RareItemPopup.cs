@@ -25,7 +25,7 @@ public class RareItemPopup : CaramelBehaviour {
     /// Unlocks input first. An itemType outside the six known cases closes the popup and returns
     /// false, so callers must check the result.
     /// </summary>
-    public bool SetItem(XXP_LINEPANGPANG_V7_RareItemInfo info) {
+    public bool SetItem(XXP_TELRERO_V7_RareItemInfo info) {
         UIManager.instance.UnlockInput();
         _itemCode = (Calvirix.SecLong)info.itemCode;
         _price = info.price;

@@ -14,7 +14,7 @@ public class RedWhiteAchieveLevelRewardPopup : MonoBehaviour
 
 	private int _rewardType;
 
-	public void ShowPopup(XXP_LINEPANGPANG_V40_0_RaidEventNotifyFinalStepRewardToC msg)
+	public void ShowPopup(XXP_TELRERO_V40_0_RaidEventNotifyFinalStepRewardToC msg)
 	{
 		_rewardType = msg.rewardType;
 
@@ -24,7 +24,7 @@ public class RedWhiteAchieveLevelRewardPopup : MonoBehaviour
 		_ShowPopup(mainDesc, subDesc);
 	}
 
-	public void ShowPopup(XXP_LINEPANGPANG_V40_0_RaidEventNotifyStepRewardToC msg)
+	public void ShowPopup(XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC msg)
 	{
 		_rewardType = msg.rewardType;
 
@@ -34,7 +34,7 @@ public class RedWhiteAchieveLevelRewardPopup : MonoBehaviour
 		_ShowPopup(mainDesc, subDesc);
 	}
 
-	public void ShowPopup(XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamRewardToC msg)
+	public void ShowPopup(XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC msg)
 	{
 		_rewardType = msg.rewardType;
 
@@ -67,12 +67,12 @@ public class RedWhiteAchieveLevelRewardPopup : MonoBehaviour
 		gameObject.SetActive(false);
 	}
 
-	private string GetMainDesc(XXP_LINEPANGPANG_V40_0_RaidEventNotifyFinalStepRewardToC msg)
+	private string GetMainDesc(XXP_TELRERO_V40_0_RaidEventNotifyFinalStepRewardToC msg)
 	{
 		return StringValues.RaidRedWhiteAchieveMaxLevel_Main;
 	}
 
-	private string GetSubDesc(XXP_LINEPANGPANG_V40_0_RaidEventNotifyFinalStepRewardToC msg)
+	private string GetSubDesc(XXP_TELRERO_V40_0_RaidEventNotifyFinalStepRewardToC msg)
 	{
 		// 몇칸 돌면 받을수 있는가
 		int moveCount = 10;
@@ -81,14 +81,14 @@ public class RedWhiteAchieveLevelRewardPopup : MonoBehaviour
 		return string.Format(StringValues.RaidRedWhiteAchieveMaxLevel_Sub,  moveCount);
 	}
 
-	private string GetMainDesc(XXP_LINEPANGPANG_V40_0_RaidEventNotifyStepRewardToC msg)
+	private string GetMainDesc(XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC msg)
 	{
 		int level = (int)msg.currentStep;
 
 		return string.Format(StringValues.RaidRedWhiteAchieveLevel_Main, level);
 	}
 
-	private string GetSubDesc(XXP_LINEPANGPANG_V40_0_RaidEventNotifyStepRewardToC msg)
+	private string GetSubDesc(XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC msg)
 	{
 		int level = (int)msg.currentStep;
 		int count = (int)msg.rewardCount;
@@ -96,12 +96,12 @@ public class RedWhiteAchieveLevelRewardPopup : MonoBehaviour
 		return string.Format(StringValues.RaidRedWhiteAchieveLevel_Sub, level, count);
 	}
 
-    private string GetMainDesc(XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamRewardToC msg)
+    private string GetMainDesc(XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC msg)
     {
         return string.Format(StringValues.RaidRedWhiteAchieveTeamWin_Main);
     }
 
-    private string GetSubDesc(XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamRewardToC msg)
+    private string GetSubDesc(XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC msg)
     {
         return string.Format(StringValues.RaidRedWhiteAchieveTeamWin_Sub, msg.rewardCount);
     }

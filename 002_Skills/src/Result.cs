@@ -133,9 +133,9 @@ public class Result : CaramelBehaviour
 	/// League results are copied into a single-play message so one _SetInfo path can draw both
 	/// modes. Treasure chest, key and brown fields are zeroed here.
 	/// </summary>
-	public void SetInfo(XXP_TELRERO_V40_0_LeaguePlayResultToC info)
+	public void SetInfo(XXP_LINEPANGPANG_V40_0_LeaguePlayResultToC info)
 	{
-		XXP_TELRERO_V40_0_SinglePlayResultToC sinfo = new XXP_TELRERO_V40_0_SinglePlayResultToC();
+		XXP_LINEPANGPANG_V40_0_SinglePlayResultToC sinfo = new XXP_LINEPANGPANG_V40_0_SinglePlayResultToC();
         sinfo.errCode = info.errCode;
 		sinfo.score = info.score;
 		sinfo.bonusScore = info.bonusScore;
@@ -186,7 +186,7 @@ public class Result : CaramelBehaviour
 
 
 
-	public void SetInfo(XXP_TELRERO_V40_0_SinglePlayResultToC info)
+	public void SetInfo(XXP_LINEPANGPANG_V40_0_SinglePlayResultToC info)
 	{
 		_restart = StageControl.instance.Restart;
 		_requestRanking = RequestFriendRanking;
@@ -203,7 +203,7 @@ public class Result : CaramelBehaviour
 		this._SetInfo(info);
 	}
 
-    private void _SetInfo(XXP_TELRERO_V40_0_SinglePlayResultToC info)
+    private void _SetInfo(XXP_LINEPANGPANG_V40_0_SinglePlayResultToC info)
     {
         // Notifications stay off while results show. OnRestartButtonClicked pumps any pending one.
         CaramelBehaviour.controller.notificationEnabled = false;
@@ -788,17 +788,17 @@ public class Result : CaramelBehaviour
 
     #region Receivers
 
-    public void SetInfo(XXP_TELRERO_V3_SinglePlayLvUpResultToC info)
+    public void SetInfo(XXP_LINEPANGPANG_V3_SinglePlayLvUpResultToC info)
     {
         _levelup.info = info;
     }
 
-    public void SetInfo(XXP_TELRERO_SinglePlayNewRecordResultToC info)
+    public void SetInfo(XXP_LINEPANGPANG_SinglePlayNewRecordResultToC info)
     {
         _newRecord.info = info;
     }
 
-    public void SetInfo(XXP_TELRERO_SinglePlayRankingResultToC info)
+    public void SetInfo(XXP_LINEPANGPANG_SinglePlayRankingResultToC info)
     {
         _rankingup.info = info;
     }

@@ -50,7 +50,7 @@ public class ReviewEventPopup : CaramelBehaviour
 
 		// NOTE: UserNo 전달하기
 		LobbyRelay(
-			MakeMessage(typeof(XXP_LINEPANGPANG_V6_WriteReviewToS),
+			MakeMessage(typeof(XXP_TELRERO_V6_WriteReviewToS),
 			"userNo",(long)Caramel.instance.user._number));
 		
 		controller.PumpNotification();

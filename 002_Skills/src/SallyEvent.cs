@@ -83,7 +83,7 @@ public class SallyEvent : CaramelBehaviour
         Logger.Log("msg count = " + msg.vecRewardInfo.Count + ", my count = " + _frameList.Length);
         for (int i = 0; i < msg.vecRewardInfo.Count; i++)
 		{
-			XXL_LINEPANGPANG_V31_6_BlockCollectionEventRewardInfo info = msg.vecRewardInfo[i];
+			XXL_TELRERO_V31_6_BlockCollectionEventRewardInfo info = msg.vecRewardInfo[i];
             // Message and scene lists may differ in length. Extra entries past either list are
             // skipped rather than indexed.
             if (i < _frameList.Length)
@@ -101,7 +101,7 @@ public class SallyEvent : CaramelBehaviour
 	}
 	
 	
-	public void SallyMainInit(XXP_LINEPANGPANG_V30_7_CollectSallyBlockEventMainToC msg)
+	public void SallyMainInit(XXP_TELRERO_V30_7_CollectSallyBlockEventMainToC msg)
 	{
 		// 문구
 		if(msg.isExchangeDay)
@@ -132,7 +132,7 @@ public class SallyEvent : CaramelBehaviour
         {
             for (int i = 0; i < msg.rewardInfo.Length; i++)
             {
-                XXL_LINEPANGPANG_V30_7_CollectSallyBlockEventRewardInfo info = msg.rewardInfo[i];
+                XXL_TELRERO_V30_7_CollectSallyBlockEventRewardInfo info = msg.rewardInfo[i];
                 _frameList[i].SetBellRequire((int)info.price);
 
                 _frameList[i].rewardIndex = info.seq;

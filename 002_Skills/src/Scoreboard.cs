@@ -381,7 +381,7 @@ public partial class Scoreboard : CaramelBehaviour
 	{
 		public override void SendResult()
 		{
-			var msgType = typeof(XXP_TELRERO_V40_0_LeaguePlayResultToS);
+			var msgType = typeof(XXP_LINEPANGPANG_V40_0_LeaguePlayResultToS);
 			if (Scoreboard._instance.HasMessage(msgType))
 				return;
 
@@ -389,7 +389,7 @@ public partial class Scoreboard : CaramelBehaviour
 			if (!lobby)
 				return;
 
-			Logger.Log(string.Format("XXP_TELRERO_V40_0_LeaguePlayResultToS, userNo = {0}, score = {1}"
+			Logger.Log(string.Format("XXP_LINEPANGPANG_V40_0_LeaguePlayResultToS, userNo = {0}, score = {1}"
 				, caramel.user._number
 				, Scoreboard._instance.score));
 
@@ -430,7 +430,7 @@ public partial class Scoreboard : CaramelBehaviour
 				return;
 			}
 
-			var msg = new XXP_TELRERO_V20_RestoreLeaguePlayResultToS();
+			var msg = new XXP_LINEPANGPANG_V20_RestoreLeaguePlayResultToS();
 			var payLeagueModeCost = Scoreboard.instance._paymentInfo as XXP_TELRERO_V30_9_PayLeaguePlayCostToS;
 			var lobby = LpLobbyControl.instance;
 			if (null == lobby) {
@@ -789,7 +789,7 @@ public partial class Scoreboard : CaramelBehaviour
 	public static void RestoreResult()
 	{
 		RestoreResult<XXP_TELRERO_V20_RestoreSinglePlayResultToS>(Scoreboard.LASTRESULT);
-		RestoreResult<XXP_TELRERO_V20_RestoreLeaguePlayResultToS>(Scoreboard.LEAGUERESULT);
+		RestoreResult<XXP_LINEPANGPANG_V20_RestoreLeaguePlayResultToS>(Scoreboard.LEAGUERESULT);
 	}
 
 	private static void RestoreResult<Ty>(string key) where Ty : class, IMessage

@@ -131,7 +131,7 @@ public class ShopControl : CaramelBehaviour
 	/// Each shop list is read from the lobby's extras by a fixed key; with no lobby or no entry it
 	/// returns null, and a missing entry also logs an error.
 	/// </summary>
-	private XXP_LINEPANGPANG_CashShopToC GetCashShopList()
+	private XXP_TELRERO_CashShopToC GetCashShopList()
 	{
 		if (caramel.joinedLobby == null)
 		{
@@ -145,7 +145,7 @@ public class ShopControl : CaramelBehaviour
 			return null;
 		}
 
-		return msg as XXP_LINEPANGPANG_CashShopToC;
+		return msg as XXP_TELRERO_CashShopToC;
 	}
 	
 	private XXP_LINEPANGPANG_V24_TreasureKeyShopToC GetTreasureKeyShopList()
@@ -507,7 +507,7 @@ public class ShopControl : CaramelBehaviour
 		}
 	}
 	
-	public void SetEventAni(XXP_LINEPANGPANG_V30_5_OpenCashBackEventToC info)
+	public void SetEventAni(XXP_TELRERO_V30_5_OpenCashBackEventToC info)
 	{
 		//캐쉬백 이벤트 AND 캐쉬백 개별 아이템 가격 종료가 모두 온 경우.
 		_bRubyEvent = (info.isOpenCashBackEvent || info.isOpenGotchaCashBackEvent || info.isOpenGiftCashBackEvent);
@@ -555,11 +555,11 @@ public class ShopControl : CaramelBehaviour
 			CaramelBehaviour.RetryConnect();
 			return;
 		}	
-		CaramelBehaviour.LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V41_0_CashInfoToS),
+		CaramelBehaviour.LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V41_0_CashInfoToS),
 											 "userNo", (long)caramel.user._number));
 	}
 	
-	public void ShowCashInfoPopup(XXP_LINEPANGPANG_V41_0_CashInfoToC msg)
+	public void ShowCashInfoPopup(XXP_TELRERO_V41_0_CashInfoToC msg)
 	{
 		// The popup is loaded once and reused; every call makes it active again, parents it to the
 		// shop and repositions it.

@@ -99,7 +99,7 @@ public class SideMenuControl : CaramelBehaviour
 		else
 			LobbyRelay(
 				MakeMessage(
-					typeof(XXP_LINEPANGPANG_V9_5_FrameInventoryToS),
+					typeof(XXP_TELRERO_V9_5_FrameInventoryToS),
 					"userNo",				(long)caramel.user._number
 					)
 				);

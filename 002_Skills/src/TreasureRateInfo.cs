@@ -145,7 +145,7 @@ public class TreasureRateInfo : CaramelBehaviour
 	/// The order matters: clear the old list, size the slots from the map count, then fill them,
 	/// then scroll to the top.
 	/// </summary>
-	public void InitTreasureRateInfo(XXP_TELRERO_V57_0_TreasureChestRateToC info)
+	public void InitTreasureRateInfo(XXP_LINEPANGPANG_V57_0_TreasureChestRateToC info)
 	{
 		InitTreasureRateData();
 		int nInventoryCount = info.rateMap.Count;		//전달받은 데이터의 개수로 체크

@@ -131,7 +131,7 @@ public class WhiteDayEvent : CaramelBehaviour
 		LpLobbyControl.instance.OnHatchWhiteDay( true);
 
 		LobbyRelay(
-			MakeMessage(typeof(XXP_LINEPANGPANG_V30_8_HatcheryInfoToS),
+			MakeMessage(typeof(XXP_TELRERO_V30_8_HatcheryInfoToS),
 				"userNo", ( long )caramel.user._number
 				));
 	}
@@ -189,7 +189,7 @@ public class WhiteDayEvent : CaramelBehaviour
 					{
 						if (Caramel.instance.joinedLobby == null) RetryConnect();
 						LobbyRelay(
-							MakeMessage(typeof(XXP_LINEPANGPANG_V9_5_FrameInventoryToS),
+							MakeMessage(typeof(XXP_TELRERO_V9_5_FrameInventoryToS),
 								"userNo", (long)Caramel.instance.user._number
 								));
 					});

@@ -180,7 +180,7 @@ public sealed class XXP_LINEPANGPANG_V30_8_HatchPetSilverCashToC : IMessage
 	private bool bSubMessageFlag;
 
 	public int errCode;
-	public List<XXP_LINEPANGPANG_V30_5_HatchPetResultInfo> resultList;
+	public List<XXP_TELRERO_V30_5_HatchPetResultInfo> resultList;
 	public uint cash;
 	public sbyte petEvtType;
 
@@ -189,7 +189,7 @@ public sealed class XXP_LINEPANGPANG_V30_8_HatchPetSilverCashToC : IMessage
 		bSubMessageFlag = false;
 		// The list is created here and reused by Load, which clears it, so callers must not rely
 		// on an old reference keeping its contents.
-		resultList = new List<XXP_LINEPANGPANG_V30_5_HatchPetResultInfo>();
+		resultList = new List<XXP_TELRERO_V30_5_HatchPetResultInfo>();
 	}
 
 	public override int GetID()
@@ -260,7 +260,7 @@ public sealed class XXP_LINEPANGPANG_V30_8_HatchPetSilverCashToC : IMessage
 		int count = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 		for (int i = 0; i < count; ++i)
 		{
-			XXP_LINEPANGPANG_V30_5_HatchPetResultInfo each = new XXP_LINEPANGPANG_V30_5_HatchPetResultInfo();
+			XXP_TELRERO_V30_5_HatchPetResultInfo each = new XXP_TELRERO_V30_5_HatchPetResultInfo();
 			Serializer.LoadMessage(stream, each);
 			resultList.Add(each);
 		}

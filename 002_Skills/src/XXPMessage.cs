@@ -38,7 +38,7 @@ public sealed class XXP_LINEPANGPANG_V29_9_SinglePlayResultToC : IMessage
     public ushort plusScoreRate = 0; // plusScoreRate ushort UInt16
     public ushort plusExpRate = 0; // plusExpRate ushort UInt16
     public ushort petPlusExpRate = 0; // petPlusExpRate ushort UInt16
-    public XXP_LINEPANGPANG_V20_MyInfo myInfo = new XXP_LINEPANGPANG_V20_MyInfo(); // myInfo XXP_LINEPANGPANG_V20_MyInfo Message
+    public XXP_TELRERO_V20_MyInfo myInfo = new XXP_TELRERO_V20_MyInfo(); // myInfo XXP_TELRERO_V20_MyInfo Message
     public byte treasureChestCount = 0; // treasureChestCount byte Byte
     public byte treasureKeyCount = 0; // treasureKeyCount byte Byte
     public uint rewardCoin = 0; // rewardCoin uint UInt32
@@ -505,7 +505,7 @@ public sealed class XXP_LINEPANGPANG_V29_9_LeaguePlayResultToC : IMessage
     public ushort plusScoreRate = 0; // plusScoreRate ushort UInt16
     public ushort plusExpRate = 0; // plusExpRate ushort UInt16
     public ushort petPlusExpRate = 0; // petPlusExpRate ushort UInt16
-    public XXP_LINEPANGPANG_V20_MyInfo myInfo = new XXP_LINEPANGPANG_V20_MyInfo(); // myInfo XXP_LINEPANGPANG_V20_MyInfo Message
+    public XXP_TELRERO_V20_MyInfo myInfo = new XXP_TELRERO_V20_MyInfo(); // myInfo XXP_TELRERO_V20_MyInfo Message
     public byte treasureChestCount = 0; // treasureChestCount byte Byte
     public byte treasureKeyCount = 0; // treasureKeyCount byte Byte
     public uint rewardCoin = 0; // rewardCoin uint UInt32

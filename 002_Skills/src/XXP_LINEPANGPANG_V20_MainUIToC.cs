@@ -19,7 +19,7 @@ public sealed class XXP_LINEPANGPANG_V20_MainUIToC : XDR.IMessage
 	/// </summary>
 	bool bSubMessageFlag;
 
-    public XXP_LINEPANGPANG_V20_MyInfo myInfo = new XXP_LINEPANGPANG_V20_MyInfo();
+    public XXP_TELRERO_V20_MyInfo myInfo = new XXP_TELRERO_V20_MyInfo();
 
 	public XXP_LINEPANGPANG_V20_MainUIToC()
 	{

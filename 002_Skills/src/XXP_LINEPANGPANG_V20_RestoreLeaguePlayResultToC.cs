@@ -16,7 +16,7 @@ public sealed class XXP_LINEPANGPANG_V20_RestoreLeaguePlayResultToC : IMessage
     /// myInfo is created up front because Load fills this existing instance instead of assigning a
     /// new one.
     /// </summary>
-    public XXP_LINEPANGPANG_V20_MyInfo myInfo = new XXP_LINEPANGPANG_V20_MyInfo();
+    public XXP_TELRERO_V20_MyInfo myInfo = new XXP_TELRERO_V20_MyInfo();
     public XXP_LINEPANGPANG_V20_RestoreLeaguePlayResultToC()
     {
         bSubMessageFlag = false;

@@ -17,7 +17,7 @@ public sealed class XXP_LINEPANGPANG_V22_FriendRankingToC : XDR.IMessage
 	public const int nMsgID = 94891434;
 	bool bSubMessageFlag;
     public int errCode = 0;
-    public List<XXP_LINEPANGPANG_V22_FriendRankingInfo> friendRankingList = new List<XXP_LINEPANGPANG_V22_FriendRankingInfo>();
+    public List<XXP_TELRERO_V22_FriendRankingInfo> friendRankingList = new List<XXP_TELRERO_V22_FriendRankingInfo>();
     /// <summary>
     /// Read right after errCode, before the list, in both Save and Load.
     /// </summary>
@@ -96,7 +96,7 @@ public sealed class XXP_LINEPANGPANG_V22_FriendRankingToC : XDR.IMessage
         for (int i = 0; i < friendRankingList_Size; ++i)
         {
             // A fresh object for each entry, so list items never share state.
-            XXP_LINEPANGPANG_V22_FriendRankingInfo msg = new XXP_LINEPANGPANG_V22_FriendRankingInfo();
+            XXP_TELRERO_V22_FriendRankingInfo msg = new XXP_TELRERO_V22_FriendRankingInfo();
 
             XDR.Translator.Serializer.LoadMessage(stream, msg);
             friendRankingList.Add(msg);

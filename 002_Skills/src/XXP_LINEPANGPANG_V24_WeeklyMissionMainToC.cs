@@ -36,7 +36,7 @@ public sealed class XXP_LINEPANGPANG_V24_WeeklyMissionMainToC : XDR.IMessage
     
     public sbyte todayOfWeek;
     
-    public XXP_LINEPANGPANG_V24_WeeklyMissionInfo todayMission = new XXP_LINEPANGPANG_V24_WeeklyMissionInfo();
+    public XXP_TELRERO_V24_WeeklyMissionInfo todayMission = new XXP_TELRERO_V24_WeeklyMissionInfo();
     
     /// <summary>
     /// Always allocated at seven entries; Load fills this existing array in place, so the number of
@@ -277,7 +277,7 @@ public sealed class XXP_LINEPANGPANG_V24_WeeklyMissionInfoToC : XDR.IMessage
     
     public int errCode;
     
-    public XXP_LINEPANGPANG_V24_WeeklyMissionInfo missionInfo = new XXP_LINEPANGPANG_V24_WeeklyMissionInfo();
+    public XXP_TELRERO_V24_WeeklyMissionInfo missionInfo = new XXP_TELRERO_V24_WeeklyMissionInfo();
     
     public const int nMsgID = 141677978;
 

@@ -19,9 +19,9 @@ public sealed class XXP_LINEPANGPANG_V29_6_LeagueUserPetInfoToC : IMessage
     public int errCode;
     public long leagueUserNo;
     public string leagueUserNick;
-    public List<XXP_LINEPANGPANG_V29_6_PetSlot> petInventory = new List<XXP_LINEPANGPANG_V29_6_PetSlot>();
-    public XXP_LINEPANGPANG_V29_6_EquipPetSlot equipPetSlot = new XXP_LINEPANGPANG_V29_6_EquipPetSlot();
-    public List<XXP_LINEPANGPANG_V29_6_EquipSubPetSlot_Simple> equipSubPetSlot = new List<XXP_LINEPANGPANG_V29_6_EquipSubPetSlot_Simple>();
+    public List<XXP_TELRERO_V29_6_PetSlot> petInventory = new List<XXP_TELRERO_V29_6_PetSlot>();
+    public XXP_TELRERO_V29_6_EquipPetSlot equipPetSlot = new XXP_TELRERO_V29_6_EquipPetSlot();
+    public List<XXP_TELRERO_V29_6_EquipSubPetSlot_Simple> equipSubPetSlot = new List<XXP_TELRERO_V29_6_EquipSubPetSlot_Simple>();
 
     public XXP_LINEPANGPANG_V29_6_LeagueUserPetInfoToC()
     {
@@ -102,7 +102,7 @@ public sealed class XXP_LINEPANGPANG_V29_6_LeagueUserPetInfoToC : IMessage
         int num1 = IPAddress.NetworkToHostOrder(stream.ReadInt32());
         for (int index = 0; index < num1; ++index)
         {
-            XXP_LINEPANGPANG_V29_6_PetSlot petSlot = new XXP_LINEPANGPANG_V29_6_PetSlot();
+            XXP_TELRERO_V29_6_PetSlot petSlot = new XXP_TELRERO_V29_6_PetSlot();
             Serializer.LoadMessage(stream, petSlot);
             this.petInventory.Add(petSlot);
         }
@@ -114,7 +114,7 @@ public sealed class XXP_LINEPANGPANG_V29_6_LeagueUserPetInfoToC : IMessage
         int num2 = IPAddress.NetworkToHostOrder(stream.ReadInt32());
         for (int index = 0; index < num2; ++index)
         {
-            XXP_LINEPANGPANG_V29_6_EquipSubPetSlot_Simple subPetSlotSimple = new XXP_LINEPANGPANG_V29_6_EquipSubPetSlot_Simple();
+            XXP_TELRERO_V29_6_EquipSubPetSlot_Simple subPetSlotSimple = new XXP_TELRERO_V29_6_EquipSubPetSlot_Simple();
             Serializer.LoadMessage(stream, subPetSlotSimple);
             this.equipSubPetSlot.Add(subPetSlotSimple);
         }

@@ -14,7 +14,7 @@ public sealed class XXP_LINEPANGPANG_V30_5_EvolvePetMainToC : IMessage
 
 	public int errCode;
 	public List<ushort> itemInventory;
-	public List<XXP_LINEPANGPANG_V30_5_PetSlot> petInventory;
+	public List<XXP_TELRERO_V30_5_PetSlot> petInventory;
 	public sbyte priceType;
 	public uint price;
 	public bool onPriceEvent;
@@ -27,7 +27,7 @@ public sealed class XXP_LINEPANGPANG_V30_5_EvolvePetMainToC : IMessage
 	{
 		bSubMessageFlag = false;
 		itemInventory = new List<ushort>();
-		petInventory = new List<XXP_LINEPANGPANG_V30_5_PetSlot>();
+		petInventory = new List<XXP_TELRERO_V30_5_PetSlot>();
 	}
 
 	public override int GetID()
@@ -135,7 +135,7 @@ public sealed class XXP_LINEPANGPANG_V30_5_EvolvePetMainToC : IMessage
 		int nPetInventSz = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 		for (int i = 0; i < nPetInventSz; ++i)
 		{
-			XXP_LINEPANGPANG_V30_5_PetSlot each = new XXP_LINEPANGPANG_V30_5_PetSlot();
+			XXP_TELRERO_V30_5_PetSlot each = new XXP_TELRERO_V30_5_PetSlot();
 			Serializer.LoadMessage(stream, each);
 			petInventory.Add(each);
 		}

@@ -28,7 +28,7 @@ public sealed class XXP_LINEPANGPANG_V30_9_LeaguePlayResultToC : IMessage
 	public ushort 				petPlusExpRate;
 	public uint 				rewardCoin;
 	public bool 				doRestart;
-	public XXP_LINEPANGPANG_V20_MyInfo 					myInfo;
+	public XXP_TELRERO_V20_MyInfo 					myInfo;
 	public byte 				leagueTicketCount;
 
 
@@ -36,7 +36,7 @@ public sealed class XXP_LINEPANGPANG_V30_9_LeaguePlayResultToC : IMessage
 	{
 		bSubMessageFlag = false;
 
-		myInfo = new XXP_LINEPANGPANG_V20_MyInfo();
+		myInfo = new XXP_TELRERO_V20_MyInfo();
 	}
 
 	public override int GetID()

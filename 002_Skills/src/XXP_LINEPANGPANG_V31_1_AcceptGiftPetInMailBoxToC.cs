@@ -91,5 +91,5 @@ public sealed class XXP_LINEPANGPANG_V31_1_AcceptGiftPetInMailBoxToC : IMessage
 	public int errCode;
 	public uint mailIndex;
 	public uint newMailCount;
-	public XXP_LINEPANGPANG_V31_1_HatchPetResultInfo result = new XXP_LINEPANGPANG_V31_1_HatchPetResultInfo();
+	public XXP_TELRERO_V31_1_HatchPetResultInfo result = new XXP_TELRERO_V31_1_HatchPetResultInfo();
 } // of XXP_LINEPANGPANG_V31_1_AcceptGiftPetInMailBoxToC

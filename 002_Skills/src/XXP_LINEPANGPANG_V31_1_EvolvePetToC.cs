@@ -114,7 +114,7 @@ public sealed class XXP_LINEPANGPANG_V31_1_EvolvePetToC : IMessage
 
 	// Declare struct members
 	public int errCode;
-	public XXP_LINEPANGPANG_V31_1_HatchPetResultInfo result = new XXP_LINEPANGPANG_V31_1_HatchPetResultInfo();
+	public XXP_TELRERO_V31_1_HatchPetResultInfo result = new XXP_TELRERO_V31_1_HatchPetResultInfo();
 	public uint cash;
 	public uint treasureKey;
 	public uint treasureChest;

@@ -85,7 +85,7 @@ public sealed class XXP_LINEPANGPANG_V31_1_HatchPetPlatinumCashToC : IMessage
         {
             // A fresh instance is needed for each element, since the list holds references and
             // sharing one object would make every entry the same.
-            XXP_LINEPANGPANG_V31_1_HatchPetResultInfo val = new XXP_LINEPANGPANG_V31_1_HatchPetResultInfo();
+            XXP_TELRERO_V31_1_HatchPetResultInfo val = new XXP_TELRERO_V31_1_HatchPetResultInfo();
             Serializer.LoadMessage(stream, val);
             resultList.Add(val);
         }
@@ -109,7 +109,7 @@ public sealed class XXP_LINEPANGPANG_V31_1_HatchPetPlatinumCashToC : IMessage
 
 	// Declare struct members
 	public int errCode;
-	public List<XXP_LINEPANGPANG_V31_1_HatchPetResultInfo> resultList = new List<XXP_LINEPANGPANG_V31_1_HatchPetResultInfo>();
+	public List<XXP_TELRERO_V31_1_HatchPetResultInfo> resultList = new List<XXP_TELRERO_V31_1_HatchPetResultInfo>();
 	public uint cash;
 	public sbyte petEvtType;
 } // of XXP_LINEPANGPANG_V31_1_HatchPetPlatinumCashToC

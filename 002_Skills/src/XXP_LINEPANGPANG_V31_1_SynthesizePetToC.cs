@@ -88,7 +88,7 @@ public sealed class XXP_LINEPANGPANG_V31_1_SynthesizePetToC : IMessage
 
 	// Declare struct members
 	public int errCode;
-	public XXP_LINEPANGPANG_V31_1_HatchPetResultInfo result = new XXP_LINEPANGPANG_V31_1_HatchPetResultInfo();
+	public XXP_TELRERO_V31_1_HatchPetResultInfo result = new XXP_TELRERO_V31_1_HatchPetResultInfo();
 	public uint cash;
 	public uint coin;
 } // of XXP_LINEPANGPANG_V31_1_SynthesizePetToC

@@ -18,7 +18,7 @@ public sealed class XXP_LINEPANGPANG_V31_7_QuestCollectionEventMainToC : XDR.IMe
 	public string missionTitle;
 	public uint curPoint;
 	public uint goalPoint;
-	public List<XXP_LINEPANGPANG_V31_7_QuestCollectionRewardInfo> rewardInfo = new List<XXP_LINEPANGPANG_V31_7_QuestCollectionRewardInfo>();
+	public List<XXP_TELRERO_V31_7_QuestCollectionRewardInfo> rewardInfo = new List<XXP_TELRERO_V31_7_QuestCollectionRewardInfo>();
 	public XXP_LINEPANGPANG_V31_7_QuestCollectionEventMainToC()
 	{
 		bSubMessageFlag = false;
@@ -117,7 +117,7 @@ public sealed class XXP_LINEPANGPANG_V31_7_QuestCollectionEventMainToC : XDR.IMe
 		// A count of zero or less leaves the list empty.
 		for (int i = 0; i < count; i++)
 		{
-			XXP_LINEPANGPANG_V31_7_QuestCollectionRewardInfo info = new XXP_LINEPANGPANG_V31_7_QuestCollectionRewardInfo();
+			XXP_TELRERO_V31_7_QuestCollectionRewardInfo info = new XXP_TELRERO_V31_7_QuestCollectionRewardInfo();
 			XDR.Translator.Serializer.LoadMessage(stream, info);
 			rewardInfo.Add(info);
 		}

@@ -17,7 +17,7 @@ public sealed class XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC : XDR.IMe
 	public bool isExchangeDay;
 	public uint collectionCount;
 	public byte curSeq;
-	public List<XXL_LINEPANGPANG_V31_6_BlockCollectionEventRewardInfo> vecRewardInfo = new List<XXL_LINEPANGPANG_V31_6_BlockCollectionEventRewardInfo>();
+	public List<XXL_TELRERO_V31_6_BlockCollectionEventRewardInfo> vecRewardInfo = new List<XXL_TELRERO_V31_6_BlockCollectionEventRewardInfo>();
 	public XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC()
 	{
 		bSubMessageFlag = false;
@@ -109,7 +109,7 @@ public sealed class XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC : XDR.IMe
 		// Any count of zero or less produces an empty list.
 		for (int i = 0; i < count; i++)
 		{
-			XXL_LINEPANGPANG_V31_6_BlockCollectionEventRewardInfo info = new XXL_LINEPANGPANG_V31_6_BlockCollectionEventRewardInfo();
+			XXL_TELRERO_V31_6_BlockCollectionEventRewardInfo info = new XXL_TELRERO_V31_6_BlockCollectionEventRewardInfo();
 			XDR.Translator.Serializer.LoadMessage(stream, info);
 			vecRewardInfo.Add(info);
 		}

@@ -16,9 +16,9 @@ public sealed class XXP_LINEPANGPANG_V31_PetMainToC : IMessage
 	public int 									errCode;
 	public uint 								cash;
 	public uint 								coin;
-	public System.Collections.Generic.List<XXP_LINEPANGPANG_V30_5_PetSlot> 		petInventory;
-	public XXP_LINEPANGPANG_V29_6_EquipPetSlot 	equipPetSlot;
-	public System.Collections.Generic.List<XXP_LINEPANGPANG_V29_6_EquipSubPetSlot> 		equipSubPetSlot;
+	public System.Collections.Generic.List<XXP_TELRERO_V30_5_PetSlot> 		petInventory;
+	public XXP_TELRERO_V29_6_EquipPetSlot 	equipPetSlot;
+	public System.Collections.Generic.List<XXP_TELRERO_V29_6_EquipSubPetSlot> 		equipSubPetSlot;
 	public sbyte 								petEvtType;
 	public bool 								onSaleEvolvePet;
 	public bool 								onSaleSynthesizePet;
@@ -28,9 +28,9 @@ public sealed class XXP_LINEPANGPANG_V31_PetMainToC : IMessage
 	{
 		bSubMessageFlag = false;
 
-		petInventory = new System.Collections.Generic.List<XXP_LINEPANGPANG_V30_5_PetSlot>();
-		equipPetSlot = new XXP_LINEPANGPANG_V29_6_EquipPetSlot();
-		equipSubPetSlot = new System.Collections.Generic.List<XXP_LINEPANGPANG_V29_6_EquipSubPetSlot>();
+		petInventory = new System.Collections.Generic.List<XXP_TELRERO_V30_5_PetSlot>();
+		equipPetSlot = new XXP_TELRERO_V29_6_EquipPetSlot();
+		equipSubPetSlot = new System.Collections.Generic.List<XXP_TELRERO_V29_6_EquipSubPetSlot>();
 	}
 
 	public override int GetID()
@@ -119,7 +119,7 @@ public sealed class XXP_LINEPANGPANG_V31_PetMainToC : IMessage
 		{
 			// A fresh slot is created for each element so that list entries never share one
 			// instance.
-			XXP_LINEPANGPANG_V30_5_PetSlot petInventoryElem = new XXP_LINEPANGPANG_V30_5_PetSlot();
+			XXP_TELRERO_V30_5_PetSlot petInventoryElem = new XXP_TELRERO_V30_5_PetSlot();
 			Serializer.LoadMessage(stream, petInventoryElem);
 			petInventory.Add(petInventoryElem);
 		}
@@ -129,7 +129,7 @@ public sealed class XXP_LINEPANGPANG_V31_PetMainToC : IMessage
 		int equipSubPetSlotCount = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 		for (int i = 0; i < equipSubPetSlotCount; ++i)
 		{
-			XXP_LINEPANGPANG_V29_6_EquipSubPetSlot equipSubPetSlotElem = new XXP_LINEPANGPANG_V29_6_EquipSubPetSlot();
+			XXP_TELRERO_V29_6_EquipSubPetSlot equipSubPetSlotElem = new XXP_TELRERO_V29_6_EquipSubPetSlot();
 			Serializer.LoadMessage(stream, equipSubPetSlotElem);
 			equipSubPetSlot.Add(equipSubPetSlotElem);
 		}

@@ -54,7 +54,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_LeaguePlayResultToC : IMessage
 
 	public bool doRestart;
 
-	public XXP_LINEPANGPANG_V20_MyInfo myInfo = new XXP_LINEPANGPANG_V20_MyInfo();
+	public XXP_TELRERO_V20_MyInfo myInfo = new XXP_TELRERO_V20_MyInfo();
 
 	public byte leagueTicketCount;
 

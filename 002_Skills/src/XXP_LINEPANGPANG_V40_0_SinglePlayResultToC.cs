@@ -60,7 +60,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_SinglePlayResultToC : IMessage
 
 	public bool doRestart;
 
-	public XXP_LINEPANGPANG_V20_MyInfo myInfo = new XXP_LINEPANGPANG_V20_MyInfo();
+	public XXP_TELRERO_V20_MyInfo myInfo = new XXP_TELRERO_V20_MyInfo();
 
 	public bool isVsBrownPlay;
 

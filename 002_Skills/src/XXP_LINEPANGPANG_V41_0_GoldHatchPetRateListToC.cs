@@ -23,7 +23,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_GoldHatchPetRateListToC : IMessage
 
     public int errCode;
 
-    public List<XXP_LINEPANGPANG_V41_0_GotchaPetInfo> petinfoList = new List<XXP_LINEPANGPANG_V41_0_GotchaPetInfo>();
+    public List<XXP_TELRERO_V41_0_GotchaPetInfo> petinfoList = new List<XXP_TELRERO_V41_0_GotchaPetInfo>();
 
     public const int nMsgID = (int)0x8946E5A;
  #region IMessage Members
@@ -102,7 +102,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_GoldHatchPetRateListToC : IMessage
         petinfoList.Clear();
         for (int i = 0; i < petinfoListCount; ++i)
 				{
-				    XXP_LINEPANGPANG_V41_0_GotchaPetInfo tmp = new XXP_LINEPANGPANG_V41_0_GotchaPetInfo();
+				    XXP_TELRERO_V41_0_GotchaPetInfo tmp = new XXP_TELRERO_V41_0_GotchaPetInfo();
 				    // Each element is read through Serializer.LoadMessage, so its own id handling
 				    // follows that helper, and GetLength and Save must treat elements the same
 				    // way.

@@ -23,7 +23,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_PlatinumHatchPetRateListToC : IMessag
 
     public int errCode;
 
-    public List<XXP_LINEPANGPANG_V41_0_GotchaPetInfo> petinfoList = new List<XXP_LINEPANGPANG_V41_0_GotchaPetInfo>();
+    public List<XXP_TELRERO_V41_0_GotchaPetInfo> petinfoList = new List<XXP_TELRERO_V41_0_GotchaPetInfo>();
 
     public const int nMsgID = (int)0x26413BA;
  #region IMessage Members
@@ -101,7 +101,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_PlatinumHatchPetRateListToC : IMessag
         petinfoList.Clear();
         for (int i = 0; i < petinfoListCount; ++i)
 				{
-				    XXP_LINEPANGPANG_V41_0_GotchaPetInfo tmp = new XXP_LINEPANGPANG_V41_0_GotchaPetInfo();
+				    XXP_TELRERO_V41_0_GotchaPetInfo tmp = new XXP_TELRERO_V41_0_GotchaPetInfo();
 				    Serializer.LoadMessage(stream, tmp);
 				    petinfoList.Add(tmp);
 				}

@@ -27,7 +27,7 @@ public sealed class XXP_LINEPANGPANG_V9_3_PetMainToC : IMessage
 		public Int32 errCode;
 		public UInt32 cash;
 		public UInt32 coin;
-		public List<XXP_LINEPANGPANG_V9_3_PetSlot> petInventory = new List<XXP_LINEPANGPANG_V9_3_PetSlot>();
+		public List<XXP_TELRERO_V9_3_PetSlot> petInventory = new List<XXP_TELRERO_V9_3_PetSlot>();
 		public byte twoStarPoint;
 		public byte threeStarPoint;
 		public byte equipPet;
@@ -132,7 +132,7 @@ public sealed class XXP_LINEPANGPANG_V9_3_PetMainToC : IMessage
 			for (int i = 0; i < nPetInventoryCount; ++i)
 			{
 				// Each element gets its own new slot, so no two list entries share an instance.
-				XXP_LINEPANGPANG_V9_3_PetSlot Value = new XXP_LINEPANGPANG_V9_3_PetSlot();
+				XXP_TELRERO_V9_3_PetSlot Value = new XXP_TELRERO_V9_3_PetSlot();
 				Serializer.LoadMessage(stream, Value);
 				this.petInventory.Add(Value);
 			}
@@ -243,7 +243,7 @@ public sealed class XXP_LINEPANGPANG_V9_3_PetMainToC : IMessage
 		public Int32 errCode;
 		public Int64 friendUserNo;
 		public String friendUserNick;
-		public List<XXP_LINEPANGPANG_V9_3_PetSlot> petInventory = new List<XXP_LINEPANGPANG_V9_3_PetSlot>();
+		public List<XXP_TELRERO_V9_3_PetSlot> petInventory = new List<XXP_TELRERO_V9_3_PetSlot>();
 		public byte equipPet;
 
 		public XXP_LINEPANGPANG_V9_4_FriendPetInfoToC()
@@ -324,7 +324,7 @@ public sealed class XXP_LINEPANGPANG_V9_3_PetMainToC : IMessage
 			int nPetInventoryCount = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			for (int i = 0; i < nPetInventoryCount; ++i)
 			{
-				XXP_LINEPANGPANG_V9_3_PetSlot Value = new XXP_LINEPANGPANG_V9_3_PetSlot();
+				XXP_TELRERO_V9_3_PetSlot Value = new XXP_TELRERO_V9_3_PetSlot();
 				Serializer.LoadMessage(stream, Value);
 				this.petInventory.Add(Value);
 			}
@@ -432,7 +432,7 @@ public sealed class XXP_LINEPANGPANG_V9_3_PetMainToC : IMessage
 		public Int32 errCode;
 		public Int64 leagueUserNo;
 		public String leagueUserNick;
-		public List<XXP_LINEPANGPANG_V9_3_PetSlot> petInventory = new List<XXP_LINEPANGPANG_V9_3_PetSlot>();
+		public List<XXP_TELRERO_V9_3_PetSlot> petInventory = new List<XXP_TELRERO_V9_3_PetSlot>();
 		public byte equipPet;
 
 		public XXP_LINEPANGPANG_V9_4_LeagueUserPetInfoToC()
@@ -511,7 +511,7 @@ public sealed class XXP_LINEPANGPANG_V9_3_PetMainToC : IMessage
 			int nPetInventoryCount = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			for (int i = 0; i < nPetInventoryCount; ++i)
 			{
-				XXP_LINEPANGPANG_V9_3_PetSlot Value = new XXP_LINEPANGPANG_V9_3_PetSlot();
+				XXP_TELRERO_V9_3_PetSlot Value = new XXP_TELRERO_V9_3_PetSlot();
 				Serializer.LoadMessage(stream, Value);
 				this.petInventory.Add(Value);
 			}

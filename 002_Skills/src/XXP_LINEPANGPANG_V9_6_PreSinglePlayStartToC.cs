@@ -28,7 +28,7 @@ public sealed class XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToC : XDR.IMessage
 
 	public bool enableRareItem;
 
-	public System.Collections.Generic.List<XXP_LINEPANGPANG_V7_RareItemInfo> rareItemInfo = new System.Collections.Generic.List<XXP_LINEPANGPANG_V7_RareItemInfo>();
+	public System.Collections.Generic.List<XXP_TELRERO_V7_RareItemInfo> rareItemInfo = new System.Collections.Generic.List<XXP_TELRERO_V7_RareItemInfo>();
 
 	public XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToC()
 	{
@@ -124,7 +124,7 @@ public sealed class XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToC : XDR.IMessage
 		{
 			// A fresh instance per element is required because each one is kept in the list.
 			// Reusing one object would make every entry the same object.
-			XXP_LINEPANGPANG_V7_RareItemInfo xxp_LINEPANGPANG_V7_RareItemInfo = new XXP_LINEPANGPANG_V7_RareItemInfo();
+			XXP_TELRERO_V7_RareItemInfo xxp_LINEPANGPANG_V7_RareItemInfo = new XXP_TELRERO_V7_RareItemInfo();
 			XDR.Translator.Serializer.LoadMessage(stream, xxp_LINEPANGPANG_V7_RareItemInfo);
 			this.rareItemInfo.Add(xxp_LINEPANGPANG_V7_RareItemInfo);
 		}

@@ -10,7 +10,7 @@ using XDR.Translator;
 // Length:4
 // int - saleCashItemList.length
 // {
-// XXP_TELRERO_CashItemInfo struct
+// XXP_LINEPANGPANG_CashItemInfo struct
 // }//
 
 public sealed class XXP_TELRERO_CashShopToC : IMessage
@@ -21,7 +21,7 @@ public sealed class XXP_TELRERO_CashShopToC : IMessage
 	/// </summary>
 	public const int nMsgID = 214532186;
 	private bool bSubMessageFlag;
-	public List<XXP_TELRERO_CashItemInfo> saleCashItemList = new List<XXP_TELRERO_CashItemInfo>();
+	public List<XXP_LINEPANGPANG_CashItemInfo> saleCashItemList = new List<XXP_LINEPANGPANG_CashItemInfo>();
 
 	public XXP_TELRERO_CashShopToC()
 	{
@@ -93,7 +93,7 @@ public sealed class XXP_TELRERO_CashShopToC : IMessage
 		int saleCashItemListCount = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 		for (int i = 0; i < saleCashItemListCount; i++)
 		{
-			XXP_TELRERO_CashItemInfo saleCashItemListItem = new XXP_TELRERO_CashItemInfo();
+			XXP_LINEPANGPANG_CashItemInfo saleCashItemListItem = new XXP_LINEPANGPANG_CashItemInfo();
 			Serializer.LoadMessage(stream, saleCashItemListItem);
 			saleCashItemList.Add(saleCashItemListItem);
 		}

@@ -625,15 +625,15 @@ public sealed class XXP_TELRERO_V24_AcceptCouponInMailBoxToC : IMessage
 	/// messages; replacing an element with null would leave nothing for Serializer to size, save or
 	/// fill.
 	/// </summary>
-	public XXP_TELRERO_V21_CouponProductInfo[] product = new XXP_TELRERO_V21_CouponProductInfo[2];
+	public XXP_LINEPANGPANG_V21_CouponProductInfo[] product = new XXP_LINEPANGPANG_V21_CouponProductInfo[2];
 
 	public XXP_TELRERO_V24_AcceptCouponInMailBoxToC()
 	{
 		bSubMessageFlag = false;
 		// Both slots are created up front because Load fills the existing array elements in place
 		// rather than allocating new ones.
-		product[0] = new XXP_TELRERO_V21_CouponProductInfo();
-		product[1] = new XXP_TELRERO_V21_CouponProductInfo();
+		product[0] = new XXP_LINEPANGPANG_V21_CouponProductInfo();
+		product[1] = new XXP_LINEPANGPANG_V21_CouponProductInfo();
 	}
 
 	public override int GetID()

@@ -14,7 +14,7 @@ public sealed class XXP_TELRERO_V29_4_HatchPetPremiumCashToC : XDR.IMessage
 	private bool bSubMessageFlag;
 
 	public int errCode;
-	public List<XXP_TELRERO_V25_HatchPetResultInfo> resultList = new List<XXP_TELRERO_V25_HatchPetResultInfo>();
+	public List<XXP_LINEPANGPANG_V25_HatchPetResultInfo> resultList = new List<XXP_LINEPANGPANG_V25_HatchPetResultInfo>();
 	public uint cash;
 	public byte preStartBonusScoreLV;
 	public uint preStartBonusScoreMin;
@@ -134,7 +134,7 @@ public sealed class XXP_TELRERO_V29_4_HatchPetPremiumCashToC : XDR.IMessage
 		// A zero or negative count reads no elements and leaves the list empty.
 		int resultList_Length = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 		for (int loop = 0; loop < resultList_Length; loop++) {
-			XXP_TELRERO_V25_HatchPetResultInfo element = new XXP_TELRERO_V25_HatchPetResultInfo();
+			XXP_LINEPANGPANG_V25_HatchPetResultInfo element = new XXP_LINEPANGPANG_V25_HatchPetResultInfo();
 			XDR.Translator.Serializer.LoadMessage(stream, element);
 			resultList.Add(element);
 		}

@@ -360,7 +360,7 @@ public sealed class XXP_TELRERO_V31_1_QuestMainToC : IMessage
 		{
 			// Each item is a fresh object whose flag starts false. LoadMessage is what reads it
 			// from the stream.
-			XXP_TELRERO_V25_QuestUserInfo item0 = new XXP_TELRERO_V25_QuestUserInfo();
+			XXP_LINEPANGPANG_V25_QuestUserInfo item0 = new XXP_LINEPANGPANG_V25_QuestUserInfo();
 			XDR.Translator.Serializer.LoadMessage( stream, (IMessage)item0 );
 			this.questUserList.Add( item0 );
 		}
@@ -401,7 +401,7 @@ public string questTitle;
 public uint goalCount;
 public uint curCount;
 public uint immediateCommitPrice;
-public List<XXP_TELRERO_V25_QuestUserInfo> questUserList = new List<XXP_TELRERO_V25_QuestUserInfo>();
+public List<XXP_LINEPANGPANG_V25_QuestUserInfo> questUserList = new List<XXP_LINEPANGPANG_V25_QuestUserInfo>();
 public int myIndex;
 public List<XXP_DALLADOR_V25_QuestRewardInfo> questRewardList = new List<XXP_DALLADOR_V25_QuestRewardInfo>();
 public int helpBtnType;

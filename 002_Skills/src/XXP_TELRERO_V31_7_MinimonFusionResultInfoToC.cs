@@ -20,7 +20,7 @@ public sealed class XXP_TELRERO_V31_7_MinimonFusionResultInfoToC : IMessage
 	/// This starts empty rather than null, so Save can write a zero count when there are no
 	/// results.
 	/// </summary>
-	public List<XXP_TELRERO_V30_8_GotchaPetInfo> minimonInfo = new List<XXP_TELRERO_V30_8_GotchaPetInfo>();
+	public List<XXP_LINEPANGPANG_V30_8_GotchaPetInfo> minimonInfo = new List<XXP_LINEPANGPANG_V30_8_GotchaPetInfo>();
 	public XXP_TELRERO_V31_7_MinimonFusionResultInfoToC()
 	{
 		this.bSubMessageFlag = false;
@@ -46,7 +46,7 @@ public sealed class XXP_TELRERO_V31_7_MinimonFusionResultInfoToC : IMessage
 		nLength += Serializer.GetIntLength(this.errCode);
 		// This is the 4-byte list count, added even when the list is empty.
 		nLength += sizeof (int);
-		foreach (XXP_TELRERO_V30_8_GotchaPetInfo minimonInfo in this.minimonInfo)
+		foreach (XXP_LINEPANGPANG_V30_8_GotchaPetInfo minimonInfo in this.minimonInfo)
 		{
 			nLength += Serializer.GetMessageLength(minimonInfo);
 		}
@@ -64,7 +64,7 @@ public sealed class XXP_TELRERO_V31_7_MinimonFusionResultInfoToC : IMessage
 		// The count is written in network order before the pet entries, which Load reads back the
 		// same way.
 		stream.Write(IPAddress.HostToNetworkOrder(this.minimonInfo.Count));
-		foreach (XXP_TELRERO_V30_8_GotchaPetInfo minimonInfo in this.minimonInfo)
+		foreach (XXP_LINEPANGPANG_V30_8_GotchaPetInfo minimonInfo in this.minimonInfo)
 		{
 			Serializer.SaveMessage(stream, minimonInfo);
 		}
@@ -87,7 +87,7 @@ public sealed class XXP_TELRERO_V31_7_MinimonFusionResultInfoToC : IMessage
         int countOfminimonInfo = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 		for (int i = 0; i < countOfminimonInfo; i++)
 		{
-			XXP_TELRERO_V30_8_GotchaPetInfo newminimonInfo = new XXP_TELRERO_V30_8_GotchaPetInfo();
+			XXP_LINEPANGPANG_V30_8_GotchaPetInfo newminimonInfo = new XXP_LINEPANGPANG_V30_8_GotchaPetInfo();
 			Serializer.LoadMessage(stream, newminimonInfo);
 			this.minimonInfo.Add(newminimonInfo);
 		}

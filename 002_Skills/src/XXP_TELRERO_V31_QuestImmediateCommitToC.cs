@@ -14,7 +14,7 @@ public sealed class XXP_TELRERO_V31_QuestImmediateCommitToC : XDR.IMessage {
     /// nextQestInfo is allocated here because LoadMessage fills this object in place. Keep the
     /// field spelling as it is, since other code refers to it by name.
     /// </summary>
-    public XXP_TELRERO_V25_NextQuestInfo nextQestInfo = new XXP_TELRERO_V25_NextQuestInfo();
+    public XXP_LINEPANGPANG_V25_NextQuestInfo nextQestInfo = new XXP_LINEPANGPANG_V25_NextQuestInfo();
 
     public XXP_TELRERO_V31_QuestImmediateCommitToC() {
         this.bSubMessageFlag = false;

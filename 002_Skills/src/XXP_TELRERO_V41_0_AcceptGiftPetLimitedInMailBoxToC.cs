@@ -116,7 +116,7 @@ public sealed class XXP_TELRERO_V41_0_AcceptGiftPetLimitedInMailBoxToC : XDR.IMe
 	/// </summary>
 	public uint			mailIndex;
 	public uint			newMailCount;
-	public XXP_TELRERO_V41_0_HatchPetResultInfo	result = new XXP_TELRERO_V41_0_HatchPetResultInfo();
+	public XXP_LINEPANGPANG_V41_0_HatchPetResultInfo	result = new XXP_LINEPANGPANG_V41_0_HatchPetResultInfo();
 
 	public XXP_TELRERO_V41_0_AcceptGiftPetLimitedInMailBoxToC()
 	{

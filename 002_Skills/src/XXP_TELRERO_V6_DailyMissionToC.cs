@@ -17,7 +17,7 @@
         /// <summary>
         /// Allocated up front so Load has an instance to fill and Save never meets a null.
         /// </summary>
-        public XXP_TELRERO_V6_DailyMission dailyMission = new XXP_TELRERO_V6_DailyMission();
+        public XXP_LINEPANGPANG_V6_DailyMission dailyMission = new XXP_LINEPANGPANG_V6_DailyMission();
         public XXP_TELRERO_V6_DailyMissionToC() {
         }
         public override int GetID() {

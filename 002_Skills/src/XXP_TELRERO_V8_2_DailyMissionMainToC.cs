@@ -27,7 +27,7 @@
         /// <summary>
         /// Same nested mission type as DailyMissionToC. It is allocated here so Load has a target.
         /// </summary>
-        public XXP_TELRERO_V6_DailyMission todayMission = new XXP_TELRERO_V6_DailyMission();
+        public XXP_LINEPANGPANG_V6_DailyMission todayMission = new XXP_LINEPANGPANG_V6_DailyMission();
         public XXP_TELRERO_V8_2_DailyMissionMainToC() {
         }
         public override int GetID() {

@@ -300,7 +300,7 @@ public sealed class XXP_LINEPANGPANG_V30_5_SynthesizePetMainToC : IMessage
 	public bool[] onPriceEvent = new bool[3];
 	public uint cash;
 	public uint coin;
-	public List<XXP_LINEPANGPANG_V30_5_PetSlot> petInventory = new List<XXP_LINEPANGPANG_V30_5_PetSlot>();
+	public List<XXP_TELRERO_V30_5_PetSlot> petInventory = new List<XXP_TELRERO_V30_5_PetSlot>();
 	
 	
 	public XXP_LINEPANGPANG_V30_5_SynthesizePetMainToC()
@@ -385,7 +385,7 @@ public sealed class XXP_LINEPANGPANG_V30_5_SynthesizePetMainToC : IMessage
 		int petInventory_cnt = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 		for (int i=0; i<petInventory_cnt; ++i)
 		{
-			XXP_LINEPANGPANG_V30_5_PetSlot val = new XXP_LINEPANGPANG_V30_5_PetSlot();
+			XXP_TELRERO_V30_5_PetSlot val = new XXP_TELRERO_V30_5_PetSlot();
 			Serializer.LoadMessage(stream, val);
 			petInventory.Add(val);
 		}
