@@ -561,9 +561,12 @@ public class UDownload
 			{
 				node.Loader(item._path, job);	// report fail to process listitem(cover or cupsule)
 				// While retries remain the item is not counted as failed and stays in place for
-				// another try.
+				// another try; once they are spent it moves from the taken count to the failed one.
 				if (_jobs[job]._retries <= 0)	// process queueing to _downloadFails in RemoveDownloaded
+				{
 					list._downloadFails++;
+					node._items--;
+				}
 			}
 			else if (!node._paused && (item != null))
 			{

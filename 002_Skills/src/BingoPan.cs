@@ -1,5 +1,3 @@
-using MinimonAnimationValues;
-using LobbyApplicationValues;
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;

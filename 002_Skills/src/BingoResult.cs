@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using MinimonAnimationValues;
-using LobbyApplicationValues;
 
 /// <summary>
 /// Popup showing the minimon a bingo draw gave, whether it is new, and the matching description.

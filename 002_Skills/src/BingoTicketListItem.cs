@@ -32,7 +32,7 @@ public class BingoTicketListItem : ShopListItem
 		string message = string.Format(StringValues.TicketPurchasingQuestion, this._quantity.Text);
 		CaramelBehaviour.ShowOkayDialog(message, 
 			delegate() {
-                Scoreboard.instance.Relay(
+                CaramelBehaviour.LobbyRelay(
                     CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V29_9_BuyBingoTicketInShopToS), "userNo", (long)Caramel.instance.user._number, "code", itemCode));
             }, 
 			null);

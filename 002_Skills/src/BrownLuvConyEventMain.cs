@@ -308,7 +308,7 @@ private
 	OnCloseButtonClicked()
 {
 	Logger.Log( "OnCloseButtonClicked" );
-	LobbyControl.instance.OnCloseCommonLobbyState();
+	LpLobbyControl.instance.OnCloseCommonLobbyState();
 }
 
 }

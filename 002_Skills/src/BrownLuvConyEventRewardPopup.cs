@@ -74,15 +74,15 @@ public class BrownLuvConyEventRewardPopup : MonoBehaviour
 			case	3:
 			case	4:
 			case	5:
-				LobbyControl.instance.OnMessageButtonClicked();
+				LpLobbyControl.instance.OnMessageButtonClicked();
 				break;
 				
 			case	6:
-				LobbyControl.instance.OpenFrameWindow();
+				LpLobbyControl.instance.OpenFrameWindow();
 				break;
 
 			case	7:
-				LobbyControl.instance.OnMinimonButtonClicked();
+				LpLobbyControl.instance.OnMinimonButtonClicked();
 				break;
 		}
 

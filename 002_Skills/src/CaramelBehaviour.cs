@@ -15,7 +15,7 @@ public class CaramelBehaviour : MonoBehaviour {
 	// 에러 메시지 처리
 	public static void ShowErrorDialog(int errorCode, System.Action okay = null) {
 		// A code with no matching enum member prints as its number.
-		LINEPANGPANG_ERROR_CODE error = (LINEPANGPANG_ERROR_CODE) errorCode;
+		TELRERO_ERROR_CODE error = (TELRERO_ERROR_CODE) errorCode;
 
 		string msg = string.Format("{0} \n[#FFC887]({1})", StringValues.RequestFail, error);
 		Debug.LogError(msg);
@@ -130,10 +130,16 @@ public class CaramelBehaviour : MonoBehaviour {
 		ShowOkayDialog(errorMsg, okay);
 	}
 
+	public static void ShowOkayMediumDialog(string msg) {
+		YesNoDialog.ShowOkayMedium(msg, null, null);
+	}
 	public static void ShowOkayMediumDialog(string msg, System.Action okay, System.Action deny) {
 		YesNoDialog.ShowOkayMedium(msg, okay, deny);
 	}
 
+	public static void ShowOkayDialog(string msg) {
+		YesNoDialog.ShowOkay(msg, null, null);
+	}
 	public static void ShowOkayDialog(string msg, System.Action okay) {
 		YesNoDialog.ShowOkay(msg, okay, okay);
 	}
@@ -141,6 +147,9 @@ public class CaramelBehaviour : MonoBehaviour {
 		YesNoDialog.ShowOkay(msg, okay, deny);
 	}
 
+	public static void ShowYesNoDialog(string msg, System.Action okay) {
+		YesNoDialog.ShowYesNo(msg, okay, null);
+	}
 	public static void ShowYesNoDialog(string msg, System.Action okay, System.Action deny) {
 		YesNoDialog.ShowYesNo(msg, okay, deny);
 	}
@@ -849,7 +858,7 @@ public class CaramelBehaviour : MonoBehaviour {
 			}
 			
 			// 메모리 할당
-			XDR.IMessage message = (XDR.IMessage) type.InvokeMember(null, System.Reflection.BindingFlags.Public|System.Reflection.BindingFlags.CreateInstance, null, null, null);
+			XDR.IMessage message = (XDR.IMessage) type.InvokeMember(null, System.Reflection.BindingFlags.Public|System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.CreateInstance, null, null, null);
 			
 			// 로드
 			XDR.Translator.Serializer.LoadMessage(reader, message);
@@ -865,7 +874,7 @@ public class CaramelBehaviour : MonoBehaviour {
 					}
 					MemoryStream dst = new MemoryStream();
 					UZip.Inflate(UZip.StreamWriter(dst), UZip.StreamReader(new MemoryStream(csmsg.vecData)));
-					message = (XDR.IMessage) type.InvokeMember(null, System.Reflection.BindingFlags.Public|System.Reflection.BindingFlags.CreateInstance, null, null, null);
+					message = (XDR.IMessage) type.InvokeMember(null, System.Reflection.BindingFlags.Public|System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.CreateInstance, null, null, null);
 					// The first four inflated bytes are skipped, and decoding starts at the body.
 					dst.Position = 4L;
 					XDR.Translator.Serializer.LoadMessage(new BinaryReader(dst), message);

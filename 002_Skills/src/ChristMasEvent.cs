@@ -116,7 +116,7 @@ public class ChristMasEvent : CaramelBehaviour
     void OnCloseButtonClicked()
     {
         Logger.Log.Invoke("OnCloseButtonClicked");
-        LobbyControl.instance.OnCloseCommonLobbyState();
+        LpLobbyControl.instance.OnCloseCommonLobbyState();
     }
 
     // 테스트코드입니다.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 
 using XDR;
-using XXP_LINEPANGPANG_V29_7;
 
 /// <summary>
 /// Popup for the holiday package sale; shows the sale's remaining time and sends a confirmed

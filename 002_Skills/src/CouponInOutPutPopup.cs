@@ -211,7 +211,7 @@ public class CouponInOutPutPopup : CaramelBehaviour
 			break;
 		case CouponRewardType.CP_RWD_TP_HP:
 			_description.Text = string.Format("You have received [{0} Hearts].", msg.rewardCount);
-			_itemAndRuby.PlayAnim("PopCoin");
+			_itemAndRuby.PlayAnim("Heart");
 			break;
 		case CouponRewardType.CP_RWD_TP_POPCOIN:
 			_description.Text = string.Format(StringValues.ReceivePopCoin, msg.rewardCount);
@@ -230,6 +230,8 @@ public class CouponInOutPutPopup : CaramelBehaviour
 	void MakeFrame(int frameIndex)
 	{
 		_frame = FrameManager.Instance.CreateFrame(frameIndex, _frameBG.transform);
+		if (null == _frame)
+			return;
 		_frame.transform.localPosition = new Vector3(0, 0, -1);
 		_frame.transform.localScale = Vector3.one;
 	}

@@ -208,9 +208,7 @@ public class DailyMissionControl : CaramelBehaviour
 
         float progress = 0f;
         int starCount = 0;
-        // Three stars need cur to equal goal[2] exactly; a cur above goal[2] falls into the next
-        // branch and gives a fill above 1.
-        if(goal[2] == cur)
+        if(goal[2] <= cur)
         {
             progress = 1f;
             starCount = 3;

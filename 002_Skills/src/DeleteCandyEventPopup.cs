@@ -19,9 +19,7 @@ public class DeleteCandyEventPopup : MonoBehaviour
 		// Progress is curPoint over goalPoint, e.g. 30 of 120 gives 0.25; a goalPoint of zero
 		// makes the float division yield infinity or NaN rather than throw.
 		_candyBarProgress.Value = msg.curPoint/(float)msg.goalPoint;
-		// Only an exact match counts as complete; a curPoint above goalPoint falls through to the
-		// "cur/goal" text.
-		if(msg.goalPoint == msg.curPoint){
+		if(msg.goalPoint <= msg.curPoint){
 			_currentCandy.Text = "Complete";
 			_currentCandy_shadow.Text = _currentCandy.Text;
 			_checked.SetActive(true);

@@ -1,4 +1,3 @@
-using Res;
 using System.Xml.Serialization;
 using UnityEngine;
 

@@ -17,7 +17,7 @@ public class EnterLeagueChannelPopup : MonoBehaviour
 		Destroy(gameObject);
 	}
 	
-	public void ShowPopup(System.Action okay, System.Action deny) {					
+	public void ShowPopup(System.Action okay, System.Action deny = null) {					
 		_okay = okay;
 		_deny = deny;
 	}

@@ -1,4 +1,3 @@
-using GameResData;
 using System;
 
 [Flags]

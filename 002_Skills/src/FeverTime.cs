@@ -166,7 +166,7 @@ public class FeverTime : CaramelBehaviour {
                     var balls = _lightballs[i];
                     balls.Hide(true);
                 }
-                _brown.state = _control.alerted ? Brown.State.Alert : Brown.State.Idle;
+                _brown.state = _control.alerted ? Brown.State.Hurry : Brown.State.Idle;
                 // Combo window is 2 s in normal play and 3 s in fever. Both Miss and
                 // _ChainWatchdog read it.
                 Scoreboard.COMBO_INTERVAL = 2f;

@@ -53,10 +53,10 @@ public class Filter {
 			Type prefilter = FindPrefilter();
 			if(prefilter == null) return _predicate;
 
-			FieldInfo field = prefilter.GetField("DefaultPredicate", BindingFlags.Static | BindingFlags.Public);
-			if(field == null) return _predicate;
+			FieldInfo @field = prefilter.GetField("DefaultPredicate", BindingFlags.Static | BindingFlags.Public);
+			if(@field == null) return _predicate;
 
-			Type fieldType = field.FieldType;
+			Type fieldType = @field.FieldType;
 			if(fieldType.IsSubclassOf(typeof(Enum))) {
 				return Enum.ToObject(fieldType, _predicate);
 			} else {
@@ -78,10 +78,10 @@ public class Filter {
 			Type prefilter = FindPrefilter();
 			if(prefilter == null) return _argument;
 
-			FieldInfo field = prefilter.GetField("DefaultArgument", BindingFlags.Static | BindingFlags.Public);
-			if(field == null) return _argument;
+			FieldInfo @field = prefilter.GetField("DefaultArgument", BindingFlags.Static | BindingFlags.Public);
+			if(@field == null) return _argument;
 
-			Type fieldType = field.FieldType;
+			Type fieldType = @field.FieldType;
 			if(fieldType.IsSubclassOf(typeof(Enum))) {
 				// Enum.Parse throws if _argument is not a member name or number of that enum.
 				return Enum.Parse(fieldType, _argument);

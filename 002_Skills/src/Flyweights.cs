@@ -8,6 +8,11 @@ public class Flyweights : MonoBehaviour
     const int INITIAL_SIZE = 3;
     const int DEFAULT_CAPA = 7;
 
+    /// <summary>
+    /// Sorts of the stage's pool that are asked for by name: the hint arrow is sort 6.
+    /// </summary>
+    public enum Type { Arrow = 6 }
+
     bool _started = false;
     public bool started { get { return _started; } }
 
@@ -136,7 +141,7 @@ public class Flyweights : MonoBehaviour
             {
                 // A successful release already removed the head through _TransitIdleState. A
                 // failed one is dropped here so the loop always advances.
-                if (this.Release(busyObjects[0]) == false)
+                if (this.Release(busyObjects[0].go) == false)
                 {
                     busyObjects.RemoveAt(0);
                 }

@@ -79,9 +79,10 @@ public class FrameItems : MonoBehaviour
 		// Each call replaces the previous frame graphic. The new frame is parented under
 		// _tranFormFrame and centred on it.
 		_frame = FrameManager.Instance.CreateFrame(_index, _tranFormFrame);
-		_frame.transform.localPosition = Vector3.zero;
+		if (null != _frame)
+			_frame.transform.localPosition = Vector3.zero;
 
-		if (null != _parentContainer)
+		if (null != _parentContainer && null != _frame)
 		{
 			_parentContainer.AddChild(_frame.gameObject);
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using LitJson;
 
-using Common.Localization;
 
 /// <summary>
 /// One friend row. Which fields are set depends on the mode: invite or request.

@@ -1,6 +1,4 @@
 using System;
-using font_generic_LP_;
-using lpsystem;
 using UnityEngine;
 using Object = UnityEngine.Object;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SystemLoggerSpace;
 
 /// <summary>
 /// Lobby panel for opening treasure chests. The open and close buttons stay locked from the open

@@ -78,7 +78,7 @@ public class GiftControl : CaramelBehaviour {
 		// 1
 		// cashShopList
 		const int idCashShopList = 214532186; // interface.TypeTable["XXP_TELRERO_CashShopToC"] _.idMessage = 214532186 
-		IMessage msgCashShopList;
+		XDR.IMessage msgCashShopList;
 		// The shop list is read from the lobby join extras by message id, not requested. It is
 		// null if absent.
 		if(caramel.joinedLobby._extras.TryGetValue(idCashShopList, out msgCashShopList) == false) {

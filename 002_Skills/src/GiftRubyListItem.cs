@@ -2,8 +2,6 @@
 
 
 using UnityEngine;
-using NewDefineEnumPublicSpace;
-using XDR.XXP.LPRPC;
 using System;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using XXP_LINEPANGPANG;
 
 public class HeartListItem : ShopListItem
 {
@@ -60,7 +59,7 @@ public class HeartListItem : ShopListItem
 		CaramelBehaviour.ShowOkayDialog(alert,
 			() =>
 			{
-				Scoreboard.instance.Relay(
+				CaramelBehaviour.LobbyRelay(
 					CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_BuyHPItemInShopToS),
 						"userNo", (long)Caramel.instance.user._number,
 						"itemCode", itemCode));

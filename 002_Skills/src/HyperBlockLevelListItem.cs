@@ -174,13 +174,13 @@ public class HyperBlockLevelListItem : UIListItemContainer {
 		// short.
 		if(IsEnoughBlockCookie() == true)
 		{
-			ShowOkayDialog(string.Format(StringValues.DoYouWannaUpgradeHyperBlock, _nUpgradePrice, _nCurBonusScore, _nNextBonusScore), ()=>
+			CaramelBehaviour.ShowOkayDialog(string.Format(StringValues.DoYouWannaUpgradeHyperBlock, _nUpgradePrice, _nCurBonusScore, _nNextBonusScore), ()=>
 			{
 				Speaker.instance.Play(SoundTags.Button);
 
 				_nPrevBonusScore = _nCurBonusScore;
 
-				LobbyRelay(MakeMessage(typeof(XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToS),
+				CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToS),
 				        				"userNo",	(long)(Caramel.instance.user._number),
 				        				"type",		(sbyte)(_blockType)));
 
@@ -190,7 +190,7 @@ public class HyperBlockLevelListItem : UIListItemContainer {
 		}
 		else
 		{
-			ShowOkayDialog(StringValues.HyperBlockUpgrade_NotEnoughBlockCookie, null);
+			CaramelBehaviour.ShowOkayDialog(StringValues.HyperBlockUpgrade_NotEnoughBlockCookie, null);
 		}
 	}
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 
 using XDR;
-using XXP_LINEPANGPANG_V29_4;
 
 /// <summary>
 /// Popup for the 3, 7 and 30 day item package sale; refuses purchases once the player owns a

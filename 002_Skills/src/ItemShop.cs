@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using XDR;
-using Packet;
 
 // Item sale process
 public class ItemShop : UnityEngine.MonoBehaviour

@@ -45,7 +45,7 @@ public class KeyListItem : ShopListItem
                 () => // OK delegate
                 {
                     // itemCode is serialized and stays 0 unless set on the entry.
-                    Scoreboard.instance.Relay(CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V24_BuyTreasureKeyInShopToS),
+                    CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V24_BuyTreasureKeyInShopToS),
                                 "userNo", (long)Caramel.instance.user._number, "code", itemCode));
                 },
                 /*cancel============================================================*/null );

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using XDR;
+using Translator = XDR.Translator;
 
 /// <summary>
 /// Client-to-server request to equip a main pet. The wire layout is the 4-byte message ID in

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Net;
 using XDR;
+using Translator = XDR.Translator;
 
 /// <summary>
 /// Request to draw a pet from the bingo board. Its only payload is userNo, preceded by the ID

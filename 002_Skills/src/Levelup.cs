@@ -78,14 +78,14 @@ public class Levelup : Sprite
 		} else {
 			if (Caramel.instance.HasFlavor ("Disconnected.Lobby")) {
 				Logger.Log ("HasFlavor(Disconnected.Lobby)");
-				RetryConnect();
+				CaramelBehaviour.RetryConnect();
 			} else {
 				_info = null;
 				// The button stays disabled while the dialog is up. Only the second callback turns
 				// it back on.
 				_btnShare.SetControlState (UIButton.CONTROL_STATE.DISABLED);
-				ShowOkayDialog(StringValues.ShareToTimeLine, delegate() { 
-					LobbyRelay(new XDR.IMessage[]{ MakeMessage(typeof(XXP_LINEPANGPANG_V9_TimeLineLevelUpToS), "userNo", (Int64)Caramel.instance.user._number) }); 
+				CaramelBehaviour.ShowOkayDialog(StringValues.ShareToTimeLine, delegate() { 
+					CaramelBehaviour.LobbyRelay(new XDR.IMessage[]{ CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V9_TimeLineLevelUpToS), "userNo", (Int64)Caramel.instance.user._number) }); 
 				}, ()=>{
 					EnableShareButton();
 				});

@@ -143,7 +143,7 @@ public class LpAssetManager
       AssetBundle kAssetBundle = m_kAssetBundleDic.ElementAt(nIndex).Value;
       if (null == kAssetBundle)
       {
-        Debug.LogError(string.Format("LPAssetManager::FindObjectRecursiveAssetBundleDic() Not Exist AssetBundle - {0}", kAssetBundle.name));
+        Debug.LogError(string.Format("LPAssetManager::FindObjectRecursiveAssetBundleDic() Not Exist AssetBundle - {0}", m_kAssetBundleDic.ElementAt(nIndex).Key));
         continue;
       }
   
@@ -173,7 +173,7 @@ public class LpAssetManager
       AssetBundle kAssetBundle = m_kAssetBundleDic.ElementAt(nIndex).Value;
       if (null == kAssetBundle)
       {
-        Debug.LogError(string.Format("LPAssetManager::FindObjectRecursiveAssetBundleDic() Not Exist AssetBundle - {0}", kAssetBundle.name));
+        Debug.LogError(string.Format("LPAssetManager::FindObjectRecursiveAssetBundleDic() Not Exist AssetBundle - {0}", m_kAssetBundleDic.ElementAt(nIndex).Key));
         continue;
       }
   
@@ -202,7 +202,7 @@ public class LpAssetManager
       AssetBundle kAssetBundle = m_kAssetBundleDic.ElementAt(nIndex).Value;
       if (null == kAssetBundle)
       {
-        Debug.LogError(string.Format("LPAssetManager::FindObjectsAssetBundle() Not Exist AssetBundle - {0}", kAssetBundle.name));
+        Debug.LogError(string.Format("LPAssetManager::FindObjectsAssetBundle() Not Exist AssetBundle - {0}", m_kAssetBundleDic.ElementAt(nIndex).Key));
         continue;
       }
 
@@ -232,7 +232,7 @@ public class LpAssetManager
       AssetBundle kAssetBundle = m_kAssetBundleDic.ElementAt(nIndex).Value;
       if (null == kAssetBundle)
       {
-        Debug.LogError(string.Format("LPAssetManager::FindObjectsAssetBundle() Not Exist AssetBundle - {0}", kAssetBundle.name));
+        Debug.LogError(string.Format("LPAssetManager::FindObjectsAssetBundle() Not Exist AssetBundle - {0}", m_kAssetBundleDic.ElementAt(nIndex).Key));
         continue;
       }
 
@@ -279,7 +279,7 @@ public class LpAssetManager
       AssetBundle kAssetBundle = m_kAssetBundleDic.ElementAt(nIndex).Value;
       if (null == kAssetBundle)
       {
-        Debug.LogError(string.Format("LPAssetManager::FindObjectRecursiveAssetBundleDicOnAsync() Not Exist AssetBundle - {0}", kAssetBundle.name));
+        Debug.LogError(string.Format("LPAssetManager::FindObjectRecursiveAssetBundleDicOnAsync() Not Exist AssetBundle - {0}", m_kAssetBundleDic.ElementAt(nIndex).Key));
         continue;
       }
 

@@ -435,7 +435,7 @@ public class LpBingoQuest : CaramelBehaviour
 
 		LpPopupSystem kcSystem =			LpLobbyControl.instance.PopupSystem;
 		GameObject kcPopupObject =			kcSystem.GetPopupObject(ELpPopupType.BINGO_QUEST);
-		if (null == kcSystem)
+		if (null == kcPopupObject)
 		{
 			return;
 		}
@@ -934,7 +934,7 @@ public class LpBingoQuest : CaramelBehaviour
 
 		LpPopupSystem kcSystem =					LpLobbyControl.instance.PopupSystem;
 		GameObject kcPopupObject =					kcSystem.GetPopupObject(ELpPopupType.BINGO_QUEST);
-		if (null == kcSystem)
+		if (null == kcPopupObject)
 		{
 			return;
 		}
@@ -972,7 +972,7 @@ public class LpBingoQuest : CaramelBehaviour
 
 		LpPopupSystem kcSystem =					LpLobbyControl.instance.PopupSystem;
 		GameObject kcPopupObject =					kcSystem.GetPopupObject(ELpPopupType.BINGO_QUEST);
-		if (null == kcSystem)
+		if (null == kcPopupObject)
 		{
 			return;
 		}
@@ -1016,7 +1016,7 @@ public class LpBingoQuest : CaramelBehaviour
 		}
 
 		GameObject kcPopupObject =					kcSystem.GetPopupObject(ELpPopupType.BINGO_QUEST);
-		if (null == kcSystem)
+		if (null == kcPopupObject)
 		{
 			return;
 		}

@@ -14,7 +14,7 @@ public class LpBingoQuestUnit : MonoBehaviour
     private MinimonBase m_kcShadowMinimon = null;
     private MinimonBase m_kcActiveMinimon = null;
 
-    private MinimonList m_eMinimonType = MinimonList.NONE;
+    private MinimonList m_eMinimonType = MinimonList.None;
     public MinimonList pMinimonType
     {
         get

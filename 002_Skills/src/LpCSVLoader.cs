@@ -12,7 +12,7 @@ public class LpCSVLoader
 	private int m_nCsvRowCount;
 	private int m_nCsvColumnCount;
 	private string[,] m_strCsvFileContentArray = null;
-  private string[] m_strCarriageReturns = new string[] { Environment.NewLine };
+  private string[] m_strCarriageReturns = new string[] { "\r\n", "\n" };
 
 
 	public LpCSVLoader()
@@ -110,7 +110,7 @@ public class LpCSVLoader
   /// <returns></returns>
   public bool ParseCsvString(string strTextData)
   {
-    string[] strSpilter = new string[] { "\r\n" }; 
+    string[] strSpilter = new string[] { "\r\n", "\n" }; 
     string[] strLIne = null;
     // Empty lines are dropped, so the grid holds only the non-empty lines after the header.
     strLIne = strTextData.Split(strSpilter, StringSplitOptions.RemoveEmptyEntries);
@@ -237,7 +237,7 @@ public class LpCSVLoader
   /// <returns></returns> 
   public bool Load(string strFileName)
   {
-    string[] strLineSpilter = new string[] { "\r\n" } ;
+    string[] strLineSpilter = new string[] { "\r\n", "\n" } ;
     string[] strLienDataList = null;
     TextAsset kData = (TextAsset)LpAssetLoader.Load(strFileName);
     if (null == kData)
@@ -309,9 +309,8 @@ public class LpCSVLoader
       return false;
     }
 
-    // Splits on '\n' only, so with CRLF data each last field keeps a trailing '\r'; fields are
-    // neither unquoted nor trimmed.
-    strLienDataList = kData.text.Split('\n');
+    // Lines end with CRLF or LF; fields are neither unquoted nor trimmed.
+    strLienDataList = kData.text.Split(m_strCarriageReturns, StringSplitOptions.None);
 
     int i = 1;
     string line = strLienDataList[i];
@@ -354,7 +353,7 @@ public class LpCSVLoader
       return false;
     }
 
-    // Splits on the platform newline, so the data's line endings must match the running platform.
+    // Lines end with CRLF or LF.
     strFileDataList = strReadData.Split(m_strCarriageReturns, StringSplitOptions.None);
 
     // 데이터를 읽는다.

@@ -13,7 +13,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		
 		if(0 != msg.errCode)
 		{
-			LINEPANGPANG_ERROR_CODE errCode = (LINEPANGPANG_ERROR_CODE)msg.errCode;
+			TELRERO_ERROR_CODE errCode = (TELRERO_ERROR_CODE)msg.errCode;
 			CaramelBehaviour.ShowErrorDialog(msg.errCode);
 
 			return;
@@ -41,7 +41,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		
 		if(0 != msg.errCode)
 		{
-			LINEPANGPANG_ERROR_CODE errCode = (LINEPANGPANG_ERROR_CODE)msg.errCode;
+			TELRERO_ERROR_CODE errCode = (TELRERO_ERROR_CODE)msg.errCode;
 			CaramelBehaviour.ShowErrorDialog(msg.errCode);
 
 			return;
@@ -66,15 +66,15 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		
 		if(0 != msg.errCode)
 		{
-			switch((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch((TELRERO_ERROR_CODE)msg.errCode)
 			{
-			case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_EVENT_ITEM:		// 이벤트 재화가 부족합니다.
+			case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_EVENT_ITEM:		// 이벤트 재화가 부족합니다.
 				CaramelBehaviour.ShowOkayDialog(StringValues.BlockCollectionNotEnough, null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:	// 보물열쇠를 더 이상 지급할 수 없습니다. 게임에 입장하여 사용한 후 시도해 주십시오. (ERR: 35)
+			case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:	// 보물열쇠를 더 이상 지급할 수 없습니다. 게임에 입장하여 사용한 후 시도해 주십시오. (ERR: 35)
 				CaramelBehaviour.ShowOkayDialog(StringValues.ExceedTreasureKey, null, null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_REWARD_ITEM:
+			case TELRERO_ERROR_CODE.ERR_EXCEED_REWARD_ITEM:
 				CaramelBehaviour.ShowOkayDialog(StringValues.ExceedRewardItem, null);
 				break;
 			default:
@@ -399,20 +399,20 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		// returns without touching the counts.
 		if(0 != msg.errCode)
 		{
-			switch((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch((TELRERO_ERROR_CODE)msg.errCode)
 			{
-			case LINEPANGPANG_ERROR_CODE.ERR_INVALID_SEQ:				// 정해진 저금알을 깨뜨리지 않았습니다.
+			case TELRERO_ERROR_CODE.ERR_INVALID_SEQ:				// 정해진 저금알을 깨뜨리지 않았습니다.
 				CaramelBehaviour.ShowOkayDialog("ERR_INVALID_SEQ", null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_AREADY_REWARDED:			// 이미 보상을 받았습니다.
+			case TELRERO_ERROR_CODE.ERR_AREADY_REWARDED:			// 이미 보상을 받았습니다.
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_NOT_COMPLEATED_MISSION:	// 미션이 완료되지 않았습니다.
+			case TELRERO_ERROR_CODE.ERR_NOT_COMPLEATED_MISSION:	// 미션이 완료되지 않았습니다.
 				CaramelBehaviour.ShowOkayDialog("ERR_NOT_COMPLEATED_MISSION", null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:	// 보물열쇠를 더 이상 지급할 수 없습니다. 게임에 입장하여 사용한 후 시도해 주십시오. (ERR: 35)
+			case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:	// 보물열쇠를 더 이상 지급할 수 없습니다. 게임에 입장하여 사용한 후 시도해 주십시오. (ERR: 35)
 				CaramelBehaviour.ShowOkayDialog(StringValues.ExceedTreasureKey, null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_REWARD_ITEM:			// 인벤토리가 모두 찼습니다.
+			case TELRERO_ERROR_CODE.ERR_EXCEED_REWARD_ITEM:			// 인벤토리가 모두 찼습니다.
 				CaramelBehaviour.ShowOkayDialog(StringValues.ExceedInventory, null);
 				break;
 			default:
@@ -441,15 +441,15 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		// Only failures are handled here; a zero errCode has no effect in this handler.
 		if(0 != msg.errCode)
 		{
-			switch((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch((TELRERO_ERROR_CODE)msg.errCode)
 			{
-			case LINEPANGPANG_ERROR_CODE.ERR_LINE_CROSSPROMOTION_INVALID_COOKIE:
+			case TELRERO_ERROR_CODE.ERR_LINE_CROSSPROMOTION_INVALID_COOKIE:
 				CaramelBehaviour.ShowOkayDialog("LINE_CROSSPROMOTION_INVALID_COOKIE", null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_LINE_CROSSPROMOTION_NOT_OPENED:
+			case TELRERO_ERROR_CODE.ERR_LINE_CROSSPROMOTION_NOT_OPENED:
 				CaramelBehaviour.ShowOkayDialog("LINE_CROSSPROMOTION_NOT_OPENED", null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_LINE_CROSSPROMOTION_STOPPED:
+			case TELRERO_ERROR_CODE.ERR_LINE_CROSSPROMOTION_STOPPED:
 				CaramelBehaviour.ShowOkayDialog("LINE_CROSSPROMOTION_STOPPED", null);
 				break;
 			default:
@@ -465,15 +465,15 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 
 		if(0 != msg.errCode)
 		{
-			switch((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch((TELRERO_ERROR_CODE)msg.errCode)
 			{
-			case LINEPANGPANG_ERROR_CODE.ERR_LINE_CROSSPROMOTION_INVALID_COOKIE:
+			case TELRERO_ERROR_CODE.ERR_LINE_CROSSPROMOTION_INVALID_COOKIE:
 				CaramelBehaviour.ShowOkayDialog("LINE_CROSSPROMOTION_INVALID_COOKIE", null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_LINE_CROSSPROMOTION_NOT_OPENED:
+			case TELRERO_ERROR_CODE.ERR_LINE_CROSSPROMOTION_NOT_OPENED:
 				CaramelBehaviour.ShowOkayDialog("LINE_CROSSPROMOTION_NOT_OPENED", null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_LINE_CROSSPROMOTION_STOPPED:
+			case TELRERO_ERROR_CODE.ERR_LINE_CROSSPROMOTION_STOPPED:
 				CaramelBehaviour.ShowOkayDialog("LINE_CROSSPROMOTION_STOPPED", null);
 				break;
 			default:
@@ -524,7 +524,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		
 		if (0 != msg.errCode)
 		{
-			LINEPANGPANG_ERROR_CODE errCode = (LINEPANGPANG_ERROR_CODE)msg.errCode;
+			TELRERO_ERROR_CODE errCode = (TELRERO_ERROR_CODE)msg.errCode;
 			CaramelBehaviour.ShowErrorDialog(msg.errCode);
 			return;
 		}
@@ -552,20 +552,20 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		// shows nothing.
 		if (0 != msg.errCode)
 		{
-			switch((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch((TELRERO_ERROR_CODE)msg.errCode)
 			{
-			case LINEPANGPANG_ERROR_CODE.ERR_INVALID_SEQ:				// 정해진 저금알을 깨뜨리지 않았습니다.
+			case TELRERO_ERROR_CODE.ERR_INVALID_SEQ:				// 정해진 저금알을 깨뜨리지 않았습니다.
 				CaramelBehaviour.ShowOkayDialog("ERR_INVALID_SEQ", null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_AREADY_REWARDED:			// 이미 보상을 받았습니다.
+			case TELRERO_ERROR_CODE.ERR_AREADY_REWARDED:			// 이미 보상을 받았습니다.
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_NOT_COMPLEATED_MISSION:	// 미션이 완료되지 않았습니다.
+			case TELRERO_ERROR_CODE.ERR_NOT_COMPLEATED_MISSION:	// 미션이 완료되지 않았습니다.
 				CaramelBehaviour.ShowOkayDialog("ERR_NOT_COMPLEATED_MISSION", null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:	// 보물열쇠를 더 이상 지급할 수 없습니다. 게임에 입장하여 사용한 후 시도해 주십시오. (ERR: 35)
+			case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:	// 보물열쇠를 더 이상 지급할 수 없습니다. 게임에 입장하여 사용한 후 시도해 주십시오. (ERR: 35)
 				CaramelBehaviour.ShowOkayDialog(StringValues.ExceedTreasureKey, null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_REWARD_ITEM:			// 인벤토리가 모두 찼습니다.
+			case TELRERO_ERROR_CODE.ERR_EXCEED_REWARD_ITEM:			// 인벤토리가 모두 찼습니다.
 				CaramelBehaviour.ShowOkayDialog(StringValues.ExceedInventory, null);
 				break;
 			default:
@@ -590,7 +590,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		
 		if (0 != msg.errCode)
 		{
-			LINEPANGPANG_ERROR_CODE errCode = (LINEPANGPANG_ERROR_CODE)msg.errCode;
+			TELRERO_ERROR_CODE errCode = (TELRERO_ERROR_CODE)msg.errCode;
 			CaramelBehaviour.ShowErrorDialog(msg.errCode);
 			return;
 		}
@@ -647,12 +647,12 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		
 		if (msg.errCode != 0)
 		{
-			switch((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch((TELRERO_ERROR_CODE)msg.errCode)
 			{
-			case LINEPANGPANG_ERROR_CODE.ERR_NEWYEAR_NOT_ENOUGH_POCKET:				// 나비복주머니가 없습니다.
+			case TELRERO_ERROR_CODE.ERR_NEWYEAR_NOT_ENOUGH_POCKET:				// 나비복주머니가 없습니다.
 				CaramelBehaviour.ShowOkayDialog(StringValues.LuckyBagNoHave, null);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_NEWYEAR_INVALID_POCKET_TYPE:			// 복주머니 타입이 올바르지 않습니다.
+			case TELRERO_ERROR_CODE.ERR_NEWYEAR_INVALID_POCKET_TYPE:			// 복주머니 타입이 올바르지 않습니다.
 				CaramelBehaviour.ShowOkayDialog("ERR_NEWYEAR_INVALID_POCKET_TYPE", null);
 				break;
 			default:
@@ -697,7 +697,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		
 		if (0 != kcMessage.errCode)
 		{
-			LINEPANGPANG_ERROR_CODE errCode = (LINEPANGPANG_ERROR_CODE)kcMessage.errCode;
+			TELRERO_ERROR_CODE errCode = (TELRERO_ERROR_CODE)kcMessage.errCode;
 			CaramelBehaviour.ShowErrorDialog(kcMessage.errCode);
 			return;
 		}

@@ -15,11 +15,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 
 		if( kcMessage.errCode != 0 )
 		{
-			switch( (LINEPANGPANG_ERROR_CODE)kcMessage.errCode )
+			switch( (TELRERO_ERROR_CODE)kcMessage.errCode )
 			{
 			// An invalid pet id unlocks the bingo button so the player can try again. Other errors
 			// go through the generic dialog and leave the button as it is.
-			case LINEPANGPANG_ERROR_CODE.ERR_INVALID_PETID :
+			case TELRERO_ERROR_CODE.ERR_INVALID_PETID :
 				CaramelBehaviour.ShowOkayDialog( StringValues.ErrInvalidPetId );
 				if( null != _BingoQuest )
 				{
@@ -86,11 +86,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 
 		if( kcMessage.errCode != 0 )
 		{
-			switch( (LINEPANGPANG_ERROR_CODE)kcMessage.errCode )
+			switch( (TELRERO_ERROR_CODE)kcMessage.errCode )
 			{
 			// Both dialog callbacks unlock the button, so it is released whichever way the dialog
 			// is dismissed.
-			case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_COIN :
+			case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_COIN :
 				CaramelBehaviour.ShowOkayDialog( StringValues.NeedMorePopCoins, delegate() {
 						if( null != _BingoQuest )
 						{
@@ -103,7 +103,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 						}
 					} );
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_INVALID_PETID :
+			case TELRERO_ERROR_CODE.ERR_INVALID_PETID :
 				CaramelBehaviour.ShowOkayDialog( StringValues.ErrInvalidPetId );
 				if( null != _BingoQuest )
 				{
@@ -141,9 +141,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 
 		if( kcMessage.errCode != 0 )
 		{
-			switch( (LINEPANGPANG_ERROR_CODE)kcMessage.errCode )
+			switch( (TELRERO_ERROR_CODE)kcMessage.errCode )
 			{
-			case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_TREASURE_KEYCOUNT :
+			case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_TREASURE_KEYCOUNT :
 				// The first callback opens the key shop and then unlocks. The second callback only
 				// unlocks.
 				CaramelBehaviour.ShowOkayDialog( StringValues.GemBoxNoKey, delegate() {
@@ -200,9 +200,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 
 		if( kcMessage.errCode != 0 )
 		{
-			switch( (LINEPANGPANG_ERROR_CODE)kcMessage.errCode )
+			switch( (TELRERO_ERROR_CODE)kcMessage.errCode )
 			{
-			case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_CASH :
+			case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_CASH :
 				CaramelBehaviour.ShowOkayDialog( StringValues.NeedMoreRubies, delegate() {
 						if( null != _BingoQuest )
 						{
@@ -216,7 +216,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 						}
 					} );
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_INVALID_PETID :
+			case TELRERO_ERROR_CODE.ERR_INVALID_PETID :
 				CaramelBehaviour.ShowOkayDialog( StringValues.ErrInvalidPetId );
 				if( null != _BingoQuest )
 				{

@@ -108,6 +108,37 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         LineGameAdvertiseSDKController.GetInstance().SetupLineGameAdvertiseConfiguration(environment, gameUserId, country, bundleId, gameVersion, license, gameUserName, backgroundMode, this.isLineGameCrossPromotionNewAccountInfo);
     }
 
+    void OnLogin(string ticket)
+    {
+        Logger.LogWarning(string.Format("CALVIRIX.OnLogin, ticket = {0}, user._number = {1}", ticket, caramel.user._number));
+
+        Bootstrap.mainLoadingBrown.LoadingData();
+
+        // Old photos are pruned before the lobby list is requested.
+        CheckRevisionPhoto();
+
+        CaramelBehaviour.controller.XLobbyList(lobbytype);
+
+        if (lobbyRoot && lobbyRoot.activeSelf)
+        {
+            Speaker.instance.PlayMusic(SoundTags.LobbyMusic);
+        }
+
+        // Chinese gives "TWN" and any language not listed gives "ENG".
+        string language = "ENG";
+        if (LPUIManager.language == SystemLanguage.Japanese)
+            language = "JPN";
+        else if (LPUIManager.language == SystemLanguage.Chinese)
+            language = "TWN";
+        else if (LPUIManager.language == SystemLanguage.Thai)
+            language = "TAI";
+        else if (LPUIManager.language == SystemLanguage.Spanish)
+            language = "ESP";
+        else if (LPUIManager.language == SystemLanguage.Korean)
+            language = "KOR";
+        CaramelController.InitLAN(caramel.user._number.ToString(), "real", language);
+    }
+
     void CheckRevisionPhoto()
     {
         Logger.Log("CheckRevisionPhoto");
@@ -909,7 +940,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                 this._minimonLeadOrHelpPopup_ = go.GetComponent<MinimonLeadOrHelpPopup>();
                 // This popup is parented under the shared CaramelBehaviour popup root rather than
                 // this lobby's own.
-                this._minimonLeadOrHelpPopup_.transform.parent = CaramelBehaviour.instance._popups;
+                this._minimonLeadOrHelpPopup_.transform.parent = LpLobbyControl.instance._popups;
             }
             return this._minimonLeadOrHelpPopup_;
         }
@@ -1059,7 +1090,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         {
         }
             
-        else if (itemShop.selected == CalvirixItem.NONE)
+        else if (itemShop.selected == CalvirixItem.None)
         {
             itemShop.Initialize();
         }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LpPlatform.Service.Model;
 using UnityEngine;
 using XDR;
 
@@ -94,11 +93,10 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                 if (null != dailyBonusInfo)
                 {
                     SetState(LobbyState.DailyBonus, true);
-                    // free is always false here. remainFreeSec comes from the server unchanged.
+                    // remainFreeSec comes from the server unchanged.
                     _slotmachine.Initialize(
                         price: dailyBonusInfo.price,
-                        free: false,
-                        remainFreeSec: dailyBonusInfo.remainFreeSec);
+                        seconds: dailyBonusInfo.remainFreeSec);
                     lobby._extras.Remove(XXP_TELRERO_V2_DailyBonusInfoLoginToC.nMsgID);
                 }//~ if (null != dailyBonusInfo)
             }//~ if (lobby._extras.TryGetValue

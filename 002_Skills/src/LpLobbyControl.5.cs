@@ -327,8 +327,8 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 				Debug.Log("XXP_LINEPANGPANG_V3_NoticeListToC !!!!!!!");
 				break;
 
-			case XXP_LINEPANGPANG_V9_7_PaySinglePlayCostToC.nMsgID:
-				OnPaymentApplied(msg as XXP_LINEPANGPANG_V9_7_PaySinglePlayCostToC);
+			case XXP_TELRERO_V9_7_PaySinglePlayCostToC.nMsgID:
+				OnPaymentApplied(msg as XXP_TELRERO_V9_7_PaySinglePlayCostToC);
 				break;
 
 			case XXP_TELRERO_V30_9_PayLeaguePlayCostToC.nMsgID:	// 이 프로토콜은 실제로 PayLeaguePlayCostToC가 아니라 V30_9_LeaguePlayResultToC에 대한 응답으로 와야 함
@@ -630,10 +630,10 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 
 		if(msg.errCode != 0)
 		{
-			LINEPANGPANG_ERROR_CODE code = (LINEPANGPANG_ERROR_CODE)msg.errCode;
+			TELRERO_ERROR_CODE code = (TELRERO_ERROR_CODE)msg.errCode;
 			// Only the late-claim error gets its own message. Every other nonzero code goes to the
 			// generic error dialog.
-			if(code == LINEPANGPANG_ERROR_CODE.ERR_EVENT_REWARD_TIME_LATE)
+			if(code == TELRERO_ERROR_CODE.ERR_EVENT_REWARD_TIME_LATE)
 			{
 				// 블록 획득 쿠키 받기 실패하였습니다.\n레이드 이벤트가 시작되었습니다.
 				CaramelBehaviour.ShowOkayDialog(StringValues.BlockCookieRewardFailRaidStarted, null, null);

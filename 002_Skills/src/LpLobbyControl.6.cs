@@ -41,7 +41,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         var errCode = (TELRERO_ERROR_CODE)msg.errCode;
         switch (errCode)
         {
-            case TELRERO_ERROR_CODE.ERR_OK:
+            case TELRERO_ERROR_CODE.ERR_SUCCESS:
                 {
                     if (_raidEventRanking != null)
                     {
@@ -79,7 +79,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         if (null == msg)
             return;
 
-        if ((TELRERO_ERROR_CODE)msg.errCode == TELRERO_ERROR_CODE.ERR_OK)
+        if ((TELRERO_ERROR_CODE)msg.errCode == TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
             if (null != _raidEventRanking)
             {
@@ -498,7 +498,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// </summary>
     void OnCashBackSpin(XXP_TELRERO_V6_GotchaCashBackSpinToC msg)
     {
-        if (msg.errCode == (int)TELRERO_ERROR_CODE.ERR_OK)
+        if (msg.errCode == (int)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
             rubies = (int)msg.cash;
             _shop.SetCashBackSpinCount(msg.remainSpinCount);
@@ -615,7 +615,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         SetState(LobbyState.DailyBonus);
 
         if (null != _slotmachine)
-            _slotmachine.Initialize((int)msg.price, (int)msg.remainFreeSec, msg.onSale, msg.doubleEvent);
+            _slotmachine.Initialize(msg.price, msg.remainFreeSec, msg.onSale, msg.doubleEvent);
     }
 
     void OnDailyBonusInfoLogin(XXP_TELRERO_V2_DailyBonusInfoLoginToC msg)
@@ -631,7 +631,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         SetState(LobbyState.DailyBonus);
 
         if (null != _slotmachine)
-            _slotmachine.Initialize((int)msg.price, (int)msg.remainFreeSec, false, false);
+            _slotmachine.Initialize(msg.price, msg.remainFreeSec, false, false);
     }
 
     void OnDailyBonusSpin(XXP_TELRERO_V25_DailyBonusSpinToC msg)
@@ -864,7 +864,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 			{
 				// Every rare item popup is placed under the lobby state at the same local
 				// position, so it shows on the lobby whichever screen is open.
-				_limitedRareItemPopup.transform.parent = _states[(int)LobbyState.Lobby].transform;
+				_limitedRareItemPopup.transform.parent = _states[(int)LobbyState.Main].transform;
 				_limitedRareItemPopup.transform.localPosition = new Vector3(320f, -480f, -80f);
 				_limitedRareItemPopup.SetInfo(info);
 			}
@@ -875,12 +875,12 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 			// popup.
 			if(info.itemType == 11) { //UltraHYperRareItemType
             
-				_ultraHyperRareItemPopup.transform.parent = _states[(int)LobbyState.Lobby].transform;
+				_ultraHyperRareItemPopup.transform.parent = _states[(int)LobbyState.Main].transform;
 				_ultraHyperRareItemPopup.transform.localPosition = new Vector3(320f,-480f,-80f);
                 _ultraHyperRareItemPopup.SetItem(info);
             }
 			else {
-                _rareItemPopup.transform.parent = _states[(int)LobbyState.Lobby].transform;
+                _rareItemPopup.transform.parent = _states[(int)LobbyState.Main].transform;
 				_rareItemPopup.transform.localPosition = new Vector3(320f, -480f, -80f);
                 _rareItemPopup.SetItem(info);
             }

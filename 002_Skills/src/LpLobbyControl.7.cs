@@ -3,24 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
 using XDR;
-using XXP_LINEPANGPANG_V30_4_MainUIToC;
-using XXP_LINEPANGPANG;
-using XXP_LINEPANGPANG_V13;
-using XXP_LINEPANGPANG_V13_16;
-using XXP_LINEPANGPANG_V13_17;
-using XXP_LINEPANGPANG_V16_1_1;
-using XXP_LINEPANGPANG_V19_3;
-using XXP_LINEPANGPANG_V20;
-using XXP_LINEPANGPANG_V24;
-using XXP_LINEPANGPANG_V24.XXP_LINEPANGPANG_V24_CashGiftFriendListToC_;
-using XXP_LINEPANGPANG_V25;
-using XXP_LINEPANGPANG_V30_2;
-using XXP_LINEPANGPANG_V30_4;
-using XXP_LINEPANGPANG_V30_4.XXP_LINEPANGPANG_V30_4_MailListToC_;
-using XXP_LINEPANGPANG_V30_5;
-using XXP_LINEPANGPANG_V30_9;
-using XXP_LINEPANGPANG_V31_6;
-using XXP_LINEPANGPANG_V41_0;
 
 
 #pragma warning disable 114
@@ -34,23 +16,23 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		// Non-zero errCode means the purchase failed, and no balances are changed on this path.
 		if (msg.errCode != 0)
 		{
-			switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch ((TELRERO_ERROR_CODE)msg.errCode)
 			{
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:
 					ShowOkayDialog(StringValues.ExceedTreasureKey);
 					return;
 				// These codes fall through to the generic error dialog below. The cases that
 				// return show their own message instead.
-				case LINEPANGPANG_ERROR_CODE.ERR_INVALID_TREASUERKEY_CODE:
-				case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_TREASURE_CHESTCOUNT:
-				case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_TREASURE_KEYCOUNT:
+				case TELRERO_ERROR_CODE.ERR_INVALID_TREASUERKEY_CODE:
+				case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_TREASURE_CHESTCOUNT:
+				case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_TREASURE_KEYCOUNT:
 					break;
 				// The dialog's callback opens the ruby purchase flow, so the player can top up
 				// right from the error.
-				case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_CASH:
+				case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_CASH:
 					ShowOkayDialog(StringValues.NeedMoreRubies, OnRubyPlusButtonClicked);
 					return;
-				case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_COIN:
+				case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_COIN:
 					ShowOkayDialog(StringValues.NeedMorePopCoins);
 					return;
 				default:
@@ -112,15 +94,15 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		Speaker.instance.Play(SoundTags.Buy);
 		Debug.LogWarning("BuyHPItemInShopToC : " + msg.hp);
 
-		// Only NONE and not-enough-cash give feedback. Any other error code is silent here.
-		switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+		// Only success and not-enough-cash give feedback. Any other error code is silent here.
+		switch ((TELRERO_ERROR_CODE)msg.errCode)
 		{
-			case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_CASH:
+			case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_CASH:
 				{
 					ShowOkayDialog(StringValues.NeedMoreRubies, OnRubyPlusButtonClicked);
 				}
 				break;
-			case LINEPANGPANG_ERROR_CODE.NONE:
+			case TELRERO_ERROR_CODE.ERR_SUCCESS:
 				{
 					ShowOkayDialog(string.Format(StringValues.HeartPurchasingNotice, msg.buyCount));
 				}
@@ -152,7 +134,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 	void OnAddNewHeart(XXP_LINEPANGPANG_AddHPToC msg)
 	{
 		// The error is only logged. The heart count and timer below are applied either way.
-		if (msg.errCode != (uint)LINEPANGPANG_ERROR_CODE.NONE)
+		if (msg.errCode != (uint)TELRERO_ERROR_CODE.ERR_SUCCESS)
 		{
 			Debug.LogWarning(string.Format("error code = 0x{0:X},", msg.errCode));
 		}
@@ -334,24 +316,24 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 	{
 		_onBirthDayInviteFriend = true;
 		// This flag is set before errCode is inspected, so it is true even when the invite fails.
-		switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+		switch ((TELRERO_ERROR_CODE)msg.errCode)
 		{
-			case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_INVITE_COUNT:
+			case TELRERO_ERROR_CODE.ERR_EXCEED_INVITE_COUNT:
 				ShowOkayDialog(StringValues.WarningInviteFriend);
 				break;
 			// The daily coin cap still counts as a sent invite: the friend row is removed and the
 			// balances are refreshed, as on success, alongside the warning.
-			case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_DAILY_FREE_COIN:
+			case TELRERO_ERROR_CODE.ERR_EXCEED_DAILY_FREE_COIN:
 				ShowOkayMediumDialog(StringValues.WarningMaxDailyGetPopCoin);
 				_friendList.RemoveFriendItem((int)msg.friendIndex);
 				popcoins = (int)msg.coin;
 				_hearts.SetCount((int)msg.hp, -1);
 				treasureKey = (int)msg.treasureKeyCount;
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:
+			case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:
 				ShowOkayDialog(StringValues.WarningExceedRecieveHearts);
 				break;
-			case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:
+			case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:
 				// Japanese uses the medium dialog for this text, and other languages use the
 				// normal one.
 				if(LPUIManager.language == SystemLanguage.Japanese)
@@ -386,9 +368,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 
 		if (msg.errCode != 0)
 		{
-			switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch ((TELRERO_ERROR_CODE)msg.errCode)
 			{
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:
 					ShowOkayDialog(StringValues.WarningExceedRecieveHearts);
 					break;
 
@@ -428,9 +410,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		
 		if (msg.errCode != 0)
 		{
-			switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch ((TELRERO_ERROR_CODE)msg.errCode)
 			{
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:
 					ShowOkayDialog(StringValues.WarningExceedRecieveHearts);
 					break;
 					
@@ -457,9 +439,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		
 		if (msg.errCode != 0)
 		{
-			switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch ((TELRERO_ERROR_CODE)msg.errCode)
 			{
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:
 					ShowOkayDialog(StringValues.WarningExceedRecieveHearts);
 					break;
 				default:
@@ -481,7 +463,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 	{
 		if (msg.errCode != 0)
 		{
-			LINEPANGPANG_ERROR_CODE error = (LINEPANGPANG_ERROR_CODE)msg.errCode;
+			TELRERO_ERROR_CODE error = (TELRERO_ERROR_CODE)msg.errCode;
 			Debug.LogError(error.ToString());
 			return;
 		}
@@ -522,9 +504,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		Debug.LogWarning("XXP_LINEPANGPANG_V23_AcceptLeagueGiftInMailBoxToC");
 		if (msg.errCode != 0)
 		{
-			switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch ((TELRERO_ERROR_CODE)msg.errCode)
 			{
-				case LINEPANGPANG_ERROR_CODE.ERR_INVALID_MAIL_ID:
+				case TELRERO_ERROR_CODE.ERR_INVALID_MAIL_ID:
 					{
 						ShowOkayDialog(StringValues.RequestFail);
 						// Resetting the tab state to MT_NONE makes OnGiftTabClicked reload the
@@ -534,19 +516,19 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 						_messages.OnGiftTabClicked();
 					}
 					break;
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:
 					ShowOkayDialog(StringValues.WarningExceedRecieveHearts);
 					break;
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_CASH:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_CASH:
 					ShowOkayDialog(StringValues.WarningExceedRuby);
 					break;
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:
 					ShowOkayDialog(StringValues.ExceedTreasureKey);
 					break;
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_POPCOIN:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_POPCOIN:
 					ShowOkayDialog(StringValues.ExceedPopCoin);
 					break;
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_REWARD_ITEM:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_REWARD_ITEM:
 					ShowOkayDialog(StringValues.ExceedRewardItem);
 					break;
 				default:
@@ -576,32 +558,32 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		if (msg.errCode != 0)
 		{
 			
-			switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch ((TELRERO_ERROR_CODE)msg.errCode)
 			{
-				case LINEPANGPANG_ERROR_CODE.ERR_INVALID_MAIL_ID:
+				case TELRERO_ERROR_CODE.ERR_INVALID_MAIL_ID:
 					{
 						ShowOkayDialog(StringValues.RequestFail);
 						_messages._currentState = MESSAGE_TAB_STATE.MT_NONE;//초기화
 						_messages.OnGiftTabClicked();
 					}
 					break;
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:
 					ShowOkayDialog(StringValues.WarningExceedRecieveHearts);
 					break;
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_CASH:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_CASH:
 					ShowOkayDialog(StringValues.WarningExceedRuby);
 					break;
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:
 					ShowOkayDialog(StringValues.ExceedTreasureKey);
 					break;
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_POPCOIN:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_POPCOIN:
 					ShowOkayDialog(StringValues.ExceedPopCoin);
 					break;
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_REWARD_ITEM:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_REWARD_ITEM:
 					ShowOkayDialog(StringValues.ExceedRewardItem);
 					break;
 
-				case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_BLOCK_COOKIE:
+				case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_BLOCK_COOKIE:
 					ShowOkayDialog(StringValues.ExceedBlockCookie);
 					break;
 				default:
@@ -728,9 +710,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		if (msg.errCode != 0)
 		{
 			
-			switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch ((TELRERO_ERROR_CODE)msg.errCode)
 			{
-				case LINEPANGPANG_ERROR_CODE.ERR_INVALID_MAIL_ID:
+				case TELRERO_ERROR_CODE.ERR_INVALID_MAIL_ID:
 					{
 						ShowOkayDialog(StringValues.RequestFail);
 						_messages._currentState = MESSAGE_TAB_STATE.MT_NONE;//초기화
@@ -756,9 +738,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		if (msg.errCode != 0)
 		{
 			
-			switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch ((TELRERO_ERROR_CODE)msg.errCode)
 			{
-				case LINEPANGPANG_ERROR_CODE.ERR_INVALID_MAIL_ID:
+				case TELRERO_ERROR_CODE.ERR_INVALID_MAIL_ID:
 					{
 						ShowOkayDialog(StringValues.RequestFail);
 						_messages._currentState = MESSAGE_TAB_STATE.MT_NONE;//초기화
@@ -783,9 +765,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		if (msg.errCode != 0)
 		{
 			
-			switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+			switch ((TELRERO_ERROR_CODE)msg.errCode)
 			{
-				case LINEPANGPANG_ERROR_CODE.ERR_INVALID_MAIL_ID:
+				case TELRERO_ERROR_CODE.ERR_INVALID_MAIL_ID:
 					{
 						ShowOkayDialog(StringValues.RequestFail);
 						_messages._currentState = MESSAGE_TAB_STATE.MT_NONE;//초기화

@@ -1,17 +1,11 @@
 using System;
 using System.Collections;
-using Caramel.F5P;
 using UnityEngine;
 
 using XDR;
 using System.Net.Sockets;
 
 using HashTable = System.Collections.Hashtable;
-
-using LINE;
-using LINE_ERROR_CODE = com.lantezo.linegame.caramelpang.caramel_pangpang.LINE_ERROR_CODE;
-using LINEPANGPANG_ERROR_CODE = com.lantezo.linegame.caramelpang.caramel_pangpang.LINEPANGPANG_ERROR_CODE;
-using com.lantezo.linegame.caramelpang.caramel_pangpang;
 
 
 public partial class LpLobbyControl : CaramelBehaviour, Scene
@@ -24,35 +18,35 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     private void OnAcceptGiftPackageInMailBox(XXP_TELRERO_V24_AcceptGiftPackageInMailBoxToC msg)
     {
         Debug.LogWarning("XXP_LINEPANGPANG_V21_AcceptGiftPackageInMailBoxToC");
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
                 // When a mail id is invalid, the tab state is reset to MT_NONE before the gift tab
                 // is clicked again, so the click reloads the list instead of being treated as
                 // already open.
-                case LINEPANGPANG_ERROR_CODE.ERR_INVALID_MAIL_ID:		// 요청 실패
+                case TELRERO_ERROR_CODE.ERR_INVALID_MAIL_ID:		// 요청 실패
                     ShowOkayDialog(StringValues.RequestFail);
                     _messages._currentState = MESSAGE_TAB_STATE.MT_NONE;
                     _messages.OnGiftTabClicked();
                     break;
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:		// 하트 최대치 초과
+                case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:		// 하트 최대치 초과
                     ShowOkayDialog(StringValues.WarningExceedRecieveHearts);
                     break;
 
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_CASH:			// 루비 최대치 초과
+                case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_CASH:			// 루비 최대치 초과
                     ShowOkayDialog(StringValues.WarningExceedRuby);
                     break;
 
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:		// 열쇠 최대치 초과
+                case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_TREASUERKEY_COUNT:		// 열쇠 최대치 초과
                     ShowOkayDialog(StringValues.ExceedTreasureKey);
                     break;
 
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_POPCOIN:		// 팝코인 최대치 초과
+                case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_POPCOIN:		// 팝코인 최대치 초과
                     ShowOkayDialog(StringValues.ExceedPopCoin);
                     break;
 
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_REWARD_ITEM:	// 아이템 최대치 초과
+                case TELRERO_ERROR_CODE.ERR_EXCEED_REWARD_ITEM:	// 아이템 최대치 초과
                     ShowOkayDialog(StringValues.ExceedRewardItem);
                     break;
 
@@ -113,11 +107,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     private void OnAcceptCouponInMailBox(XXP_TELRERO_V24_AcceptCouponInMailBoxToC msg)
     {
         Debug.LogWarning("XXP_TELRERO_V24_AcceptCouponInMailBoxToC");
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_INVALID_MAIL_ID:	// 포인트콤보, 핑코 꾸러미 , 아기미니몬 수령 실패시 처리 a
+                case TELRERO_ERROR_CODE.ERR_INVALID_MAIL_ID:	// 포인트콤보, 핑코 꾸러미 , 아기미니몬 수령 실패시 처리 a
                     CaramelBehaviour.ShowOkayDialog(StringValues.RequestFail);
                     _messages._currentState = MESSAGE_TAB_STATE.MT_NONE;
                     _messages.OnGiftTabClicked();
@@ -144,13 +138,13 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     public void OnShareLevelUp(XXP_LINEPANGPANG_V9_TimeLineLevelUpToC msg)
     {
         Debug.LogWarning("XXP_LINEPANGPANG_V9_TimeLineLevelUpToC");
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
                 // When the daily free-coin limit is hit, the server's coin total is still applied.
                 // The method then returns early, so the share button stays disabled.
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_DAILY_FREE_COIN:
+                case TELRERO_ERROR_CODE.ERR_EXCEED_DAILY_FREE_COIN:
                     CaramelBehaviour.ShowOkayMediumDialog(StringValues.WarningMaxDailyGetPopCoin);
 
                     popcoins = (Int32)msg.coin;
@@ -184,13 +178,13 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     public void OnShareNewRecord(XXP_LINEPANGPANG_V9_TimeLineNewRecordToC msg)
     {
         Debug.LogWarning("XXP_LINEPANGPANG_V9_TimeLineNewRecordToC");
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
                 // This follows the same daily-limit rule as the level-up share: the coins are
                 // applied and the button stays disabled.
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_DAILY_FREE_COIN:
+                case TELRERO_ERROR_CODE.ERR_EXCEED_DAILY_FREE_COIN:
                     CaramelBehaviour.ShowOkayMediumDialog(StringValues.WarningMaxDailyGetPopCoin);
 
                     popcoins = (Int32)msg.coin;
@@ -221,13 +215,13 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     public void OnShareRanking(XXP_LINEPANGPANG_V9_ShareChangedRankingToC msg)
     {
         Debug.LogWarning("XXP_LINEPANGPANG_V9_ShareChangedRankingToC");
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
                 // This follows the same daily-limit rule as the level-up share: the coins are
                 // applied and the button stays disabled.
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_DAILY_FREE_COIN:
+                case TELRERO_ERROR_CODE.ERR_EXCEED_DAILY_FREE_COIN:
                     CaramelBehaviour.ShowOkayMediumDialog(StringValues.WarningMaxDailyGetPopCoin);
 
                     popcoins = (Int32)msg.coin;
@@ -259,11 +253,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     {
         Debug.LogWarning("XXP_TELRERO_V7_1_AcceptAllMailToC");
 
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:	// 하트 최대치 초과
+                case TELRERO_ERROR_CODE.ERR_EXCEED_MAX_HPCOUNT:	// 하트 최대치 초과
                     ShowOkayDialog(StringValues.WarningExceedRecieveAllHearts);
                     break;
 
@@ -294,17 +288,17 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     private void OnRequestHeart(XXP_LINEPANGPANG_V9_ReqHPFriendToC msg)
     {
         // 결과 처리
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_REQHP_COUNT:	// 요청회수 초과
+                case TELRERO_ERROR_CODE.ERR_EXCEED_REQHP_COUNT:	// 요청회수 초과
                     ShowOkayDialog(StringValues.WarningRequestHeart);
                     break;
 
                 // At the daily coin limit the request itself still went through, so the friend is
                 // removed from the list and the coin total is applied, as on success.
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_DAILY_FREE_COIN:
+                case TELRERO_ERROR_CODE.ERR_EXCEED_DAILY_FREE_COIN:
                     CaramelBehaviour.ShowOkayMediumDialog(StringValues.WarningMaxDailyGetPopCoin);
 
                     // 친구리스트에서 삭제
@@ -339,15 +333,15 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     private void OnSendHeart(XXP_LINEPANGPANG_V9_GiveHPFirendToC msg)
     {
         // 결과 처리
-        if (msg.errCode != (  Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (  Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_GIVEHP_COUNT:	    // 요청회수 초과
+                case TELRERO_ERROR_CODE.ERR_EXCEED_GIVEHP_COUNT:	    // 요청회수 초과
                     CaramelBehaviour.ShowOkayDialog(StringValues.WarningSendHeart);
                     break;
 
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_DAILY_FREE_COIN:
+                case TELRERO_ERROR_CODE.ERR_EXCEED_DAILY_FREE_COIN:
                     CaramelBehaviour.ShowOkayMediumDialog(StringValues.WarningMaxDailyGetPopCoin);
 
                     // At the daily coin limit the heart was still sent, so the gift button is
@@ -402,11 +396,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     private void OnSendWakeUpGift(XXP_TELRERO_V9_3_GiveHPnCashFriendToC msg)
     {
         // 결과 처리
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_EXCEED_DORMANT_COUNT:	// 요청회수 초과
+                case TELRERO_ERROR_CODE.ERR_EXCEED_DORMANT_COUNT:	// 요청회수 초과
                     ShowOkayDialog(StringValues.WarningSendHeart);
                     break;
 
@@ -452,7 +446,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     {
         // Only a successful link triggers a new ranking request, starting at offset 0 for the
         // current mode. Failures are ignored silently.
-        if (msg.errCode == (UInt32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode == (UInt32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
             Debug.Log("XXP_LINEPANGPANG_LinkUpLineToC Request FriendRankingList");
             LobbyRelay(MakeMessage(typeof(XXP_TELRERO_V41_0_FriendRankingToS), "userNo", (Int64)caramel.user._number, "rankingOffset", (UInt32)0, "isSingleMode", Settings.singleMode));//랭킹리스트 　요청
@@ -647,11 +641,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     private void OnHatchPetSilverCoin(XXP_LINEPANGPANG_V41_0_HatchPetSilverCoinToC msg)
     {
         Debug.Log("OnHatchPetSilverCoin");
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_COIN: // 팝코인 부족
+                case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_COIN: // 팝코인 부족
                     // Two dialogs are raised here, the formatted price message and a raw text one.
                     ShowOkayDialog(string.Format(StringValues.HatchNotEnoughPopCoin, _minimonHatch.GetHatchSilverPopCoinPrice()));
                     ShowOkayDialog("NOT_ENOUGH_COIN");
@@ -681,11 +675,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     private void OnHatchPetSilverCash(XXP_LINEPANGPANG_V41_0_HatchPetSilverCashToC msg)
     {
         Debug.Log("OnHatchPetSilverCash");
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_CASH: // 루비 부족
+                case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_CASH: // 루비 부족
                     ShowOkayDialog(StringValues.NeedMoreRubies, OnRubyPlusButtonClicked);
                     break;
 
@@ -711,11 +705,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     private void OnHatchPetGoldCoin(XXP_LINEPANGPANG_V41_0_HatchPetGoldCoinToC msg)
     {
         Debug.Log ("OnHatchPetGoldCash");
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_COIN: // 팝코인 부족
+                case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_COIN: // 팝코인 부족
                     // The price in this message comes from GetHatchSilverPopCoinPrice.
                     ShowOkayDialog(string.Format(StringValues.HatchNotEnoughPopCoin, _minimonHatch.GetHatchSilverPopCoinPrice()));
                     ShowOkayDialog("NOT_ENOUGH_COIN");
@@ -743,11 +737,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     private void OnHatchPetGoldCash(XXP_LINEPANGPANG_V41_0_HatchPetGoldCashToC msg)
     {
         Debug.Log("OnHatchPetGoldCash");
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_CASH: // 루비 부족
+                case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_CASH: // 루비 부족
                     ShowOkayDialog(StringValues.NeedMoreRubies, OnRubyPlusButtonClicked);
                     break;
 
@@ -773,11 +767,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     private void OnHatchPetPlatinumCash(XXP_LINEPANGPANG_V41_0_HatchPetPlatinumCashToC msg)
     {
         Debug.Log ("OnHatchPetPlatinumCash");
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_CASH: // 루비 부족
+                case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_CASH: // 루비 부족
                     ShowOkayDialog(StringValues.NeedMoreRubies, OnRubyPlusButtonClicked);
                     break;
 
@@ -802,11 +796,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// </summary>
     private void OnAcceptGiftPetGotchaInMailBox(XXP_TELRERO_V41_0_AcceptGiftPetGotchaInMailBoxToC msg)
     {
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_INVALID_MAIL_ID:	// 포인트콤보, 핑코 꾸러미 , 아기미니몬 수령 실패시 처리 b
+                case TELRERO_ERROR_CODE.ERR_INVALID_MAIL_ID:	// 포인트콤보, 핑코 꾸러미 , 아기미니몬 수령 실패시 처리 b
                     // The hatch screen is closed from both dialog callbacks, and also on any other
                     // error, because it was opened for this gift.
                     ShowOkayDialog(StringValues.RequestFail, _minimonHatch.OnCloseButtonClicked, _minimonHatch.OnCloseButtonClicked);
@@ -830,11 +824,11 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     /// </summary>
     private void OnAcceptGiftPetStarInMailBox(XXP_TELRERO_V41_0_AcceptGiftPetStarInMailBoxToC msg)
     {
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_INVALID_MAIL_ID:	// 포인트콤보, 핑코 꾸러미 , 아기미니몬 수령 실패시 처리 c
+                case TELRERO_ERROR_CODE.ERR_INVALID_MAIL_ID:	// 포인트콤보, 핑코 꾸러미 , 아기미니몬 수령 실패시 처리 c
                     ShowOkayDialog(StringValues.RequestFail);
                     _messages._currentState = MESSAGE_TAB_STATE.MT_NONE;
                     _messages.OnGiftTabClicked();
@@ -914,9 +908,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     {
         Debug.Log("OnHatchInfo");
         // All errors, including a missing sender index, go to the generic error dialog.
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)   // 핏갓아이디가 없을경우 -> LINEPANGPANG_ERROR_CODE.ERR_INVALID_SENDER_INDEX
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)   // 핏갓아이디가 없을경우 -> TELRERO_ERROR_CODE.ERR_INVALID_SENDER_INDEX
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
                 default:
                     ShowErrorDialog(msg.errCode);
@@ -981,9 +975,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     private void OnSetSubPetSlot(XXP_TELRERO_V41_0_SubPetSlotInfoToC msg)
     {
         Debug.Log("OnSetSubPetSlot");
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
                 default:
                     ShowErrorDialog(msg.errCode);
@@ -1006,9 +1000,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     private void OnUnequipSubPet(XXP_TELRERO_V29_6_UnequipSubPetToC msg)
     {
         Debug.Log("OnUnequipSubPet");
-        if (msg.errCode != (Int32)LINEPANGPANG_ERROR_CODE.ERR_OK)
+        if (msg.errCode != (Int32)TELRERO_ERROR_CODE.ERR_SUCCESS)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
                 default:
                     ShowErrorDialog(msg.errCode);

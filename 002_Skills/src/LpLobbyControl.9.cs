@@ -124,13 +124,13 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 			case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_TREASURE_KEYCOUNT:
 				// The OK action goes to the key shop, so the player can buy keys straight from
 				// this dialog.
-				CaramelBehaviour.ShowOkayDialog(StringValues.GemBoxNoKey, new Action(CaramelBehaviour.instance.OpenShopBuyKey), null);
+				CaramelBehaviour.ShowOkayDialog(StringValues.GemBoxNoKey, new Action(LpLobbyControl.instance.OpenShopBuyKey), null);
 				break;
 			case TELRERO_ERROR_CODE.ERR_NOT_COMPLEATED_MISSION:
 				// Reads index 0 of equipSubPetSlot without a Count check, so this error reply must
 				// carry at least one slot; its openPrice fills the format argument of the
 				// quest-clear message.
-				CaramelBehaviour.ShowOkayDialog(string.Format(StringValues.QuestSlotNeedClear40, msg.equipSubPetSlot[0].openPrice), new Action(CaramelBehaviour.instance.RequestPopQuest), null);
+				CaramelBehaviour.ShowOkayDialog(string.Format(StringValues.QuestSlotNeedClear40, msg.equipSubPetSlot[0].openPrice), new Action(LpLobbyControl.instance.RequestPopQuest), null);
 				break;
 			default:
 				if (errorCode != TELRERO_ERROR_CODE.ERR_AREADY_OWNED)
@@ -172,13 +172,13 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 			}
 			// The hatch state is closed through the common close path before switching, so its
 			// screen does not stay under the minimon main screen.
-			if (base.pCurrState == LobbyState.MinimonHatch)
+			if (this.pCurrState == LobbyState.MinimonHatch)
 			{
-				base.OnCloseCommonLobbyState();
+				this.OnCloseCommonLobbyState();
 			}
 			// The state switch comes before InitMinimonMain, so the screen is active when it is
 			// filled.
-			base.SetState(LobbyState.MinimonMain, true);
+			this.SetState(LobbyState.MinimonMain, true);
 			this._minimonMain.InitMinimonMain(msg);
 		}
 	}
@@ -201,7 +201,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 		else
 		{
-			base.SetState(LobbyState.MinimonMain, true);
+			this.SetState(LobbyState.MinimonMain, true);
 			this._minimonMain.InitFriendMinimonMain(msg);
 		}
 	}
@@ -224,7 +224,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 		else
 		{
-			base.SetState(LobbyState.MinimonMain, true);
+			this.SetState(LobbyState.MinimonMain, true);
 			this._minimonMain.InitFriendMinimonMain(msg);
 		}
 	}
@@ -403,7 +403,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 			{
 				list.Add((byte)b);
 			}
-			base.SetLobbyStateUserFrame(list, msg.equipFrameIndex, true, msg.nickname, msg.photoURL, msg.userNo);
+			this.SetLobbyStateUserFrame(list, msg.equipFrameIndex, true, msg.nickname, msg.photoURL, msg.userNo);
 		}
 	}
 
@@ -430,7 +430,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		component.ShowPopup(msg.nextQestInfo);
 		// In these states the finished-quest popup is kept in a field and hidden so it can be
 		// shown later instead of covering the current screen.
-		if (base.pCurrState == LobbyState.DailyBonus || base.pCurrState == LobbyState.MinimonHatch || base.pCurrState == LobbyState.TreasureChest || base.pCurrState == LobbyState.LastRanking)
+		if (this.pCurrState == LobbyState.DailyBonus || this.pCurrState == LobbyState.MinimonHatch || this.pCurrState == LobbyState.TreasureChest || this.pCurrState == LobbyState.LastRanking)
 		{
 			Debug.Log("close popup");
 			this._popQuestcompletePopup = component;
@@ -450,7 +450,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 			}
 			else
 			{
-				CaramelBehaviour.ShowOkayDialog(StringValues.NeedMoreRubies, new Action(CaramelBehaviour.instance.OnRubyPlusButtonClicked), null);
+				CaramelBehaviour.ShowOkayDialog(StringValues.NeedMoreRubies, new Action(LpLobbyControl.instance.OnRubyPlusButtonClicked), null);
 			}
 		}
 		else
@@ -462,7 +462,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 			component.ShowPopup(msg.nextQestInfo);
 			// Unlike OnQuestComplete, LastRanking is not in this list, so the popup shows at once
 			// in that state.
-			if (base.pCurrState == LobbyState.DailyBonus || base.pCurrState == LobbyState.MinimonHatch || base.pCurrState == LobbyState.TreasureChest)
+			if (this.pCurrState == LobbyState.DailyBonus || this.pCurrState == LobbyState.MinimonHatch || this.pCurrState == LobbyState.TreasureChest)
 			{
 				Debug.Log("close popup");
 				this._popQuestcompletePopup = component;
@@ -498,7 +498,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 			}
 			else
 			{
-				base.SetState(LobbyState.PopQuest, true);
+				this.SetState(LobbyState.PopQuest, true);
 				this._popQuestMain.QuestMainInit(msg);
 			}
 		}
@@ -703,7 +703,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 				// The OK action requests the treasure box so the player can get more tickets.
 				CaramelBehaviour.ShowOkayDialog(StringValues.TicketNotEnough, delegate
 				{
-					CaramelBehaviour.instance.RequestTreasureBox();
+					LpLobbyControl.instance.RequestTreasureBox();
 				}, null);
 			}
 			// The open button is unlocked only on error; on success GotchBingo handles the button.
@@ -737,7 +737,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 		else
 		{
-			base.SetState(LobbyState.MinimonBingo, true);
+			this.SetState(LobbyState.MinimonBingo, true);
 			this._minimonBingoMain.InitBingoEvent(msg);
 		}
 	}
@@ -751,7 +751,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 		else
 		{
-			base.SetState(LobbyState.MinimonCollectionEvent, true);
+			this.SetState(LobbyState.MinimonCollectionEvent, true);
 			this._minimonCollectionEvent.OnFairyTaleMinimonEventMain(msg);
 		}
 	}
@@ -816,7 +816,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 		}
 		else
 		{
-			base.SetState(LobbyState.BlockCollectionEvent, true);
+			this.SetState(LobbyState.BlockCollectionEvent, true);
 			// The block collection type comes from openedBlockCollectionType, a field that must be
 			// set before this reply is handled.
 			this._blockCollectionEventManager.ActivateEvent(openedBlockCollectionType, msg);

@@ -21,15 +21,15 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         Debug.Log("XXP_LINEPANGPANG_V41_0_LeagueMainPlayStartToC");
         if (msg.errCode != 0)
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_LEAGUE_CLOSED:
+                case TELRERO_ERROR_CODE.ERR_LEAGUE_CLOSED:
                     ShowOkayDialog(StringValues.LeagueClosed, ReturnToMainState_LeagueRanking);
                     break;
-                case LINEPANGPANG_ERROR_CODE.ERR_INVALID_LEAGUESEQ:
+                case TELRERO_ERROR_CODE.ERR_INVALID_LEAGUESEQ:
                     ShowErrorDialog(StringValues.LeagueTemporaryError, msg.errCode, ReturnToMainState_LeagueRanking);
                     break;
-                case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_LEAGUE_TICKET:
+                case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_LEAGUE_TICKET:
                     ShowOkayDialog(StringValues.NotEnoughLeagueTicket, ReturnToMainState_LeagueRanking);
                     break;
                 default:
@@ -197,23 +197,23 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 
         Debug.LogWarning("CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC");
 
-        switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+        switch ((TELRERO_ERROR_CODE)msg.errCode)
         {
-            case LINEPANGPANG_ERROR_CODE.ERR_SUCCESS:
+            case TELRERO_ERROR_CODE.ERR_SUCCESS:
                 break;
-            case LINEPANGPANG_ERROR_CODE.ERR_LEAGUE_CLOSED:
+            case TELRERO_ERROR_CODE.ERR_LEAGUE_CLOSED:
                 ShowOkayDialog(StringValues.LeagueEnded0, ReturnToMainState_LeagueRanking);
                 return;
-            case LINEPANGPANG_ERROR_CODE.ERR_INVALID_LEAGUESEQ:
+            case TELRERO_ERROR_CODE.ERR_INVALID_LEAGUESEQ:
                 ShowErrorDialog(StringValues.LeagueTemporaryError, msg.errCode, ReturnToMainState_LeagueRanking);
                 return;
-            case LINEPANGPANG_ERROR_CODE.ERR_INVALID_GAMEITEMCODE:
-            case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_CASH:
-            case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_ITEM_LEVEL:
-            case LINEPANGPANG_ERROR_CODE.ERR_GUESTLOGIN_PLAYLIMIT:
-            case LINEPANGPANG_ERROR_CODE.ERR_NOT_ENOUGH_INVENITEM:
-            case LINEPANGPANG_ERROR_CODE.ERR_INVALID_LEAGUECATEGORY:
-            case LINEPANGPANG_ERROR_CODE.ERR_INVALID_EQUIPPET:
+            case TELRERO_ERROR_CODE.ERR_INVALID_GAMEITEMCODE:
+            case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_CASH:
+            case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_ITEM_LEVEL:
+            case TELRERO_ERROR_CODE.ERR_GUESTLOGIN_PLAYLIMIT:
+            case TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_INVENITEM:
+            case TELRERO_ERROR_CODE.ERR_INVALID_LEAGUECATEGORY:
+            case TELRERO_ERROR_CODE.ERR_INVALID_EQUIPPET:
             // The listed codes and any unknown code share one path: error dialog, back to league
             // ranking, and the pending steps cleared. The closed-league and bad-sequence cases
             // return without clearing the queue, which is already empty because the check above
@@ -259,7 +259,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             startupSequence.Add(new RareItemFindout(rareItem));
         }
 
-		startupSequence.Add(new LeagueRanking.StartImmediately());
+		startupSequence.Add(new LeagueRanking.StartImmediately(msg.hp));
 		startupSequence[0].React(this);
     }
 
@@ -281,16 +281,16 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         // returned data. Codes not listed here show no dialog.
         if (msg.errCode != 0)   // 에러라면 성공보상없이 단순 메시지 팝업
         {
-            switch ((LINEPANGPANG_ERROR_CODE)msg.errCode)
+            switch ((TELRERO_ERROR_CODE)msg.errCode)
             {
-                case LINEPANGPANG_ERROR_CODE.ERR_UPDATE_SCORE_FAILED:
+                case TELRERO_ERROR_CODE.ERR_UPDATE_SCORE_FAILED:
                     ShowErrorDialog(StringValues.LeagueTemporaryError, msg.errCode);
                     break;
-                case LINEPANGPANG_ERROR_CODE.ERR_LEAGUE_CLOSED:
+                case TELRERO_ERROR_CODE.ERR_LEAGUE_CLOSED:
                     ShowOkayDialog(StringValues.LeagueResultFailed);
                     break;
-                case LINEPANGPANG_ERROR_CODE.ERR_INVALID_LEAGUETYPE:
-                case LINEPANGPANG_ERROR_CODE.ERR_INVALID_LEAGUESEQ:
+                case TELRERO_ERROR_CODE.ERR_INVALID_LEAGUETYPE:
+                case TELRERO_ERROR_CODE.ERR_INVALID_LEAGUESEQ:
                     ShowErrorDialog(StringValues.LeagueTemporaryError, msg.errCode);
                     break;
             }
@@ -349,12 +349,12 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     #region Message Handlers
     void OnLeagueRanking(XXP_TELRERO_V41_0_LeagueRankingToC msg)
     {
-        switch((LINEPANGPANG_ERROR_CODE)msg.errCode)
+        switch((TELRERO_ERROR_CODE)msg.errCode)
         {
-            case LINEPANGPANG_ERROR_CODE.ERR_SUCCESS:
+            case TELRERO_ERROR_CODE.ERR_SUCCESS:
                 break;
-            case LINEPANGPANG_ERROR_CODE.ERR_INVALID_LEAGUETYPE:             // fall through : 잘못된 리그 종류
-            case LINEPANGPANG_ERROR_CODE.ERR_INVALID_LEAGUESEQ:              // fall through : 잘못된 리그 진행 회차
+            case TELRERO_ERROR_CODE.ERR_INVALID_LEAGUETYPE:             // fall through : 잘못된 리그 종류
+            case TELRERO_ERROR_CODE.ERR_INVALID_LEAGUESEQ:              // fall through : 잘못된 리그 진행 회차
                 ShowErrorDialog(StringValues.LeagueTemporaryError, msg.errCode, ()=>
                 {
                     SetState(LobbyState.League, true);
@@ -362,7 +362,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                 break;
             // A failed global ranking fetch is not treated as an error; the ranking list is still
             // filled from this reply.
-            case LINEPANGPANG_ERROR_CODE.ERR_HSP_SYNC_CALL_FAILED:           // 글로벌 랭킹을 얻어옴에 실패, 로컬 랭킹 사용
+            case TELRERO_ERROR_CODE.ERR_HSP_SYNC_CALL_FAILED:           // 글로벌 랭킹을 얻어옴에 실패, 로컬 랭킹 사용
                 break;
             default:
                 ShowErrorDialog(msg.errCode);
@@ -401,8 +401,8 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         {
             if (msg.errCode != 0)
             {
-                LINEPANGPANG_ERROR_CODE error_id = (LINEPANGPANG_ERROR_CODE)msg.errCode;
-                if (LINEPANGPANG_ERROR_CODE.ERR_NOT_PLAY_LAST_LEAGUE == error_id)
+                TELRERO_ERROR_CODE error_id = (TELRERO_ERROR_CODE)msg.errCode;
+                if (TELRERO_ERROR_CODE.ERR_NOT_PLAY_LAST_LEAGUE == error_id)
                 {
                     ShowOkayDialog(StringValues.NotPlayLastLeague);
                     return;
@@ -481,6 +481,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         // is 520 or more.
         _showSlideNoti = _mainCamera.orthographicSize >= 520f;
 
+        AddHandler<string>(ref caramel.OnLogin, OnLogin);
         AddHandler(ref caramel.OnUpdateLobbies, OnUpdateLobbies);
         AddHandler<Lobby>(ref caramel.OnJoinLobby, OnJoinLobby);
         AddHandler<XDR.IMessage[]>(ref caramel.OnRelayLobby, OnRelayLobby);
@@ -520,12 +521,13 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
 
     /// <summary>
     /// Each handler added in Start is removed here so a destroyed lobby gets no more callbacks.
-    /// Only the three handlers listed here are removed.
     /// </summary>
     void OnDestroy()
     {
+        RemoveHandler<string>(ref caramel.OnLogin, OnLogin);
         RemoveHandler(ref caramel.OnUpdateLobbies, OnUpdateLobbies);
         RemoveHandler<Lobby>(ref caramel.OnJoinLobby, OnJoinLobby);
+        RemoveHandler<XDR.IMessage[]>(ref caramel.OnRelayLobby, OnRelayLobby);
         RemoveHandler<Flavor>(ref Caramel.instance.OnFlavor, OnLoadingSocial);
     }
 
@@ -601,15 +603,6 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     //BINGO 이벤트에 따른 GiftPopup off 용
     public bool _onDailyQuest = false;
 
-	public struct PopCoinReward
-	{
-		public int bingoCount;
-		public int btn;
-		public int effect;
-		public int popcoin;
-		public bool skip;
-	}
-
 	public PopCoinReward popcoinRewardInfo
 	{
 		get
@@ -644,6 +637,30 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     public bool isOpenDormantFriendEvent { get; private set; }
     public bool isLineGameCrossPromotionNewAccountInfo { get; private set; }
     public bool isOpenLineGameCrossPromotion { get; private set; }
+
+    // openedBlockCollectionType values, as BlockCollectionType numbers them.
+    public static class COLLECTION_TYPE
+    {
+        public const int BIRTHDAY = (int)BlockCollectionType.BCT_TP_CHERRY;
+        public const int UFO = (int)BlockCollectionType.BCT_TP_COSMOS;
+        public const int BOUQUET = (int)BlockCollectionType.BCT_TP_HALLOWEEN;
+        public const int HARVEST = (int)BlockCollectionType.BCT_TP_HARVEST;
+        public const int NEWYEAR = (int)BlockCollectionType.BCT_TP_NEWYEAR;
+        public const int HAPPYVALENTINE = (int)BlockCollectionType.BCT_TP_LOVEHEART;
+        public const int SWORD = (int)BlockCollectionType.BCT_TP_STEAMPUNK;
+        public const int SUMMER_HOLIDAY = (int)BlockCollectionType.BCT_TP_TRAVEL;
+        public const int EARTH_PLANET = (int)BlockCollectionType.BCT_TP_EARTH;
+        public const int CONCERT = (int)BlockCollectionType.BCT_TP_CONCERT;
+        public const int SPACE = (int)BlockCollectionType.BCT_TP_SPACE;
+        public const int BIRTHDAY_2 = (int)BlockCollectionType.BCT_TP_BIRTHDAY;
+        public const int SNOWFIGHT = (int)BlockCollectionType.BCT_TP_SNOWFIGHT;
+        public const int DG = (int)BlockCollectionType.BCT_TP_DOGYEAR;
+    }
+
+    public enum BlockCollectionEventType
+    {
+        Candy = (int)BlockCollectionType.BCT_TP_CANDY,
+    }
     #endregion
 
     #region Red&White Golden Time 2015-05-07

@@ -17,7 +17,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene {
 			if(Caramel.instance.GetFlavor("Loading.Social") == null) {
 				// Only the OK callback starts the sign-in. The dialog's other callback is null, so
 				// dismissing it does nothing more.
-				LpLobbyControl.ShowOkayDialog(Lobby.StringValues.LinePlay_GuestTry, delegate() {
+				LpLobbyControl.ShowOkayDialog(StringValues.LinePlay_GuestTry, delegate() {
 					Caramel.instance.controller.LaunchSignin(Caramel.SNS.Line);
 				}, null);
 			} else {
@@ -49,7 +49,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene {
 		if(Caramel.instance.SignedinAs(Caramel.SNS.Line) == false) {
 			Debug.LogWarning("Caramel.instance.SignedinAs(Caramel.SNS.Line) == false");
 			if(Caramel.instance.GetFlavor("Loading.Social") == null) {
-				LpLobbyControl.ShowOkayDialog(Lobby.StringValues.LinePlay_GuestTry, delegate() {
+				LpLobbyControl.ShowOkayDialog(StringValues.LinePlay_GuestTry, delegate() {
 					Caramel.instance.controller.LaunchSignin(Caramel.SNS.Line);
 				}, null);
 			} else {
@@ -81,7 +81,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene {
 		if(Caramel.instance.SignedinAs(Caramel.SNS.Line) == false) {
 			Debug.LogWarning("Caramel.instance.SignedinAs(Caramel.SNS.Line) == false");
 			if(Caramel.instance.GetFlavor("Loading.Social") == null) {
-				LpLobbyControl.ShowOkayDialog(Lobby.StringValues.LinePlay_GuestTry, delegate() {
+				LpLobbyControl.ShowOkayDialog(StringValues.LinePlay_GuestTry, delegate() {
 					Caramel.instance.controller.LaunchSignin(Caramel.SNS.Line);
 				}, null);
 			} else {
@@ -114,7 +114,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene {
 			if(Caramel.instance.GetFlavor("Loading.Social") == null) {
 				// This button uses its own guest prompt text; every other event button shares
 				// LinePlay_GuestTry.
-				LpLobbyControl.ShowOkayDialog(Lobby.StringValues.GuestItemPackage, delegate() {
+				LpLobbyControl.ShowOkayDialog(StringValues.GuestItemPackage, delegate() {
 					Caramel.instance.controller.LaunchSignin(Caramel.SNS.Line);
 				}, null);
 			} else {
@@ -145,7 +145,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene {
         if (Caramel.instance.SignedinAs(Caramel.SNS.Line) == false) {
             Debug.LogWarning("Caramel.instance.SignedinAs(Caramel.SNS.Line) == false");
             if (Caramel.instance.GetFlavor("Loading.Social") == null) {
-                LpLobbyControl.ShowOkayDialog(Lobby.StringValues.LinePlay_GuestTry, delegate() {
+                LpLobbyControl.ShowOkayDialog(StringValues.LinePlay_GuestTry, delegate() {
                     Caramel.instance.controller.LaunchSignin(Caramel.SNS.Line);
                 }, null);
             } else {
@@ -177,7 +177,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene {
 		if(Caramel.instance.SignedinAs(Caramel.SNS.Line) == false) {
 			Debug.LogWarning("Caramel.instance.SignedinAs(Caramel.SNS.Line) == false");
 			if(Caramel.instance.GetFlavor("Loading.Social") == null) {
-				LpLobbyControl.ShowOkayDialog(Lobby.StringValues.LinePlay_GuestTry, delegate() {
+				LpLobbyControl.ShowOkayDialog(StringValues.LinePlay_GuestTry, delegate() {
 					Caramel.instance.controller.LaunchSignin(Caramel.SNS.Line);
 				}, null);
 			} else {
@@ -212,7 +212,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene {
             Debug.LogWarning("Caramel.instance.SignedinAs(Caramel.SNS.Line) == false");
             if (Caramel.instance.GetFlavor("Loading.Social") == null)
             {
-                LpLobbyControl.ShowOkayDialog(Lobby.StringValues.LinePlay_GuestTry, delegate ()
+                LpLobbyControl.ShowOkayDialog(StringValues.LinePlay_GuestTry, delegate ()
                 {
                     Caramel.instance.controller.LaunchSignin(Caramel.SNS.Line);
                 }, null);

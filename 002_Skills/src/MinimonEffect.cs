@@ -63,7 +63,7 @@ public class MinimonEffect : MonoBehaviour {
 		_lastHyperBonus.transform.localPosition = new Vector3(0,0,-1);
 		// Uses the leader minimon if it made the last hyper or there is no helper; otherwise uses
 		// the helper.
-		if(Scoreboard.instance.minimonLastMakeLeader  || StageControl.instance.helpMinimon == MinimonIndex.NONE)
+		if(Scoreboard.instance.minimonLastMakeLeader  || StageControl.instance.helpMinimon == MinimonList.None)
 	        SettingMinimonLastHyper((int)StageControl.instance.minimon);
 		else
 			SettingMinimonLastHyper((int)StageControl.instance.helpMinimon);

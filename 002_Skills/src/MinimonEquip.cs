@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class MinimonEquip : CaramelBehaviour
 {
+    enum StageState { Normal, Attach }
+
     public UIListItemContainer _parentContainer;
     public PackedSprite _stage;
     public GameObject _inUse;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Logger = Caramel.Utils.Logger;
 using UnityEngine;
 using Object = UnityEngine.Object;
 

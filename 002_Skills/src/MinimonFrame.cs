@@ -7,6 +7,8 @@ using UnityEngine;
 /// </summary>
 public class MinimonFrame : MonoBehaviour
 {
+	enum Menu { Detached, Attached }
+
 	public int _index;
 	public int _evolvePetId;
 	private GameObject _star;
@@ -214,7 +216,7 @@ public class MinimonFrame : MonoBehaviour
 		_index = minimon.id;
 		_evolvePetId = minimon.evolvePetId;
 
-		if (_index == (int)MinimonList.NPC_ANNIVERSARY)
+		if (_index == (int)MinimonList.Bany)
 			_birthDayMinimon = true;
 
 		// Id 0 is an empty slot. Only the name is hidden, and every badge and the pet keep their
@@ -284,7 +286,7 @@ public class MinimonFrame : MonoBehaviour
 		// owned, and the count board is hidden.
 		_evolvePetId = -1;
 
-		if (_index == (int)MinimonList.NPC_ANNIVERSARY) _birthDayMinimon = true;
+		if (_index == (int)MinimonList.Bany) _birthDayMinimon = true;
 
 		if (minimon.id == 0)
 		{

@@ -468,7 +468,7 @@ public class MinimonHatch : CaramelBehaviour
 
 	public string GetHatchSilverPopCoinPrice()
 	{
-		return this._silverCashButtonCtrl._price.text;
+		return this._silverPopCoinButtonCtrl._price.text;
 	}
 
 	public void OnAcceptGiftPetGotchaInMailBox(XXP_TELRERO_V41_0_AcceptGiftPetGotchaInMailBoxToC msg)

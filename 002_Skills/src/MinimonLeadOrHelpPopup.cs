@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using XDR;
-using XDR.XXP_LINEPANGPANG_V41_0;
-using Caramel;
 
 /// <summary>
 /// Popup for choosing the given pet as main partner or helper. Slot index 0 is the main pet and 1
@@ -33,7 +31,7 @@ public class MinimonLeadOrHelpPopup : CaramelBehaviour {
 	public void InitLeadOrHelpPopup() {
 		// The helper button is enabled only when a main pet is equipped. A helper without a main
 		// pet logs an error and returns before slot 1 is drawn.
-		if (LpLobbyControl.instance.lobbyEquipMinimon != MinimonList.NoneMinimon) {
+		if (LpLobbyControl.instance.lobbyEquipMinimon != MinimonList.None) {
 			CreateMinimon(LpLobbyControl.instance.lobbyEquipMinimon, 0);				
 			_stages[0].PlayAnim(1);
 			
@@ -50,7 +48,7 @@ public class MinimonLeadOrHelpPopup : CaramelBehaviour {
 			helpEnable = false;
 			_selHelpText.SetColor(new Color(1,1,1,0.5f));
 			
-			if (LpLobbyControl.instance.lobbyEquipHelpMinimon != MinimonList.NoneMinimon) {
+			if (LpLobbyControl.instance.lobbyEquipHelpMinimon != MinimonList.None) {
 				Logger.LogError("why not main, have sub???????!!");
 				return;
 			}
@@ -65,7 +63,7 @@ public class MinimonLeadOrHelpPopup : CaramelBehaviour {
 			_selHelpText.SetColor(new Color(1,1,1,0.5f));
 		} 	
 		
-		if (LpLobbyControl.instance.lobbyEquipHelpMinimon != MinimonList.NoneMinimon) {
+		if (LpLobbyControl.instance.lobbyEquipHelpMinimon != MinimonList.None) {
 			CreateMinimon(LpLobbyControl.instance.lobbyEquipHelpMinimon, 1);				
 			_stages[1].PlayAnim(1);							
 		} else {

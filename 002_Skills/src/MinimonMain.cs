@@ -141,7 +141,7 @@ public class MinimonMain : CaramelBehaviour {
 		// frame at a time until OnListDragged raises the target or every set exists.
 		while (CreatedMinimonFrameCount < _minimonFrames.Length)
 		{
-			for (int i = CreatedMinimonFrameCount; i < WishCreatedMinimonFrameCount; ++i)
+			for (int i = CreatedMinimonFrameCount; i < Mathf.Min(WishCreatedMinimonFrameCount, _minimonFrames.Length); ++i)
 			{
 				// Frame Set instantiate
 				_minimonFrames[i] = _list.CreateItem(_minimonFrameListItem.gameObject) as MinimonFrameListItem;
@@ -184,7 +184,7 @@ public class MinimonMain : CaramelBehaviour {
 				if (_petInventory.Count > thisFrameStartCount + i)
 				{
 					_minimonFrames[CreatedMinimonFrameCount].frames[i].DoActiveTask(()=>{
-						_minimonFrames[CreatedMinimonFrameCount].frames[i].InitMinimonFrame(_petInventory[thisFrameStartCount + i], limitMinimonFrame:true);
+						_minimonFrames[CreatedMinimonFrameCount].frames[i].InitMinimonFrame(_petInventory[thisFrameStartCount + i]);
 					});
 				}
 				else
@@ -215,7 +215,7 @@ public class MinimonMain : CaramelBehaviour {
 					if (_petInventory.Count > count)
 					{
 						_minimonFrames[i].frames[j].DoActiveTask(()=>{
-							_minimonFrames[i].frames[j].InitMinimonFrame(_petInventory[count], limitMinimonFrame:true);
+							_minimonFrames[i].frames[j].InitMinimonFrame(_petInventory[count]);
 						});
 							
 						// Frames hidden on an earlier pass are shown again, because the new

@@ -375,7 +375,7 @@ public class MinimonSelect : CaramelBehaviour {
 			if(_popupState == MinimonPopupState.LeadMinimon) {
 				
 				// ! 보조 나피달 있으면 메인 나피달 못지움
-				if(LpLobbyControl.instance.lobbyEquipHelpMinimon != MinimonList.NONE) {
+				if(LpLobbyControl.instance.lobbyEquipHelpMinimon != MinimonList.None) {
 					CaramelBehaviour.ShowOkayDialog(StringValues.MinimonCantUnEquipLead, null);
 				} else {
 					CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_LINEPANGPANG_V9_UnequipPetToS),

@@ -1,7 +1,4 @@
 using UnityEngine;
-using KMiscUtils;
-using Common.heartrpc.Entity;
-using Common.heartrpc;
 using XDR;
 
 public class MinimonStarPointPopup : PackedSprite

@@ -6,6 +6,8 @@ using UnityEngine;
 /// </summary>
 public class MissionCard : PackedSprite {
 
+	enum eMissionCard { normal, select }
+
 	public Transform	_num;
     public GameObject _numJp;
 	public PackedSprite	_arrow;

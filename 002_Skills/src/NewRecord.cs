@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using KMiscUtils;
-using Com.Pig.Hop.Net;
 using XDR;
-using Common.heartrpc;
 
 public class NewRecord : Sprite
 {

@@ -219,7 +219,7 @@ public class NoticePopup : Sprite
 			_exposeCheck.gameObject.SetActive(true);
 		}
 		
-		UIState state = LpLobbyControl.instance._states[1];
+		GameObject state = LpLobbyControl.instance._states[1];
         Transform parent = state.transform;
 		
 		// The popup is parented under lobby state 1 while it shows. ResetPopup and ClosePopup move

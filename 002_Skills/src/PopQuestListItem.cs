@@ -350,7 +350,7 @@ public class PopQuestListItem : UIListItemContainer
 		
 		// 처음 한번 1층으로 셋팅
 		// 나의 쿼스트 타워가 -1이며, 쿼스트 타워의 id가 쿠키타워(1) 이라면
-		if(myQuestTowerType == -1 && _questTowerType == (int)QuestTowerType.QUEST_TOWER_TYPE_1)
+		if(myQuestTowerType == -1 && _questTowerType == (int)QuestTowerType.QST_TOWER_TP_COOKIE)
 		{
 			SetPanel_FirstLevel(msg);
 			
@@ -366,7 +366,7 @@ public class PopQuestListItem : UIListItemContainer
 			SetPanel_CannotPlayThisTower();
 		}
 		//CONQUEST IS OVER
-		else if(msg.questNo == msg.lastQuestNo && _questTowerType == (int)QuestTowerType.QUEST_TOWER_TYPE_3)
+		else if(msg.questNo == msg.lastQuestNo && _questTowerType == (int)QuestTowerType.QST_TOWER_TP_CANDY)
 		{
 			SetPanel_ThisLastTowerIsClear();
 		}
@@ -383,7 +383,7 @@ public class PopQuestListItem : UIListItemContainer
 		_currentPrgBase_tutorial.gameObject.SetActive(false);
 		
 		_helpBtnType = (QuestHelpBtnType)msg.helpBtnType;
-		if (_helpBtnType != QuestHelpBtnType.QUEST_HELPBTN_TYPE_NONE)
+		if (_helpBtnType != QuestHelpBtnType.QHB_TP_NONE)
 		{
 			// Info 버튼
 			_infoButton.SetActive(true);
@@ -461,13 +461,13 @@ public class PopQuestListItem : UIListItemContainer
 		_subPanel_ThisTowerIsClear.gameObject.SetActive(true);
 		
 		switch ((QuestTowerType)_questTowerType) {
-		case QuestTowerType.QUEST_TOWER_TYPE_1:
+		case QuestTowerType.QST_TOWER_TP_COOKIE:
 			string title = StringValues.PopQuestAllQuestCompleteTitle;
 			_subPanel_ThisTowerIsClear_Title.Text = _subPanel_ThisTowerIsClear_Title_Shadow.Text = title;
 			string desc = StringValues.PopQuestAllComplete_CookieTower;
 			_subPanel_ThisTowerIsClear_Desc.Text = _subPanel_ThisTowerIsClear_Desc_Shadow.Text = desc;
 			break;
-		case QuestTowerType.QUEST_TOWER_TYPE_2:
+		case QuestTowerType.QST_TOWER_TP_CAKE:
 			title = StringValues.PopQuestAllQuestCompleteTitle;
 			_subPanel_ThisTowerIsClear_Title.Text = _subPanel_ThisTowerIsClear_Title_Shadow.Text = title;
 			desc = Bootstrap.instance.GetUIText(ELpUITextGuid.TEXT_CANDYTOWER_DESC_COMPLETE);
@@ -495,13 +495,13 @@ public class PopQuestListItem : UIListItemContainer
 		_subPanel_CannotPlayThisTower.gameObject.SetActive(true);
 		
 		switch ((QuestTowerType)_questTowerType) {
-		case QuestTowerType.QUEST_TOWER_TYPE_1:
+		case QuestTowerType.QST_TOWER_TP_COOKIE:
 			break;
-		case QuestTowerType.QUEST_TOWER_TYPE_2:
+		case QuestTowerType.QST_TOWER_TP_CAKE:
 			string desc = StringValues.PopQuestLetsConquer_CakeTower;
 			_subPanel_CannotPlayThisTower_Desc.Text = _subPanel_CannotPlayThisTower_Desc_Shadow.Text = desc;
 			break;
-		case QuestTowerType.QUEST_TOWER_TYPE_3:
+		case QuestTowerType.QST_TOWER_TP_CANDY:
 			desc = Bootstrap.instance.GetUIText(ELpUITextGuid.TEXT_CANDYTOWER_DESC_CHALLENGE);
 			_subPanel_CannotPlayThisTower_Desc.Text = _subPanel_CannotPlayThisTower_Desc_Shadow.Text = desc;
 			break;

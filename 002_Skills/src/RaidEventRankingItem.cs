@@ -262,7 +262,7 @@ public class RaidEventRankingItem : UIListItemContainer
             GameObject.Destroy(_minimonBase.gameObject);
         }
 
-        if (MinimonList.NONE == minimon)
+        if (MinimonList.None == minimon)
         {
             Object original = null;
             // The local player's own row gets a shadow prefab that is a button; other rows get a

@@ -87,7 +87,7 @@ public class RaidEventReward : CaramelBehaviour
         int hours = tickVal / 60;
         int mins = (tickVal / 1) % 60;
         
-        return string.Format(StringValues.TimeFormat, hours % 60, mins);
+        return string.Format(StringValues.TimeFormat, hours, mins);
     }
 
     public void OnReceiveReward()

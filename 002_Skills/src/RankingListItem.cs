@@ -1,6 +1,4 @@
 using System;
-using LanteZo.Pangpang.MinimonEvolve;
-using LanteZo.Pangpang.Troll;
 using UnityEngine;
 using XDR;
 
@@ -359,6 +357,8 @@ public class RankingListItem : UIListItemContainer
 			}
 
 			_frame = FrameManager.Instance.CreateFrame( _myFrameIndex, _tranFormFrame );
+			if( null == _frame )
+				return;
 			_frame.transform.localPosition = Vector3.zero;
 			// Frame children are registered with the container one by one, and removed the same
 			// way above, so the list clips and hides them too.

@@ -278,7 +278,7 @@ public class Result : CaramelBehaviour
 		_weeklyScore.Count(0, (int)info.thisWeekBestScore, 1f, 0.5f);
 
         // Shows whatever pet object exists now. The block below rebuilds it when needed.
-        if(control.lobbyEquipMinimon == MinimonList.Nothing)
+        if(control.lobbyEquipMinimon == MinimonList.None)
         {
               _minimonNone.gameObject.SetActive(true);
         }
@@ -300,7 +300,7 @@ public class Result : CaramelBehaviour
 				_minimonBase = null;
 			}
 
-			if (control.lobbyEquipMinimon != MinimonList.Nothing)
+			if (control.lobbyEquipMinimon != MinimonList.None)
 			{
 				_minimonNone.gameObject.SetActive(false);
 				// Created under this transform so it moves with the popup. It is destroyed when

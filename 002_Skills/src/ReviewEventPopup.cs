@@ -1,6 +1,5 @@
 using UnityEngine;
 using XDR;
-using LobbyTypes;
 
 /// <summary>
 /// Review reward pop-up. Both buttons pump the notification queue before destroying, so the next

@@ -272,6 +272,7 @@ public class RewardIcon : MonoBehaviour
             case CommonRewardItemType.REWARD_TYPE_ITEM_MUTIPLIER:
             case CommonRewardItemType.REWARD_TYPE_ITEM_EASYCOMBO:
             case CommonRewardItemType.REWARD_TYPE_ITEM_COLORSPLASH:
+            case CommonRewardItemType.REWARD_TYPE_ITEM_TIMEPLUS:
             case CommonRewardItemType.REWARD_TYPE_ITEM_COMBINATION:
             case CommonRewardItemType.REWARD_TYPE_ITEM_SUPERCANDY:
             case CommonRewardItemType.REWARD_TYPE_ITEM_RUBY:
@@ -326,6 +327,8 @@ public class RewardIcon : MonoBehaviour
                 return string.Format(StringValues.Plural_EasyCombo, rewardPrm);
             case CommonRewardItemType.REWARD_TYPE_ITEM_COLORSPLASH:
                 return string.Format(StringValues.Plural_ColorSplash, rewardPrm);
+            case CommonRewardItemType.REWARD_TYPE_ITEM_TIMEPLUS:
+                return string.Format(StringValues.Plural_Timeplus, rewardPrm);
             case CommonRewardItemType.REWARD_TYPE_ITEM_COMBINATION:
                 return string.Format(StringValues.Plural_Combination, rewardPrm);
             case CommonRewardItemType.REWARD_TYPE_ITEM_SUPERCANDY:

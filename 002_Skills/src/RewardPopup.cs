@@ -1,6 +1,5 @@
 using UnityEngine;
 using XDR;
-using LobbyTypes;
 
 /// <summary>
 /// One reusable pop-up; only hidden on close, never destroyed.

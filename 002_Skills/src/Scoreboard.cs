@@ -9,7 +9,7 @@ using System.Security.Cryptography;
 
 using Calvirix;
 using XDR;
-using Logger = XDR.Translator.Logger;
+using Translator = XDR.Translator;
 
 public partial class Scoreboard : CaramelBehaviour
 {
@@ -733,7 +733,7 @@ public partial class Scoreboard : CaramelBehaviour
 		PlayerPrefs.SetString(prefs + "[KEY]", b64Key);
 	}
 
-	public static void _LoadFile<Ty>(string prefs, out Ty msg) where Ty : class, IMessage
+	public static void _LoadFile<Ty>(string prefs, out Ty msg) where Ty : IMessage
 	{
 		var messageType = typeof(Ty);
 		msg = null;
@@ -792,7 +792,7 @@ public partial class Scoreboard : CaramelBehaviour
 		RestoreResult<XXP_LINEPANGPANG_V20_RestoreLeaguePlayResultToS>(Scoreboard.LEAGUERESULT);
 	}
 
-	private static void RestoreResult<Ty>(string key) where Ty : class, IMessage
+	private static void RestoreResult<Ty>(string key) where Ty : IMessage
 	{
 		Ty result;
 		_LoadFile<Ty>(key, out result);

@@ -2,13 +2,6 @@ using System;
 using XDR;
 using UnityEngine;
 
-public enum SHOP_MODE
-{
-	HEART,
-	RUBY,
-	KEY
-};
-
 public class ShopControl : CaramelBehaviour
 {
 	private SHOP_MODE _shopMode;
@@ -281,6 +274,7 @@ public class ShopControl : CaramelBehaviour
 			{
 				shopItem.userNo = userNo;
 				shopItem.Data = _rubyGiftPopup;
+				shopItem.sendGift = true;
 			}
 			
 			var icon = shopItem._icon;

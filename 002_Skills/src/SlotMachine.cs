@@ -197,8 +197,8 @@ public class SlotMachine : Spinner
 		BlinkLightballs();
 
 		Spin(spinTick, 5, 0, GetIndex(_slotAlignment[0]));
-		Spin(spinTick, 7, 1, GetIndex(_slotAlignment[0]));
-		Spin(spinTick, 9, 2, GetIndex(_slotAlignment[0]));
+		Spin(spinTick, 7, 1, GetIndex(_slotAlignment[1]));
+		Spin(spinTick, 9, 2, GetIndex(_slotAlignment[2]));
 	}
 
 	internal DailyBonusResultType_V9_8 result

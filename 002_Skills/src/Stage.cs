@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Calvirix;
 
-using Logger = Calvirix.KcLogger;
 
 /// <summary>
 /// Owns the 7x7 board and runs it each frame. The current IAction reads input, the head of the
@@ -247,7 +246,7 @@ public class Stage : CaramelBehaviour, ISkills
         // starts in _freeJewels, meaning it is not on the board.
         for (int i = 0; i < CAPACITY; ++i)
         {
-            GameObject go = _flyweights.Acquire(0) as GameObject;
+            GameObject go = (GameObject)_flyweights.Acquire(0);
             Jewel j = go.GetComponent<Jewel>();
 
             // Appends 1 to 49 to the pooled name, so each jewel has a distinct name.
@@ -599,7 +598,8 @@ public class Stage : CaramelBehaviour, ISkills
                 if(movable)
                     break;
 
-                Arrange();
+                foreach (Jewel o in Jewel.board)
+                    if (o) _scribe.Read(o);
             }
             
             // The cap is reached after 31 passes. The board is then kept as it is, and the error
@@ -3480,7 +3480,7 @@ public class Stage : CaramelBehaviour, ISkills
         Vector3 p = Jewel.Position(j.x, j.y);
         p.z = -150f;
 
-        GameObject stars = hyperEffects.Acquire(3) as GameObject;
+        GameObject stars = (GameObject)hyperEffects.Acquire(3);
         Hyper2Eff hyper = (Hyper2Eff)stars.GetComponent(typeof(Hyper2Eff));
 
         if(_ultraHyper)
@@ -3644,7 +3644,7 @@ public class Stage : CaramelBehaviour, ISkills
                     {
                         family.Add(p);
                         
-                        PackedSprite sp = hyperEffects.Acquire(0) as PackedSprite;
+                        PackedSprite sp = (PackedSprite)hyperEffects.Acquire(0);
 
                         sp.SetAnchor((SpriteRoot.ANCHOR_METHOD)9);
                         sp.transform.parent        = p.transform;

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Skills;
 
 public class StageControl : CaramelBehaviour, Scene
 {
@@ -334,7 +335,7 @@ public class StageControl : CaramelBehaviour, Scene
 		// 0:07. The coroutine can restart because updatingTimer was cleared when the loop ended.
 		_elapsed -= 7f;			//7秒追加		
 		_stage.inputEnabled = true;
-		Scoreboard.instance.DelayTime(Time.time);
+		Scoreboard.instance.DelayTime(Time.time - Scoreboard.instance.hitTime);
 		this.StartCoroutine ("UpdateTimer");
 	}
 

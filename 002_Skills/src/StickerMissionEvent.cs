@@ -2,8 +2,6 @@ using System;
 
 using UnityEngine;
 
-using CHNVCC30;
-
 public class StickerMissionEvent : MonoBehaviour {
 	[Flags]
 	public enum Missionstate {

@@ -853,6 +853,12 @@ public class StringValues : ScriptableObject
     public static string Coupon_ERR_SameTypeUse{ get; private set; }
 
     public static string DailyMissionGuestLogin{ get; private set; }
+    public static string DailyMissionAlreadyReceive{ get; private set; }
+    public static string DailyMissionInvalidDayofWeek{ get; private set; }
+    public static string DailyMissionNotCompleated{ get; private set; }
+    public static string DailyMissionRewardText{ get; private set; }
+    public static string DailyMissionLeftTime{ get; private set; }
+    public static string XmasEvent_NotEnoughBell{ get; private set; }
 
     public static string GTDailyMissionReward{ get; private set; }
     public static string GTDailyMissionPerfectReward{ get; private set; }

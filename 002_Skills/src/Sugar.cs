@@ -3,6 +3,12 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
+/// What a flavor may carry beside its ingredients (Flavor.sugar); nothing sets one yet.
+/// </summary>
+public class Sugar {
+}
+
+/// <summary>
 /// Event kind and ingredient key names; the dotted strings are kinds, the rest are keys.
 /// </summary>
 public class Disconnected {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using CHNVCC30;
 
 /// <summary>
 /// A list row holding several rate items; the grouping math in TreasureRateInfo assumes four per

@@ -194,6 +194,8 @@ public class TreasureRateItem : MonoBehaviour
 		// The new frame is parented under the frame slot and reset to the slot's origin at unit
 		// scale.
 		_frame = FrameManager.Instance.CreateFrame(frame_index,_resultFrames.transform);
+		if (null == _frame)
+			return;
 		
 		_frame.transform.localPosition = Vector3.zero;
 		_frame.transform.localScale = Vector3.one;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using CHNVCC30;
 
 public class UltraHyperRareItemPopup : CaramelBehaviour {
     internal RareItemType_V5 type { get; private set; }

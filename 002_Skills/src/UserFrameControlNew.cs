@@ -231,7 +231,7 @@ public class UserFrameControlNew : MonoBehaviour
 			}
 
 			// Stored before the server replies, so repeated clicks on the same frame send only one
-			// request.
+			// request; an error reply clears it so a retry is sent.
 			_equipFrameIndex = index;
 			// The index is sent as a byte, so frame indexes must stay within 0–255.
 			CaramelBehaviour.LobbyRelay(new XDR.IMessage[]{
@@ -335,6 +335,7 @@ public class UserFrameControlNew : MonoBehaviour
         }
         else
         {
+            _equipFrameIndex = -1;
             CaramelBehaviour.ShowErrorDialog(msg.errCode, null);
         }
     }
@@ -350,7 +351,8 @@ public class UserFrameControlNew : MonoBehaviour
         }
 
         _frame = FrameManager.Instance.CreateFrame(index, _tranFormFrame);
-        _frame.transform.localPosition = Vector3.zero;
+        if (null != _frame)
+            _frame.transform.localPosition = Vector3.zero;
 
         // An index outside _frames, e.g. -1, leaves every item unselected.
         for (int i = 0; i < _frames.Length; i++)

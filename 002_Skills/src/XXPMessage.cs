@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using XDR;
+using Translator = XDR.Translator;
 
 /// <summary>
 /// LINE Pang Pang TV - 일반 게임 종료요청 응답

@@ -1,4 +1,3 @@
-using UnityEngine;
 using XDR.Translator;
 
 /// <summary>

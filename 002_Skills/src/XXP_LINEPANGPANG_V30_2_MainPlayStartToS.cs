@@ -1,6 +1,7 @@
 using System.IO;
 using System.Net;
 using XDR;
+using Translator = XDR.Translator;
 
 /// <summary>
 /// Request to start a main play session. The layout is userNo, then the isVsBrownPlay flag.

@@ -2,7 +2,6 @@ using System.IO;
 using System.Net;
 using XDR;
 using XDR.Translator;
-using XDR.Message;
 
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.IO;
 using System.Net;
 using XDR;
 using XDR.Translator;
-using XDR.Message;
 using System.Collections.Generic;
 
 

@@ -53,7 +53,7 @@ namespace Skills {
                 x = UnityEngine.Random.Range (0, 7);
                 y = UnityEngine.Random.Range (0, 7);
                 jewel = Jewel.board [x, y];
-                if (jewel == null || jewel.invalid || jewel.landed == false || jewel.equipped != Equipment.None) {
+                if (jewel == null || jewel.invalid || jewel.pLanded == false || jewel.equipped != Equipment.None) {
                     continue;
                 }
                 jewel.PutMark (Equipment.XmasBell);
@@ -65,7 +65,7 @@ namespace Skills {
             for (x = 0; x < 7; x++) {
                 for (y = 0; y < 7; y++) {
                     jewel = Jewel.board [x, y];
-                    if (jewel == null || jewel.invalid || jewel.landed == false || jewel.equipped != Equipment.None) {
+                    if (jewel == null || jewel.invalid || jewel.pLanded == false || jewel.equipped != Equipment.None) {
                         continue;
                     }
                     jewels.Add (jewel);

@@ -23,7 +23,7 @@ namespace Skills
         {
             _equipment = e;
             _minimonState = minimonState;
-            if (_minimonState == MinimonState.Leader)
+            if (_minimonState == MinimonState.LeadMinimon)
             {
                 _minimon = StageControl.instance.minimon;
             }
@@ -74,9 +74,9 @@ namespace Skills
                 // These match the resting positions in ShowPlayMinimon, so the flight starts where
                 // the creature is shown. The leader sits at 490 when a help minimon is present.
                 Vector3 MINIMON_START_POS = new Vector3(567f, -760f, -200);
-                if (_minimonState == MinimonState.Leader)
+                if (_minimonState == MinimonState.LeadMinimon)
                 {
-                    if (s.controls.helpMinimon == HelpMinimon.None)
+                    if (s.controls.helpMinimon == MinimonList.None)
                     {
                         MINIMON_START_POS = new Vector3(567f, -760f, -200f);
                     }

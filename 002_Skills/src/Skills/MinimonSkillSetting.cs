@@ -2848,7 +2848,7 @@ namespace Skills
 			// When [6, 6] already holds a Refresh item, the stopwatch goes to [0, 6] instead. A
 			// refresh queued on an earlier turn is then not overwritten. [0, 6] itself is not
 			// checked.
-			if (jewel.category == Jewel.Category.Refresh) {
+			if (null != jewel && jewel.category == Jewel.Category.Refresh) {
 				jewel = Jewel.board[0, 6];
 			}
 			if (null != jewel) {
@@ -2879,7 +2879,7 @@ namespace Skills
 			var jewel = Jewel.board[6, 6];
 			// Only a StopWatch sends it to [0, 6]. If two refresh tasks run on consecutive turns,
 			// both target [6, 6].
-			if (jewel.category == Jewel.Category.StopWatch) {
+			if (null != jewel && jewel.category == Jewel.Category.StopWatch) {
 				jewel = Jewel.board[0, 6];
 			}
 			if (null != jewel) {

@@ -38,7 +38,7 @@ namespace Skills
                     MinimonManager.Instance.PlayMinimonSound(_minimon);
                     // The leader moves left to 490 when a help minimon is present. The help
                     // minimon always sits at 567.
-                    if (s.controls.helpMinimon == HelpMinimon.None)
+                    if (s.controls.helpMinimon == MinimonList.None)
                     {
                         _minimonBase.transform.localPosition = new Vector3(567f, -760f, -200f);
                     }

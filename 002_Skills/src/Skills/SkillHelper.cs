@@ -485,7 +485,7 @@ namespace Skills
 		}
 		void PutMarker(Pair pair, Flyweights flyweights)
 		{
-			GameObject go = flyweights.Acquire((int)Flyweights.Type.Arrow) as GameObject;
+			GameObject go = (GameObject)flyweights.Acquire((int)Flyweights.Type.Arrow);
 
 			var v = Jewel.Position(pair._j.x, pair._j.y);
 			v.z -= 5;

@@ -126,8 +126,8 @@ namespace Skills
 
         void CollectJewels(Stage s)
         {
-            // React keeps calling CollectJewels until the coroutine swaps _proceed, so this is
-            // reached again on following frames while the board walk is still running.
+            // The walk starts once; React does nothing until it swaps in TickClock.
+            _proceed = delegate { };
             s.StartCoroutine(MakeBigHeads(s));
         }
 

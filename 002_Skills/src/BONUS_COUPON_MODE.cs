@@ -1,0 +1,5 @@
+public enum BONUS_COUPON_MODE
+{
+	LIMITED_COUPON,
+	NEWBIE_COUPON,
+}

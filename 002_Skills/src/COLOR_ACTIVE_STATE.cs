@@ -1,0 +1,8 @@
+public enum COLOR_ACTIVE_STATE
+{
+    NONE,
+    ColorR,
+    ColorG,
+    ColorB,
+    ColorA,
+}

@@ -1,0 +1,6 @@
+public enum ELpBingoQuestPopupType
+{
+	NONE,
+	CONFIRM,
+	NOTICE,
+}

@@ -1,0 +1,8 @@
+public enum ELpBingoQuestUnitState
+{
+	NONE,
+	NORMAL,
+	SELECT,
+	FINISHED,
+	COMPLETE,
+}

@@ -1,0 +1,5 @@
+public enum ELpPopupType
+{
+	NONE,
+	BINGO_QUEST,
+}

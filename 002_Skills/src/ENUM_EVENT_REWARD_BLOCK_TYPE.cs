@@ -1,0 +1,4 @@
+public enum ENUM_EVENT_REWARD_BLOCK_TYPE
+{
+	EVENT_SLIDE_NOTICE = 1,
+}

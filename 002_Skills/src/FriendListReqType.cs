@@ -1,0 +1,5 @@
+public enum FriendListReqType
+{
+	GotInvited,
+	HeartReq,
+}

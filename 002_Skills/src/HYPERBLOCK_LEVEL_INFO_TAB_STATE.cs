@@ -1,0 +1,5 @@
+public enum HYPERBLOCK_LEVEL_INFO_TAB_STATE
+{
+	HLIT_NONE = 0,
+	HLIT_HYPER_4,
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks the object that the skills act on (the stage).
+/// </summary>
+public interface ISkills
+{
+}

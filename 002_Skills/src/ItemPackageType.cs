@@ -1,0 +1,6 @@
+public enum ItemPackageType
+{
+	ITEMPACKAGE_TP_3DAYS = 1,
+	ITEMPACKAGE_TP_7DAYS,
+	ITEMPACKAGE_TP_30DAYS,
+}

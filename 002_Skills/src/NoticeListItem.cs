@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class NoticeListItem : UIListItemContainer
+{
+	public Sprite _image;
+	public SpriteText _message;
+	public Sprite _background;
+}

@@ -1,0 +1,18 @@
+namespace Skills
+{
+	/// <summary>
+	/// Shows the candy bar that a candy bar minimon adds to the fever gauge.
+	/// </summary>
+	public class CandyBar5 : Stage.IReaction
+	{
+		int _count;
+
+		public CandyBar5(int count) { _count = count; }
+
+		public void React(Stage s)
+		{
+			s.controls.candyBar.Animate();
+			s.Remove(this);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace XLO.Client
+{
+	/// <summary>
+	/// A joined lobby.
+	/// </summary>
+	public interface ILobby
+	{
+	}
+}

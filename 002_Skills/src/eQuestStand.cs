@@ -1,0 +1,10 @@
+/// <summary>
+/// Frames of the day-of-week sprite.
+/// </summary>
+public enum eQuestStand
+{
+	normal,
+	select,
+	clear,
+	@lock,
+}

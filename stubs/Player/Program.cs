@@ -1,0 +1,106 @@
+// Stands in for the engine's player: it loads the first scene (the boot object), runs frames at a
+// fixed step and delivers a user's input from typed lines:
+//   click <object path> <handler>   calls the handler on the object's components, as its button would
+//   wait <seconds>                  lets the frames run before the next line is read
+//   quit                            ends (as does the end of the input)
+// The game server stand-in runs in the same process, on the port of the game's settings.
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+
+static class Program
+{
+	const float Step = 1f / 30f;
+
+	static int Main(string[] args)
+	{
+		GameServer server = new GameServer(SettingsPort());
+		Console.WriteLine("game server stand-in on 127.0.0.1:" + server.Port);
+
+		Bootstrap boot = new GameObject("Bootstrap").AddComponent<Bootstrap>();
+		boot._downloadUrl = UDownload.FileScheme + Path.GetFullPath(Path.Combine(Host.ResourcesRoot, "..", "Downloads"));
+
+		BlockingCollection<string> lines = new BlockingCollection<string>();
+		Thread reader = new Thread(() =>
+		{
+			string line;
+			while ((line = Console.ReadLine()) != null) lines.Add(line);
+			lines.CompleteAdding();
+		});
+		reader.IsBackground = true;
+		reader.Start();
+
+		float now = 0, waitUntil = 0;
+		while (true)
+		{
+			Host.Step(Step);
+			now += Step;
+			Thread.Sleep((int)(Step * 1000));
+
+			string command;
+			if (now < waitUntil || !lines.TryTake(out command))
+			{
+				if (lines.IsCompleted && now >= waitUntil) break;
+				continue;
+			}
+			string[] words = command.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0) continue;
+			Console.WriteLine("> " + command.Trim());
+			switch (words[0])
+			{
+			case "quit":
+				return 0;
+			case "wait":
+				waitUntil = now + (words.Length > 1 ? float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) : 1f);
+				break;
+			case "click":
+				if (words.Length < 3) Console.WriteLine("usage: click <object path> <handler>");
+				else Click(words[1], words[2]);
+				break;
+			default:
+				Console.WriteLine("unknown command: " + words[0]);
+				break;
+			}
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// The port of the game's settings (the text asset CaramelSettings, a "port=" line).
+	/// </summary>
+	static int SettingsPort()
+	{
+		TextAsset settings = Resources.Load("CaramelSettings") as TextAsset;
+		foreach (string line in settings.text.Split('\n'))
+		{
+			if (line.StartsWith("port=")) return int.Parse(line.Substring(5).Trim());
+		}
+		throw new InvalidDataException("CaramelSettings has no port= line");
+	}
+
+	/// <summary>
+	/// Calls the named method on each component of the object that has it, as a button's
+	/// methodToInvoke is called.
+	/// </summary>
+	static void Click(string path, string handler)
+	{
+		GameObject go = GameObject.Find(path);
+		if (go == null)
+		{
+			Console.WriteLine("no object " + path);
+			return;
+		}
+		bool found = false;
+		foreach (MonoBehaviour component in go.GetComponents<MonoBehaviour>())
+		{
+			MethodInfo method = component.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			if (method == null) continue;
+			found = true;
+			method.Invoke(component, null);
+		}
+		if (!found) Console.WriteLine("no handler " + handler + " on " + path);
+	}
+}

@@ -1,0 +1,79 @@
+// Part of the stand-in for the Unity engine: asset bundles and the bundle cache.
+//
+// A bundle file here is plain: its bytes are its single main asset. If the bytes are `.prefab`-format text
+// (see DataFiles.cs; the first line that is not empty or a `#` comment starts with `.:`), the main asset is a
+// GameObject built from it (component field values may follow a type as JSON); otherwise it is a TextAsset
+// of the bytes. The asset's name is the bundle's file name less its extensions.
+// For example a download list bundle `DownloadList.unity3d` could hold the one line:
+//   .: UDownloadList {"_immediate": true, "_items": [{"_path": "Data/a.bytes", "_version": 1, "_bundle": 1}]}
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace UnityEngine
+{
+	public class AssetBundle : Object
+	{
+		Object _main;
+
+		internal static AssetBundle FromBytes(byte[] bytes, string name)
+		{
+			AssetBundle b = new AssetBundle { name = name };
+			string text = null;
+			try { text = new UTF8Encoding(false, true).GetString(bytes); } catch (ArgumentException) { }
+			if (text != null && IsPrefab(text)) b._main = DataFiles.LoadPrefab(text, name);
+			else b._main = new TextAsset(bytes) { name = name };
+			return b;
+		}
+		static bool IsPrefab(string text)
+		{
+			foreach (string raw in text.Split('\n'))
+			{
+				string line = raw.Trim();
+				if (line.Length == 0 || line.StartsWith("#")) continue;
+				return line.StartsWith(".:");
+			}
+			return false;
+		}
+
+		public Object mainAsset { get { return _destroyed ? null : _main; } }
+		public bool Contains(string name) { return _main != null && string.Equals(name, _main.name, StringComparison.OrdinalIgnoreCase); }
+		public Object Load(string name) { return Load(name, typeof(Object)); }
+		public Object Load(string name, Type type)
+		{
+			if (!Contains(name)) return null;
+			if (type.IsInstanceOfType(_main)) return _main;
+			return _main is GameObject g && typeof(Component).IsAssignableFrom(type) ? g.GetComponent(type) : null;
+		}
+		public T Load<T>(string name) where T : Object { return Load(name, typeof(T)) as T; }
+		public Object[] LoadAll() { return LoadAll(typeof(Object)); }
+		public Object[] LoadAll(Type type) { return _main != null && type.IsInstanceOfType(_main) ? new[] { _main } : new Object[0]; }
+		public AssetBundleRequest LoadAsync(string name, Type type) { return new AssetBundleRequest { asset = Load(name, type) }; }
+		public void Unload(bool unloadAllLoadedObjects)
+		{
+			if (unloadAllLoadedObjects && _main != null) Scene.DestroyNow(_main);
+			_destroyed = true;
+		}
+	}
+
+	public class AssetBundleRequest : AsyncOperation
+	{
+		public Object asset { get; internal set; }
+	}
+
+	// The engine's bundle cache: the bytes of each (url, version) fetched by WWW.LoadFromCacheOrDownload, in memory.
+	public static class Caching
+	{
+		static readonly Dictionary<string, KeyValuePair<int, byte[]>> cached = new Dictionary<string, KeyValuePair<int, byte[]>>();
+
+		internal static byte[] Get(string url, int version)
+		{
+			lock (cached) return cached.TryGetValue(url, out var e) && e.Key == version ? e.Value : null;
+		}
+		internal static void Put(string url, int version, byte[] bytes) { lock (cached) cached[url] = new KeyValuePair<int, byte[]>(version, bytes); }
+
+		public static bool IsVersionCached(string url, int version) { return Get(url, version) != null; }
+		public static bool CleanCache() { lock (cached) cached.Clear(); return true; }
+		public static bool enabled { get; set; } = true;
+	}
+}

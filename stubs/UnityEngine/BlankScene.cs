@@ -1,0 +1,73 @@
+// Part of the stand-in for the Unity engine: the blank scene. Scenes are not written; as if a scene of blank
+// placeholders were loaded, a component that is added gets, for each null field the inspector would set
+// (public or [SerializeField], not static, [NonSerialized], [HideInInspector], const or readonly):
+// - of type GameObject or Transform, or an engine or UI toolkit component: a new active child object named
+//   after the field, holding a component of that type, itself filled the same way;
+// - of a game script's type: the object of that type in the component's own tree or else in the scene,
+//   else a placeholder as above. Each type is placed once per chain, which stops the recursion.
+// Arrays and lists stay as declared.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	internal static class BlankScene
+	{
+		const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+		static readonly Dictionary<Type, FieldInfo[]> cache = new Dictionary<Type, FieldInfo[]>();
+		static readonly HashSet<Type> chain = new HashSet<Type>();
+
+		static FieldInfo[] InspectorFields(Type type)
+		{
+			lock (cache)
+			{
+				if (cache.TryGetValue(type, out FieldInfo[] fs)) return fs;
+				List<FieldInfo> list = new List<FieldInfo>();
+				for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Component) && t != typeof(object); t = t.BaseType)
+					foreach (FieldInfo f in t.GetFields(Flags))
+					{
+						Type ft = f.FieldType;
+						if (f.IsInitOnly || f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0 || f.GetCustomAttribute<HideInInspector>() != null) continue;
+						if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+						if (ft != typeof(GameObject) && !(typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract
+							&& ft != typeof(Component) && ft != typeof(Behaviour) && ft != typeof(MonoBehaviour))) continue;
+						list.Add(f);
+					}
+				return cache[type] = list.ToArray();
+			}
+		}
+
+		internal static void Fill(Component c)
+		{
+			if (c is Transform) return;
+			chain.Add(c.GetType());
+			try
+			{
+				foreach (FieldInfo f in InspectorFields(c.GetType()))
+				{
+					if (f.GetValue(c) != null) continue;
+					Type ft = f.FieldType;
+					object value = null;
+					if (ft.Assembly.GetName().Name == Cloner.GameAssembly)
+					{
+						value = Scene.FindComponent(ft, c.transform.root.gameObject, true);
+						if (value == null && !c.gameObject._asset) value = Scene.FindComponent(ft, null, true);
+						if (value == null && c.gameObject._asset) continue;	// looked up again once instantiated
+					}
+					if (value == null)
+					{
+						if (ft != typeof(GameObject) && ft != typeof(Transform) && chain.Contains(ft)) continue;
+						GameObject child = new GameObject(f.Name, c.gameObject._asset);
+						child._transform.SetParent(c.transform, false);
+						if (ft == typeof(GameObject)) value = child;
+						else if (ft == typeof(Transform)) value = child.transform;
+						else value = child.AddComponent(ft);
+					}
+					f.SetValue(c, value);
+				}
+			}
+			finally { chain.Remove(c.GetType()); }
+		}
+	}
+}

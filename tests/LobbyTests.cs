@@ -1,0 +1,105 @@
+using System;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[Collection("Scene")]
+public class LobbyTests : IDisposable
+{
+	readonly GameServer _server = new GameServer(0);
+
+	public void Dispose()
+	{
+		_server.Stop();
+	}
+
+	static bool Run(Func<bool> done)
+	{
+		for (int frame = 0; frame < 600 && !done(); frame++)
+		{
+			Host.Step(1f / 30f);
+			Thread.Sleep(2);
+		}
+		return done();
+	}
+
+	/// <summary>
+	/// The start as Bootstrap builds it, with the lobby's screens the scene would hold: one object per
+	/// LobbyState and per LoginState, the ranking list on the main board, the item shop in the popups.
+	/// </summary>
+	LpLobbyControl Start()
+	{
+		Host.Reset();
+		new GameObject("Bootstrap").AddComponent<Bootstrap>();
+		Caramel.instance.controller._port = _server.Port;
+		LpLobbyControl lobby = LpLobbyControl.instance;
+		foreach (LobbyState state in Enum.GetValues(typeof(LobbyState)))
+		{
+			GameObject screen = new GameObject(state.ToString());
+			screen.transform.parent = lobby.transform;
+			lobby._states.Add(screen);
+		}
+		foreach (LoginState state in Enum.GetValues(typeof(LoginState)))
+			lobby._login.Add(new GameObject(state.ToString()));
+		lobby._rankingList.transform.parent = lobby._mainBoard;
+		new GameObject("ItemShop").AddComponent<ItemShop>().transform.parent = lobby._popups;
+		Assert.True(Run(() => !Bootstrap.mainLoadingBrown.gameObject.activeSelf));
+		return lobby;
+	}
+
+	LpLobbyControl LogIn()
+	{
+		LpLobbyControl lobby = Start();
+		lobby.OnEnterButtonClicked();
+		Assert.True(Run(() => lobby.pCurrState == LobbyState.Main && lobby._rankingList.Count > 0));
+		return lobby;
+	}
+
+	[Fact]
+	public void LoginListsTheLobbiesJoinsOneAndShowsTheMainUIAndTheFriendRanking()
+	{
+		LpLobbyControl lobby = LogIn();
+
+		Assert.Equal(LoginState.Succeeded, lobby.loginState);
+		Assert.Equal(5, lobby._hearts.count);
+		Assert.Equal("1", lobby._level.Text);
+		Assert.Equal(1, lobby._rankingList.Count);
+	}
+
+	[Fact]
+	public void PlayStartsTheGameAfterTheServersMainPlayAndPreSinglePlayReplies()
+	{
+		LpLobbyControl lobby = LogIn();
+
+		lobby.OnPlayButtonClicked();
+		Assert.True(Run(() => CaramelBehaviour.gameRoot.activeSelf));
+
+		Assert.Empty(lobby.startupSequence);
+		Assert.Equal(1u, lobby.gameSequence);
+	}
+
+	[Fact]
+	public void ADestroyedLobbyNoLongerTakesTheRelayedReplies()
+	{
+		LpLobbyControl lobby = Start();
+
+		UnityEngine.Object.Destroy(lobby.gameObject);
+		Host.Step(1f / 30f);
+
+		Delegate relay = Caramel.instance.OnRelayLobby;
+		Assert.True(relay == null || Array.TrueForAll(relay.GetInvocationList(), d => d.Target != (object)lobby));
+	}
+
+	[Fact]
+	public void ALeaguePlayStartsTheGameWithTheHeartsOfTheServersReply()
+	{
+		LpLobbyControl lobby = LogIn();
+		lobby._hearts.SetCount(3);
+
+		lobby.OnLeaguePlayButtonClicked();
+		Assert.True(Run(() => CaramelBehaviour.gameRoot.activeSelf));
+
+		Assert.Empty(lobby.startupSequence);
+		Assert.Equal(5, lobby._hearts.count);
+	}
+}
