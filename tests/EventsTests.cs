@@ -34,12 +34,14 @@ public class EventsTests
 	}
 
 	/// <summary>
-	/// Bootstrap builds the scene; setup fills the arrays the scene would hold before their Start.
+	/// Bootstrap builds the scene; setup fills the arrays the scene would hold before their Start,
+	/// and each text gets its slot per language (GlobalText.GetLanguageIndex: 0-5) as in the scene.
 	/// </summary>
 	static LpLobbyControl Boot(System.Action<LpLobbyControl> setup)
 	{
 		Host.Reset();
 		new GameObject("Bootstrap").AddComponent<Bootstrap>();
+		foreach (GlobalText text in LpLobbyControl.instance.GetComponentsInChildren<GlobalText>(true)) text.globalization = new string[6];
 		setup(LpLobbyControl.instance);
 		Host.Step(0.02f);
 		return LpLobbyControl.instance;

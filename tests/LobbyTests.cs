@@ -23,26 +23,13 @@ public class LobbyTests : IDisposable
 		return done();
 	}
 
-	/// <summary>
-	/// The start as Bootstrap builds it, with the lobby's screens the scene would hold: one object per
-	/// LobbyState and per LoginState, the ranking list on the main board, the item shop in the popups.
-	/// </summary>
+	/// <summary>The start as Bootstrap builds it.</summary>
 	LpLobbyControl Start()
 	{
 		Host.Reset();
 		new GameObject("Bootstrap").AddComponent<Bootstrap>();
 		Caramel.instance.controller._port = _server.Port;
 		LpLobbyControl lobby = LpLobbyControl.instance;
-		foreach (LobbyState state in Enum.GetValues(typeof(LobbyState)))
-		{
-			GameObject screen = new GameObject(state.ToString());
-			screen.transform.parent = lobby.transform;
-			lobby._states.Add(screen);
-		}
-		foreach (LoginState state in Enum.GetValues(typeof(LoginState)))
-			lobby._login.Add(new GameObject(state.ToString()));
-		lobby._rankingList.transform.parent = lobby._mainBoard;
-		new GameObject("ItemShop").AddComponent<ItemShop>().transform.parent = lobby._popups;
 		Assert.True(Run(() => !Bootstrap.mainLoadingBrown.gameObject.activeSelf));
 		return lobby;
 	}

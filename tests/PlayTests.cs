@@ -10,93 +10,21 @@ public class PlayTests
 {
 	const float Frame = 1f / 30f;
 
-	static GameObject Template(string name, params System.Type[] types)
-	{
-		GameObject go = new GameObject(name, types);
-		go.SetActive(false);
-		return go;
-	}
-
-	static T[] Make<T>(int count, Transform parent) where T : Component
-	{
-		T[] made = new T[count];
-		for (int i = 0; i < count; i++) {
-			GameObject go = new GameObject(typeof(T).Name + i);
-			go.transform.parent = parent;
-			made[i] = go.AddComponent<T>();
-		}
-		return made;
-	}
-
 	/// <summary>
-	/// The arrays of a scene object that the blank scene leaves null get n placeholders each.
-	/// </summary>
-	static void Fill(Component c, int n)
-	{
-		foreach (var f in c.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)) {
-			System.Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : null;
-			if (t == null || f.GetValue(c) != null || (t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t))) continue;
-			System.Array a = System.Array.CreateInstance(t, n);
-			for (int i = 0; i < n; i++) {
-				GameObject go = new GameObject(f.Name + i);
-				go.transform.parent = c.transform;
-				a.SetValue(t == typeof(GameObject) ? go : (object)go.AddComponent(t), i);
-			}
-			f.SetValue(c, a);
-		}
-	}
-
-	static GameObject[] Pool(string name, int count, params System.Type[] types)
-	{
-		GameObject[] t = new GameObject[count];
-		for (int i = 0; i < count; i++) t[i] = Template(name + i, types);
-		return t;
-	}
-
-	/// <summary>
-	/// The game root as Bootstrap makes it, with the arrays the scene would hold: the three pools'
-	/// templates, Ready/Go, time-up sprites and the fever gauge's light balls. Then the lobby's
-	/// single play start.
+	/// The game as Bootstrap starts it, past the tutorial plays (a count the server's main UI reply
+	/// gives), then the lobby's single play start.
 	/// </summary>
 	static Stage Start(MinimonList lead = MinimonList.None)
 	{
 		Host.Reset();
 		Random.InitState(5);
 		new GameObject("Bootstrap").AddComponent<Bootstrap>();
-		Speaker.instance.enabled = false;	// no audio bundles here
-		StageControl control = StageControl.instance;
-		GameObject game = control.gameObject;
-		Stage stage = control._stage;
-		ItemShop shop = new GameObject("ItemShop").AddComponent<ItemShop>();
-		typeof(LpLobbyControl).GetField("_itemShop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-			.SetValue(LpLobbyControl.instance, shop);
-		Fill(shop, 8);
-		typeof(LpLobbyControl).GetProperty("playCount").SetValue(LpLobbyControl.instance, 10u);	// past the tutorial plays
-
-		GameObject[] jewels = Pool("sprite", 7, typeof(PackedSprite));
-		jewels[0] = Template("Jewel", typeof(PackedSprite), typeof(Jewel));
-		jewels[6] = Template("Arrow", typeof(Animation));
-		GameObject[] effects = Pool("effect", 12, typeof(Animation));
-		effects[0] = Template("hyper", typeof(PackedSprite));
-		effects[4] = Template("score", typeof(SpriteText));
-		effects[5] = Template("ring", typeof(PackedSprite));
-		GameObject[] fly = { Template("percent", typeof(SpriteText)), Template("fly", typeof(MinimonFly), typeof(Animation)) };
-		// three pools (the blank scene would give the three fields one pool)
-		foreach (var pool in new[] { ("_flyweights", jewels), ("_hyperEffects", effects), ("_minimonfly", fly) }) {
-			GameObject go = new GameObject(pool.Item1);
-			go.transform.parent = stage.transform;
-			Flyweights f = go.AddComponent<Flyweights>();
-			f._templates = pool.Item2;
-			typeof(Stage).GetField(pool.Item1, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(stage, f);
-		}
-
-		control._readyGo = new List<GameObject> { new GameObject("Ready", typeof(Animation)), new GameObject("Go", typeof(Animation)) };
-		Fill(control, 2);
-		Fill(control.feverTime, 3);
+		typeof(LpLobbyControl).GetProperty("playCount").SetValue(LpLobbyControl.instance, 10u);
 		Host.Step(Frame);
 
 		CaramelBehaviour.SwitchToGame(CalvirixItem.None, lead, MinimonList.None, new bool[4], new bool[4], new bool[4], new bool[4], 0,
 			new float[4], new uint[] { 2500, 2500, 2500, 2500, 2500, 2500, 2500 }, 0, 0, -4);
+		Stage stage = StageControl.instance._stage;
 		Run(() => stage.updatingTimer, 60f);
 		return stage;
 	}
@@ -122,11 +50,24 @@ public class PlayTests
 		return null;
 	}
 
+	/// <summary>
+	/// A user's drag from one jewel onto its neighbour: a touch begins on the first, moves onto the
+	/// second and ends there, a frame each.
+	/// </summary>
+	static void Drag(Stage.Swap move)
+	{
+		foreach (var touch in new[] { (move.lhs, TouchPhase.Began), (move.rhs, TouchPhase.Moved), (move.rhs, TouchPhase.Ended) }) {
+			Host.Touches.Clear();
+			Host.Touches.Add(new Touch { position = touch.Item1.transform.position, phase = touch.Item2 });
+			Host.Step(Frame);
+		}
+		Host.Touches.Clear();
+	}
+
 	static void Swap(Stage stage)
 	{
 		Run(() => Settled(stage), 5f);
-		stage.AddFirst(Move());
-		Host.Step(Frame);
+		Drag(Move());
 		Run(() => Settled(stage), 5f);
 	}
 
@@ -149,7 +90,7 @@ public class PlayTests
 		move.lhs.Hyperize(Equipment.Hyper1);
 		move.rhs.Hyperize(Equipment.Hyper1);
 		int before = Scoreboard.instance.score;
-		stage.AddFirst(move);
+		Drag(move);
 		System.Func<int> fired = () => ((List<ushort>)typeof(Scoreboard).GetField("_hyperBlockCounts",
 			System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Scoreboard.instance)).Sum(n => n);
 		Run(() => fired() > 0 && Settled(stage), 10f);

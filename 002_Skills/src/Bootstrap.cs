@@ -52,9 +52,30 @@ public class Bootstrap : MonoBehaviour
 		// The game root wakes with the scene and sleeps until the first play. The scoreboard sits
 		// beside it, since its coroutines run while the game root is inactive.
 		GameObject game = new GameObject("Game");
-		game.AddComponent<StageControl>();
+		StageControl stage = game.AddComponent<StageControl>();
 		new GameObject("Scoreboard").AddComponent<Scoreboard>();
 		CaramelBehaviour.gameRoot = game;
+		// The stage's three pools: the jewels with their sprites and the hint arrow, the effects,
+		// and the minimon flights.
+		GameObject[] jewels = new GameObject[7];
+		GameObject[] effects = new GameObject[12];
+		for (int i = 1; i < 6; i++) jewels[i] = Template("sprite" + i, typeof(PackedSprite));
+		for (int i = 1; i < 12; i++) effects[i] = Template("effect" + i, typeof(Animation));
+		jewels[0] = Template("Jewel", typeof(PackedSprite), typeof(Jewel));
+		jewels[6] = Template("Arrow", typeof(Animation));
+		effects[0] = Template("hyper", typeof(PackedSprite));
+		effects[4] = Template("score", typeof(SpriteText));
+		effects[5] = Template("ring", typeof(PackedSprite));
+		Pool(stage._stage, "_flyweights", jewels);
+		Pool(stage._stage, "_hyperEffects", effects);
+		Pool(stage._stage, "_minimonfly", Template("percent", typeof(SpriteText)), Template("fly", typeof(MinimonFly), typeof(Animation)));
+		// Ready and Go, the two time-up sprites, the fever gauge's three light balls and its combo
+		// animation.
+		stage._readyGo = new List<GameObject> { Child("Ready", game, typeof(Animation)), Child("Go", game, typeof(Animation)) };
+		stage._timeup = new PackedSprite[] { Child("timeup0", game, typeof(PackedSprite)).GetComponent<PackedSprite>(), Child("timeup1", game, typeof(PackedSprite)).GetComponent<PackedSprite>() };
+		GameObject fever = stage.feverTime.gameObject;
+		stage.feverTime._lightballs = new Sprite[] { Child("lightball0", fever, typeof(Sprite)).GetComponent<Sprite>(), Child("lightball1", fever, typeof(Sprite)).GetComponent<Sprite>(), Child("lightball2", fever, typeof(Sprite)).GetComponent<Sprite>() };
+		stage.feverTime._comboAnimations = new Animation[] { Child("combo", fever, typeof(Animation)).animation };
 
 		new GameObject("popups");
 		new GameObject("loading");
@@ -76,7 +97,38 @@ public class Bootstrap : MonoBehaviour
 			control._login[control._login.Count - 1].transform.parent = lobby.transform;
 		}
 		control._rankingList.transform.parent = control._mainBoard;
-		new GameObject("ItemShop").AddComponent<ItemShop>().transform.parent = control._popups;
+		ItemShop shop = new GameObject("ItemShop").AddComponent<ItemShop>();
+		shop.transform.parent = control._popups;
+		// The shop's three items, its seven inventory (spin) items with their free marks, its five
+		// buy slots (the three items, the spin item and the gem box) and the spin and gem box's
+		// change marks.
+		GameObject items = shop._itemsPanel;
+		shop._purchaseItem = new UIStateToggleBtn[3];
+		shop._prices = new SpriteText[3];
+		shop._level = new SpriteText[3];
+		shop._sales = new PackedSprite[3];
+		for (int i = 0; i < 3; i++)
+		{
+			shop._purchaseItem[i] = Child("item" + i, items, typeof(UIStateToggleBtn)).GetComponent<UIStateToggleBtn>();
+			shop._prices[i] = Child("price" + i, items, typeof(SpriteText)).GetComponent<SpriteText>();
+			shop._level[i] = Child("level" + i, items, typeof(SpriteText)).GetComponent<SpriteText>();
+			shop._sales[i] = Child("sale" + i, items, typeof(PackedSprite)).GetComponent<PackedSprite>();
+		}
+		shop._spinItem = new UIStateToggleBtn[7];
+		shop._spinItemCount = new SpriteText[7];
+		shop._spinLevel = new SpriteText[7];
+		shop._freeSpinItem = new GameObject[7];
+		for (int i = 0; i < 7; i++)
+		{
+			shop._spinItem[i] = Child("spinItem" + i, items, typeof(UIStateToggleBtn)).GetComponent<UIStateToggleBtn>();
+			shop._spinItemCount[i] = Child("spinItemCount" + i, items, typeof(SpriteText)).GetComponent<SpriteText>();
+			shop._spinLevel[i] = Child("spinLevel" + i, items, typeof(SpriteText)).GetComponent<SpriteText>();
+			shop._freeSpinItem[i] = Child("freeSpinItem" + i, items);
+		}
+		shop._buySlots = new UIButton[5];
+		for (int i = 0; i < 5; i++) shop._buySlots[i] = Child("buySlot" + i, items, typeof(UIButton)).GetComponent<UIButton>();
+		shop._changeIcons = new GameObject[] { Child("changeIcon0", items), Child("changeIcon1", items) };
+		shop._changeEffs = new Animator[] { Child("changeEff0", items, typeof(Animator)).GetComponent<Animator>(), Child("changeEff1", items, typeof(Animator)).GetComponent<Animator>() };
 
 		GameObject loading = new GameObject("mainLoadingBrown");
 		loading.transform.parent = transform;
@@ -175,6 +227,36 @@ public class Bootstrap : MonoBehaviour
 			_escaping = false;
 			YesNoDialog.Close();
 		}
+	}
+
+	static GameObject Child(string name, GameObject parent, params Type[] components)
+	{
+		GameObject go = new GameObject(name, components);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	/// <summary>
+	/// A pool's template: an inactive object, the pool instantiates it.
+	/// </summary>
+	static GameObject Template(string name, params Type[] components)
+	{
+		GameObject go = new GameObject(name, components);
+		go.SetActive(false);
+		return go;
+	}
+
+	/// <summary>
+	/// A pool of the stage with its templates, at the default sizes, set into the stage's field of
+	/// that name as the scene's loader would set it.
+	/// </summary>
+	static void Pool(Stage stage, string field, params GameObject[] templates)
+	{
+		Flyweights pool = Child(field, stage.gameObject, typeof(Flyweights)).GetComponent<Flyweights>();
+		pool._templates = templates;
+		pool._initialSize = pool._capacities = null;
+		foreach (GameObject t in templates) t.transform.parent = pool.transform;
+		typeof(Stage).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(stage, pool);
 	}
 
 	public string GetUIText(ELpUITextGuid eUITextGuid)

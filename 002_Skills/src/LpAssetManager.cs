@@ -121,9 +121,8 @@ public class LpAssetManager
   public Object GetObjectFromAssetBundleDirect(string strAssetName, string strObjectName, System.Type kClassType)
   {
     AssetBundle kAssetBundle = GetAssetBundle(strAssetName);
-    // This overload does no null check, so an unknown bundle name logs an error and then throws a
-    // NullReferenceException here.
-    Object kObject = kAssetBundle.Load(strObjectName, kClassType); 
+    // An unknown bundle name gives null, as GetAssetBundle has logged.
+    Object kObject = null == kAssetBundle ? null : kAssetBundle.Load(strObjectName, kClassType); 
     return kObject;
   }
 

@@ -55,6 +55,9 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 			case XXP_TELRERO_V29_8_LuckyPocketEventMainToC.nMsgID:
 				OnSingleEventMain_LuckyPocket(msg as XXP_TELRERO_V29_8_LuckyPocketEventMainToC);
 				break;
+			case XXP_TELRERO_V31_1_FairyTaleMinimonEventMainToC.nMsgID:
+				OnFairyTaleMinimonEventMain(msg as XXP_TELRERO_V31_1_FairyTaleMinimonEventMainToC);
+				break;
 			case XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC.nMsgID:
 				OnRewardSingleEvent_MinimonColection(msg as XXP_TELRERO_V31_1_RewardFairyTaleMinimonEventToC);
 				break;

@@ -3,39 +3,56 @@ using System.Collections.Generic;
 
 public class Member
 {
+	/// <summary>
+	/// A member mail (type 1 send a heart back, 2 and 3 a heart, 4 a heart and rubies) or a gift
+	/// mail (type the title type); the reward is itemType (GiftMailItemType) times rewardParam.
+	/// </summary>
 	public class Mail
 	{
 		public long id;
 		public sbyte type;
 		public long from;
 		public string nick;
+		public int itemType;
+		public uint rewardParam;
 	}
 
 	public readonly long number;
 
 	/// <summary>
 	/// Values under the names the reply messages give their fields: hearts (hp), rubies (cash),
-	/// coins, level, scores, keys and chests, league tickets, the game in progress.
+	/// coins, level, scores, keys and chests, league tickets, the game in progress, block cookies,
+	/// item0..item6 the inventory, blockLevel0..6 the hyper blocks, pet1.. the minimons owned.
 	/// </summary>
 	public readonly Dictionary<string, long> values = new Dictionary<string, long> {
 		{ "lv", 1 }, { "expRate", 0 }, { "cash", 10 }, { "hp", 5 }, { "remainSec", 0 },
 		{ "coin", 1000 }, { "playCount", 0 }, { "bestScore", 0 }, { "thisWeekBestScore", 0 },
 		{ "lastWeekScore", 0 }, { "treasureChestCount", 0 }, { "treasureKeyCount", 0 },
-		{ "leagueTicketCount", 5 }, { "gameSeq", 0 }, { "newGiftMailCount", 0 },
+		{ "leagueTicketCount", 5 }, { "gameSeq", 0 }, { "newGiftMailCount", 0 }, { "blockCookie", 500 },
 	};
 
 	public readonly List<Mail> mails = new List<Mail>();
+	public readonly List<Mail> gifts = new List<Mail>();
 
 	public Member(long number)
 	{
 		this.number = number;
 		values["userNo"] = number;
-		mails.Add(new Mail { id = 1, type = 0, from = 0, nick = "Welcome" });
+		for (int i = 0; i < 7; i++) {
+			values["item" + i] = 0;
+			values["blockLevel" + i] = 1;
+		}
+		for (sbyte type = 1; type <= 4; type++) {
+			mails.Add(new Mail { id = type, type = type, from = number - type, nick = "Friend " + type, itemType = type == 4 ? 1 : 2, rewardParam = 1 });
+		}
+		// Welcome gifts from the admin (title 4): hearts (item 2) and rubies (item 1).
+		gifts.Add(new Mail { id = 10, type = 4, itemType = 2, rewardParam = 3 });
+		gifts.Add(new Mail { id = 11, type = 4, itemType = 1, rewardParam = 5 });
 	}
 
 	public long this[string name]
 	{
-		get { return values[name]; }
+		get { long value; return values.TryGetValue(name, out value) ? value : 0; }
 		set { values[name] = value; }
 	}
 }

@@ -1,7 +1,7 @@
 // Game server stand-in: the replies. Each request XXX_NameToS is answered with the message class
 // of the same name ending in ToC (any of the protocol prefixes), its fields filled from the
 // request's fields of the same name, then from the user's state and what the request changed.
-// A request without a reply class gets XXP_COMM_FailToC.
+// A request without a reply class gets XXP_COMM_FailToC (in a join's payload: nothing).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,10 +18,28 @@ public static class Replies
 	const uint UNKNOWN_PACKET = 0x10000000 + 5;
 	// TELRERO_ERROR_CODE.ERR_FAILED.
 	const int ERR_FAILED = -1;
+	// TELRERO_ERROR_CODE (internal to the game): ERR_INVALID_MAIL_ID, ERR_NOT_ENOUGH_CASH,
+	// ERR_NOT_ENOUGH_COIN, ERR_INVALID_PETID, ERR_HYPERBLOCK_UPGRADE_NOT_ENOUGH_BLOCK_COOKIE,
+	// ERR_HYPERBLOCK_UPGRADE_MAX_LEVEL, ERR_HYPERBLOCK_UPGRADE_INVALID_BLOCK_TYPE.
+	const int ERR_INVALID_MAIL_ID = 0x00020000 + 5, ERR_NOT_ENOUGH_CASH = 0x00020000 + 13,
+		ERR_NOT_ENOUGH_COIN = 0x00020000 + 52, ERR_INVALID_PETID = 0x00020000 + 78,
+		ERR_NOT_ENOUGH_BLOCK_COOKIE = 0x00020000 + 85, ERR_MAX_LEVEL = 0x00020000 + 87, ERR_INVALID_BLOCK_TYPE = 0x00020000 + 88;
+	const int HYPER_BLOCK_MAX_LEVEL = 10;
+	// Minimon hatching prices, under the names of the hatchery's price fields.
+	static readonly Dictionary<string, long> _hatchPrices = new Dictionary<string, long> {
+		{ "silverCash", 3 }, { "silverCoin", 1000 }, { "goldCash", 10 }, { "goldCoin", 3000 }, { "platinumCash", 30 },
+	};
+	// The state a reward code (CommonRewardItemType, GiftMailItemType) adds to; 100.. the items.
+	static readonly string[] _rewards = { null, "cash", "hp", "treasureKeyCount", "coin", "blockCookie" };
+	static readonly Regex _hatch = new Regex("HatchPet(Silver|Gold|Platinum)(Cash|Coin)ToS$");
 	public static int PACK = 256;
 
 	static readonly Dictionary<int, Type> _byId = new Dictionary<int, Type>();
 	static readonly Dictionary<string, List<Type>> _byName = new Dictionary<string, List<Type>>();
+	// Requests whose reply class has another name.
+	static readonly Dictionary<Type, Type> _answers = new Dictionary<Type, Type> {
+		{ typeof(XXP_TELRERO_CashShopIDToS), typeof(XXP_TELRERO_CashShopToC) },
+	};
 	static readonly Regex _prefix = new Regex("^(XXP_TELRERO_|XXP_LINEPANGPANG_|CYLERIX_TELRERO_|XXL_TELRERO_|XXL_LINEPANGPANG_)");
 
 	static Replies()
@@ -104,9 +122,24 @@ public static class Replies
 		List<IMessage> extras = new List<IMessage>();
 		XXP_TELRERO_V30_9_MainUIToC main = new XXP_TELRERO_V30_9_MainUIToC();
 		member["newMailCount"] = member.mails.Count;
+		member["newGiftMailCount"] = member.gifts.Count;
 		Fill(main, member, null, null);
 		extras.Add(main);
-		extras.AddRange(Relay(member, payload));
+		XXP_LINEPANGPANG_V21_DoHaveGiftMailToC gifts = new XXP_LINEPANGPANG_V21_DoHaveGiftMailToC();
+		gifts.doHaveGiftMail = member.gifts.Count > 0;
+		extras.Add(gifts);
+		// The heart shop: item n is 5n hearts for 3n rubies (see BuyHPItemInShop).
+		XXP_LINEPANGPANG_HPShopToC hearts = new XXP_LINEPANGPANG_HPShopToC();
+		for (long code = 1; code <= 3; code++) {
+			XXP_LINEPANGPANG_HPItemInfo item = new XXP_LINEPANGPANG_HPItemInfo();
+			item.itemCode = code;
+			item.count = (ushort) (5 * code);
+			item.price_cash = (uint) (3 * code);
+			hearts.saleHPItemList.Add(item);
+		}
+		extras.Add(hearts);
+		// A payload message without a reply class is taken silently.
+		extras.AddRange(Array.FindAll(Relay(member, payload), m => !(m is XXP_COMM_FailToC)));
 		return extras.ToArray();
 	}
 
@@ -144,6 +177,7 @@ public static class Replies
 
 	static Type ReplyType(Type request)
 	{
+		if (_answers.ContainsKey(request)) return _answers[request];
 		if (!request.Name.EndsWith("ToS")) return null;
 		string name = request.Name.Substring(0, request.Name.Length - 1) + "C";
 		List<Type> types;
@@ -175,12 +209,172 @@ public static class Replies
 			member["bestScore"] = Math.Max(member["bestScore"], play.score);
 			member["thisWeekBestScore"] = Math.Max(member["thisWeekBestScore"], play.score);
 			member["treasureChestCount"] += play.treasureChestCount;
+			foreach (ushort blocks in play.mapEventBlockInfo.Values) member["collectionCount"] += blocks;
+		}
+		else if (request is XXP_LINEPANGPANG_BuyHPItemInShopToS) {
+			long code = ((XXP_LINEPANGPANG_BuyHPItemInShopToS) request).itemCode;
+			if (code < 1 || code > 3) result["errCode"] = ERR_FAILED;
+			else if (member["cash"] < 3 * code) result["errCode"] = ERR_NOT_ENOUGH_CASH;
+			else {
+				member["cash"] -= 3 * code;
+				member["hp"] += 5 * code;
+				result["buyCount"] = 5 * code;
+			}
+		}
+		else if (_hatch.IsMatch(request.GetType().Name)) {
+			Match hatch = _hatch.Match(request.GetType().Name);
+			string price = hatch.Groups[1].Value.ToLower() + hatch.Groups[2].Value, money = hatch.Groups[2].Value.ToLower();
+			if (member[money] < _hatchPrices[price]) result["errCode"] = money == "cash" ? ERR_NOT_ENOUGH_CASH : ERR_NOT_ENOUGH_COIN;
+			else {
+				// The pet hatched: the next of 20, in hatch order; grade 1 silver, 2 gold, 3 platinum.
+				member[money] -= _hatchPrices[price];
+				long pet = 1 + member["hatchCount"]++ % 20;
+				member["pet" + pet] += 1;
+				IList list = (IList) reply.GetType().GetField("resultList").GetValue(reply);
+				object info = Activator.CreateInstance(list.GetType().GetGenericArguments()[0]);
+				Fill(info, member, null, new Dictionary<string, long> { { "petIDResult", pet }, { "petGrade", Array.IndexOf(new[] { "Silver", "Gold", "Platinum" }, hatch.Groups[1].Value) + 1 }, { "petCount", member["pet" + pet] } });
+				list.Add(info);
+			}
+		}
+		else if (reply is XXP_TELRERO_V30_8_HatcheryInfoToC) {
+			foreach (KeyValuePair<string, long> price in _hatchPrices) {
+				result[price.Key] = price.Value;
+				result[price.Key + "Org"] = price.Value;
+			}
+		}
+		else if (reply is XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC) {
+			XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC info = (XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC) reply;
+			result["hyperBlockLevelLimit"] = HYPER_BLOCK_MAX_LEVEL;
+			for (int i = 0; i < info.hyperBlockLevelList.Length; i++) {
+				long level = member["blockLevel" + i];
+				info.hyperBlockLevelList[i] = (ushort) level;
+				info.hyperBlockUpgradePriceList[i] = (uint) (100 * level);
+				info.hyperBlockBonusList[i] = (uint) (50 * level);
+				info.UpgradeHyperBlockBonusList[i] = (uint) (50 * (level + 1));
+			}
+		}
+		else if (request is XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToS) {
+			// Level n costs 100n cookies and gives a 50n bonus.
+			string key = "blockLevel" + ((XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToS) request).type;
+			long level = member[key];
+			if (!member.values.ContainsKey(key)) result["errCode"] = ERR_INVALID_BLOCK_TYPE;
+			else if (level >= HYPER_BLOCK_MAX_LEVEL) result["errCode"] = ERR_MAX_LEVEL;
+			else if (member["blockCookie"] < 100 * level) result["errCode"] = ERR_NOT_ENOUGH_BLOCK_COOKIE;
+			else {
+				member["blockCookie"] -= 100 * level;
+				member[key] = ++level;
+			}
+			result["blockLevel"] = level;
+			result["blockUpgradePrice"] = 100 * level;
+			result["blockBonus"] = 50 * level;
+			result["UpgradeBlockBonus"] = 50 * (level + 1);
+		}
+		else if (reply is XXP_LINEPANGPANG_V24_GiftMailListToC) {
+			foreach (Member.Mail mail in member.gifts) {
+				XXP_LINEPANGPANG_V24_GiftMailInfo info = new XXP_LINEPANGPANG_V24_GiftMailInfo();
+				info.mailID = mail.id;
+				info.recvUserNo = member.number;
+				info.titleType = mail.type;
+				info.rewardType = 1; // GiftMailRewardType.GMRT_ITEM
+				info.itemType = mail.itemType;
+				info.rewardParam = mail.rewardParam;
+				((XXP_LINEPANGPANG_V24_GiftMailListToC) reply).giftMailList.Add(info);
+			}
+		}
+		else if (request.GetType().GetField("mailID") != null) {
+			// Accepting one mail: its reward is added and it leaves the box.
+			long id = (long) request.GetType().GetField("mailID").GetValue(request);
+			List<Member.Mail> box = request.GetType().Name.Contains("Gift") ? member.gifts : member.mails;
+			Member.Mail mail = box.Find(m => m.id == id);
+			if (mail == null) result["errCode"] = ERR_INVALID_MAIL_ID;
+			else {
+				box.Remove(mail);
+				Give(member, mail.itemType, mail.rewardParam);
+				result["titleType"] = mail.type;
+				result["itemType"] = mail.itemType;
+				result["rewardCount"] = mail.rewardParam;
+			}
+			result["newMailCount"] = box.Count;
+			result["popCoin"] = member["coin"];
+			result["TreasureKey"] = member["treasureKeyCount"];
+		}
+		else if (request is XXP_TELRERO_V7_1_AcceptAllMailToS) {
+			foreach (Member.Mail mail in member.mails.FindAll(m => m.type != 1)) {
+				member.mails.Remove(mail);
+				Give(member, mail.itemType, mail.rewardParam);
+			}
+		}
+		else if (reply is XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC) {
+			// The board: pets 1..25, owned once hatched or won; the mission grows with the pet picked.
+			XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC main = (XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC) reply;
+			for (uint pet = 1; pet <= 25; pet++) {
+				main.bingoBoard.petID.Add(pet);
+				main.bingoBoard.owned.Add((sbyte) (member["pet" + pet] > 0 ? 1 : 0));
+			}
+			main.missionTitle = BingoMission(member["petNo"], result);
+			result["maxLine"] = 12;
+		}
+		else if (request is XXP_LINEPANGPANG_V43_0_UserSelectBingoQuestEventToS) {
+			ushort pet = ((XXP_LINEPANGPANG_V43_0_UserSelectBingoQuestEventToS) request).petNo;
+			if (pet < 1 || pet > 25 || member["pet" + pet] > 0) result["errCode"] = ERR_INVALID_PETID;
+			else {
+				member["petNo"] = pet;
+				member["curPoint"] = 0;
+				((XXP_LINEPANGPANG_V43_0_UserSelectBingoQuestEventToC) reply).missionTitle = BingoMission(pet, result);
+			}
+		}
+		else if (reply is XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC) {
+			// Tier n costs 10(n+1) blocks and gives rubies, hearts or coins in turn.
+			for (byte seq = 0; seq < 3; seq++) {
+				XXL_TELRERO_V31_6_BlockCollectionEventRewardInfo tier = new XXL_TELRERO_V31_6_BlockCollectionEventRewardInfo();
+				tier.seq = seq;
+				tier.price = (uint) (10 * (seq + 1));
+				tier.rewardType = new[] { 1, 2, 4 }[seq];
+				tier.rewardParam = (uint) (seq == 2 ? 500 : 5);
+				((XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC) reply).vecRewardInfo.Add(tier);
+			}
+			result["isExchangeDay"] = 1;
+		}
+		else if (request is XXP_TELRERO_V31_6_ExchangeBlockCollectionToS) {
+			byte seq = ((XXP_TELRERO_V31_6_ExchangeBlockCollectionToS) request).seq;
+			if (seq != member["curSeq"] || seq > 2 || member["collectionCount"] < 10 * (seq + 1)) result["errCode"] = ERR_FAILED;
+			else {
+				member["collectionCount"] -= 10 * (seq + 1);
+				member["curSeq"] += 1;
+				result["rewardType"] = new[] { 1, 2, 4 }[seq];
+				result["rewardParam"] = seq == 2 ? 500 : 5;
+				Give(member, (int) result["rewardType"], result["rewardParam"]);
+			}
+			result["treasureKey"] = member["treasureKeyCount"];
+		}
+		else if (reply is XXP_LINEPANGPANG_V40_0_RaidEventMainToC) {
+			// Two teams by user number; a team's score the best score of this week.
+			XXP_LINEPANGPANG_V40_0_RaidEventMainToC main = (XXP_LINEPANGPANG_V40_0_RaidEventMainToC) reply;
+			result["currentRaid"] = 1;
+			result["teamId"] = 1 + member.number % 2;
+			main.mapTeamScore[(int) result["teamId"]] = member["thisWeekBestScore"];
+			result["score"] = member["thisWeekBestScore"];
+		}
+		else if (request is XXP_LINEPANGPANG_V40_0_RaidEventCheerToS) {
+			member["chearTeam"] = 1;
 		}
 		else if (reply is XXP_TELRERO_V41_0_FriendRankingToC) {
 			XXP_TELRERO_V41_0_FriendRankingInfo me = new XXP_TELRERO_V41_0_FriendRankingInfo();
 			Fill(me, member, null, new Dictionary<string, long> { { "rank", 1 }, { "rankingScore", member["thisWeekBestScore"] } });
 			me.nick = "User " + member.number;
 			((XXP_TELRERO_V41_0_FriendRankingToC) reply).friendRankingList.Add(me);
+		}
+		else if (request is XXP_TELRERO_CashShopIDToS) {
+			// Packs of 5 × shop id × 1..3 rubies; the item code names the count (see Deliver).
+			for (int i = 1; i <= 3; i++) {
+				XXP_LINEPANGPANG_CashItemInfo item = new XXP_LINEPANGPANG_CashItemInfo();
+				item.count = (ushort) (5 * ((XXP_TELRERO_CashShopIDToS) request).cashShopID * i);
+				item.itemCode = "ruby_" + item.count;
+				item.bonusCount = (ushort) (item.count / 10);
+				item.priceJPY = item.count * 100u;
+				item.priceUSD = item.count;
+				((XXP_TELRERO_CashShopToC) reply).saleCashItemList.Add(item);
+			}
 		}
 		else if (reply is XXP_TELRERO_V2_MailListToC) {
 			foreach (Member.Mail mail in member.mails) {
@@ -195,6 +389,21 @@ public static class Replies
 		return result;
 	}
 
+	static void Give(Member member, int type, long count)
+	{
+		if (type > 0 && type < _rewards.Length) member[_rewards[type]] += count;
+		else if (type >= 100 && type < 107) member["item" + (type - 100)] += count;
+	}
+
+	/// <summary>
+	/// The mission of the bingo pet picked: pop 10 × (1 + pet % 5) blocks.
+	/// </summary>
+	static string BingoMission(long pet, Dictionary<string, long> result)
+	{
+		result["goalPoint"] = 10 * (1 + pet % 5);
+		return "Pop " + result["goalPoint"] + " blocks";
+	}
+
 	/// <summary>
 	/// Sets each public field found under its name in the request, then the state, then the
 	/// request's own results; nested messages are filled the same way.
@@ -203,6 +412,11 @@ public static class Replies
 	{
 		foreach (FieldInfo field in message.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
 			long value;
+			if (field.Name == "inventory" && field.FieldType == typeof(List<ushort>)) {
+				List<ushort> inventory = (List<ushort>) field.GetValue(message);
+				for (int i = 0; i < 7; i++) inventory.Add((ushort) member["item" + i]);
+				continue;
+			}
 			if (results != null && results.TryGetValue(field.Name, out value) || member.values.TryGetValue(field.Name, out value)) {
 				if (field.FieldType == typeof(bool)) field.SetValue(message, value != 0);
 				else if (field.FieldType.IsPrimitive) field.SetValue(message, Convert.ChangeType(value, field.FieldType));

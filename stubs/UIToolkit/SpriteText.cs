@@ -7,7 +7,7 @@ public class SpriteText : MonoBehaviour
 {
 	public enum Anchor_Pos { Upper_Left, Upper_Center, Upper_Right, Middle_Left, Middle_Center, Middle_Right, Lower_Left, Lower_Center, Lower_Right }
 
-	string _text = "";
+	[SerializeField] string _text = "";
 	public Color color = Color.white;
 	public float characterSize = 1f, characterSpacing = 1f, lineSpacing = 1.1f;
 	public Anchor_Pos anchor = Anchor_Pos.Upper_Left;

@@ -7,7 +7,7 @@ using UnityEngine;
 public class UIControl : SpriteRoot, IUIObject
 {
 	public string methodToInvoke = "";
-	public MonoBehaviour scriptWithMethodToInvoke { get; set; }
+	public MonoBehaviour scriptWithMethodToInvoke;
 	protected bool m_controlIsEnabled = true;
 	EZValueChangedDelegate _changed;
 

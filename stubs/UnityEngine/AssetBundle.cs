@@ -4,6 +4,8 @@
 // (see DataFiles.cs; the first line that is not empty or a `#` comment starts with `.:`), the main asset is a
 // GameObject built from it (component field values may follow a type as JSON); otherwise it is a TextAsset
 // of the bytes. The asset's name is the bundle's file name less its extensions.
+// As with Resources, art (textures, materials, audio clips, fonts, ...) asked for by type and any name that is
+// not the main asset is a blank placeholder of that type and name, the same object each time.
 // For example a download list bundle `DownloadList.unity3d` could hold the one line:
 //   .: UDownloadList {"_immediate": true, "_items": [{"_path": "Data/a.bytes", "_version": 1, "_bundle": 1}]}
 using System;
@@ -15,6 +17,7 @@ namespace UnityEngine
 	public class AssetBundle : Object
 	{
 		Object _main;
+		readonly Dictionary<string, Object> _blanks = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
 
 		internal static AssetBundle FromBytes(byte[] bytes, string name)
 		{
@@ -41,9 +44,12 @@ namespace UnityEngine
 		public Object Load(string name) { return Load(name, typeof(Object)); }
 		public Object Load(string name, Type type)
 		{
-			if (!Contains(name)) return null;
-			if (type.IsInstanceOfType(_main)) return _main;
-			return _main is GameObject g && typeof(Component).IsAssignableFrom(type) ? g.GetComponent(type) : null;
+			if (Contains(name) && type.IsInstanceOfType(_main)) return _main;
+			if (Contains(name) && _main is GameObject g && typeof(Component).IsAssignableFrom(type)) return g.GetComponent(type);
+			if (_destroyed || name == null || !Resources.IsArt(type)) return null;
+			string key = name + "|" + type.FullName;
+			if (!_blanks.TryGetValue(key, out Object o) || !o) _blanks[key] = o = Resources.Blank(type, name);
+			return o;
 		}
 		public T Load<T>(string name) where T : Object { return Load(name, typeof(T)) as T; }
 		public Object[] LoadAll() { return LoadAll(typeof(Object)); }
@@ -52,6 +58,7 @@ namespace UnityEngine
 		public void Unload(bool unloadAllLoadedObjects)
 		{
 			if (unloadAllLoadedObjects && _main != null) Scene.DestroyNow(_main);
+			if (unloadAllLoadedObjects) foreach (Object o in _blanks.Values) Scene.DestroyNow(o);
 			_destroyed = true;
 		}
 	}

@@ -23,16 +23,19 @@ namespace UnityEngine
 			string key = path + "|" + type.FullName;
 			if (cache.TryGetValue(key, out Object hit) && hit) return hit;
 			Object o = LoadFile(path, type);
-			if (o == null && IsArt(type))
-			{
-				o = type == typeof(Material) ? new Material((Shader)null) : (Object)Activator.CreateInstance(type, true);
-				o.name = Path.GetFileName(path);
-			}
+			if (o == null && IsArt(type)) o = Blank(type, Path.GetFileName(path));
 			if (o != null) cache[key] = o;
 			return o;
 		}
 
-		static bool IsArt(Type t)
+		internal static Object Blank(Type type, string name)
+		{
+			Object o = type == typeof(Material) ? new Material((Shader)null) : (Object)Activator.CreateInstance(type, true);
+			o.name = name;
+			return o;
+		}
+
+		internal static bool IsArt(Type t)
 		{
 			return typeof(Texture).IsAssignableFrom(t) || t == typeof(Material) || t == typeof(AudioClip) || t == typeof(Font)
 				|| t == typeof(Shader) || t == typeof(Mesh) || t == typeof(AnimationClip);
