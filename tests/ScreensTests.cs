@@ -136,6 +136,7 @@ public class ScreensTests : IDisposable
 		button._gatchaPaymentType = HatchButtonController.EGatchaPaymentType.GPT_RUBY;
 		button._minimonHatch = hatch;
 		button._price.Text = "0";
+		hatch._effect.AddComponent<ParticleSystem>();	// the scene's particle effect
 
 		button.OnButtonClicked();
 
@@ -166,6 +167,8 @@ public class ScreensTests : IDisposable
 	[Fact]
 	public void RewardIconsShowTimePlusAsAnItemAndNameIt()
 	{
+		Host.Reset();
+		new GameObject("Bootstrap").AddComponent<Bootstrap>();	// the texts of the start
 		Assert.Equal(RewardIcon.IconType.ICON_TYPE_ITEM, RewardIcon.GetIconType(104));
 		Assert.Equal(RewardIcon.IconType.ICON_TYPE_FRAME, RewardIcon.GetIconType(1000));
 		Assert.Equal(RewardIcon.IconType.ICON_TYPE_MINIMON, RewardIcon.GetIconType(400));
