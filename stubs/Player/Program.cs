@@ -2,10 +2,15 @@
 // fixed step and delivers a user's input from typed lines:
 //   click <object path> <handler>   calls the handler on the object's components, as its button would
 //   wait <seconds>                  lets the frames run before the next line is read
+//   board                           prints the jewels' colours, a row of columns 0-6 a line
+//   swap <col> <row> <col2> <row2>  a user's drag from one jewel onto another: the touch begins on the
+//                                   first, moves onto the second and ends there, a frame each
 //   quit                            ends (as does the end of the input)
-// The game server stand-in runs in the same process, on the port of the game's settings.
+// The game server stand-in runs in the same process, on the port of the game's settings (or the
+// port given as the first argument, which the client is then pointed at).
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -14,13 +19,15 @@ using UnityEngine;
 static class Program
 {
 	const float Step = 1f / 30f;
+	static readonly Queue<Touch> touches = new Queue<Touch>();
 
 	static int Main(string[] args)
 	{
-		GameServer server = new GameServer(SettingsPort());
+		GameServer server = new GameServer(args.Length > 0 ? int.Parse(args[0]) : SettingsPort());
 		Console.WriteLine("game server stand-in on 127.0.0.1:" + server.Port);
 
 		Bootstrap boot = new GameObject("Bootstrap").AddComponent<Bootstrap>();
+		Caramel.instance.controller._port = server.Port;
 		boot._downloadUrl = UDownload.FileScheme + Path.GetFullPath(Path.Combine(Host.ResourcesRoot, "..", "Downloads"));
 
 		BlockingCollection<string> lines = new BlockingCollection<string>();
@@ -36,6 +43,8 @@ static class Program
 		float now = 0, waitUntil = 0;
 		while (true)
 		{
+			Host.Touches.Clear();
+			if (touches.Count > 0) Host.Touches.Add(touches.Dequeue());
 			Host.Step(Step);
 			now += Step;
 			Thread.Sleep((int)(Step * 1000));
@@ -59,6 +68,18 @@ static class Program
 			case "click":
 				if (words.Length < 3) Console.WriteLine("usage: click <object path> <handler>");
 				else Click(words[1], words[2]);
+				break;
+			case "board":
+				for (int row = 0; row < 7; row++)
+				{
+					string cells = "";
+					for (int col = 0; col < 7; col++) cells += Jewel.board[col, row] ? " " + (int)Jewel.board[col, row].category : " .";
+					Console.WriteLine("board" + cells);
+				}
+				break;
+			case "swap":
+				if (words.Length < 5) Console.WriteLine("usage: swap <col> <row> <col2> <row2>");
+				else Swap(Jewel.board[int.Parse(words[1]), int.Parse(words[2])], Jewel.board[int.Parse(words[3]), int.Parse(words[4])]);
 				break;
 			default:
 				Console.WriteLine("unknown command: " + words[0]);
@@ -102,5 +123,15 @@ static class Program
 			method.Invoke(component, null);
 		}
 		if (!found) Console.WriteLine("no handler " + handler + " on " + path);
+	}
+
+	/// <summary>
+	/// A drag as a finger makes it (the camera maps the screen one to one onto the world).
+	/// </summary>
+	static void Swap(Jewel from, Jewel to)
+	{
+		touches.Enqueue(new Touch { position = from.transform.position, phase = TouchPhase.Began });
+		touches.Enqueue(new Touch { position = to.transform.position, phase = TouchPhase.Moved });
+		touches.Enqueue(new Touch { position = to.transform.position, phase = TouchPhase.Ended });
 	}
 }

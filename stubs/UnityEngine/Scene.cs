@@ -155,8 +155,10 @@ namespace UnityEngine
 
 		internal static void Clear()
 		{
-			foreach (GameObject g in objects.ToArray())
-				if (g._transform._parent == null) DestroyObject(g, true);
+			// Objects that the destroyed ones make as they go (OnDisable, OnDestroy) are destroyed too.
+			while (objects.Exists(g => g._transform._parent == null))
+				foreach (GameObject g in objects.ToArray())
+					if (g._transform._parent == null) DestroyObject(g, true);
 			objects.Clear();
 			behaviours.Clear();
 			destroyQueue.Clear();
