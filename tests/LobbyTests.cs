@@ -50,7 +50,8 @@ public class LobbyTests : IDisposable
 		Assert.Equal(LoginState.Succeeded, lobby.loginState);
 		Assert.Equal(5, lobby._hearts.count);
 		Assert.Equal("1", lobby._level.Text);
-		Assert.Equal(1, lobby._rankingList.Count);
+		Assert.Equal(2, lobby._rankingList.Count);	// the user's row and the add-friend row
+		Assert.Equal(0, lobby._rankingList.MyIndex);
 	}
 
 	[Fact]

@@ -77,6 +77,7 @@ public class Bootstrap : MonoBehaviour
 		stage.feverTime._lightballs = new Sprite[] { Child("lightball0", fever, typeof(Sprite)).GetComponent<Sprite>(), Child("lightball1", fever, typeof(Sprite)).GetComponent<Sprite>(), Child("lightball2", fever, typeof(Sprite)).GetComponent<Sprite>() };
 		stage.feverTime._comboAnimations = new Animation[] { Child("combo", fever, typeof(Animation)).animation };
 
+		new GameObject("FrameManager").AddComponent<FrameManager>();
 		new GameObject("popups");
 		new GameObject("loading");
 		GameObject lobby = new GameObject("Lobby");
@@ -97,6 +98,7 @@ public class Bootstrap : MonoBehaviour
 			control._login[control._login.Count - 1].transform.parent = lobby.transform;
 		}
 		control._rankingList.transform.parent = control._mainBoard;
+		control._noticePopup._popups = control._popups;
 		ItemShop shop = new GameObject("ItemShop").AddComponent<ItemShop>();
 		shop.transform.parent = control._popups;
 		// The shop's three items, its seven inventory (spin) items with their free marks, its five
@@ -129,6 +131,31 @@ public class Bootstrap : MonoBehaviour
 		for (int i = 0; i < 5; i++) shop._buySlots[i] = Child("buySlot" + i, items, typeof(UIButton)).GetComponent<UIButton>();
 		shop._changeIcons = new GameObject[] { Child("changeIcon0", items), Child("changeIcon1", items) };
 		shop._changeEffs = new Animator[] { Child("changeEff0", items, typeof(Animator)).GetComponent<Animator>(), Child("changeEff1", items, typeof(Animator)).GetComponent<Animator>() };
+
+		// The bingo board: five rows of five units, the bingo lines of its five rows, five columns and
+		// two diagonals, and its two buttons.
+		LpBingoQuest bingo = control._BingoQuest;
+		bingo._BingoRowArray = new LpBingoRow[5];
+		for (int r = 0; r < 5; r++)
+		{
+			LpBingoQuestUnit[] units = new LpBingoQuestUnit[5];
+			for (int c = 0; c < 5; c++) units[c] = Child("unit" + (r * 5 + c), bingo.gameObject, typeof(LpBingoQuestUnit)).GetComponent<LpBingoQuestUnit>();
+			bingo._BingoRowArray[r] = new LpBingoRow();
+			typeof(LpBingoRow).GetField("_BingoRow", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(bingo._BingoRowArray[r], units);
+		}
+		bingo._HorizontalBingoLine = new GameObject[5];
+		bingo._VerticalBingoLine = new GameObject[5];
+		bingo._DiagonalBingoLine = new GameObject[2];
+		for (int i = 0; i < 5; i++) bingo._HorizontalBingoLine[i] = Child("horizontal" + i, bingo.gameObject);
+		for (int i = 0; i < 5; i++) bingo._VerticalBingoLine[i] = Child("vertical" + i, bingo.gameObject);
+		for (int i = 0; i < 2; i++) bingo._DiagonalBingoLine[i] = Child("diagonal" + i, bingo.gameObject);
+		bingo._ButtonArray = new UIButton[] { Child("button0", bingo.gameObject, typeof(UIButton)).GetComponent<UIButton>(), Child("button1", bingo.gameObject, typeof(UIButton)).GetComponent<UIButton>() };
+		// The cosmos block collection panel's three reward frames.
+		LpBlockCollectionEvent_Cosmos cosmos = control._blockCollectionEventManager._cosmosEvent;
+		cosmos._frameList = new EventBallFrame[3];
+		for (int i = 0; i < 3; i++) cosmos._frameList[i] = Child("frame" + i, cosmos.gameObject, typeof(EventBallFrame)).GetComponent<EventBallFrame>();
+		// Each text of the lobby has its slot per language (GlobalText.GetLanguageIndex: 0-5).
+		foreach (GlobalText text in lobby.GetComponentsInChildren<GlobalText>(true)) text.globalization = new string[6];
 
 		GameObject loading = new GameObject("mainLoadingBrown");
 		loading.transform.parent = transform;

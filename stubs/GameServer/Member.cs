@@ -28,7 +28,7 @@ public class Member
 		{ "lv", 1 }, { "expRate", 0 }, { "cash", 10 }, { "hp", 5 }, { "remainSec", 0 },
 		{ "coin", 1000 }, { "playCount", 0 }, { "bestScore", 0 }, { "thisWeekBestScore", 0 },
 		{ "lastWeekScore", 0 }, { "treasureChestCount", 0 }, { "treasureKeyCount", 0 },
-		{ "leagueTicketCount", 5 }, { "gameSeq", 0 }, { "newGiftMailCount", 0 }, { "blockCookie", 500 },
+		{ "leagueTicketCount", 5 }, { "gameSeq", 0 }, { "newGiftMailCount", 0 }, { "blockCookie", 500 }, { "collectionCount", 30 },
 	};
 
 	public readonly List<Mail> mails = new List<Mail>();

@@ -138,6 +138,15 @@ public static class Replies
 			hearts.saleHPItemList.Add(item);
 		}
 		extras.Add(hearts);
+		// The open events: the cosmos block collection, and the raid's team scores.
+		XXP_LINEPANGPANG_V31_9_OpenBlockCollectionEventToC blocks = new XXP_LINEPANGPANG_V31_9_OpenBlockCollectionEventToC();
+		blocks.isOpen = true;
+		blocks.type = 3;	// BCT_TP_COSMOS
+		extras.Add(blocks);
+		XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC raid = new XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC();
+		raid.teamId = 1 + (int)(member.number % 2);
+		raid.mapTeamScore[raid.teamId] = member["thisWeekBestScore"];
+		extras.Add(raid);
 		// A payload message without a reply class is taken silently.
 		extras.AddRange(Array.FindAll(Relay(member, payload), m => !(m is XXP_COMM_FailToC)));
 		return extras.ToArray();

@@ -4,7 +4,8 @@
 // - of type GameObject or Transform, or an engine or UI toolkit component: a new active child object named
 //   after the field, holding a component of that type, itself filled the same way;
 // - of a game script's type: the object of that type in the component's own tree or else in the scene,
-//   else a placeholder as above;
+//   else a placeholder as above (a game type built on a toolkit widget, such as a label, is a widget of the
+//   component's own: it gets a placeholder);
 // - of an array or List<T> type (of elements the engine saves): an empty array or list, never filled;
 // - of a [Serializable] plain class type: a new instance, its own such fields filled the same way, its object
 //   and component fields placed on the component's object.
@@ -41,6 +42,12 @@ namespace UnityEngine
 					}
 				return cache[type] = list.ToArray();
 			}
+		}
+
+		static bool IsScript(Type t)
+		{
+			while (t.Assembly.GetName().Name == Cloner.GameAssembly) t = t.BaseType;
+			return t == typeof(MonoBehaviour);
 		}
 
 		static bool IsList(Type t) { return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && Saved(t.GetGenericArguments()[0]); }
@@ -81,7 +88,7 @@ namespace UnityEngine
 							? Activator.CreateInstance(ft, true) : RuntimeHelpers.GetUninitializedObject(ft);
 						Fill(value, c);
 					}
-					else if (ft.Assembly.GetName().Name == Cloner.GameAssembly)
+					else if (ft.Assembly.GetName().Name == Cloner.GameAssembly && IsScript(ft))
 					{
 						value = Scene.FindComponent(ft, c.transform.root.gameObject, true);
 						if (value == null && !c.gameObject._asset) value = Scene.FindComponent(ft, null, true);
