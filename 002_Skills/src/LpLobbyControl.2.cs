@@ -137,6 +137,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
         else if (LPUIManager.language == SystemLanguage.Korean)
             language = "KOR";
         CaramelController.InitLAN(caramel.user._number.ToString(), "real", language);
+        InitLineGameAdvertiseConfiguration();
     }
 
     void CheckRevisionPhoto()
