@@ -91,6 +91,40 @@ public class Bootstrap : MonoBehaviour
 			control._states.Add(new GameObject(state.ToString()));
 			control._states[control._states.Count - 1].transform.parent = lobby.transform;
 		}
+		// The screens that are lobby states: the state's object is the screen's.
+		foreach (LobbyState state in new[] { LobbyState.Shop, LobbyState.Messages, LobbyState.MinimonMain, LobbyState.MinimonHatch, LobbyState.HyperBlockLevelInfo })
+		{
+			Destroy(control._states[(int)state]);
+		}
+		control._states[(int)LobbyState.Shop] = control._shop.gameObject;
+		control._states[(int)LobbyState.Messages] = control._messages.gameObject;
+		control._states[(int)LobbyState.MinimonMain] = control._minimonMain.gameObject;
+		control._states[(int)LobbyState.MinimonHatch] = control._minimonHatch.gameObject;
+		control._states[(int)LobbyState.HyperBlockLevelInfo] = control._hyperBlockLevelInfo.gameObject;
+		// The scene's dialog (it hides itself at its Start).
+		YesNoDialog.instance.name = "YesNoDialog";
+		// The hatchery's five buy buttons, a grade and a payment each, and its particle effect.
+		MinimonHatch hatch = control._minimonHatch;
+		hatch._silverPopCoinButtonCtrl = Child("_silverPopCoinButtonCtrl", hatch.gameObject, typeof(HatchButtonController)).GetComponent<HatchButtonController>();
+		hatch._goldCashButtonCtrl = Child("_goldCashButtonCtrl", hatch.gameObject, typeof(HatchButtonController)).GetComponent<HatchButtonController>();
+		hatch._goldPopCoinButtonCtrl = Child("_goldPopCoinButtonCtrl", hatch.gameObject, typeof(HatchButtonController)).GetComponent<HatchButtonController>();
+		hatch._platinumCashButtonCtrl = Child("_platinumCashButtonCtrl", hatch.gameObject, typeof(HatchButtonController)).GetComponent<HatchButtonController>();
+		HatchButtonController[] hatchButtons = { hatch._silverCashButtonCtrl, hatch._silverPopCoinButtonCtrl, hatch._goldCashButtonCtrl, hatch._goldPopCoinButtonCtrl, hatch._platinumCashButtonCtrl };
+		for (int i = 0; i < hatchButtons.Length; i++)
+		{
+			hatchButtons[i]._gachaGradeType = (HatchButtonController.EGachaGradeType)(i / 2);
+			hatchButtons[i]._gatchaPaymentType = i % 2 == 0 ? HatchButtonController.EGatchaPaymentType.GPT_RUBY : HatchButtonController.EGatchaPaymentType.GPT_POPCOIN;
+		}
+		hatch._effect.AddComponent<ParticleSystem>();
+		// The hatch result's star prefabs (1 to 5), the pet's name and its skills.
+		MinimonHatchResult hatched = hatch._resultPopup;
+		hatched._starArray = new GameObject[5];
+		for (int i = 0; i < 5; i++) hatched._starArray[i] = Template("star" + (i + 1));
+		hatched._minimonName = new GlobalText[] { Child("_minimonName", hatched.gameObject, typeof(GlobalText)).GetComponent<GlobalText>() };
+		hatched._minimonSkillsText = new GlobalText[] { Child("_minimonSkillsText", hatched.gameObject, typeof(GlobalText)).GetComponent<GlobalText>() };
+		// The shop's tab prefabs, one per language (ShopControl.Start).
+		control._shop._listTab = new PackedSprite[4];
+		for (int i = 0; i < 4; i++) control._shop._listTab[i] = Template("tab" + i, typeof(PackedSprite)).GetComponent<PackedSprite>();
 		control._login = new List<GameObject>();
 		foreach (LoginState state in Enum.GetValues(typeof(LoginState)))
 		{
@@ -154,8 +188,10 @@ public class Bootstrap : MonoBehaviour
 		LpBlockCollectionEvent_Cosmos cosmos = control._blockCollectionEventManager._cosmosEvent;
 		cosmos._frameList = new EventBallFrame[3];
 		for (int i = 0; i < 3; i++) cosmos._frameList[i] = Child("frame" + i, cosmos.gameObject, typeof(EventBallFrame)).GetComponent<EventBallFrame>();
-		// Each text of the lobby has its slot per language (GlobalText.GetLanguageIndex: 0-5).
-		foreach (GlobalText text in lobby.GetComponentsInChildren<GlobalText>(true)) text.globalization = new string[6];
+		// The event panels' texts, which their code writes per language, have a slot per language
+		// (GlobalText.GetLanguageIndex: 0-5).
+		foreach (GlobalText text in bingo.GetComponentsInChildren<GlobalText>(true)) text.globalization = new string[6];
+		foreach (GlobalText text in control._blockCollectionEventManager.GetComponentsInChildren<GlobalText>(true)) text.globalization = new string[6];
 
 		GameObject loading = new GameObject("mainLoadingBrown");
 		loading.transform.parent = transform;

@@ -22,13 +22,16 @@ public class Member
 	/// <summary>
 	/// Values under the names the reply messages give their fields: hearts (hp), rubies (cash),
 	/// coins, level, scores, keys and chests, league tickets, the game in progress, block cookies,
-	/// item0..item6 the inventory, blockLevel0..6 the hyper blocks, pet1.. the minimons owned.
+	/// item0..item6 the inventory, blockLevel0..6 the hyper blocks, pet1.. the minimons owned,
+	/// equipPet the lead minimon (MinimonList number).
 	/// </summary>
 	public readonly Dictionary<string, long> values = new Dictionary<string, long> {
 		{ "lv", 1 }, { "expRate", 0 }, { "cash", 10 }, { "hp", 5 }, { "remainSec", 0 },
 		{ "coin", 1000 }, { "playCount", 0 }, { "bestScore", 0 }, { "thisWeekBestScore", 0 },
 		{ "lastWeekScore", 0 }, { "treasureChestCount", 0 }, { "treasureKeyCount", 0 },
 		{ "leagueTicketCount", 5 }, { "gameSeq", 0 }, { "newGiftMailCount", 0 }, { "blockCookie", 500 }, { "collectionCount", 30 },
+		// A new user owns and leads Combie (13), whose skill is one refresh bomb per play.
+		{ "pet13", 1 }, { "equipPet", 13 },
 	};
 
 	public readonly List<Mail> mails = new List<Mail>();

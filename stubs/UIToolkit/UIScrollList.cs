@@ -59,17 +59,17 @@ public class UIScrollList : MonoBehaviour
 		Reindex();
 	}
 
-	public void RemoveItem(int index, bool doNotDestroy)
+	public void RemoveItem(int index, bool destroy)
 	{
 		if (index < 0 || index >= items.Count)
 			return;
 		var item = items[index];
 		items.RemoveAt(index);
 		Reindex();
-		if (!doNotDestroy && item != null && item.gameObject != null)
+		if (destroy && item != null && item.gameObject != null)
 			Destroy(item.gameObject);
 	}
-	public void RemoveItem(IUIListObject item, bool doNotDestroy) { RemoveItem(items.IndexOf(item), doNotDestroy); }
+	public void RemoveItem(IUIListObject item, bool destroy) { RemoveItem(items.IndexOf(item), destroy); }
 
 	public void ClearList() { ClearList(true); }
 	public void ClearList(bool destroy)
