@@ -184,6 +184,19 @@ public class Bootstrap : MonoBehaviour
 		for (int i = 0; i < 5; i++) bingo._VerticalBingoLine[i] = Child("vertical" + i, bingo.gameObject);
 		for (int i = 0; i < 2; i++) bingo._DiagonalBingoLine[i] = Child("diagonal" + i, bingo.gameObject);
 		bingo._ButtonArray = new UIButton[] { Child("button0", bingo.gameObject, typeof(UIButton)).GetComponent<UIButton>(), Child("button1", bingo.gameObject, typeof(UIButton)).GetComponent<UIButton>() };
+		// The minimon bingo's five rows of five pans.
+		MinimonBigo minimonBingo = control._minimonBingoMain;
+		BingoPan[][] pans = new BingoPan[5][];
+		for (int r = 0; r < 5; r++)
+		{
+			pans[r] = new BingoPan[5];
+			for (int c = 0; c < 5; c++) pans[r][c] = Child("pan" + (r * 5 + c), minimonBingo.gameObject, typeof(BingoPan)).GetComponent<BingoPan>();
+		}
+		minimonBingo._bingo_0 = pans[0];
+		minimonBingo._bingo_1 = pans[1];
+		minimonBingo._bingo_2 = pans[2];
+		minimonBingo._bingo_3 = pans[3];
+		minimonBingo._bingo_4 = pans[4];
 		// The cosmos block collection panel's three reward frames.
 		LpBlockCollectionEvent_Cosmos cosmos = control._blockCollectionEventManager._cosmosEvent;
 		cosmos._frameList = new EventBallFrame[3];
