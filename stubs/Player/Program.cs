@@ -79,7 +79,12 @@ static class Program
 				break;
 			case "swap":
 				if (words.Length < 5) Console.WriteLine("usage: swap <col> <row> <col2> <row2>");
-				else Swap(Jewel.board[int.Parse(words[1]), int.Parse(words[2])], Jewel.board[int.Parse(words[3]), int.Parse(words[4])]);
+				else
+				{
+					Jewel from = Jewel.board[int.Parse(words[1]), int.Parse(words[2])], to = Jewel.board[int.Parse(words[3]), int.Parse(words[4])];
+					if (from && to) Swap(from, to);
+					else Console.WriteLine("no jewel there (yet)");
+				}
 				break;
 			default:
 				Console.WriteLine("unknown command: " + words[0]);
