@@ -367,6 +367,15 @@ public static class Replies
 		else if (request is XXP_LINEPANGPANG_V40_0_RaidEventCheerToS) {
 			member["chearTeam"] = 1;
 		}
+		else if (request is XXP_TELRERO_V41_0_EquipPetToS) {
+			ushort pet = ((XXP_TELRERO_V41_0_EquipPetToS) request).petID;
+			if (member["pet" + pet] == 0) result["errCode"] = ERR_FAILED;
+			else member["equipPet"] = pet;
+			result["petId"] = member["equipPet"];
+		}
+		else if (reply is XXP_TELRERO_V41_0_PetMainToC) {
+			result["petId"] = member["equipPet"];
+		}
 		else if (reply is XXP_TELRERO_V41_0_FriendRankingToC) {
 			XXP_TELRERO_V41_0_FriendRankingInfo me = new XXP_TELRERO_V41_0_FriendRankingInfo();
 			Fill(me, member, null, new Dictionary<string, long> { { "rank", 1 }, { "rankingScore", member["thisWeekBestScore"] } });
