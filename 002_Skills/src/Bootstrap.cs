@@ -208,10 +208,13 @@ public class Bootstrap : MonoBehaviour
 		LpBlockCollectionEvent_Cosmos cosmos = control._blockCollectionEventManager._cosmosEvent;
 		cosmos._frameList = new EventBallFrame[3];
 		for (int i = 0; i < 3; i++) cosmos._frameList[i] = Child("frame" + i, cosmos.gameObject, typeof(EventBallFrame)).GetComponent<EventBallFrame>();
-		// The event panels' texts, which their code writes per language, have a slot per language
+		// The texts that their screens write per language have a slot per language
 		// (GlobalText.GetLanguageIndex: 0-5).
-		foreach (GlobalText text in bingo.GetComponentsInChildren<GlobalText>(true)) text.globalization = new string[6];
-		foreach (GlobalText text in control._blockCollectionEventManager.GetComponentsInChildren<GlobalText>(true)) text.globalization = new string[6];
+		List<GlobalText> texts = new List<GlobalText>(bingo.GetComponentsInChildren<GlobalText>(true));
+		texts.AddRange(control._blockCollectionEventManager.GetComponentsInChildren<GlobalText>(true));
+		texts.AddRange(new GlobalText[] { control._treasureRateInfo._BottomDesc, control._treasureRateInfo._EventEnded, control._gotchaMinimonRateInfo._BottomDesc, control._gotchaMinimonRateInfo._EventEnded,
+			control._minimonHatch.transform.Find("_BottomLabel").GetComponent<GlobalText>(), control._minimonFusion.transform.Find("_BottomLabel").GetComponent<GlobalText>() });
+		foreach (GlobalText text in texts) text.globalization = new string[6];
 
 		GameObject loading = new GameObject("mainLoadingBrown");
 		loading.transform.parent = transform;
