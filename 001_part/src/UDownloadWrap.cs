@@ -202,18 +202,8 @@ public class UDownloadWrap
 	
 	public void CancelDownloads()
 	{
-		// Downloads still running are handed back by Cancel and disposed here.
 		foreach (WWW www in UDownload.Cancel())
 			www.Dispose();
-	}
-	
-	/// <summary>
-	/// Lets nodes paused by a null evaluation ask their evaluator again on the next update.
-	/// </summary>
-	public void ResumeDownloads()
-	{
-		foreach (UDownload.Node node in UDownload._queue)
-			node._paused = false;
 	}
 	
 	public void ClearDownloads()

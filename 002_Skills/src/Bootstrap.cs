@@ -47,7 +47,7 @@ public class Bootstrap : MonoBehaviour
 
 		new GameObject("Caramel").AddComponent<Caramel>();
 		new GameObject("AirArmor").AddComponent<LpAirArmorController>();
-		Caramel.instance.OnLogin += OnLogin;
+		CaramelBehaviour.AddHandler<string>(ref Caramel.instance.OnLogin, OnLogin);
 
 		// The game root wakes with the scene and sleeps until the first play. The scoreboard sits
 		// beside it, since its coroutines run while the game root is inactive.

@@ -24,11 +24,6 @@ public class Caramel : MonoBehaviour {
 		Client, Server
 	}
 
-	public class Utils {
-		public class Logger : global::Logger {
-		}
-	}
-
 	public static Caramel instance { get; private set; }
 
 	public CaramelController _controller;
@@ -38,7 +33,6 @@ public class Caramel : MonoBehaviour {
 
 	public User user = User._empty;
 	public string ticket = string.Empty;
-	public bool validTicket;
 
 	public Table<uint, Lobby> lobbies = new Table<uint, Lobby>();
 	public Lobby joinedLobby;
@@ -71,8 +65,8 @@ public class Caramel : MonoBehaviour {
 		instance = this;
 		// Every message class is registered by its nMsgID, so LoadMessages knows each id.
 		foreach (Type type in typeof(Caramel).Assembly.GetTypes()) {
-			if (!type.IsAbstract && type.IsSubclassOf(typeof(XDR.IMessage)) && type.GetField("nMsgID") != null) {
-				protocols[(int) type.GetField("nMsgID").GetValue(null)] = type;
+			if (!type.IsAbstract && type.GetField("nMsgID") != null) {
+				CaramelBehaviour.AddProtocol(type);
 			}
 		}
 		OnLog = delegate(int level, string message) {

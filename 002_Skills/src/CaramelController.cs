@@ -188,7 +188,7 @@ public class CaramelController : MonoBehaviour {
 			return;
 		}
 		caramel.RaiseFlavor(Logging.In);
-		// The sign-in stand-in gives the LINE ticket of the local user.
+		// The sign-in stand-in gives the ticket of the local user.
 		lineTicket = SignIn.Ticket(Caramel.SNS.Line.ToString());
 		Connect(SendLogin);
 	}
@@ -212,8 +212,7 @@ public class CaramelController : MonoBehaviour {
 			_sessionNo = ((XXP_LBBY_TicketLoginToC) reply).llSessionNo;
 			caramel.user = new User(_sessionNo);
 			caramel.ticket = lineTicket;
-			caramel.validTicket = !string.IsNullOrEmpty(lineTicket);
-			caramel.SetSignedIn(Caramel.SNS.Line, caramel.validTicket);
+			caramel.SetSignedIn(Caramel.SNS.Line, !string.IsNullOrEmpty(lineTicket));
 			caramel.ClearError();
 			caramel.EndFlavor(Logging.In);
 			if (_restored != null && caramel.lobbies.ContainsKey(_lastLobby)) {

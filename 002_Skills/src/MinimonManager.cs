@@ -93,7 +93,7 @@ public class MinimonManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The StringValues text tagged MinimonNN (two digits at least).
+	/// The StringValues text tagged MinimonNoNN (two digits at least).
 	/// </summary>
 	public static string GetMinimonName(MinimonList minimon)
 	{

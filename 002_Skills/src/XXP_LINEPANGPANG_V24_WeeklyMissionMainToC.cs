@@ -6,6 +6,7 @@ using System.Text.RegularExpressions; // Regex class
 using System.Collections.Generic;
 using XDR;
 using XDR.Translator;
+using UnityEngine;
 
 /// <summary>
 /// Server-to-client weekly mission summary. Fields are written and read in declaration order, so

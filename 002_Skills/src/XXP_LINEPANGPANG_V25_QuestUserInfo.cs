@@ -4,6 +4,7 @@ using System.Text;					// Encondig class
 using System.Text.RegularExpressions; // Regex class
 using XDR;
 using XDR.Translator;
+using UnityEngine;
 
 /// <summary>
 /// Quest entry for one user. photoURL is the only variable-length field, so the total size depends

@@ -18,6 +18,7 @@ public static class Replies
 	const uint UNKNOWN_PACKET = 0x10000000 + 5;
 	// TELRERO_ERROR_CODE.ERR_FAILED.
 	const int ERR_FAILED = -1;
+	static readonly Regex _unpriced = new Regex("_(Buy|Pay|Spin|Evolve|Synthesize|OpenTreasureChest|OpenSubPetSlot|ReceiveReward|ImmediateCommit|ResetBingoBoard|CancelBingo)");
 	// TELRERO_ERROR_CODE (internal to the game): ERR_INVALID_MAIL_ID, ERR_NOT_ENOUGH_CASH,
 	// ERR_NOT_ENOUGH_COIN, ERR_INVALID_PETID, ERR_HYPERBLOCK_UPGRADE_NOT_ENOUGH_BLOCK_COOKIE,
 	// ERR_HYPERBLOCK_UPGRADE_MAX_LEVEL, ERR_HYPERBLOCK_UPGRADE_INVALID_BLOCK_TYPE.
@@ -403,6 +404,15 @@ public static class Replies
 				info.friendNick = mail.nick;
 				((XXP_TELRERO_V2_MailListToC) reply).mailList.Add(info);
 			}
+		}
+		else if (request is XXP_TELRERO_V30_9_PayLeaguePlayCostToS) {
+			if (member["leagueTicketCount"] > 0) member["leagueTicketCount"] -= 1;
+			else result["errCode"] = ERR_FAILED;
+			result["leagueTicket"] = member["leagueTicketCount"];
+		}
+		else if (_unpriced.IsMatch(request.GetType().Name)) {
+			// The stand-in prices none of these, so it grants nothing for them.
+			result["errCode"] = ERR_FAILED;
 		}
 		return result;
 	}

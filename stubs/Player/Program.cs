@@ -23,10 +23,9 @@ static class Program
 
 	static int Main(string[] args)
 	{
-		GameServer server = new GameServer(args.Length > 0 ? int.Parse(args[0]) : SettingsPort());
-		Console.WriteLine("game server stand-in on 127.0.0.1:" + server.Port);
-
 		Bootstrap boot = new GameObject("Bootstrap").AddComponent<Bootstrap>();
+		GameServer server = new GameServer(args.Length > 0 ? int.Parse(args[0]) : Caramel.instance.controller._port);
+		Console.WriteLine("game server stand-in on 127.0.0.1:" + server.Port);
 		Caramel.instance.controller._port = server.Port;
 		boot._downloadUrl = UDownload.FileScheme + Path.GetFullPath(Path.Combine(Host.ResourcesRoot, "..", "Downloads"));
 
@@ -46,6 +45,7 @@ static class Program
 			Host.Touches.Clear();
 			if (touches.Count > 0) Host.Touches.Add(touches.Dequeue());
 			Host.Step(Step);
+			if (Host.Quitting) return 0;
 			now += Step;
 			Thread.Sleep((int)(Step * 1000));
 
@@ -92,19 +92,6 @@ static class Program
 			}
 		}
 		return 0;
-	}
-
-	/// <summary>
-	/// The port of the game's settings (the text asset CaramelSettings, a "port=" line).
-	/// </summary>
-	static int SettingsPort()
-	{
-		TextAsset settings = Resources.Load("CaramelSettings") as TextAsset;
-		foreach (string line in settings.text.Split('\n'))
-		{
-			if (line.StartsWith("port=")) return int.Parse(line.Substring(5).Trim());
-		}
-		throw new InvalidDataException("CaramelSettings has no port= line");
 	}
 
 	/// <summary>

@@ -90,13 +90,6 @@ public class SpriteBase : SpriteRoot
 			curAnim.Reset();
 	}
 	public void PauseAnim() { animating = false; }
-	public void UnpauseAnim()
-	{
-		if (curAnim == null)
-			return;
-		animating = true;
-		EZAnimator.Pump(this);
-	}
 	public void RevertToStatic()
 	{
 		animating = false;

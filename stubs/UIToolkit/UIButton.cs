@@ -7,7 +7,6 @@ public class UIButton : UIControl
 
 	CONTROL_STATE _state;
 
-	public CONTROL_STATE controlState { get { return _state; } }
 	public override bool controlIsEnabled
 	{
 		get { return m_controlIsEnabled; }

@@ -14,8 +14,6 @@ public class UIControl : SpriteRoot, IUIObject
 	public virtual bool controlIsEnabled { get { return m_controlIsEnabled; } set { m_controlIsEnabled = value; } }
 
 	public void SetValueChangedDelegate(EZValueChangedDelegate del) { _changed = del; }
-	public void AddValueChangedDelegate(EZValueChangedDelegate del) { _changed += del; }
-	public void RemoveValueChangedDelegate(EZValueChangedDelegate del) { _changed -= del; }
 
 	protected void ValueChanged()
 	{

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: the Java bridge of the Android player, inert. Every call
+// Part of the stand-in for the game engine: the Java bridge of the device's player, inert. Every call
 // returns the type's default; nothing runs.
 using System;
 
@@ -7,14 +7,9 @@ namespace UnityEngine
 	public class AndroidJavaObject : IDisposable
 	{
 		public AndroidJavaObject(string className, params object[] args) { }
-		public void Call(string methodName, params object[] args) { }
-		public T Call<T>(string methodName, params object[] args) { return default(T); }
 		public void CallStatic(string methodName, params object[] args) { }
 		public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
-		public T Get<T>(string fieldName) { return default(T); }
-		public void Set<T>(string fieldName, T val) { }
 		public T GetStatic<T>(string fieldName) { return default(T); }
-		public void SetStatic<T>(string fieldName, T val) { }
 		public void Dispose() { }
 	}
 

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: legacy Animation, timed on the host clock. Nothing moves; a
+// Part of the stand-in for the game engine: legacy Animation, timed on the host clock. Nothing moves; a
 // played state is playing until its clip's length has passed. A clip asked
 // for by a name the object lacks is a blank clip of DefaultLength seconds, as the scene's would be.
 using System.Collections;
@@ -70,7 +70,7 @@ namespace UnityEngine
 		public bool isPlaying { get { return _states.Exists(s => s.Playing); } }
 
 		public bool Play() { return Play(clip.name); }
-				public bool Play(string name)
+		public bool Play(string name)
 		{
 			AnimationState s = State(name);
 			foreach (AnimationState o in _states) o._playing = false;

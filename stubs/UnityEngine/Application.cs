@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: the application (paths under a temp folder of this run,
+// Part of the stand-in for the game engine: the application (paths under a temp folder of this run,
 // a desktop platform, English), the screen and the device.
 using System;
 using System.IO;
@@ -21,9 +21,8 @@ namespace UnityEngine
 		public static string version { get { return "1.0"; } }
 
 		public static void OpenURL(string url) { Debug.Log("[OpenURL] " + url); }
-		public static void Quit() { Debug.Log("[Quit]"); }
+		public static void Quit() { Debug.Log("[Quit]"); Host.Quitting = true; }
 		public static void LoadLevel(string name) { Debug.Log("[LoadLevel] " + name); }
-		public static void LoadLevel(int index) { Debug.Log("[LoadLevel] " + index); }
 	}
 
 	public static class Screen

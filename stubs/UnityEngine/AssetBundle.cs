@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: asset bundles and the bundle cache.
+// Part of the stand-in for the game engine: asset bundles and the bundle cache.
 //
 // A bundle file here is plain: its bytes are its single main asset. If the bytes are `.prefab`-format text
 // (see DataFiles.cs; the first line that is not empty or a `#` comment starts with `.:`), the main asset is a

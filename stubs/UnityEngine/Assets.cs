@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: TextAsset and ScriptableObject.
+// Part of the stand-in for the game engine: TextAsset and ScriptableObject.
 using System;
 using System.Text;
 

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: audio and particles, inert. Values are kept; nothing sounds or emits.
+// Part of the stand-in for the game engine: audio and particles, inert. Values are kept; nothing sounds or emits.
 namespace UnityEngine
 {
 	public sealed class AudioClip : Object
@@ -16,11 +16,9 @@ namespace UnityEngine
 		public float time { get; set; }
 		public bool isPlaying { get { return false; } }
 		public void Play() { }
-		public void Play(ulong delay) { }
 		public void Stop() { }
 		public void Pause() { }
 		public void PlayOneShot(AudioClip clip) { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 	}
 
 	public sealed class ParticleSystem : Component
@@ -32,12 +30,9 @@ namespace UnityEngine
 		public float emissionRate { get; set; }
 		public float duration { get; set; } = 1f;
 		public void Play() { }
-		public void Play(bool withChildren) { }
 		public void Stop() { }
-		public void Stop(bool withChildren) { }
 		public void Pause() { }
 		public void Clear() { }
-		public void Clear(bool withChildren) { }
 		public void Emit(int count) { }
 	}
 
@@ -45,7 +40,6 @@ namespace UnityEngine
 	{
 		public bool emit { get; set; }
 		public bool enabled { get; set; } = true;
-		public void Emit() { }
 		public void Emit(int count) { }
 		public void ClearParticles() { }
 	}

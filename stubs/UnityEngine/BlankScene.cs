@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: the blank scene. Scenes are not written; as if a scene of blank
+// Part of the stand-in for the game engine: the blank scene. Scenes are not written; as if a scene of blank
 // placeholders were loaded, a component that is added gets, for each null field the inspector would set
 // (public or [SerializeField], not static, [NonSerialized], [HideInInspector], const or readonly):
 // - of type GameObject or Transform, or an engine or UI toolkit component: a new active child object named

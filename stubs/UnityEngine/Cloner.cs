@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: Instantiate as a deep clone. The tree of objects is copied
+// Part of the stand-in for the game engine: Instantiate as a deep clone. The tree of objects is copied
 // with its components and their field values (lists, arrays and serializable plain objects copied by value);
 // references to objects inside the cloned tree point to their clones.
 // Fields copied: of scripts (game and toolkit) those the engine would save (public or [SerializeField], not

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: Component and Behaviour, the parts of a GameObject.
+// Part of the stand-in for the game engine: Component and Behaviour, the parts of a GameObject.
 using System;
 
 namespace UnityEngine
@@ -17,11 +17,8 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return _go.GetComponent(type); }
 		public T GetComponent<T>() { return _go.GetComponent<T>(); }
 		public Component GetComponent(string type) { return _go.GetComponent(type); }
-		public Component[] GetComponents(Type type) { return _go.GetComponents(type); }
 		public T[] GetComponents<T>() { return _go.GetComponents<T>(); }
-		public Component GetComponentInChildren(Type type) { return _go.GetComponentInChildren(type); }
 		public T GetComponentInChildren<T>() { return _go.GetComponentInChildren<T>(); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return _go.GetComponentInChildren<T>(includeInactive); }
 		public Component[] GetComponentsInChildren(Type type) { return _go.GetComponentsInChildren(type); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return _go.GetComponentsInChildren(type, includeInactive); }
 		public T[] GetComponentsInChildren<T>() { return _go.GetComponentsInChildren<T>(); }

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: coroutines and what they can wait on.
+// Part of the stand-in for the game engine: coroutines and what they can wait on.
 // A coroutine runs at once to its first yield, then once a frame after Update while its wait holds:
 // null (next frame), WaitForSeconds (game time), a nested IEnumerator or Coroutine (till it ends),
 // WWW and AsyncOperation (till done). It stops when its host is disabled in the hierarchy or destroyed.
@@ -27,8 +27,6 @@ namespace UnityEngine
 		internal float _seconds;
 		public WaitForSeconds(float seconds) { _seconds = seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	public class AsyncOperation : YieldInstruction
 	{

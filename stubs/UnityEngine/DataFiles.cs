@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: the plain data files that take the place of the engine's assets.
+// Part of the stand-in for the game engine: the plain data files that take the place of the engine's assets.
 //
 // `.asset` (a ScriptableObject): line 1 the class name; the rest a JSON object whose keys are the object's
 //   field names (public or [SerializeField] private), values as JSON: strings, numbers, bools, enums by name

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: the log, printed to the console.
+// Part of the stand-in for the game engine: the log, printed to the console.
 using System;
 
 namespace UnityEngine

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: its enumerations.
+// Part of the stand-in for the game engine: its enumerations.
 using System;
 
 namespace UnityEngine

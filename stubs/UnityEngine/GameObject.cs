@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: a scene object holding components and a transform.
+// Part of the stand-in for the game engine: a scene object holding components and a transform.
 using System;
 using System.Collections.Generic;
 
@@ -93,7 +93,6 @@ namespace UnityEngine
 			return all.Length > 0 ? all[0] : null;
 		}
 		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
 		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
 		{

@@ -1,5 +1,5 @@
-// Part of the stand-in for the Unity engine: what the host program (or a test) drives.
-// Step runs one frame; Reset clears the scene, the clock, PlayerPrefs memory and reseeds Random.
+// Part of the stand-in for the game engine: what the host program (or a test) drives.
+// Step runs one frame; Reset clears the scene, the clock, PlayerPrefs memory, the quit flag and reseeds Random.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -45,6 +45,9 @@ namespace UnityEngine
 		public static readonly bool[] MouseButtons = new bool[3];
 		public static readonly List<Touch> Touches = new List<Touch>();
 
+		// Set by Application.Quit: the host may end.
+		public static bool Quitting;
+
 		// One frame: the clock advances by deltaTime, then Start, Update, Invokes, coroutines, LateUpdate, destroys.
 		public static void Step(float deltaTime)
 		{
@@ -63,6 +66,7 @@ namespace UnityEngine
 			MousePosition = Vector3.zero;
 			Array.Clear(MouseButtons, 0, MouseButtons.Length);
 			Touches.Clear();
+			Quitting = false;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: input, as the host delivers it (Host.MousePosition,
+// Part of the stand-in for the game engine: input, as the host delivers it (Host.MousePosition,
 // Host.MouseButtons, Host.Touches); none by default. The on-screen keyboard is inert.
 namespace UnityEngine
 {

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: Invoke / InvokeRepeating by method name on the host clock.
+// Part of the stand-in for the game engine: Invoke / InvokeRepeating by method name on the host clock.
 using System.Collections.Generic;
 
 namespace UnityEngine

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: float math helpers.
+// Part of the stand-in for the game engine: float math helpers.
 using System;
 
 namespace UnityEngine

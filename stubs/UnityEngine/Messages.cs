@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: calling script methods by name (messages, SendMessage,
+// Part of the stand-in for the game engine: calling script methods by name (messages, SendMessage,
 // Invoke, StartCoroutine by name), private ones too. An exception in a script is logged, as the engine does.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: script components, their coroutines and Invokes by name.
+// Part of the stand-in for the game engine: script components, their coroutines and Invokes by name.
 using System;
 using System.Collections;
 

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: the base of every engine object.
+// Part of the stand-in for the game engine: the base of every engine object.
 // A destroyed object compares equal to null and converts to false.
 using System;
 
@@ -46,6 +46,5 @@ namespace UnityEngine
 		public static void DontDestroyOnLoad(Object target) { }
 
 		public static Object FindObjectOfType(Type type) { return Scene.FindComponent(type, null, false); }
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 	}
 }

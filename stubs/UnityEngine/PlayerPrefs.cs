@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: PlayerPrefs, kept in memory and, when Host.PlayerPrefsPath
+// Part of the stand-in for the game engine: PlayerPrefs, kept in memory and, when Host.PlayerPrefsPath
 // is set, read from that file and written to it by Save (one line a key: type, key, value; escaped).
 using System;
 using System.Collections.Generic;
@@ -37,8 +37,6 @@ namespace UnityEngine
 		static T Get<T>(string key, T defaultValue) { return Prefs.TryGetValue(key, out object v) && v is T t ? t : defaultValue; }
 		public static string GetString(string key) { return Get(key, ""); }
 		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
-		public static int GetInt(string key) { return Get(key, 0); }
-		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
 		public static float GetFloat(string key) { return Get(key, 0f); }
 		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
 		public static void SetString(string key, string value) { Prefs[key] = value ?? ""; }

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: rotations.
+// Part of the stand-in for the game engine: rotations.
 using System;
 
 namespace UnityEngine

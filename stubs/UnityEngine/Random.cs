@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: a seedable random source.
+// Part of the stand-in for the game engine: a seedable random source.
 using System;
 
 namespace UnityEngine

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: rendering, inert. Values are kept; nothing is drawn.
+// Part of the stand-in for the game engine: rendering, inert. Values are kept; nothing is drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -12,11 +12,6 @@ namespace UnityEngine
 		public Material[] materials { get { return new[] { material }; } set { _material = value != null && value.Length > 0 ? value[0] : null; } }
 	}
 	public class MeshRenderer : Renderer { }
-
-	public class MeshFilter : Component
-	{
-		public Mesh mesh { get; set; }
-	}
 
 	public class Material : Object
 	{
@@ -72,10 +67,9 @@ namespace UnityEngine
 	public class Mesh : Object
 	{
 		public Vector3[] vertices { get; set; } = new Vector3[0];
-		public Vector2[] uv { get; set; } = new Vector2[0];
 		public Color[] colors { get; set; } = new Color[0];
 		public int[] triangles { get; set; } = new int[0];
-		public void Clear() { vertices = new Vector3[0]; uv = new Vector2[0]; colors = new Color[0]; triangles = new int[0]; }
+		public void Clear() { vertices = new Vector3[0]; colors = new Color[0]; triangles = new int[0]; }
 		public void RecalculateBounds() { }
 		public void RecalculateNormals() { }
 	}
@@ -139,8 +133,6 @@ namespace UnityEngine
 				return names.Count - 1;
 			}
 		}
-		public static implicit operator int(LayerMask mask) { return mask.value; }
-		public static implicit operator LayerMask(int intVal) { return new LayerMask { value = intVal }; }
 	}
 
 	// Inert: a transform's matrix is only handed to Graphics, which draws nothing.

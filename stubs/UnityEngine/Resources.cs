@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: Resources, read from plain files under Host.ResourcesRoot.
+// Part of the stand-in for the game engine: Resources, read from plain files under Host.ResourcesRoot.
 // `<name>.txt/.csv/.bytes/.xml/.json` is a TextAsset, `<name>.asset` a ScriptableObject, `<name>.prefab` a
 // GameObject (see DataFiles.cs for both formats). A missing name gives null, except art (textures,
 // materials, audio clips, fonts, ...) asked for by type, which is a blank placeholder.

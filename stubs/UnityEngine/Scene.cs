@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: the one scene, its objects and the lifecycle messages
+// Part of the stand-in for the game engine: the one scene, its objects and the lifecycle messages
 // (Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy), Find by path and deferred Destroy.
 using System;
 using System.Collections;

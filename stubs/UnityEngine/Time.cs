@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: game time on a clock that the host advances (Host.Step).
+// Part of the stand-in for the game engine: game time on a clock that the host advances (Host.Step).
 namespace UnityEngine
 {
 	public static class Time

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: position, rotation, scale and the parent/child hierarchy.
+// Part of the stand-in for the game engine: position, rotation, scale and the parent/child hierarchy.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: WWW downloads. file:// URLs are read at once (a missing file
+// Part of the stand-in for the game engine: WWW downloads. file:// URLs are read at once (a missing file
 // gives an error); http:// and https:// are fetched with HttpClient in the background (isDone turns true
 // when they end). LoadFromCacheOrDownload keeps the bytes of a (url, version) in memory (see Caching).
 using System;

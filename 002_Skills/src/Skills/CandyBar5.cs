@@ -5,9 +5,7 @@ namespace Skills
 	/// </summary>
 	public class CandyBar5 : Stage.IReaction
 	{
-		int _count;
-
-		public CandyBar5(int count) { _count = count; }
+		public CandyBar5(int count) { }
 
 		public void React(Stage s)
 		{

@@ -8,8 +8,6 @@ namespace Skills
 	/// </summary>
 	public class Refresh : Stage.IReaction
 	{
-		public Refresh() { }
-
 		public void React(Stage s)
 		{
 			if (s.WaitForFallingJewels()) return;
@@ -28,29 +26,15 @@ namespace Skills
 					plain.Add(j);
 			}
 
+			HashSet<Jewel> bangs;
 			for (int tries = 0; tries < 31; ++tries)
 			{
 				foreach (Jewel j in plain) j.category = Jewel.Category.Max;
-				if (!Matched() && Movable()) break;
+				if (!s.judge.Query(out bangs) && Movable()) break;
 			}
 
 			foreach (Jewel j in plain) j.Dispatch(false);
 			Jewel.dirty = true;
-		}
-
-		static bool Same(Jewel a, Jewel b, Jewel c)
-		{
-			return a && b && c && a.category >= 0 && a.category == b.category && b.category == c.category;
-		}
-
-		static bool Matched()
-		{
-			foreach (Jewel j in Jewel.board)
-			{
-				if (j && (Same(j, j.left, j.left ? j.left.left : null) || Same(j, j.top, j.top ? j.top.top : null)))
-					return true;
-			}
-			return false;
 		}
 
 		static bool Movable()
