@@ -1,13 +1,16 @@
 // Stands in for the engine's player: it loads the first scene (the boot object), runs frames at a
 // fixed step and delivers a user's input from typed lines:
-//   click <object path> <handler>   calls the handler on the object's components, as its button would
+//   click <object path> <handler>   a user's tap on that object: the handler is called on the first of the
+//                                   object and its parents whose script has it, as its button would call it;
+//                                   refused when the object is hidden or is a disabled control
 //   wait <seconds>                  lets the frames run before the next line is read
 //   board                           prints the jewels' colours, a row of columns 0-6 a line
 //   swap <col> <row> <col2> <row2>  a user's drag from one jewel onto another: the touch begins on the
 //                                   first, moves onto the second and ends there, a frame each
-//   quit                            ends (as does the end of the input)
+//   quit                            ends (as does the end of the input): OnApplicationQuit, PlayerPrefs saved
 // The game server stand-in runs in the same process, on the port of the game's settings (or the
-// port given as the first argument, which the client is then pointed at).
+// port given as the first argument, which the client is then pointed at). PlayerPrefs live in
+// PlayerPrefs.txt under the user's local data folder, so that a setting survives a restart.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -23,6 +26,7 @@ static class Program
 
 	static int Main(string[] args)
 	{
+		Host.PlayerPrefsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "puzzle-client", "PlayerPrefs.txt");
 		Bootstrap boot = new GameObject("Bootstrap").AddComponent<Bootstrap>();
 		GameServer server = new GameServer(args.Length > 0 ? int.Parse(args[0]) : Caramel.instance.controller._port);
 		Console.WriteLine("game server stand-in on 127.0.0.1:" + server.Port);
@@ -45,7 +49,7 @@ static class Program
 			Host.Touches.Clear();
 			if (touches.Count > 0) Host.Touches.Add(touches.Dequeue());
 			Host.Step(Step);
-			if (Host.Quitting) return 0;
+			if (Host.Quitting) break;
 			now += Step;
 			Thread.Sleep((int)(Step * 1000));
 
@@ -61,6 +65,7 @@ static class Program
 			switch (words[0])
 			{
 			case "quit":
+				Host.Quit();
 				return 0;
 			case "wait":
 				waitUntil = now + (words.Length > 1 ? float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) : 1f);
@@ -91,30 +96,44 @@ static class Program
 				break;
 			}
 		}
+		Host.Quit();
 		return 0;
 	}
 
 	/// <summary>
-	/// Calls the named method on each component of the object that has it, as a button's
-	/// methodToInvoke is called.
+	/// A user's tap: refused on a hidden object or a hidden or disabled control; else the handler is
+	/// called on the components of the first of the object and its parents that have it, as the
+	/// button's methodToInvoke is called on its script.
 	/// </summary>
 	static void Click(string path, string handler)
 	{
 		GameObject go = GameObject.Find(path);
 		if (go == null)
 		{
-			Console.WriteLine("no object " + path);
+			Console.WriteLine("no object " + path + " (or hidden)");
 			return;
 		}
-		bool found = false;
-		foreach (MonoBehaviour component in go.GetComponents<MonoBehaviour>())
+		foreach (SpriteRoot control in go.GetComponents<SpriteRoot>())
 		{
-			MethodInfo method = component.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-			if (method == null) continue;
-			found = true;
-			method.Invoke(component, null);
+			if (control.IsHidden() || control is UIControl && !((UIControl)control).controlIsEnabled)
+			{
+				Console.WriteLine("refused: " + path + " is hidden or disabled");
+				return;
+			}
 		}
-		if (!found) Console.WriteLine("no handler " + handler + " on " + path);
+		for (Transform t = go.transform; t != null; t = t.parent)
+		{
+			bool found = false;
+			foreach (MonoBehaviour component in t.gameObject.GetComponents<MonoBehaviour>())
+			{
+				MethodInfo method = component.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+				if (method == null) continue;
+				found = true;
+				method.Invoke(component, null);
+			}
+			if (found) return;
+		}
+		Console.WriteLine("no handler " + handler + " on " + path + " or its parents");
 	}
 
 	/// <summary>

@@ -1,5 +1,5 @@
 // Part of the stand-in for the game engine: what the host program (or a test) drives.
-// Step runs one frame; Reset clears the scene, the clock, PlayerPrefs memory, the quit flag and reseeds Random.
+// Step runs one frame; Quit ends the player; Reset clears the scene, the clock, PlayerPrefs memory, the quit flag and reseeds Random.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -53,6 +53,14 @@ namespace UnityEngine
 		{
 			Time.Advance(deltaTime);
 			Scene.RunFrame();
+		}
+
+		// The player's end: OnApplicationQuit to each live script, then PlayerPrefs are saved.
+		public static void Quit()
+		{
+			foreach (MonoBehaviour mb in Scene.behaviours.ToArray())
+				if (mb._live && !mb._destroyed) Messages.Call(mb, "OnApplicationQuit");
+			PlayerPrefs.Save();
 		}
 
 		public static void Reset()
