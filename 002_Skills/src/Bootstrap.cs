@@ -99,15 +99,11 @@ public class Bootstrap : MonoBehaviour
 			control._states[control._states.Count - 1].transform.parent = lobby.transform;
 		}
 		// The screens that are lobby states: the state's object is the screen's.
-		foreach (LobbyState state in new[] { LobbyState.Shop, LobbyState.Messages, LobbyState.MinimonMain, LobbyState.MinimonHatch, LobbyState.HyperBlockLevelInfo })
-		{
-			Destroy(control._states[(int)state]);
-		}
-		control._states[(int)LobbyState.Shop] = control._shop.gameObject;
-		control._states[(int)LobbyState.Messages] = control._messages.gameObject;
-		control._states[(int)LobbyState.MinimonMain] = control._minimonMain.gameObject;
-		control._states[(int)LobbyState.MinimonHatch] = control._minimonHatch.gameObject;
-		control._states[(int)LobbyState.HyperBlockLevelInfo] = control._hyperBlockLevelInfo.gameObject;
+		Screen(control, LobbyState.Shop, control._shop);
+		Screen(control, LobbyState.Messages, control._messages);
+		Screen(control, LobbyState.MinimonMain, control._minimonMain);
+		Screen(control, LobbyState.MinimonHatch, control._minimonHatch);
+		Screen(control, LobbyState.HyperBlockLevelInfo, control._hyperBlockLevelInfo);
 		// The scene's dialog (it hides itself at its Start).
 		YesNoDialog.instance.name = "YesNoDialog";
 		// The hatchery's five buy buttons, a grade and a payment each, and its particle effect.
@@ -313,6 +309,15 @@ public class Bootstrap : MonoBehaviour
 			_escaping = false;
 			YesNoDialog.Close();
 		}
+	}
+
+	/// <summary>
+	/// A lobby state whose object is its screen's, in place of the blank one.
+	/// </summary>
+	static void Screen(LpLobbyControl control, LobbyState state, Component screen)
+	{
+		Destroy(control._states[(int)state]);
+		control._states[(int)state] = screen.gameObject;
 	}
 
 	static GameObject Child(string name, GameObject parent, params Type[] components)

@@ -1,7 +1,7 @@
 // Game server stand-in: one user's state, kept in memory while the server runs.
 using System.Collections.Generic;
 
-public class Member
+public partial class Member
 {
 	/// <summary>
 	/// A member mail (type 1 send a heart back, 2 and 3 a heart, 4 a heart and rubies) or a gift

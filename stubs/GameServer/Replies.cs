@@ -12,7 +12,7 @@ using System.Text.RegularExpressions;
 using XDR;
 using XDR.Translator;
 
-public static class Replies
+public static partial class Replies
 {
 	// XDoraError.UnknownPacket.
 	const uint UNKNOWN_PACKET = 0x10000000 + 5;
