@@ -1,47 +1,10 @@
 using System;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
 [Collection("Scene")]
-public class LobbyTests : IDisposable
+public class LobbyTests : Session
 {
-	readonly GameServer _server = new GameServer(0);
-
-	public void Dispose()
-	{
-		_server.Stop();
-	}
-
-	static bool Run(Func<bool> done)
-	{
-		for (int frame = 0; frame < 600 && !done(); frame++)
-		{
-			Host.Step(1f / 30f);
-			Thread.Sleep(2);
-		}
-		return done();
-	}
-
-	/// <summary>The start as Bootstrap builds it.</summary>
-	LpLobbyControl Start()
-	{
-		Host.Reset();
-		new GameObject("Bootstrap").AddComponent<Bootstrap>();
-		Caramel.instance.controller._port = _server.Port;
-		LpLobbyControl lobby = LpLobbyControl.instance;
-		Assert.True(Run(() => !Bootstrap.mainLoadingBrown.gameObject.activeSelf));
-		return lobby;
-	}
-
-	LpLobbyControl LogIn()
-	{
-		LpLobbyControl lobby = Start();
-		lobby.OnEnterButtonClicked();
-		Assert.True(Run(() => lobby.pCurrState == LobbyState.Main && lobby._rankingList.Count > 0));
-		return lobby;
-	}
-
 	[Fact]
 	public void LoginListsTheLobbiesJoinsOneAndShowsTheMainUIAndTheFriendRanking()
 	{

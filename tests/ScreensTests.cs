@@ -8,46 +8,8 @@ using Xunit;
 // stand-in; a screen's button sends its request and the server's reply reaches the screen through
 // the lobby's dispatch.
 [Collection("Scene")]
-public class ScreensTests : IDisposable
+public class ScreensTests : Session
 {
-	readonly GameServer _server = new GameServer(0);
-	readonly List<XDR.IMessage> _replies = new List<XDR.IMessage>();
-	LpLobbyControl _lobby;
-
-	public void Dispose()
-	{
-		_server.Stop();
-	}
-
-	static bool Run(Func<bool> done)
-	{
-		for (int frame = 0; frame < 600 && !done(); frame++)
-		{
-			Host.Step(1f / 30f);
-			Thread.Sleep(2);
-		}
-		return done();
-	}
-
-	void Login()
-	{
-		Host.Reset();
-		new GameObject("Bootstrap").AddComponent<Bootstrap>();
-		Caramel.instance.controller._port = _server.Port;
-		Assert.True(Run(() => !Bootstrap.mainLoadingBrown.gameObject.activeSelf));
-		_lobby = LpLobbyControl.instance;
-		_lobby.OnEnterButtonClicked();
-		Assert.True(Run(() => _lobby.pCurrState == LobbyState.Main));
-		CaramelBehaviour.AddHandler<XDR.IMessage[]>(ref Caramel.instance.OnRelayLobby, _replies.AddRange);
-	}
-
-	T Reply<T>() where T : XDR.IMessage
-	{
-		Assert.True(Run(() => _replies.Exists(m => m is T)));
-		Host.Step(1f / 30f);
-		return (T)_replies.Find(m => m is T);
-	}
-
 	static T Make<T>(Transform parent) where T : Component
 	{
 		GameObject go = new GameObject(typeof(T).Name);
@@ -55,16 +17,10 @@ public class ScreensTests : IDisposable
 		return go.AddComponent<T>();
 	}
 
-	static void Okay()
-	{
-		Assert.True(YesNoDialog.instance.gameObject.activeSelf);
-		YesNoDialog.instance.SendMessage("OnOkay");
-	}
-
 	[Fact]
 	public void BuyingHeartsShowsTheHeartsAndRubiesTheServerGives()
 	{
-		Login();
+		LogIn();
 		HeartListItem item = Make<HeartListItem>(_lobby.transform);
 		Host.Step(1f / 30f);
 		item.itemCode = 1;
@@ -82,7 +38,7 @@ public class ScreensTests : IDisposable
 	[Fact]
 	public void ARubyPurchaseStaysUnpaid()
 	{
-		Login();
+		LogIn();
 		int rubies = _lobby.rubies;
 		RubyListItem item = Make<RubyListItem>(_lobby.transform);
 		Host.Step(1f / 30f);
@@ -101,7 +57,7 @@ public class ScreensTests : IDisposable
 	[Fact]
 	public void AcceptingAGiftMailRemovesItsRowAndTakesTheServersBalance()
 	{
-		Login();
+		LogIn();
 		_lobby.OpenMessageBox();
 		Reply<XXP_LINEPANGPANG_V24_GiftMailListToC>();
 		XXP_LINEPANGPANG_V24_GiftMailListToC list = new XXP_LINEPANGPANG_V24_GiftMailListToC();
@@ -129,7 +85,7 @@ public class ScreensTests : IDisposable
 	[Fact]
 	public void HatchingWithRubiesShowsTheServersBalance()
 	{
-		Login();
+		LogIn();
 		MinimonHatch hatch = _lobby._minimonHatch;
 		HatchButtonController button = hatch._silverCashButtonCtrl;
 		button._gachaGradeType = HatchButtonController.EGachaGradeType.GGT_SILVER_TYPE;
@@ -149,7 +105,7 @@ public class ScreensTests : IDisposable
 	[Fact]
 	public void AHeartBuyRefusedForRubiesAsksToBuyRubiesAndKeepsTheHearts()
 	{
-		Login();
+		LogIn();
 		int hearts = _lobby._hearts.count;
 		XXP_LINEPANGPANG_BuyHPItemInShopToC refused = new XXP_LINEPANGPANG_BuyHPItemInShopToC();
 		refused.errCode = (int)Enum.Parse(typeof(LpLobbyControl).Assembly.GetType("TELRERO_ERROR_CODE"), "ERR_NOT_ENOUGH_CASH");
