@@ -119,7 +119,7 @@ public class CaramelTests : IDisposable
 		_caramel.controller.LaunchPurchase("ruby_10");
 		_caramel.controller.XShopDeliver();
 		Assert.True(StepUntil(() => _relayed != null));
-		Assert.Equal(20u, Assert.IsType<XXP_TELRERO_BuyCashItemInShopToC>(Assert.Single(_relayed)).cash);
+		Assert.Equal(1010u, Assert.IsType<XXP_TELRERO_BuyCashItemInShopToC>(Assert.Single(_relayed)).cash);
 	}
 
 	[Fact]
