@@ -67,7 +67,7 @@ public class CaramelTests : IDisposable
 		Assert.True(_caramel.noError);
 		Assert.True(StepUntil(() => _relayed != null));
 		XXP_TELRERO_V41_0_FriendRankingToC ranking = Assert.IsType<XXP_TELRERO_V41_0_FriendRankingToC>(Assert.Single(_relayed));
-		Assert.Equal(_caramel.user._number, Assert.Single(ranking.friendRankingList).userNo);
+		Assert.Contains(ranking.friendRankingList, r => r.userNo == _caramel.user._number);
 	}
 
 	[Fact]

@@ -13,8 +13,8 @@ public class LobbyTests : Session
 		Assert.Equal(LoginState.Succeeded, lobby.loginState);
 		Assert.Equal(5, lobby._hearts.count);
 		Assert.Equal("1", lobby._level.Text);
-		Assert.Equal(2, lobby._rankingList.Count);	// the user's row and the add-friend row
-		Assert.Equal(0, lobby._rankingList.MyIndex);
+		Assert.Equal(5, lobby._rankingList.Count);	// three friends, the user's row and the add-friend row
+		Assert.Equal(3, lobby._rankingList.MyIndex);
 	}
 
 	[Fact]

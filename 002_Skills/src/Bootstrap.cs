@@ -212,6 +212,39 @@ public class Bootstrap : MonoBehaviour
 			control._minimonHatch.transform.Find("_BottomLabel").GetComponent<GlobalText>(), control._minimonFusion.transform.Find("_BottomLabel").GetComponent<GlobalText>() });
 		foreach (GlobalText text in texts) text.globalization = new string[6];
 
+		// The daily bonus slot's three reels of three faces, its three fragments, a light ball and
+		// the reels' blur material; the chest rates' row of four; the profile's three medal and
+		// three trophy counts; and the screens of the slot, the chest, the rates, the friend lists
+		// and the profile.
+		SlotMachine slotMachine = control._slotmachine;
+		for (int r = 0; r < 3; r++)
+		{
+			GameObject reel = Child("reel" + r, slotMachine.gameObject);
+			slotMachine._slots.Add(new Spinner.Slot { _items = new List<PackedSprite>(), _busyItems = new List<PackedSprite>() });
+			for (int i = 0; i < 3; i++) slotMachine._slots[r]._items.Add(Child("face" + i, reel, typeof(PackedSprite)).GetComponent<PackedSprite>());
+		}
+		slotMachine._fragments = new PackedSprite[3];
+		for (int i = 0; i < 3; i++) slotMachine._fragments[i] = Child("fragment" + i, slotMachine.gameObject, typeof(PackedSprite)).GetComponent<PackedSprite>();
+		slotMachine._lightballs = new Sprite[] { Child("lightball", slotMachine.gameObject, typeof(Sprite)).GetComponent<Sprite>() };
+		slotMachine._blurMaterial = new Material((Shader)null);
+		TreasureRateListItemContainer rates = control._treasureRateInfo._rateListSet;
+		rates.treasureItem = new TreasureRateItem[4];
+		for (int i = 0; i < 4; i++) rates.treasureItem[i] = Child("treasureItem" + i, rates.gameObject, typeof(TreasureRateItem)).GetComponent<TreasureRateItem>();
+		UserRecordPopup profile = control._userInfoPopup;
+		for (int i = 0; i < 3; i++)
+		{
+			profile._friendScore.Add(Child("friendScore" + i, profile.gameObject, typeof(SpriteText)).GetComponent<SpriteText>());
+			profile._leagueScore.Add(Child("leagueScore" + i, profile.gameObject, typeof(SpriteText)).GetComponent<SpriteText>());
+		}
+		Screen(control, LobbyState.DailyBonus, slotMachine);
+		Screen(control, LobbyState.TreasureChest, control._gemBox);
+		Screen(control, LobbyState.TreasureChestRateInfo, control._treasureRateInfo);
+		Screen(control, LobbyState.Friends, control._friendList);
+		Screen(control, LobbyState.RequestHeart, control._friendList);
+		Screen(control, LobbyState.UserInfo, profile);
+		// FrameManager's frame 0, the frame the profile shows.
+		((List<PackedSprite>)typeof(FrameManager).GetField("_frames", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(FrameManager.Instance)).Add(Template("frame0", typeof(PackedSprite)).GetComponent<PackedSprite>());
+
 		GameObject loading = new GameObject("mainLoadingBrown");
 		loading.transform.parent = transform;
 		mainLoadingBrown = loading.AddComponent<MainLoadingBrown>();

@@ -120,7 +120,7 @@ public class SlotMachine : Spinner
 				// While a spin request is pending, another tap sends nothing.
 				if( false == HasMessage(typeof(XXP_TELRERO_V25_DailyBonusSpinToS)))
 				{
-					CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V25_DailyBonusSpinToS), "userNo", CaramelBehaviour.caramel.user._number));
+					CaramelBehaviour.LobbyRelay(CaramelBehaviour.MakeMessage(typeof(XXP_TELRERO_V25_DailyBonusSpinToS), "userNo", (ulong)CaramelBehaviour.caramel.user._number));
 					LockSpinButton();
 				}
 			}

@@ -28,7 +28,7 @@ public partial class Member
 	public readonly Dictionary<string, long> values = new Dictionary<string, long> {
 		{ "lv", 1 }, { "expRate", 0 }, { "cash", 1000 }, { "hp", 5 }, { "remainSec", 0 },
 		{ "coin", 10000 }, { "playCount", 0 }, { "bestScore", 0 }, { "thisWeekBestScore", 0 },
-		{ "lastWeekScore", 0 }, { "treasureChestCount", 0 }, { "treasureKeyCount", 0 },
+		{ "lastWeekScore", 0 }, { "treasureChestCount", 3 }, { "treasureKeyCount", 1 },
 		{ "leagueTicketCount", 5 }, { "gameSeq", 0 }, { "newGiftMailCount", 0 }, { "blockCookie", 500 }, { "collectionCount", 30 },
 		// A new user owns and leads Combie (13), whose skill is one refresh bomb per play.
 		{ "pet13", 1 }, { "equipPet", 13 },

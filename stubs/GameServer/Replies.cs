@@ -1,6 +1,7 @@
-// Game server stand-in: the replies. Each request XXX_NameToS is answered with the message class
-// of the same name ending in ToC (any of the protocol prefixes), its fields filled from the
-// request's fields of the same name, then from the user's state and what the request changed.
+// Game server stand-in: the replies. Each request XXX_NameToS (XXX_NameToS_2) is answered with the
+// message class of the same name ending in ToC (ToC_2; any of the protocol prefixes), its fields
+// filled from the request's fields of the same name, then from the user's state and what the
+// request changed.
 // A request without a reply class gets XXP_COMM_FailToC (in a join's payload: nothing).
 using System;
 using System.Collections;
@@ -18,7 +19,7 @@ public static partial class Replies
 	const uint UNKNOWN_PACKET = 0x10000000 + 5;
 	// TELRERO_ERROR_CODE.ERR_FAILED.
 	const int ERR_FAILED = -1;
-	static readonly Regex _unpriced = new Regex("_(Buy|Pay|Spin|Evolve|Synthesize|OpenTreasureChest|OpenSubPetSlot|ReceiveReward|ImmediateCommit|ResetBingoBoard|CancelBingo)");
+	static readonly Regex _unpriced = new Regex("_(Buy|Pay|Spin|Evolve|Synthesize|OpenSubPetSlot|ReceiveReward|ImmediateCommit|ResetBingoBoard|CancelBingo)");
 	// TELRERO_ERROR_CODE (internal to the game): ERR_INVALID_MAIL_ID, ERR_NOT_ENOUGH_CASH,
 	// ERR_NOT_ENOUGH_COIN, ERR_INVALID_PETID, ERR_HYPERBLOCK_UPGRADE_NOT_ENOUGH_BLOCK_COOKIE,
 	// ERR_HYPERBLOCK_UPGRADE_MAX_LEVEL, ERR_HYPERBLOCK_UPGRADE_INVALID_BLOCK_TYPE.
@@ -148,6 +149,8 @@ public static partial class Replies
 		raid.teamId = 1 + (int)(member.number % 2);
 		raid.mapTeamScore[raid.teamId] = member["thisWeekBestScore"];
 		extras.Add(raid);
+		JoinShop(member, extras);
+		JoinFriends(member, extras);
 		// A payload message without a reply class is taken silently.
 		extras.AddRange(Array.FindAll(Relay(member, payload), m => !(m is XXP_COMM_FailToC)));
 		return extras.ToArray();
@@ -188,8 +191,9 @@ public static partial class Replies
 	static Type ReplyType(Type request)
 	{
 		if (_answers.ContainsKey(request)) return _answers[request];
-		if (!request.Name.EndsWith("ToS")) return null;
-		string name = request.Name.Substring(0, request.Name.Length - 1) + "C";
+		Match to = Regex.Match(request.Name, "ToS(_2)?$");
+		if (!to.Success) return null;
+		string name = request.Name.Substring(0, to.Index) + "ToC" + to.Groups[1].Value;
 		List<Type> types;
 		if (!_byName.TryGetValue(_prefix.Replace(name, string.Empty), out types)) return null;
 		Type same = types.Find(t => t.Name == name);
@@ -202,6 +206,10 @@ public static partial class Replies
 	static Dictionary<string, long> Apply(Member member, IMessage request, IMessage reply)
 	{
 		Dictionary<string, long> result = new Dictionary<string, long>();
+		if (ApplyDailyBonus(member, request, reply, result)) return result;
+		if (ApplyTreasure(member, request, reply, result)) return result;
+		if (ApplyShop(member, request, reply, result)) return result;
+		if (ApplyFriends(member, request, reply, result)) return result;
 		if (request is XXP_TELRERO_V44_0_PreSinglePlayStartToS) {
 			member["gameSeq"] += 1;
 			result["isEnoughHP"] = member["hp"] > 0 ? 1 : 0;
@@ -376,12 +384,6 @@ public static partial class Replies
 		}
 		else if (reply is XXP_TELRERO_V41_0_PetMainToC) {
 			result["petId"] = member["equipPet"];
-		}
-		else if (reply is XXP_TELRERO_V41_0_FriendRankingToC) {
-			XXP_TELRERO_V41_0_FriendRankingInfo me = new XXP_TELRERO_V41_0_FriendRankingInfo();
-			Fill(me, member, null, new Dictionary<string, long> { { "rank", 1 }, { "rankingScore", member["thisWeekBestScore"] } });
-			me.nick = "User " + member.number;
-			((XXP_TELRERO_V41_0_FriendRankingToC) reply).friendRankingList.Add(me);
 		}
 		else if (request is XXP_TELRERO_CashShopIDToS) {
 			// Packs of 5 × shop id × 1..3 rubies; the item code names the count (see Deliver).
