@@ -212,6 +212,57 @@ public class Bootstrap : MonoBehaviour
 			control._minimonHatch.transform.Find("_BottomLabel").GetComponent<GlobalText>(), control._minimonFusion.transform.Find("_BottomLabel").GetComponent<GlobalText>() });
 		foreach (GlobalText text in texts) text.globalization = new string[6];
 
+		// The minimon screens and the frames: their lobby states; the hatch result's star prefabs shared by
+		// the pet grid and the fusion; four pet frames to a grid row; the lead and helper slots with five
+		// stars each, in the equip row; the fusion's five decks and its effect; the evolution's four material
+		// slots; five stars to a rate row; the frames up to the highest FrameIndex; four frames to a
+		// profile row.
+		GameObject[] Placeholders(GameObject parent, string name, int count, params Type[] components)
+		{
+			GameObject[] row = new GameObject[count];
+			for (int i = 0; i < count; i++) row[i] = Child(name + i, parent, components);
+			return row;
+		}
+		T[] PlaceholderParts<T>(GameObject parent, string name, int count) where T : Component
+		{
+			return Array.ConvertAll(Placeholders(parent, name, count, typeof(T)), go => go.GetComponent<T>());
+		}
+		Screen(control, LobbyState.MiniMonFusion, control._minimonFusion);
+		Screen(control, LobbyState.MiniMonEvolution, control._minimonEvolution);
+		Screen(control, LobbyState.HatchMinimonInfo, control._hatchMinimonInfo);
+		Screen(control, LobbyState.GotchaMinimonRate, control._gotchaMinimonRateInfo);
+		Screen(control, LobbyState.UserFrame, control._userFrame);
+		MinimonMain minimonMain = control._minimonMain;
+		MinimonFusion fusion = control._minimonFusion;
+		MinimonEvolution evolution = control._minimonEvolution;
+		minimonMain._star = fusion._starArray = hatched._starArray;
+		foreach (MinimonFrameListItem row in new[] { minimonMain._minimonFrameListItem, fusion._minimonFrameListItem, evolution._minimonFrameListItem, control._hatchMinimonInfo._minimonFrameListItem })
+			row.frames = PlaceholderParts<MinimonFrame>(row.gameObject, "frame", 4);
+		MinimonEquipListItem equipRow = minimonMain._minimonEquip;
+		equipRow._leadMinimon = Child("_leadMinimon", equipRow.gameObject, typeof(MinimonEquip)).GetComponent<MinimonEquip>();
+		equipRow._helpMinimon = Child("_helpMinimon", equipRow.gameObject, typeof(MinimonEquip)).GetComponent<MinimonEquip>();
+		equipRow._leadMinimon._stars = Placeholders(equipRow._leadMinimon.gameObject, "star", 5);
+		equipRow._helpMinimon._stars = Placeholders(equipRow._helpMinimon.gameObject, "star", 5);
+		fusion._fusionDeck = PlaceholderParts<MinimonFusionDeck>(fusion.gameObject, "deck", 5);
+		fusion._effect.AddComponent<ParticleSystem>();
+		GameObject materialSlots = evolution.gameObject;
+		evolution._materialCount = PlaceholderParts<SpriteText>(materialSlots, "materialCount", 4);
+		evolution._materialCountShadow = PlaceholderParts<SpriteText>(materialSlots, "materialCountShadow", 4);
+		evolution._materialBG = PlaceholderParts<PackedSprite>(materialSlots, "materialBG", 4);
+		evolution._materialIcon = PlaceholderParts<PackedSprite>(materialSlots, "materialIcon", 4);
+		evolution._materialAni = Placeholders(materialSlots, "materialAni", 4);
+		evolution._ballAni = Placeholders(materialSlots, "ballAni", 4);
+		evolution._starAni = PlaceholderParts<ParticleEmitter>(materialSlots, "starAni", 4);
+		MinimonRateInfoItem rateItem = control._gotchaMinimonRateInfo._minimonRateInfoItem;
+		rateItem._stars = Placeholders(rateItem.gameObject, "star", 5);
+		List<PackedSprite> frameSprites = (List<PackedSprite>)typeof(FrameManager).GetField("_frames", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(FrameManager.Instance);
+		for (int i = 0; i <= (int)FrameIndex.FRAME_QUEST_LEGEND; i++)
+		{
+			frameSprites.Add(Template("frame" + i, typeof(PackedSprite)).GetComponent<PackedSprite>());
+			frameSprites[i].transform.parent = FrameManager.Instance.transform;
+		}
+		control._userFrame._frameListSet.frames = PlaceholderParts<FrameItems>(control._userFrame._frameListSet.gameObject, "frame", 4);
+
 		GameObject loading = new GameObject("mainLoadingBrown");
 		loading.transform.parent = transform;
 		mainLoadingBrown = loading.AddComponent<MainLoadingBrown>();

@@ -23,15 +23,20 @@ public partial class Member
 	/// Values under the names the reply messages give their fields: hearts (hp), rubies (cash),
 	/// coins, level, scores, keys and chests, league tickets, the game in progress, block cookies,
 	/// item0..item6 the inventory, blockLevel0..6 the hyper blocks, pet1.. the minimons owned,
-	/// equipPet the lead minimon (MinimonList number).
+	/// equipPet the lead minimon (MinimonList number), helpPet the helper, curStar2 and 3 the star
+	/// points, frame0.. the frames owned.
 	/// </summary>
 	public readonly Dictionary<string, long> values = new Dictionary<string, long> {
 		{ "lv", 1 }, { "expRate", 0 }, { "cash", 1000 }, { "hp", 5 }, { "remainSec", 0 },
 		{ "coin", 10000 }, { "playCount", 0 }, { "bestScore", 0 }, { "thisWeekBestScore", 0 },
-		{ "lastWeekScore", 0 }, { "treasureChestCount", 0 }, { "treasureKeyCount", 0 },
+		{ "lastWeekScore", 0 }, { "treasureChestCount", 1 }, { "treasureKeyCount", 5 },
 		{ "leagueTicketCount", 5 }, { "gameSeq", 0 }, { "newGiftMailCount", 0 }, { "blockCookie", 500 }, { "collectionCount", 30 },
 		// A new user owns and leads Combie (13), whose skill is one refresh bomb per play.
 		{ "pet13", 1 }, { "equipPet", 13 },
+		// The minimon screens: pets to fuse twice (5), to evolve (6) with a last spurt item and to equip (3,
+		// 4); the helper's slot closed; no star points; the frames owned (0, 6, 7) and the one worn.
+		{ "item0", 1 }, { "pet5", 10 }, { "pet6", 5 }, { "pet3", 1 }, { "pet4", 1 }, { "helpPet", 0 }, { "subSlotOpen", 0 },
+		{ "curStar2", 0 }, { "curStar3", 0 }, { "frame0", 1 }, { "frame6", 1 }, { "frame7", 1 }, { "equipFrameIndex", 0 },
 	};
 
 	public readonly List<Mail> mails = new List<Mail>();
@@ -42,7 +47,7 @@ public partial class Member
 		this.number = number;
 		values["userNo"] = number;
 		for (int i = 0; i < 7; i++) {
-			values["item" + i] = 0;
+			values.TryAdd("item" + i, 0);
 			values["blockLevel" + i] = 1;
 		}
 		for (sbyte type = 1; type <= 4; type++) {

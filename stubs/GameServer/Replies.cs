@@ -18,7 +18,7 @@ public static partial class Replies
 	const uint UNKNOWN_PACKET = 0x10000000 + 5;
 	// TELRERO_ERROR_CODE.ERR_FAILED.
 	const int ERR_FAILED = -1;
-	static readonly Regex _unpriced = new Regex("_(Buy|Pay|Spin|Evolve|Synthesize|OpenTreasureChest|OpenSubPetSlot|ReceiveReward|ImmediateCommit|ResetBingoBoard|CancelBingo)");
+	static readonly Regex _unpriced = new Regex("_(Buy|Pay|Spin|OpenTreasureChest|ReceiveReward|ImmediateCommit|ResetBingoBoard|CancelBingo)");
 	// TELRERO_ERROR_CODE (internal to the game): ERR_INVALID_MAIL_ID, ERR_NOT_ENOUGH_CASH,
 	// ERR_NOT_ENOUGH_COIN, ERR_INVALID_PETID, ERR_HYPERBLOCK_UPGRADE_NOT_ENOUGH_BLOCK_COOKIE,
 	// ERR_HYPERBLOCK_UPGRADE_MAX_LEVEL, ERR_HYPERBLOCK_UPGRADE_INVALID_BLOCK_TYPE.
@@ -169,6 +169,9 @@ public static partial class Replies
 			IMessage reply = (IMessage) Activator.CreateInstance(type);
 			Fill(reply, member, request, Apply(member, request, reply));
 			replies.Add(reply);
+			// What the request brought about and the server sends on its own follows the reply.
+			replies.AddRange(member.outbox);
+			member.outbox.Clear();
 		}
 		return replies.ToArray();
 	}
@@ -202,6 +205,7 @@ public static partial class Replies
 	static Dictionary<string, long> Apply(Member member, IMessage request, IMessage reply)
 	{
 		Dictionary<string, long> result = new Dictionary<string, long>();
+		if (ApplyMinimon(member, request, reply, result)) return result;
 		if (request is XXP_TELRERO_V44_0_PreSinglePlayStartToS) {
 			member["gameSeq"] += 1;
 			result["isEnoughHP"] = member["hp"] > 0 ? 1 : 0;
@@ -229,21 +233,6 @@ public static partial class Replies
 				member["cash"] -= 3 * code;
 				member["hp"] += 5 * code;
 				result["buyCount"] = 5 * code;
-			}
-		}
-		else if (_hatch.IsMatch(request.GetType().Name)) {
-			Match hatch = _hatch.Match(request.GetType().Name);
-			string price = hatch.Groups[1].Value.ToLower() + hatch.Groups[2].Value, money = hatch.Groups[2].Value.ToLower();
-			if (member[money] < _hatchPrices[price]) result["errCode"] = money == "cash" ? ERR_NOT_ENOUGH_CASH : ERR_NOT_ENOUGH_COIN;
-			else {
-				// The pet hatched: the next of 20, in hatch order; grade 1 silver, 2 gold, 3 platinum.
-				member[money] -= _hatchPrices[price];
-				long pet = 1 + member["hatchCount"]++ % 20;
-				member["pet" + pet] += 1;
-				IList list = (IList) reply.GetType().GetField("resultList").GetValue(reply);
-				object info = Activator.CreateInstance(list.GetType().GetGenericArguments()[0]);
-				Fill(info, member, null, new Dictionary<string, long> { { "petIDResult", pet }, { "petGrade", Array.IndexOf(new[] { "Silver", "Gold", "Platinum" }, hatch.Groups[1].Value) + 1 }, { "petCount", member["pet" + pet] } });
-				list.Add(info);
 			}
 		}
 		else if (reply is XXP_TELRERO_V30_8_HatcheryInfoToC) {
@@ -367,15 +356,6 @@ public static partial class Replies
 		}
 		else if (request is XXP_LINEPANGPANG_V40_0_RaidEventCheerToS) {
 			member["chearTeam"] = 1;
-		}
-		else if (request is XXP_TELRERO_V41_0_EquipPetToS) {
-			ushort pet = ((XXP_TELRERO_V41_0_EquipPetToS) request).petID;
-			if (member["pet" + pet] == 0) result["errCode"] = ERR_FAILED;
-			else member["equipPet"] = pet;
-			result["petId"] = member["equipPet"];
-		}
-		else if (reply is XXP_TELRERO_V41_0_PetMainToC) {
-			result["petId"] = member["equipPet"];
 		}
 		else if (reply is XXP_TELRERO_V41_0_FriendRankingToC) {
 			XXP_TELRERO_V41_0_FriendRankingInfo me = new XXP_TELRERO_V41_0_FriendRankingInfo();

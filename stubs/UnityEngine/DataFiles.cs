@@ -6,7 +6,9 @@
 // `.prefab` (a GameObject tree): one line per object, `<path>: <ComponentType> <ComponentType> ...`; path `.`
 //   is the root (named after the file), children `Child` or `Child/Grandchild`. Component types are class
 //   names (game, toolkit or engine). A component type may be followed by a JSON object of field values, as in
-//   `.asset` files: `.: UDownloadList {"_immediate": true, "_items": [{"_path": "a/b", "_version": 1}]}`.
+//   `.asset` files: `.: UDownloadList {"_immediate": true, "_items": [{"_path": "a/b", "_version": 1}]}`;
+//   there a field of an object type (GameObject, Transform or a component) takes the path of one of the
+//   prefab's objects, and an array or list of them a list of paths: `.: MinimonSelect {"_stars": ["s1", "s2"]}`.
 //   Empty lines and lines starting with `#` are skipped. The blank-scene rule then fills null fields.
 using System;
 using System.Collections;
@@ -19,6 +21,8 @@ namespace UnityEngine
 	internal static class DataFiles
 	{
 		const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		// The prefab whose field values are being applied: object paths are looked up in it.
+		[ThreadStatic] static GameObject _prefab;
 
 		internal static Type FindType(string name)
 		{
@@ -59,6 +63,7 @@ namespace UnityEngine
 		{
 			GameObject root = new GameObject(name, true);
 			List<Component> added = new List<Component>();
+			List<KeyValuePair<Component, string>> values = new List<KeyValuePair<Component, string>>();
 			foreach (string raw in text.Split('\n'))
 			{
 				string line = raw.Trim();
@@ -101,11 +106,18 @@ namespace UnityEngine
 						continue;
 					}
 					Component c = type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.Attach(type);
-					if (json != null)
-						using (JsonDocument doc = JsonDocument.Parse(json)) Apply(c, doc.RootElement);
+					if (json != null) values.Add(new KeyValuePair<Component, string>(c, json));
 					added.Add(c);
 				}
 			}
+			// Field values once the whole tree stands, so that a path may name an object of a later line.
+			_prefab = root;
+			try
+			{
+				foreach (KeyValuePair<Component, string> v in values)
+					using (JsonDocument doc = JsonDocument.Parse(v.Value)) Apply(v.Key, doc.RootElement);
+			}
+			finally { _prefab = null; }
 			foreach (Component c in added) BlankScene.Fill(c);
 			return root;
 		}
@@ -133,6 +145,15 @@ namespace UnityEngine
 				if (f != null) return f;
 			}
 			return null;
+		}
+
+		// The object at a path of the prefab (`.` the root), or its component of the field's type.
+		static Object Find(string path, Type type)
+		{
+			Transform t = path == "." ? _prefab.transform : _prefab.transform.Find(path);
+			if (t == null) { Debug.LogError("Prefab '" + _prefab.name + "': no object " + path); return null; }
+			if (type == typeof(GameObject)) return t.gameObject;
+			return type == typeof(Transform) ? t : t.GetComponent(type);
 		}
 
 		internal static void Apply(object target, JsonElement obj)
@@ -173,7 +194,7 @@ namespace UnityEngine
 				foreach (JsonElement e in v.EnumerateArray()) list.Add(Convert(e, et, null));
 				return list;
 			}
-			if (typeof(Object).IsAssignableFrom(type)) return current;
+			if (typeof(Object).IsAssignableFrom(type)) return _prefab != null && v.ValueKind == JsonValueKind.String ? Find(v.GetString(), type) : current;
 			object o = current ?? (type.GetConstructor(Type.EmptyTypes) != null || type.IsValueType
 				? Activator.CreateInstance(type, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type));
 			Apply(o, v);
