@@ -39,17 +39,24 @@ public class BonusShopFriendsTests : Session
 		GemBoxControl box = _lobby._gemBox;
 		_lobby._sideMenuControl.SendMessage("TreasureBoxButtonClicked");
 		Assert.True(Run(() => _lobby.pCurrState == LobbyState.TreasureChest));
-		Assert.Equal("003/100", box._chestOwned.Text);
+		Assert.Equal("005/100", box._chestOwned.Text);
 		int rubies = _lobby.rubies;
 
 		box.SendMessage("OnUseKeyButtonClicked");
 		XXP_TELRERO_V41_0_OpenTreasureChestToC opened = Reply<XXP_TELRERO_V41_0_OpenTreasureChestToC>();
 		Assert.True(Run(() => box._resultPopup.gameObject.activeSelf));
 
-		Assert.Equal("000/200", box._keysOwned.Text);
-		Assert.Equal("002/100", box._chestOwned.Text);
+		Assert.Equal("003/200", box._keysOwned.Text);
+		Assert.Equal("004/100", box._chestOwned.Text);
 		Assert.Equal(rubies + new[] { 0, 10, 50, 100, 0, 0, 0, 0 }[opened.result], _lobby.rubies);
-		Assert.Equal(opened.result > 3 ? 1 : 0, opened.itemInventory.Sum(n => n));
+		Assert.Equal(opened.result > 3 ? 2 : 1, opened.itemInventory.Sum(n => n));	// a new user has one item
+		for (int i = 2; i <= 4; i++)
+		{
+			box._resultPopup.SendMessage("OnOkayButtonClicked");
+			box.SendMessage("OnUseKeyButtonClicked");
+			Assert.True(Replied<XXP_TELRERO_V41_0_OpenTreasureChestToC>(i));
+			Assert.True(Run(() => box._resultPopup.gameObject.activeSelf));
+		}
 		box._resultPopup.SendMessage("OnOkayButtonClicked");
 		box.SendMessage("OnUseKeyButtonClicked");
 		Assert.Equal(StringValues.GemBoxNoKey, YesNoDialog.instance.message.Text);
@@ -60,7 +67,7 @@ public class BonusShopFriendsTests : Session
 		Assert.Equal(2, _lobby._treasureRateInfo._scrollList.Count);
 		TreasureRateListItemContainer row = (TreasureRateListItemContainer)_lobby._treasureRateInfo._scrollList.GetItem(0);
 		Assert.Equal("30.00 %", row.treasureItem[0]._rateInfo.Text);
-		Assert.False(Replied<XXP_TELRERO_V41_0_OpenTreasureChestToC>(2));
+		Assert.False(Replied<XXP_TELRERO_V41_0_OpenTreasureChestToC>(5));
 	}
 
 	[Fact]
@@ -76,7 +83,7 @@ public class BonusShopFriendsTests : Session
 			Okay();
 			Assert.True(Replied<XXP_LINEPANGPANG_V24_BuyTreasureKeyInShopToC>(i));
 		}
-		Assert.Equal(31, _lobby.treasureKey);
+		Assert.Equal(34, _lobby.treasureKey);
 		Assert.Equal(940, _lobby.rubies);
 
 		_lobby.PackageItemEventButtonClicked();

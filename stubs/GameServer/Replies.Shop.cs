@@ -8,9 +8,8 @@ using XDR;
 
 public static partial class Replies
 {
-	// TELRERO_ERROR_CODE: ERR_INVALID_TREASUERKEY_CODE, ERR_EXCEED_MAX_TREASUERKEY_COUNT,
-	// ERR_AREADY_OWNED.
-	const int ERR_INVALID_KEY_CODE = 0x00020000 + 43, ERR_EXCEED_MAX_KEYS = 0x00020000 + 44, ERR_AREADY_OWNED = 0x00020000 + 72;
+	// TELRERO_ERROR_CODE: ERR_INVALID_TREASUERKEY_CODE, ERR_EXCEED_MAX_TREASUERKEY_COUNT (ERR_AREADY_OWNED: Replies.Minimon).
+	const int ERR_INVALID_KEY_CODE = 0x00020000 + 43, ERR_EXCEED_MAX_KEYS = 0x00020000 + 44;
 	const int MAX_KEYS = 200, PACKAGE_PLAYS = 30;
 	// Key code n (1-4): count, rubies, coins.
 	static readonly uint[][] _keys = { null, new uint[] { 1, 3, 0 }, new uint[] { 5, 12, 0 }, new uint[] { 10, 20, 0 }, new uint[] { 1, 0, 1000 } };
