@@ -206,7 +206,7 @@ public class Bootstrap : MonoBehaviour
 		for (int i = 0; i < 3; i++) cosmos._frameList[i] = Child("frame" + i, cosmos.gameObject, typeof(EventBallFrame)).GetComponent<EventBallFrame>();
 		// The texts that their screens write per language have a slot per language
 		// (GlobalText.GetLanguageIndex: 0-5).
-		List<GlobalText> texts = new List<GlobalText>(bingo.GetComponentsInChildren<GlobalText>(true));
+		List<GlobalText> texts = new List<GlobalText> { bingo.transform.Find("_QuestDescription").GetComponent<GlobalText>() };
 		texts.AddRange(control._blockCollectionEventManager.GetComponentsInChildren<GlobalText>(true));
 		texts.AddRange(new GlobalText[] { control._treasureRateInfo._BottomDesc, control._treasureRateInfo._EventEnded, control._gotchaMinimonRateInfo._BottomDesc, control._gotchaMinimonRateInfo._EventEnded,
 			control._minimonHatch.transform.Find("_BottomLabel").GetComponent<GlobalText>(), control._minimonFusion.transform.Find("_BottomLabel").GetComponent<GlobalText>() });
@@ -217,18 +217,22 @@ public class Bootstrap : MonoBehaviour
 		mainLoadingBrown = loading.AddComponent<MainLoadingBrown>();
 
 		game.SetActive(false);
+		// The lobby's screens, and the sound player that they wake, start once what they read at
+		// their Start is loaded (see Start).
+		lobby.SetActive(false);
+		Speaker.instance.gameObject.SetActive(false);
 	}
 
 	/// <summary>
-	/// Waits one frame so the scene's own Start methods have run, downloads the update list, whose
-	/// bundles LpAssetLoader then searches before Resources, loads the UI text and shows the title.
+	/// Downloads the update list, whose bundles LpAssetLoader then searches before Resources, and
+	/// loads the UI text; then the lobby's screens start, and a frame later the title shows.
 	/// </summary>
 	IEnumerator Start()
 	{
-		yield return null;
-
 		if (!string.IsNullOrEmpty(_downloadUrl))
 		{
+			// A frame first, so that the loading overlay's own Start has run.
+			yield return null;
 			mainLoadingBrown.DownloadingAsset();
 			_downloading = true;
 			_download.DownloadUpdate(_downloadUrl, _downloadList, OnDownloadList, OnDownloadItem);
@@ -243,6 +247,9 @@ public class Bootstrap : MonoBehaviour
 		mainLoadingBrown.LoadingData();
 		LpAssetLoader.SetAssetManager(_assets);
 		_uiText.InitializeUITextTable(_uiTextTable);
+		CaramelBehaviour.lobbyRoot.SetActive(true);
+		Speaker.instance.gameObject.SetActive(true);
+		yield return null;
 
 		// The overlay is left on the connecting stage, which the title's login shows again.
 		mainLoadingBrown.ConnectingServer();
