@@ -212,6 +212,23 @@ public class Bootstrap : MonoBehaviour
 			control._minimonHatch.transform.Find("_BottomLabel").GetComponent<GlobalText>(), control._minimonFusion.transform.Find("_BottomLabel").GetComponent<GlobalText>() });
 		foreach (GlobalText text in texts) text.globalization = new string[6];
 
+		// The settings screen as the Settings state, with its language page's six buttons and six
+		// highlights in the order of OnSettingLanguage (JPN, ENG, TWN, TAI, ESP, KOR).
+		Settings settings = control._settings;
+		Screen(control, LobbyState.Settings, settings);
+		string[] languages = { "JPN", "ENG", "TWN", "TAI", "ESP", "KOR" };
+		settings._languageButtons = new UIRadioBtn[6];
+		settings._languageSelRound = new PackedSprite[6];
+		for (int i = 0; i < 6; i++)
+		{
+			settings._languageButtons[i] = Child(languages[i], settings._languageSetting, typeof(UIRadioBtn)).GetComponent<UIRadioBtn>();
+			settings._languageSelRound[i] = Child(languages[i] + "SelRound", settings._languageSetting, typeof(PackedSprite)).GetComponent<PackedSprite>();
+		}
+		// The coupon popup's code in three boxes of four characters, on its input page.
+		CouponInOutPutPopup coupon = control._couponRewardPopup;
+		coupon._couponNumbers = new SpriteText[3];
+		for (int i = 0; i < 3; i++) coupon._couponNumbers[i] = Child("number" + i, coupon._couponInput, typeof(SpriteText)).GetComponent<SpriteText>();
+
 		GameObject loading = new GameObject("mainLoadingBrown");
 		loading.transform.parent = transform;
 		mainLoadingBrown = loading.AddComponent<MainLoadingBrown>();
