@@ -148,6 +148,7 @@ public static partial class Replies
 		raid.teamId = 1 + (int)(member.number % 2);
 		raid.mapTeamScore[raid.teamId] = member["thisWeekBestScore"];
 		extras.Add(raid);
+		JoinNotices(member, extras);
 		// A payload message without a reply class is taken silently.
 		extras.AddRange(Array.FindAll(Relay(member, payload), m => !(m is XXP_COMM_FailToC)));
 		return extras.ToArray();
@@ -202,6 +203,7 @@ public static partial class Replies
 	static Dictionary<string, long> Apply(Member member, IMessage request, IMessage reply)
 	{
 		Dictionary<string, long> result = new Dictionary<string, long>();
+		if (ApplyCoupon(member, request, reply, result)) return result;
 		if (request is XXP_TELRERO_V44_0_PreSinglePlayStartToS) {
 			member["gameSeq"] += 1;
 			result["isEnoughHP"] = member["hp"] > 0 ? 1 : 0;

@@ -3,6 +3,10 @@
 //   click <object path> <handler>   a user's tap on that object: the handler is called on the first of the
 //                                   object and its parents whose script has it, as its button would call it;
 //                                   refused when the object is hidden or is a disabled control
+//   type <object path> <text>       a user's typing into that field (in place of what it holds), on the
+//                                   keyboard a tap on it has opened, then Done; refused as a click is
+//   slide <object path> <value>     a user's drag of that slider to a value from 0 to 1; refused as a click is
+//   drop                            the game server stand-in cuts every client's connection
 //   wait <seconds>                  lets the frames run before the next line is read
 //   board                           prints the jewels' colours, a row of columns 0-6 a line
 //   swap <col> <row> <col2> <row2>  a user's drag from one jewel onto another: the touch begins on the
@@ -74,6 +78,18 @@ static class Program
 				if (words.Length < 3) Console.WriteLine("usage: click <object path> <handler>");
 				else Click(words[1], words[2]);
 				break;
+			case "type":
+				if (words.Length < 3) Console.WriteLine("usage: type <object path> <text>");
+				else if (Shown(words[1]) != null && !TouchScreenKeyboard.Type(command.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries)[2].Trim()))
+					Console.WriteLine("no keyboard open");
+				break;
+			case "slide":
+				if (words.Length < 3) Console.WriteLine("usage: slide <object path> <value>");
+				else Slide(words[1], float.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture));
+				break;
+			case "drop":
+				server.Drop();
+				break;
 			case "board":
 				for (int row = 0; row < 7; row++)
 				{
@@ -107,20 +123,9 @@ static class Program
 	/// </summary>
 	static void Click(string path, string handler)
 	{
-		GameObject go = GameObject.Find(path);
+		GameObject go = Shown(path);
 		if (go == null)
-		{
-			Console.WriteLine("no object " + path + " (or hidden)");
 			return;
-		}
-		foreach (SpriteRoot control in go.GetComponents<SpriteRoot>())
-		{
-			if (control.IsHidden() || control is UIControl && !((UIControl)control).controlIsEnabled)
-			{
-				Console.WriteLine("refused: " + path + " is hidden or disabled");
-				return;
-			}
-		}
 		for (Transform t = go.transform; t != null; t = t.parent)
 		{
 			bool found = false;
@@ -134,6 +139,43 @@ static class Program
 			if (found) return;
 		}
 		Console.WriteLine("no handler " + handler + " on " + path + " or its parents");
+	}
+
+	/// <summary>
+	/// The object a user can touch at that path: null (and why, printed) for a hidden object or a
+	/// hidden or disabled control.
+	/// </summary>
+	static GameObject Shown(string path)
+	{
+		GameObject go = GameObject.Find(path);
+		if (go == null)
+		{
+			Console.WriteLine("no object " + path + " (or hidden)");
+			return null;
+		}
+		foreach (SpriteRoot control in go.GetComponents<SpriteRoot>())
+		{
+			if (control.IsHidden() || control is UIControl && !((UIControl)control).controlIsEnabled)
+			{
+				Console.WriteLine("refused: " + path + " is hidden or disabled");
+				return null;
+			}
+		}
+		return go;
+	}
+
+	/// <summary>
+	/// A drag of the slider's thumb: the slider takes the value and calls its delegate.
+	/// </summary>
+	static void Slide(string path, float value)
+	{
+		GameObject go = Shown(path);
+		UISlider slider = go != null ? go.GetComponent<UISlider>() : null;
+		if (go != null && slider == null) Console.WriteLine("no slider at " + path);
+		if (slider == null)
+			return;
+		slider.Value = value;
+		Console.WriteLine("slider " + path + " = " + slider.Value);
 	}
 
 	/// <summary>

@@ -25,10 +25,11 @@ namespace UnityEngine
 		public static void LoadLevel(string name) { Debug.Log("[LoadLevel] " + name); }
 	}
 
+	// A tall phone's screen (640x1136), on which the lobby shows its slide news.
 	public static class Screen
 	{
 		public static int width { get; set; } = 640;
-		public static int height { get; set; } = 960;
+		public static int height { get; set; } = 1136;
 	}
 
 	public static class SystemInfo
