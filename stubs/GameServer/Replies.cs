@@ -151,6 +151,7 @@ public static partial class Replies
 		extras.Add(raid);
 		JoinShop(member, extras);
 		JoinFriends(member, extras);
+		JoinNotices(member, extras);
 		// A payload message without a reply class is taken silently.
 		extras.AddRange(Array.FindAll(Relay(member, payload), m => !(m is XXP_COMM_FailToC)));
 		return extras.ToArray();
@@ -214,6 +215,7 @@ public static partial class Replies
 		if (ApplyShop(member, request, reply, result)) return result;
 		if (ApplyFriends(member, request, reply, result)) return result;
 		if (ApplyMinimon(member, request, reply, result)) return result;
+		if (ApplyCoupon(member, request, reply, result)) return result;
 		if (request is XXP_TELRERO_V44_0_PreSinglePlayStartToS) {
 			member["gameSeq"] += 1;
 			result["isEnoughHP"] = member["hp"] > 0 ? 1 : 0;
