@@ -212,6 +212,40 @@ public class Bootstrap : MonoBehaviour
 			control._minimonHatch.transform.Find("_BottomLabel").GetComponent<GlobalText>(), control._minimonFusion.transform.Find("_BottomLabel").GetComponent<GlobalText>() });
 		foreach (GlobalText text in texts) text.globalization = new string[6];
 
+		// The play's panels: the item shop's panel sits on the main board, so the Item state is the
+		// main screen's object; the result panel and its three reports rest among the popups (hidden
+		// at the lobby's start), as do the heart refill and rare item popups, and the reports (named
+		// as the result's sounds know them) open on the main screen; the item shop's toggles call its handlers; the rare item popup's
+		// materials, one per item; the league ticket count on the league play button.
+		Transform main = control._states[(int)LobbyState.Main].transform;
+		Screen(control, LobbyState.Item, main);
+		Result result = control._result;
+		result.transform.parent = result._popups = control._popups;
+		result._main = main;
+		result._newRecord.transform.parent = result._newRecord._popups = control._popups;
+		result._levelup.transform.parent = result._levelup._popups = control._popups;
+		result._rankingup.transform.parent = result._rankingup._popups = control._popups;
+		result._newRecord.name = "NewRecord";
+		result._levelup.name = "Levelup";
+		result._rankingup.name = "RankingUp";
+		control._heartRefill._popups = control._rareItemPopup._popups = control._popups;
+		string[] toggled = { "OnNewHyperItemClicked", "OnPlusTimeItemClicked", "OnBonusScoreItemClicked", "OnLastSpurtItemClicked", "OnMultipleScoreItemClicked",
+			"OnEasyComboItemClicked", "OnColorSplashItemClicked", "OnTimePlusItemClicked", "OnCombinationItemClicked", "OnSpecialCandyItemClicked" };
+		UIStateToggleBtn[] toggles = new UIStateToggleBtn[10];
+		shop._purchaseItem.CopyTo(toggles, 0);
+		shop._spinItem.CopyTo(toggles, 3);
+		for (int i = 0; i < toggles.Length; i++)
+		{
+			toggles[i].scriptWithMethodToInvoke = shop;
+			toggles[i].methodToInvoke = toggled[i];
+		}
+		control._rareItemPopup._background = new Material((Shader)null);
+		control._rareItemPopup._materials = new Material[6];
+		for (int i = 0; i < 6; i++) control._rareItemPopup._materials[i] = new Material((Shader)null);
+		GameObject tickets = control._leaguePlayButton.gameObject;
+		control._leagueTicketNum = new List<SpriteText> { Child("_leagueTicketNum", tickets, typeof(SpriteText)).GetComponent<SpriteText>() };
+		control._leagueTicketNumMax = new List<SpriteText> { Child("_leagueTicketNumMax", tickets, typeof(SpriteText)).GetComponent<SpriteText>() };
+
 		GameObject loading = new GameObject("mainLoadingBrown");
 		loading.transform.parent = transform;
 		mainLoadingBrown = loading.AddComponent<MainLoadingBrown>();

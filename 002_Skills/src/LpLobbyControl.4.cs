@@ -35,6 +35,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
             // is then treated as a repeat and only takes the else branch.
             SetLoginState(LoginState.Succeeded);
 
+            // A result saved but not sent before the last session ended goes to the server now.
+            Scoreboard.RestoreResult();
+
             // 공지사항
             if (lobby._extras.TryGetValue(XXP_TELRERO_V31_9_NoticeListToC.nMsgID, out message))
             {

@@ -148,6 +148,7 @@ public static partial class Replies
 		raid.teamId = 1 + (int)(member.number % 2);
 		raid.mapTeamScore[raid.teamId] = member["thisWeekBestScore"];
 		extras.Add(raid);
+		JoinPlay(member, extras);
 		// A payload message without a reply class is taken silently.
 		extras.AddRange(Array.FindAll(Relay(member, payload), m => !(m is XXP_COMM_FailToC)));
 		return extras.ToArray();
@@ -169,6 +170,8 @@ public static partial class Replies
 			IMessage reply = (IMessage) Activator.CreateInstance(type);
 			Fill(reply, member, request, Apply(member, request, reply));
 			replies.Add(reply);
+			replies.AddRange(member.outbox);
+			member.outbox.Clear();
 		}
 		return replies.ToArray();
 	}
@@ -202,22 +205,18 @@ public static partial class Replies
 	static Dictionary<string, long> Apply(Member member, IMessage request, IMessage reply)
 	{
 		Dictionary<string, long> result = new Dictionary<string, long>();
+		if (ApplyPlay(member, request, reply, result)) return result;
 		if (request is XXP_TELRERO_V44_0_PreSinglePlayStartToS) {
 			member["gameSeq"] += 1;
 			result["isEnoughHP"] = member["hp"] > 0 ? 1 : 0;
+			OfferRareItem(member, reply, result);
 		}
 		else if (request is XXP_TELRERO_V9_7_PaySinglePlayCostToS) {
-			if (member["hp"] > 0) member["hp"] -= 1;
-			else result["errCode"] = ERR_FAILED;
+			Pay(member, request, result, "hp");
 		}
 		else if (request is XXP_TELRERO_V40_0_SinglePlayResultToS) {
 			XXP_TELRERO_V40_0_SinglePlayResultToS play = (XXP_TELRERO_V40_0_SinglePlayResultToS) request;
-			result["rewardCoin"] = play.score / 100;
-			result["rewardExp"] = play.score / 1000;
-			member["coin"] += play.score / 100;
-			member["playCount"] += 1;
-			member["bestScore"] = Math.Max(member["bestScore"], play.score);
-			member["thisWeekBestScore"] = Math.Max(member["thisWeekBestScore"], play.score);
+			Played(member, request, result);
 			member["treasureChestCount"] += play.treasureChestCount;
 			foreach (ushort blocks in play.mapEventBlockInfo.Values) member["collectionCount"] += blocks;
 		}
@@ -406,8 +405,7 @@ public static partial class Replies
 			}
 		}
 		else if (request is XXP_TELRERO_V30_9_PayLeaguePlayCostToS) {
-			if (member["leagueTicketCount"] > 0) member["leagueTicketCount"] -= 1;
-			else result["errCode"] = ERR_FAILED;
+			Pay(member, request, result, "leagueTicketCount");
 			result["leagueTicket"] = member["leagueTicketCount"];
 		}
 		else if (_unpriced.IsMatch(request.GetType().Name)) {
