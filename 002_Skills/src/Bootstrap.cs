@@ -216,7 +216,8 @@ public class Bootstrap : MonoBehaviour
 		// main screen's object; the result panel and its three reports rest among the popups (hidden
 		// at the lobby's start), as do the heart refill and rare item popups, and the reports (named
 		// as the result's sounds know them) open on the main screen; the item shop's toggles call its handlers; the rare item popup's
-		// materials, one per item; the league ticket count on the league play button.
+		// materials, one per item; the bonus chance popup, hidden until offered; the league ticket
+		// count on the league play button.
 		Transform main = control._states[(int)LobbyState.Main].transform;
 		Screen(control, LobbyState.Item, main);
 		Result result = control._result;
@@ -242,6 +243,7 @@ public class Bootstrap : MonoBehaviour
 		control._rareItemPopup._background = new Material((Shader)null);
 		control._rareItemPopup._materials = new Material[6];
 		for (int i = 0; i < 6; i++) control._rareItemPopup._materials[i] = new Material((Shader)null);
+		stage._bonusChance.gameObject.SetActive(false);
 		GameObject tickets = control._leaguePlayButton.gameObject;
 		control._leagueTicketNum = new List<SpriteText> { Child("_leagueTicketNum", tickets, typeof(SpriteText)).GetComponent<SpriteText>() };
 		control._leagueTicketNumMax = new List<SpriteText> { Child("_leagueTicketNumMax", tickets, typeof(SpriteText)).GetComponent<SpriteText>() };

@@ -111,6 +111,8 @@ public static partial class Replies
 		uint seq = Field<uint>(request, "gameSeq"), score = Field<uint>(request, "score");
 		if (member["resultSeq"] == seq) return;
 		member["resultSeq"] = seq;
+		// A restored result's reply shows no result panel, so it gets no reports.
+		List<IMessage> reports = request.GetName().Contains("Restore") ? new List<IMessage>() : member.outbox;
 		result["rewardCoin"] = score / 100;
 		result["rewardExp"] = score / 1000;
 		member["coin"] += score / 100;
@@ -119,14 +121,14 @@ public static partial class Replies
 		for (member["exp"] += score / 1000; member["exp"] >= 10 * member["lv"]; member["lv"] += 1) {
 			member["exp"] -= 10 * member["lv"];
 			member["cash"] += LEVEL_UP_CASH;
-			member.outbox.Add(new XXP_LINEPANGPANG_V3_SinglePlayLvUpResultToC { lv = (byte) (member["lv"] + 1), lvUpRewardCash = (byte) LEVEL_UP_CASH });
+			reports.Add(new XXP_LINEPANGPANG_V3_SinglePlayLvUpResultToC { lv = (byte) (member["lv"] + 1), lvUpRewardCash = (byte) LEVEL_UP_CASH });
 		}
 		member["expRate"] = 100 * member["exp"] / (10 * member["lv"]);
 		if (request.GetName().Contains("League")) {
 			member["leagueScore"] = Math.Max(member["leagueScore"], score);
 			return;
 		}
-		if (score > member["bestScore"]) member.outbox.Add(new XXP_LINEPANGPANG_SinglePlayNewRecordResultToC { bestScore = score });
+		if (score > member["bestScore"]) reports.Add(new XXP_LINEPANGPANG_SinglePlayNewRecordResultToC { bestScore = score });
 		member["bestScore"] = Math.Max(member["bestScore"], score);
 		member["thisWeekBestScore"] = Math.Max(member["thisWeekBestScore"], score);
 	}
