@@ -215,9 +215,9 @@ public class Bootstrap : MonoBehaviour
 		// The play's panels: the item shop's panel sits on the main board, so the Item state is the
 		// main screen's object; the result panel and its three reports rest among the popups (hidden
 		// at the lobby's start), as do the heart refill and rare item popups, and the reports (named
-		// as the result's sounds know them) open on the main screen; the item shop's toggles call its handlers; the rare item popup's
-		// materials, one per item; the bonus chance popup, hidden until offered; the league ticket
-		// count on the league play button.
+		// as the result's sounds know them) open on the main screen; the item shop's toggles call
+		// its handlers; the rare item popup's materials, one per item; the bonus chance popup,
+		// hidden until offered; the league ticket count on the league play button.
 		Transform main = control._states[(int)LobbyState.Main].transform;
 		Screen(control, LobbyState.Item, main);
 		Result result = control._result;

@@ -42,7 +42,6 @@ public static partial class Replies
 		}
 		else if (request is XXP_TELRERO_V44_0_PreLeaguePlayStartToS) {
 			member["gameSeq"] += 1;
-			result["isEnoughHP"] = 1;
 			OfferRareItem(member, reply, result);
 		}
 		else if (request is XXP_TELRERO_V20_RestoreSinglePlayResultToS) {
