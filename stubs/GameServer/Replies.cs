@@ -152,6 +152,7 @@ public static partial class Replies
 		JoinShop(member, extras);
 		JoinFriends(member, extras);
 		JoinNotices(member, extras);
+		JoinPlay(member, extras);
 		// A payload message without a reply class is taken silently.
 		extras.AddRange(Array.FindAll(Relay(member, payload), m => !(m is XXP_COMM_FailToC)));
 		return extras.ToArray();
@@ -216,22 +217,18 @@ public static partial class Replies
 		if (ApplyFriends(member, request, reply, result)) return result;
 		if (ApplyMinimon(member, request, reply, result)) return result;
 		if (ApplyCoupon(member, request, reply, result)) return result;
+		if (ApplyPlay(member, request, reply, result)) return result;
 		if (request is XXP_TELRERO_V44_0_PreSinglePlayStartToS) {
 			member["gameSeq"] += 1;
 			result["isEnoughHP"] = member["hp"] > 0 ? 1 : 0;
+			OfferRareItem(member, reply, result);
 		}
 		else if (request is XXP_TELRERO_V9_7_PaySinglePlayCostToS) {
-			if (member["hp"] > 0) member["hp"] -= 1;
-			else result["errCode"] = ERR_FAILED;
+			Pay(member, request, result, "hp");
 		}
 		else if (request is XXP_TELRERO_V40_0_SinglePlayResultToS) {
 			XXP_TELRERO_V40_0_SinglePlayResultToS play = (XXP_TELRERO_V40_0_SinglePlayResultToS) request;
-			result["rewardCoin"] = play.score / 100;
-			result["rewardExp"] = play.score / 1000;
-			member["coin"] += play.score / 100;
-			member["playCount"] += 1;
-			member["bestScore"] = Math.Max(member["bestScore"], play.score);
-			member["thisWeekBestScore"] = Math.Max(member["thisWeekBestScore"], play.score);
+			Played(member, request, result);
 			member["treasureChestCount"] += play.treasureChestCount;
 			foreach (ushort blocks in play.mapEventBlockInfo.Values) member["collectionCount"] += blocks;
 		}
@@ -390,8 +387,7 @@ public static partial class Replies
 			}
 		}
 		else if (request is XXP_TELRERO_V30_9_PayLeaguePlayCostToS) {
-			if (member["leagueTicketCount"] > 0) member["leagueTicketCount"] -= 1;
-			else result["errCode"] = ERR_FAILED;
+			Pay(member, request, result, "leagueTicketCount");
 			result["leagueTicket"] = member["leagueTicketCount"];
 		}
 		else if (_unpriced.IsMatch(request.GetType().Name)) {
