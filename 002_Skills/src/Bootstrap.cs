@@ -212,6 +212,67 @@ public class Bootstrap : MonoBehaviour
 			control._minimonHatch.transform.Find("_BottomLabel").GetComponent<GlobalText>(), control._minimonFusion.transform.Find("_BottomLabel").GetComponent<GlobalText>() });
 		foreach (GlobalText text in texts) text.globalization = new string[6];
 
+		// The second half's event screens, each its lobby state: the weekly mission's day tabs (7 days
+		// and the bonus) with their stars, its three goals and rewards, six stars, two counts and
+		// three bonus cards; the pop quest's three towers; the lucky pocket's five open buttons; the
+		// five slots of the white day and fairy tale minimon events; the sally event's three frames;
+		// and the cashback spin on its state's object, five reels of three digits.
+		Screen(control, LobbyState.DailyMission, control._dailyMission);
+		Screen(control, LobbyState.PopQuest, control._popQuestMain);
+		Screen(control, LobbyState.LuckyPocketEvent, control._luckyPocketEvent);
+		Screen(control, LobbyState.WhiteDay, control._whitedayEventMain);
+		Screen(control, LobbyState.MinimonCollectionEvent, control._minimonCollectionEvent);
+		Screen(control, LobbyState.SallyEvent, control._sallyEventMain);
+		DailyMissionControl mission = control._dailyMission;
+		mission._dayofmissions = Row<DayOfMission>(mission, "day", 8);
+		foreach (DayOfMission day in mission._dayofmissions) day._stars = Row<PackedSprite>(day, "star", 3);
+		mission._missionGoals = Row<SpriteText>(mission, "goal", 3);
+		mission._missionRewardIcons = Row<PackedSprite>(mission, "rewardIcon", 3);
+		mission._missionRewardCounts = Row<SpriteText>(mission, "rewardCount", 3);
+		mission._curStars = Row<PackedSprite>(mission, "curStar", 6);
+		mission._curPoint = Row<SpriteText>(mission, "curPoint", 2);
+		mission._bonusMissionCards = Row<PackedSprite>(mission, "bonusCard", 3);
+		mission._arrows = Row<PackedSprite>(mission, "arrow", 3);
+		foreach (PopQuestListItem tower in Row<PopQuestListItem>(control._popQuestMain._scrollList, "tower", 3))
+		{
+			control._popQuestMain._scrollList.AddItem(tower);
+			tower._popRankPrefab._fonts = new Material[2];
+		}
+		control._luckyPocketEvent._openButtons = Row<UIButton>(control._luckyPocketEvent, "open", 5);
+		control._luckyPocketEvent._twinkleStars = new Animation[0];
+		WhiteDayEvent whiteDay = control._whitedayEventMain;
+		whiteDay._receivedButton = Row<UIButton>(whiteDay, "receive", 5);
+		whiteDay._receivedBack = Row<PackedSprite>(whiteDay, "back", 5);
+		whiteDay._getReceived = Row<PackedSprite>(whiteDay, "received", 5);
+		whiteDay._receivedCover = Array.ConvertAll(Row<Transform>(whiteDay, "cover", 5), t => t.gameObject);
+		whiteDay._receivedEffect = Array.ConvertAll(Row<Transform>(whiteDay, "effect", 5), t => t.gameObject);
+		FairyTaleMinimonEvent fairyTale = control._minimonCollectionEvent;
+		fairyTale._receivedButton = Row<UIButton>(fairyTale, "receive", 5);
+		fairyTale._rewardIcon = Row<PackedSprite>(fairyTale, "rewardIcon", 5);
+		fairyTale._minimon = Row<Transform>(fairyTale, "minimon", 5);
+		fairyTale._minimon_Shadow = Row<Transform>(fairyTale, "shadow", 5);
+		fairyTale._button = Row<UIButton>(fairyTale, "button", 5);
+		fairyTale._buttonDeco_Selection = Row<Transform>(fairyTale, "selection", 5);
+		fairyTale._buttonDeco_Received = Row<Transform>(fairyTale, "receivedDeco", 5);
+		control._sallyEventMain._frameList = Row<EventBallFrame>(control._sallyEventMain, "frame", 3);
+		control._sallyEventMain._rewardIconList = new List<RewardIcon>();
+		control._sallyEventMain._curRewardAni.AddComponent<Animation>();
+		GameObject spinState = control._states[(int)LobbyState.CashBackSpin];
+		spinState.SetActive(false);
+		CashBackSpin spin = spinState.AddComponent<CashBackSpin>();
+		spin._slots = new List<Spinner.Slot>();
+		spin._fragments = new List<PackedSprite>();
+		for (int i = 0; i < 5; i++)
+		{
+			spin._slots.Add(new Spinner.Slot { _items = new List<PackedSprite>(Row<PackedSprite>(spin._slotRoot, "reel" + i + "_", 3)), _busyItems = new List<PackedSprite>() });
+		}
+		static T[] Row<T>(Component parent, string name, int count) where T : Component
+		{
+			T[] row = new T[count];
+			for (int i = 0; i < count; i++) row[i] = typeof(T) == typeof(Transform) ? Child(name + i, parent.gameObject).transform as T : Child(name + i, parent.gameObject, typeof(T)).GetComponent<T>();
+			return row;
+		}
+
 		GameObject loading = new GameObject("mainLoadingBrown");
 		loading.transform.parent = transform;
 		mainLoadingBrown = loading.AddComponent<MainLoadingBrown>();

@@ -11,7 +11,9 @@
 //   4 relay  client: SaveMessages(requests)   server: SaveMessages(replies), those over
 //            Replies.PACK bytes deflated together in one XXP_COMM_CompressMsgListToC
 //   5 deliver client: string item, uint64 gift-to (a paid store receipt)
-//            server: a relay frame with XXP_TELRERO_BuyCashItemInShopToC
+//            server: a relay frame with XXP_TELRERO_BuyCashItemInShopToC (a coupon product:
+//                    XXP_LINEPANGPANG_V21_CouponCoinToC)
+// After a join, relay or deliver, what the server sends on its own goes out in a relay frame.
 // Start: GameServer [port]; without a port, the port of 002_Skills/Resources/CaramelSettings.txt.
 using System;
 using System.Collections.Generic;
@@ -184,6 +186,9 @@ public class GameServer
 			Send(stream, RELAY, CaramelBehaviour.SaveMessages(Replies.Deliver(member, item)));
 			break;
 		}
+		// What the server sends on its own follows, as a relay of its own.
+		IMessage[] pushed = Replies.Pushed(member);
+		if (pushed.Length > 0) Send(stream, RELAY, CaramelBehaviour.SaveMessages(Replies.Pack(pushed)));
 	}
 
 	static byte[] Rest(byte[] payload, int offset)

@@ -5,12 +5,14 @@ public partial class Member
 {
 	/// <summary>
 	/// A member mail (type 1 send a heart back, 2 and 3 a heart, 4 a heart and rubies) or a gift
-	/// mail (type the title type); the reward is itemType (GiftMailItemType) times rewardParam.
+	/// mail (type the title type, rewardType the GiftMailRewardType: 1 an item, 5 a coupon); the
+	/// reward is itemType (GiftMailItemType) times rewardParam.
 	/// </summary>
 	public class Mail
 	{
 		public long id;
 		public sbyte type;
+		public int rewardType = 1;
 		public long from;
 		public string nick;
 		public int itemType;
@@ -32,6 +34,8 @@ public partial class Member
 		{ "leagueTicketCount", 5 }, { "gameSeq", 0 }, { "newGiftMailCount", 0 }, { "blockCookie", 500 }, { "collectionCount", 30 },
 		// A new user owns and leads Combie (13), whose skill is one refresh bomb per play.
 		{ "pet13", 1 }, { "equipPet", 13 },
+		// The events: a lucky pocket of three kinds, a cashback spin, the pop quest's first floor.
+		{ "gold", 1 }, { "silver", 1 }, { "bronze", 1 }, { "remainSpinCount", 1 }, { "questFloor", 1 },
 	};
 
 	public readonly List<Mail> mails = new List<Mail>();
@@ -51,6 +55,7 @@ public partial class Member
 		// Welcome gifts from the admin (title 4): hearts (item 2) and rubies (item 1).
 		gifts.Add(new Mail { id = 10, type = 4, itemType = 2, rewardParam = 3 });
 		gifts.Add(new Mail { id = 11, type = 4, itemType = 1, rewardParam = 5 });
+		SeasonGifts();
 	}
 
 	public long this[string name]

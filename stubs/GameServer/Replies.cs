@@ -148,6 +148,7 @@ public static partial class Replies
 		raid.teamId = 1 + (int)(member.number % 2);
 		raid.mapTeamScore[raid.teamId] = member["thisWeekBestScore"];
 		extras.Add(raid);
+		JoinSeason(member, extras);
 		// A payload message without a reply class is taken silently.
 		extras.AddRange(Array.FindAll(Relay(member, payload), m => !(m is XXP_COMM_FailToC)));
 		return extras.ToArray();
@@ -178,6 +179,8 @@ public static partial class Replies
 	/// </summary>
 	public static IMessage[] Deliver(Member member, string item)
 	{
+		IMessage[] coupon = DeliverCoupon(member, item);
+		if (coupon != null) return coupon;
 		Match count = Regex.Match(item ?? string.Empty, "[0-9]+");
 		member["cash"] += count.Success ? long.Parse(count.Value) : 0;
 		XXP_TELRERO_BuyCashItemInShopToC bought = new XXP_TELRERO_BuyCashItemInShopToC();
@@ -202,6 +205,7 @@ public static partial class Replies
 	static Dictionary<string, long> Apply(Member member, IMessage request, IMessage reply)
 	{
 		Dictionary<string, long> result = new Dictionary<string, long>();
+		if (ApplySeason(member, request, reply, result)) return result;
 		if (request is XXP_TELRERO_V44_0_PreSinglePlayStartToS) {
 			member["gameSeq"] += 1;
 			result["isEnoughHP"] = member["hp"] > 0 ? 1 : 0;
@@ -285,7 +289,7 @@ public static partial class Replies
 				info.mailID = mail.id;
 				info.recvUserNo = member.number;
 				info.titleType = mail.type;
-				info.rewardType = 1; // GiftMailRewardType.GMRT_ITEM
+				info.rewardType = mail.rewardType;
 				info.itemType = mail.itemType;
 				info.rewardParam = mail.rewardParam;
 				((XXP_LINEPANGPANG_V24_GiftMailListToC) reply).giftMailList.Add(info);

@@ -19,6 +19,7 @@ namespace UnityEngine
 	internal static class DataFiles
 	{
 		const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		[ThreadStatic] static GameObject _prefab;
 
 		internal static Type FindType(string name)
 		{
@@ -57,7 +58,7 @@ namespace UnityEngine
 
 		internal static GameObject LoadPrefab(string text, string name)
 		{
-			GameObject root = new GameObject(name, true);
+			GameObject root = _prefab = new GameObject(name, true);
 			List<Component> added = new List<Component>();
 			foreach (string raw in text.Split('\n'))
 			{
@@ -106,6 +107,7 @@ namespace UnityEngine
 					added.Add(c);
 				}
 			}
+			_prefab = null;
 			foreach (Component c in added) BlankScene.Fill(c);
 			return root;
 		}
@@ -173,7 +175,12 @@ namespace UnityEngine
 				foreach (JsonElement e in v.EnumerateArray()) list.Add(Convert(e, et, null));
 				return list;
 			}
-			if (typeof(Object).IsAssignableFrom(type)) return current;
+			if (typeof(Object).IsAssignableFrom(type))
+			{
+				Transform t = v.ValueKind == JsonValueKind.String && _prefab != null ? _prefab.transform.Find(v.GetString()) : null;
+				if (t == null) return current;
+				return type == typeof(GameObject) ? t.gameObject : type == typeof(Transform) ? t : (object)t.GetComponent(type);
+			}
 			object o = current ?? (type.GetConstructor(Type.EmptyTypes) != null || type.IsValueType
 				? Activator.CreateInstance(type, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type));
 			Apply(o, v);
