@@ -211,6 +211,15 @@ public class SeasonTests : Session
 		Assert.Equal(rubies + 30, (int)Reply<XXP_LINEPANGPANG_V21_CouponCoinToC>().cash);
 		Okay();
 		Assert.True(_lobby._bonusCouponRewardPopup.gameObject.activeSelf);
+
+		// The coupon's mail offers it again from the mail box.
+		_lobby.OpenMessageBox();
+		Next<XXP_LINEPANGPANG_V24_GiftMailListToC>();
+		_lobby._messages._giftList.GetItem(_lobby._messages._giftList.Count - 1).gameObject.SendMessage("OnAcceptGiftRewrad");
+		XXP_TELRERO_V24_AcceptCouponInMailBoxToC accepted = Reply<XXP_TELRERO_V24_AcceptCouponInMailBoxToC>();
+		Assert.Equal(0, accepted.errCode);
+		Assert.Equal("coupon_normal_30", accepted.product[0].itemCode);
+		Assert.True(coupon.gameObject.activeSelf);
 	}
 
 	[Fact]

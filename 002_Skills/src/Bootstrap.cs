@@ -215,7 +215,7 @@ public class Bootstrap : MonoBehaviour
 		// The second half's event screens, each its lobby state: the weekly mission's day tabs (7 days
 		// and the bonus) with their stars, its three goals and rewards, six stars, two counts and
 		// three bonus cards; the pop quest's three towers; the lucky pocket's five open buttons; the
-		// five slots of the white day and fairy tale minimon events; the sally event's three frames;
+		// five slots of the white day and fairy tale minimon events; the SallyEvent screen's three frames;
 		// and the cashback spin on its state's object, five reels of three digits.
 		Screen(control, LobbyState.DailyMission, control._dailyMission);
 		Screen(control, LobbyState.PopQuest, control._popQuestMain);
