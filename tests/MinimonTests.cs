@@ -90,6 +90,7 @@ public class MinimonTests : Session
 		}
 
 		XXP_LINEPANGPANG_V23_ExchangeStarPointToC exchange = Reply<XXP_LINEPANGPANG_V23_ExchangeStarPointToC>();
+		Dismiss();
 		Assert.Equal(300u, exchange.star2Coin);
 		Assert.Equal(0, exchange.curStar2);
 		Assert.Equal("300", GameObject.Find("StarPointRewardPopup").GetComponent<StarPointRewardPopup>()._coin.Text);
@@ -124,12 +125,13 @@ public class MinimonTests : Session
 		Assert.Equal(StringValues.FusionWarningInuseMinimon, YesNoDialog.instance.message.Text);
 		for (int i = 0; i < 5; i++) Frame(fusion._list, 0, 1).OnClickedMinimon();
 
+		int coins = _lobby.popcoins;
 		fusion.OnFusionButtonClicked();
 		Reply<XXP_LINEPANGPANG_V41_0_SynthesizePetToC>();
 		Assert.True(Run(() => fusion._resultPopup.gameObject.activeSelf));
 
 		Assert.Equal(Name(MinimonList.Sanju), fusion._resultPopup._minimonName[0].Text);
-		Assert.Equal(9500, _lobby.popcoins);
+		Assert.Equal(coins - 500, _lobby.popcoins);
 	}
 
 	[Fact]
@@ -144,13 +146,14 @@ public class MinimonTests : Session
 		Frame(evolution._list, 0, 1).OnClickedMinimon();
 		Assert.Equal(StringValues.MinimonEvolutionReady, evolution._desc.Text);
 
+		int rubies = _lobby.rubies, coins = _lobby.popcoins;
 		evolution.OnEvolutionButtonClicked();
 		Reply<XXP_LINEPANGPANG_V41_0_EvolvePetToC>();
 		Assert.True(Run(() => evolution._resultPopup.gameObject.activeSelf));
 
 		Assert.Equal(Name(MinimonList.Juring), evolution._resultPopup._minimonName[0].Text);
-		Assert.Equal(990, _lobby.rubies);
-		Assert.Equal(9000, _lobby.popcoins);
+		Assert.Equal(rubies - 10, _lobby.rubies);
+		Assert.Equal(coins - 1000, _lobby.popcoins);
 	}
 
 	[Fact]

@@ -58,6 +58,12 @@ public abstract class Session : IDisposable
 		return (T)_replies.Find(m => m is T);
 	}
 
+	/// <summary>The queued popups (the login's, a play's) all shown at once.</summary>
+	protected static void Dismiss()
+	{
+		while (Caramel.instance.controller.PumpNotification()) { }
+	}
+
 	protected static void Okay()
 	{
 		Assert.True(YesNoDialog.instance.gameObject.activeSelf);

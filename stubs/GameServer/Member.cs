@@ -6,12 +6,14 @@ public partial class Member
 {
 	/// <summary>
 	/// A member mail (type 1 send a heart back, 2 and 3 a heart, 4 a heart and rubies) or a gift
-	/// mail (type the title type); the reward is itemType (GiftMailItemType) times rewardParam.
+	/// mail (type the title type, rewardType the GiftMailRewardType: 1 an item, 5 a coupon); the
+	/// reward is itemType (GiftMailItemType) times rewardParam.
 	/// </summary>
 	public class Mail
 	{
 		public long id;
 		public sbyte type;
+		public int rewardType = 1;
 		public long from;
 		public string nick;
 		public int itemType;
@@ -38,6 +40,8 @@ public partial class Member
 		// 4); the helper's slot closed; no star points; the frames owned (0, 6, 7) and the one worn.
 		{ "item0", 1 }, { "pet5", 10 }, { "pet6", 5 }, { "pet3", 1 }, { "pet4", 1 }, { "helpPet", 0 }, { "subSlotOpen", 0 },
 		{ "curStar2", 0 }, { "curStar3", 0 }, { "frame0", 1 }, { "frame6", 1 }, { "frame7", 1 }, { "equipFrameIndex", 0 },
+		// The events: a lucky pocket of three kinds, a cashback spin, the pop quest's first floor.
+		{ "gold", 1 }, { "silver", 1 }, { "bronze", 1 }, { "remainSpinCount", 1 }, { "questFloor", 1 },
 	};
 
 	public readonly List<Mail> mails = new List<Mail>();
@@ -62,6 +66,7 @@ public partial class Member
 		// Welcome gifts from the admin (title 4): hearts (item 2) and rubies (item 1).
 		gifts.Add(new Mail { id = 10, type = 4, itemType = 2, rewardParam = 3 });
 		gifts.Add(new Mail { id = 11, type = 4, itemType = 1, rewardParam = 5 });
+		SeasonGifts();
 	}
 
 	public long this[string name]

@@ -153,6 +153,7 @@ public static partial class Replies
 		JoinFriends(member, extras);
 		JoinNotices(member, extras);
 		JoinPlay(member, extras);
+		JoinSeason(member, extras);
 		// A payload message without a reply class is taken silently.
 		extras.AddRange(Array.FindAll(Relay(member, payload), m => !(m is XXP_COMM_FailToC)));
 		return extras.ToArray();
@@ -186,6 +187,8 @@ public static partial class Replies
 	/// </summary>
 	public static IMessage[] Deliver(Member member, string item)
 	{
+		IMessage[] coupon = DeliverCoupon(member, item);
+		if (coupon != null) return coupon;
 		Match count = Regex.Match(item ?? string.Empty, "[0-9]+");
 		member["cash"] += count.Success ? long.Parse(count.Value) : 0;
 		XXP_TELRERO_BuyCashItemInShopToC bought = new XXP_TELRERO_BuyCashItemInShopToC();
@@ -218,6 +221,7 @@ public static partial class Replies
 		if (ApplyMinimon(member, request, reply, result)) return result;
 		if (ApplyCoupon(member, request, reply, result)) return result;
 		if (ApplyPlay(member, request, reply, result)) return result;
+		if (ApplySeason(member, request, reply, result)) return result;
 		if (request is XXP_TELRERO_V44_0_PreSinglePlayStartToS) {
 			member["gameSeq"] += 1;
 			result["isEnoughHP"] = member["hp"] > 0 ? 1 : 0;
@@ -281,7 +285,7 @@ public static partial class Replies
 				info.mailID = mail.id;
 				info.recvUserNo = member.number;
 				info.titleType = mail.type;
-				info.rewardType = 1; // GiftMailRewardType.GMRT_ITEM
+				info.rewardType = mail.rewardType;
 				info.itemType = mail.itemType;
 				info.rewardParam = mail.rewardParam;
 				((XXP_LINEPANGPANG_V24_GiftMailListToC) reply).giftMailList.Add(info);
