@@ -212,6 +212,45 @@ public class Bootstrap : MonoBehaviour
 			control._minimonHatch.transform.Find("_BottomLabel").GetComponent<GlobalText>(), control._minimonFusion.transform.Find("_BottomLabel").GetComponent<GlobalText>() });
 		foreach (GlobalText text in texts) text.globalization = new string[6];
 
+		// The events' screens: the minimon bingo with its lines, its two buttons and its result's two
+		// texts, the quest collection's eight outfits, rewards and six blinking stars, the raid with its
+		// own reward icon, its cheer button inside the finger button and its ranking's row with the eight
+		// anonymous faces and its frame (frame 0, while the scene holds none); the two bingos' new-cell
+		// effects are animations.
+		Screen(control, LobbyState.MinimonBingo, control._minimonBingoMain);
+		Screen(control, LobbyState.QuestCollectionEvent, control._questCollectionEventManager);
+		System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+		RaidEventMain raid = (RaidEventMain)typeof(LpLobbyControl).GetField("_raidEventMain", hidden).GetValue(control);
+		Screen(control, LobbyState.RaidEventMain, raid);
+		typeof(RaidEventMain).GetField("_rewardIcon", hidden).SetValue(raid, Child("_rewardIcon", raid.gameObject, typeof(RewardIcon)).GetComponent<RewardIcon>());
+		((GameObject)typeof(RaidEventMain).GetField("_cheerUpButton", hidden).GetValue(raid)).transform.parent = Child("fingerButton", raid.gameObject).transform;
+		minimonBingo.horizontalBingo = new GameObject[5];
+		minimonBingo.verticalBingo = new GameObject[5];
+		minimonBingo.diagonalBingo = new GameObject[2];
+		for (int i = 0; i < 5; i++) minimonBingo.horizontalBingo[i] = Child("horizontal" + i, minimonBingo.gameObject);
+		for (int i = 0; i < 5; i++) minimonBingo.verticalBingo[i] = Child("vertical" + i, minimonBingo.gameObject);
+		for (int i = 0; i < 2; i++) minimonBingo.diagonalBingo[i] = Child("diagonal" + i, minimonBingo.gameObject);
+		minimonBingo._buttons = new UIButton[] { Child("button0", minimonBingo.gameObject, typeof(UIButton)).GetComponent<UIButton>(), Child("button1", minimonBingo.gameObject, typeof(UIButton)).GetComponent<UIButton>() };
+		minimonBingo._resultPopup._bingoDesc = new SpriteText[] { Child("desc0", minimonBingo._resultPopup.gameObject, typeof(SpriteText)).GetComponent<SpriteText>(), Child("desc1", minimonBingo._resultPopup.gameObject, typeof(SpriteText)).GetComponent<SpriteText>() };
+		minimonBingo._newOneEffect.gameObject.AddComponent<Animation>();
+		bingo.pNewOneEffect.gameObject.AddComponent<Animation>();
+		LpQuestCollectionEvent_SambaCarnival samba = control._questCollectionEventManager._sambaCarnival;
+		GameObject[] clothes = new GameObject[8], stars = new GameObject[6];
+		QuestCollectionEventReward[] rewards = new QuestCollectionEventReward[8];
+		for (int i = 0; i < 8; i++) clothes[i] = Child("clothes" + i, samba.gameObject);
+		for (int i = 0; i < 8; i++) rewards[i] = Child("reward" + i, samba.gameObject, typeof(QuestCollectionEventReward)).GetComponent<QuestCollectionEventReward>();
+		for (int i = 0; i < 6; i++) stars[i] = Child("star" + i, samba.gameObject, typeof(Animation));
+		typeof(LpQuestCollectionEvent_SambaCarnival).GetField("_ClothesArray", hidden).SetValue(samba, clothes);
+		typeof(LpQuestCollectionEvent_SambaCarnival).GetField("_BlinkStar", hidden).SetValue(samba, stars);
+		typeof(QuestCollectionEvent2).GetField("_rewards", hidden).SetValue(samba, rewards);
+		GameObject rankingItem = Template("_rankingItemPrefab", typeof(RaidEventRankingItem));
+		Texture2D[] faces = new Texture2D[8];
+		for (int i = 0; i < 8; i++) faces[i] = new Texture2D();
+		typeof(RaidEventRankingItem).GetField("_anonymousTextures", hidden).SetValue(rankingItem.GetComponent<RaidEventRankingItem>(), faces);
+		typeof(RaidEventRanking).GetField("_rankingItemPrefab", hidden).SetValue(typeof(LpLobbyControl).GetField("_raidEventRanking", hidden).GetValue(control), rankingItem);
+		List<PackedSprite> frames = (List<PackedSprite>)typeof(FrameManager).GetField("_frames", hidden).GetValue(FrameManager.Instance);
+		if (frames.Count == 0) frames.Add(Template("frame0", typeof(PackedSprite)).GetComponent<PackedSprite>());
+
 		GameObject loading = new GameObject("mainLoadingBrown");
 		loading.transform.parent = transform;
 		mainLoadingBrown = loading.AddComponent<MainLoadingBrown>();

@@ -18,7 +18,7 @@ public static partial class Replies
 	const uint UNKNOWN_PACKET = 0x10000000 + 5;
 	// TELRERO_ERROR_CODE.ERR_FAILED.
 	const int ERR_FAILED = -1;
-	static readonly Regex _unpriced = new Regex("_(Buy|Pay|Spin|Evolve|Synthesize|OpenTreasureChest|OpenSubPetSlot|ReceiveReward|ImmediateCommit|ResetBingoBoard|CancelBingo)");
+	static readonly Regex _unpriced = new Regex("_(Buy|Pay|Spin|Evolve|Synthesize|OpenTreasureChest|OpenSubPetSlot|ReceiveReward|ImmediateCommit)");
 	// TELRERO_ERROR_CODE (internal to the game): ERR_INVALID_MAIL_ID, ERR_NOT_ENOUGH_CASH,
 	// ERR_NOT_ENOUGH_COIN, ERR_INVALID_PETID, ERR_HYPERBLOCK_UPGRADE_NOT_ENOUGH_BLOCK_COOKIE,
 	// ERR_HYPERBLOCK_UPGRADE_MAX_LEVEL, ERR_HYPERBLOCK_UPGRADE_INVALID_BLOCK_TYPE.
@@ -139,15 +139,14 @@ public static partial class Replies
 			hearts.saleHPItemList.Add(item);
 		}
 		extras.Add(hearts);
-		// The open events: the cosmos block collection, and the raid's team scores.
+		// The open events: the cosmos block collection.
 		XXP_LINEPANGPANG_V31_9_OpenBlockCollectionEventToC blocks = new XXP_LINEPANGPANG_V31_9_OpenBlockCollectionEventToC();
 		blocks.isOpen = true;
 		blocks.type = 3;	// BCT_TP_COSMOS
 		extras.Add(blocks);
-		XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC raid = new XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC();
-		raid.teamId = 1 + (int)(member.number % 2);
-		raid.mapTeamScore[raid.teamId] = member["thisWeekBestScore"];
-		extras.Add(raid);
+		JoinBingo(member, extras);
+		JoinQuestCollection(member, extras);
+		JoinRaid(member, extras);
 		// A payload message without a reply class is taken silently.
 		extras.AddRange(Array.FindAll(Relay(member, payload), m => !(m is XXP_COMM_FailToC)));
 		return extras.ToArray();
@@ -169,6 +168,7 @@ public static partial class Replies
 			IMessage reply = (IMessage) Activator.CreateInstance(type);
 			Fill(reply, member, request, Apply(member, request, reply));
 			replies.Add(reply);
+			replies.AddRange(member.TakeSent());
 		}
 		return replies.ToArray();
 	}
@@ -202,6 +202,9 @@ public static partial class Replies
 	static Dictionary<string, long> Apply(Member member, IMessage request, IMessage reply)
 	{
 		Dictionary<string, long> result = new Dictionary<string, long>();
+		if (ApplyBingo(member, request, reply, result)) return result;
+		if (ApplyQuestCollection(member, request, reply, result)) return result;
+		if (ApplyRaid(member, request, reply, result)) return result;
 		if (request is XXP_TELRERO_V44_0_PreSinglePlayStartToS) {
 			member["gameSeq"] += 1;
 			result["isEnoughHP"] = member["hp"] > 0 ? 1 : 0;
@@ -314,25 +317,6 @@ public static partial class Replies
 				Give(member, mail.itemType, mail.rewardParam);
 			}
 		}
-		else if (reply is XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC) {
-			// The board: pets 1..25, owned once hatched or won; the mission grows with the pet picked.
-			XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC main = (XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC) reply;
-			for (uint pet = 1; pet <= 25; pet++) {
-				main.bingoBoard.petID.Add(pet);
-				main.bingoBoard.owned.Add((sbyte) (member["pet" + pet] > 0 ? 1 : 0));
-			}
-			main.missionTitle = BingoMission(member["petNo"], result);
-			result["maxLine"] = 12;
-		}
-		else if (request is XXP_LINEPANGPANG_V43_0_UserSelectBingoQuestEventToS) {
-			ushort pet = ((XXP_LINEPANGPANG_V43_0_UserSelectBingoQuestEventToS) request).petNo;
-			if (pet < 1 || pet > 25 || member["pet" + pet] > 0) result["errCode"] = ERR_INVALID_PETID;
-			else {
-				member["petNo"] = pet;
-				member["curPoint"] = 0;
-				((XXP_LINEPANGPANG_V43_0_UserSelectBingoQuestEventToC) reply).missionTitle = BingoMission(pet, result);
-			}
-		}
 		else if (reply is XXP_LINEPANGPANG_V31_9_BlockCollectionEventMainToC) {
 			// Tier n costs 10(n+1) blocks and gives rubies, hearts or coins in turn.
 			for (byte seq = 0; seq < 3; seq++) {
@@ -356,17 +340,6 @@ public static partial class Replies
 				Give(member, (int) result["rewardType"], result["rewardParam"]);
 			}
 			result["treasureKey"] = member["treasureKeyCount"];
-		}
-		else if (reply is XXP_LINEPANGPANG_V40_0_RaidEventMainToC) {
-			// Two teams by user number; a team's score the best score of this week.
-			XXP_LINEPANGPANG_V40_0_RaidEventMainToC main = (XXP_LINEPANGPANG_V40_0_RaidEventMainToC) reply;
-			result["currentRaid"] = 1;
-			result["teamId"] = 1 + member.number % 2;
-			main.mapTeamScore[(int) result["teamId"]] = member["thisWeekBestScore"];
-			result["score"] = member["thisWeekBestScore"];
-		}
-		else if (request is XXP_LINEPANGPANG_V40_0_RaidEventCheerToS) {
-			member["chearTeam"] = 1;
 		}
 		else if (request is XXP_TELRERO_V41_0_EquipPetToS) {
 			ushort pet = ((XXP_TELRERO_V41_0_EquipPetToS) request).petID;
@@ -421,15 +394,6 @@ public static partial class Replies
 	{
 		if (type > 0 && type < _rewards.Length) member[_rewards[type]] += count;
 		else if (type >= 100 && type < 107) member["item" + (type - 100)] += count;
-	}
-
-	/// <summary>
-	/// The mission of the bingo pet picked: pop 10 × (1 + pet % 5) blocks.
-	/// </summary>
-	static string BingoMission(long pet, Dictionary<string, long> result)
-	{
-		result["goalPoint"] = 10 * (1 + pet % 5);
-		return "Pop " + result["goalPoint"] + " blocks";
 	}
 
 	/// <summary>
