@@ -34,9 +34,8 @@ public partial class Member
 		{ "pet13", 1 }, { "equipPet", 13 },
 		// The timed events (cells a bit each, row by row): the bingo quest's board has row 0, column 0
 		// and the diagonal done but their last cells; the minimon bingo's first three cells are owned
-		// and two tickets kept; the quest collection and the raid start at their first mission and step.
-		{ "bingoCells", 0x4946F }, { "minimonBingoCells", 0x7 }, { "bingoTicket", 2 },
-		{ "questMission", 0 }, { "raidStep", 1 },
+		// and two tickets kept; the raid starts at its first step.
+		{ "bingoCells", 0x4946F }, { "minimonBingoCells", 0x7 }, { "bingoTicket", 2 }, { "raidStep", 1 },
 	};
 
 	public readonly List<Mail> mails = new List<Mail>();

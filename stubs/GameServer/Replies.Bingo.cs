@@ -1,6 +1,7 @@
 // Game server stand-in: the two bingo events. The bingo quest: a board of pets 1-25 whose cells are
-// done one quest (pop blocks) at a time; a quest is picked (or given when none is), cancelled for
-// coins, done by plays or at once for rubies, and the board, done at three lines, is reset for keys.
+// done one quest (pop blocks) at a time; a quest is picked (the first and, when asked, the server
+// picks), cancelled for coins, done by plays or at once for rubies, and the board, done at three
+// lines, is reset for keys.
 // The minimon bingo: a board of pets 26-50 drawn with tickets (one a day at login, those found in
 // plays), each draw the next cell not owned; it is reset at will. A line of either gives a key.
 using System;
@@ -35,8 +36,8 @@ public static partial class Replies
 	{
 		if (reply is XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC) {
 			XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC main = (XXP_LINEPANGPANG_V43_0_BingoQuestEventMainToC) reply;
-			// A board not done has a quest: the server picks one when none is.
-			if (Board(main.bingoBoard, member["bingoCells"], 1) < BINGO_MAX_LINE && member["bingoPet"] == 0) BingoPick(member);
+			// A new user's first quest is the server's pick.
+			if (Board(main.bingoBoard, member["bingoCells"], 1) < BINGO_MAX_LINE && member["bingoPicked"] == 0) BingoPick(member);
 			if (member["bingoPet"] != 0) main.missionTitle = BingoMission(member["bingoPet"], result);
 			result["petNo"] = member["bingoPet"];
 			result["curPoint"] = member["bingoPoint"];
@@ -127,7 +128,7 @@ public static partial class Replies
 			member["bingoTicket"] += play.bingoTicketCount;
 			if (member["bingoPet"] != 0) {
 				foreach (ushort blocks in play.blockCount) member["bingoPoint"] += blocks;
-				if (member["bingoPoint"] >= 10 * (1 + member["bingoPet"] % 5)) BingoDone(member);
+				if (member["bingoPoint"] >= BingoGoal(member["bingoPet"])) BingoDone(member);
 			}
 			return false;
 		}
@@ -136,12 +137,13 @@ public static partial class Replies
 	}
 
 	/// <summary>
-	/// The quest of the first cell not done.
+	/// The server's pick: the quest of the first cell not done.
 	/// </summary>
 	static long BingoPick(Member member)
 	{
 		int cell = 0;
 		while (cell < 24 && (member["bingoCells"] >> cell & 1) != 0) cell++;
+		member["bingoPicked"] = 1;
 		member["bingoPoint"] = 0;
 		return member["bingoPet"] = cell + 1;
 	}
@@ -153,7 +155,6 @@ public static partial class Replies
 	static void BingoDone(Member member)
 	{
 		XXP_TELRERO_V43_0_BingoQuestEventMissionCompleteToC done = new XXP_TELRERO_V43_0_BingoQuestEventMissionCompleteToC();
-		Dictionary<string, long> mission = new Dictionary<string, long>();
 		long pet = member["bingoPet"];
 		int before = Board(new XXP_LINEPANGPANG_V43_0_BingoBoard(), member["bingoCells"], 1);
 		member["bingoCells"] |= 1L << (int) (pet - 1);
@@ -167,8 +168,8 @@ public static partial class Replies
 		done.horizontal = board.horizontal;
 		done.vertical = board.vertical;
 		done.diagonal = board.diagonal;
-		done.missionTitle = BingoMission(pet, mission);
-		done.goalPoint = (uint) mission["goalPoint"];
+		done.missionTitle = BingoMission(pet, new Dictionary<string, long>());
+		done.goalPoint = (uint) BingoGoal(pet);
 		done.maxLine = BINGO_MAX_LINE;
 		member["bingoPet"] = member["bingoPoint"] = 0;
 		member.sent.Add(done);
@@ -179,8 +180,13 @@ public static partial class Replies
 	/// </summary>
 	static string BingoMission(long pet, Dictionary<string, long> result)
 	{
-		result["goalPoint"] = 10 * (1 + pet % 5);
+		result["goalPoint"] = BingoGoal(pet);
 		return "Pop " + result["goalPoint"] + " blocks";
+	}
+
+	static long BingoGoal(long pet)
+	{
+		return 10 * (1 + pet % 5);
 	}
 
 	/// <summary>
