@@ -186,9 +186,8 @@ public class SeasonTests : Session
 	public void TheBonusCouponIsOfferedAndAPaidPackShowsItsReward()
 	{
 		LogIn();
-		Reply<XXP_LINEPANGPANG_V21_PopupCouponToC>();
 		BonusCoupon coupon = _lobby._bonusCouponPopup;
-		Assert.True(coupon.gameObject.activeSelf);
+		Assert.True(Run(() => coupon.gameObject.activeSelf));
 		Assert.Equal(StringValues.BC_Subtitle_Newbie, coupon._subTitle.Text);
 
 		int rubies = _lobby.rubies;
@@ -241,6 +240,7 @@ public class SeasonTests : Session
 		LogIn();
 		// Each shows when the one before it is closed.
 		Shown("EventPopup").SendMessage("OnCloseButtonClicked");
+		Shown("BingoTicketPopup").SendMessage("OnCloseButtonClicked");
 		Shown("NotifyComebackUserPopup").SendMessage("OnOkButtonClicked");
 		Assert.Equal(StringValues.ChristMasRewardReceive + "\n" + StringValues.ChristMasRewardCheckMailBox, Shown("ChristmasEventRewardPopup").GetComponent<ChristmasEventRewardPopup>()._desc.Text);
 		GameObject.Find("ChristmasEventRewardPopup").SendMessage("OnCloseButtonClicked");

@@ -41,12 +41,18 @@ public abstract class Session : IDisposable
 		return _lobby;
 	}
 
+	/// <summary>
+	/// The login as far as the main screen, its ranking and its league info, which the login's own
+	/// messages precede; the replies kept start after it.
+	/// </summary>
 	protected LpLobbyControl LogIn()
 	{
 		Start();
-		_lobby.OnEnterButtonClicked();
-		Assert.True(Run(() => _lobby.pCurrState == LobbyState.Main && _lobby._rankingList.Count > 0));
 		CaramelBehaviour.AddHandler<XDR.IMessage[]>(ref Caramel.instance.OnRelayLobby, _replies.AddRange);
+		_lobby.OnEnterButtonClicked();
+		Assert.True(Run(() => _lobby.pCurrState == LobbyState.Main && _lobby._rankingList.Count > 0 && _replies.Exists(m => m is XXP_TELRERO_V30_9_LeagueInfoToC)));
+		Host.Step(1f / 30f);
+		_replies.Clear();
 		return _lobby;
 	}
 

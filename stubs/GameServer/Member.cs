@@ -42,6 +42,10 @@ public partial class Member
 		{ "curStar2", 0 }, { "curStar3", 0 }, { "frame0", 1 }, { "frame6", 1 }, { "frame7", 1 }, { "equipFrameIndex", 0 },
 		// The events: a lucky pocket of three kinds, a cashback spin, the pop quest's first floor.
 		{ "gold", 1 }, { "silver", 1 }, { "bronze", 1 }, { "remainSpinCount", 1 }, { "questFloor", 1 },
+		// The timed events (cells a bit each, row by row): the bingo quest's board has row 0, column 0
+		// and the diagonal done but their last cells; the minimon bingo's first three cells are owned
+		// and two tickets kept; the raid starts at its first step.
+		{ "bingoCells", 0x4946F }, { "minimonBingoCells", 0x7 }, { "bingoTicket", 2 }, { "raidStep", 1 },
 	};
 
 	public readonly List<Mail> mails = new List<Mail>();
