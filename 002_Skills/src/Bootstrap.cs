@@ -242,21 +242,16 @@ public class Bootstrap : MonoBehaviour
 		Screen(control, LobbyState.Friends, control._friendList);
 		Screen(control, LobbyState.RequestHeart, control._friendList);
 		Screen(control, LobbyState.UserInfo, profile);
+		// Each mail row has the buttons of its kind only: a heart received no send button, a request and
+		// a heart with rubies no accept button.
+		DestroyImmediate(control._messages._acceptItem._sendButton.gameObject);
+		DestroyImmediate(control._messages._sendItem._acceptButton.gameObject);
+		DestroyImmediate(control._messages._acceptRubyAndHeart._acceptButton.gameObject);
 		// The minimon screens and the frames: their lobby states; the hatch result's star prefabs shared by
 		// the pet grid and the fusion; four pet frames to a grid row; the lead and helper slots with five
 		// stars each, in the equip row; the fusion's five decks and its effect; the evolution's four material
 		// slots; five stars to a rate row; the frames up to the highest FrameIndex; four frames to a
 		// profile row.
-		GameObject[] Placeholders(GameObject parent, string name, int count, params Type[] components)
-		{
-			GameObject[] row = new GameObject[count];
-			for (int i = 0; i < count; i++) row[i] = Child(name + i, parent, components);
-			return row;
-		}
-		T[] PlaceholderParts<T>(GameObject parent, string name, int count) where T : Component
-		{
-			return Array.ConvertAll(Placeholders(parent, name, count, typeof(T)), go => go.GetComponent<T>());
-		}
 		Screen(control, LobbyState.MiniMonFusion, control._minimonFusion);
 		Screen(control, LobbyState.MiniMonEvolution, control._minimonEvolution);
 		Screen(control, LobbyState.HatchMinimonInfo, control._hatchMinimonInfo);
@@ -267,31 +262,30 @@ public class Bootstrap : MonoBehaviour
 		MinimonEvolution evolution = control._minimonEvolution;
 		minimonMain._star = fusion._starArray = hatched._starArray;
 		foreach (MinimonFrameListItem row in new[] { minimonMain._minimonFrameListItem, fusion._minimonFrameListItem, evolution._minimonFrameListItem, control._hatchMinimonInfo._minimonFrameListItem })
-			row.frames = PlaceholderParts<MinimonFrame>(row.gameObject, "frame", 4);
+			row.frames = Row<MinimonFrame>(row, "frame", 4);
 		MinimonEquipListItem equipRow = minimonMain._minimonEquip;
 		equipRow._leadMinimon = Child("_leadMinimon", equipRow.gameObject, typeof(MinimonEquip)).GetComponent<MinimonEquip>();
 		equipRow._helpMinimon = Child("_helpMinimon", equipRow.gameObject, typeof(MinimonEquip)).GetComponent<MinimonEquip>();
-		equipRow._leadMinimon._stars = Placeholders(equipRow._leadMinimon.gameObject, "star", 5);
-		equipRow._helpMinimon._stars = Placeholders(equipRow._helpMinimon.gameObject, "star", 5);
-		fusion._fusionDeck = PlaceholderParts<MinimonFusionDeck>(fusion.gameObject, "deck", 5);
+		equipRow._leadMinimon._stars = Row<GameObject>(equipRow._leadMinimon, "star", 5);
+		equipRow._helpMinimon._stars = Row<GameObject>(equipRow._helpMinimon, "star", 5);
+		fusion._fusionDeck = Row<MinimonFusionDeck>(fusion, "deck", 5);
 		fusion._effect.AddComponent<ParticleSystem>();
-		GameObject materialSlots = evolution.gameObject;
-		evolution._materialCount = PlaceholderParts<SpriteText>(materialSlots, "materialCount", 4);
-		evolution._materialCountShadow = PlaceholderParts<SpriteText>(materialSlots, "materialCountShadow", 4);
-		evolution._materialBG = PlaceholderParts<PackedSprite>(materialSlots, "materialBG", 4);
-		evolution._materialIcon = PlaceholderParts<PackedSprite>(materialSlots, "materialIcon", 4);
-		evolution._materialAni = Placeholders(materialSlots, "materialAni", 4);
-		evolution._ballAni = Placeholders(materialSlots, "ballAni", 4);
-		evolution._starAni = PlaceholderParts<ParticleEmitter>(materialSlots, "starAni", 4);
+		evolution._materialCount = Row<SpriteText>(evolution, "materialCount", 4);
+		evolution._materialCountShadow = Row<SpriteText>(evolution, "materialCountShadow", 4);
+		evolution._materialBG = Row<PackedSprite>(evolution, "materialBG", 4);
+		evolution._materialIcon = Row<PackedSprite>(evolution, "materialIcon", 4);
+		evolution._materialAni = Row<GameObject>(evolution, "materialAni", 4);
+		evolution._ballAni = Row<GameObject>(evolution, "ballAni", 4);
+		evolution._starAni = Row<ParticleEmitter>(evolution, "starAni", 4);
 		MinimonRateInfoItem rateItem = control._gotchaMinimonRateInfo._minimonRateInfoItem;
-		rateItem._stars = Placeholders(rateItem.gameObject, "star", 5);
+		rateItem._stars = Row<GameObject>(rateItem, "star", 5);
 		List<PackedSprite> frameSprites = (List<PackedSprite>)typeof(FrameManager).GetField("_frames", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(FrameManager.Instance);
 		for (int i = 0; i <= (int)FrameIndex.FRAME_QUEST_LEGEND; i++)
 		{
 			frameSprites.Add(Template("frame" + i, typeof(PackedSprite)).GetComponent<PackedSprite>());
 			frameSprites[i].transform.parent = FrameManager.Instance.transform;
 		}
-		control._userFrame._frameListSet.frames = PlaceholderParts<FrameItems>(control._userFrame._frameListSet.gameObject, "frame", 4);
+		control._userFrame._frameListSet.frames = Row<FrameItems>(control._userFrame._frameListSet, "frame", 4);
 		// The settings screen as the Settings state, with its language page's six buttons and six
 		// highlights in the order of OnSettingLanguage (JPN, ENG, TWN, TAI, ESP, KOR).
 		Settings settings = control._settings;
@@ -375,8 +369,8 @@ public class Bootstrap : MonoBehaviour
 		whiteDay._receivedButton = Row<UIButton>(whiteDay, "receive", 5);
 		whiteDay._receivedBack = Row<PackedSprite>(whiteDay, "back", 5);
 		whiteDay._getReceived = Row<PackedSprite>(whiteDay, "received", 5);
-		whiteDay._receivedCover = Array.ConvertAll(Row<Transform>(whiteDay, "cover", 5), t => t.gameObject);
-		whiteDay._receivedEffect = Array.ConvertAll(Row<Transform>(whiteDay, "effect", 5), t => t.gameObject);
+		whiteDay._receivedCover = Row<GameObject>(whiteDay, "cover", 5);
+		whiteDay._receivedEffect = Row<GameObject>(whiteDay, "effect", 5);
 		FairyTaleMinimonEvent fairyTale = control._minimonCollectionEvent;
 		fairyTale._receivedButton = Row<UIButton>(fairyTale, "receive", 5);
 		fairyTale._rewardIcon = Row<PackedSprite>(fairyTale, "rewardIcon", 5);
@@ -396,12 +390,6 @@ public class Bootstrap : MonoBehaviour
 		for (int i = 0; i < 5; i++)
 		{
 			spin._slots.Add(new Spinner.Slot { _items = new List<PackedSprite>(Row<PackedSprite>(spin._slotRoot, "reel" + i + "_", 3)), _busyItems = new List<PackedSprite>() });
-		}
-		static T[] Row<T>(Component parent, string name, int count) where T : Component
-		{
-			T[] row = new T[count];
-			for (int i = 0; i < count; i++) row[i] = typeof(T) == typeof(Transform) ? Child(name + i, parent.gameObject).transform as T : Child(name + i, parent.gameObject, typeof(T)).GetComponent<T>();
-			return row;
 		}
 		// The events' screens: the minimon bingo with its lines, its two buttons and its result's two
 		// texts, the quest collection's eight outfits, rewards and six blinking stars, the raid with its
@@ -552,6 +540,22 @@ public class Bootstrap : MonoBehaviour
 	{
 		Destroy(control._states[(int)state]);
 		control._states[(int)state] = screen.gameObject;
+	}
+
+	/// <summary>
+	/// A row of placeholders name0, name1, ... under parent, each holding a T (a GameObject or a
+	/// Transform: a bare object).
+	/// </summary>
+	static T[] Row<T>(Component parent, string name, int count) where T : UnityEngine.Object
+	{
+		bool bare = typeof(T) == typeof(GameObject) || typeof(T) == typeof(Transform);
+		T[] row = new T[count];
+		for (int i = 0; i < count; i++)
+		{
+			GameObject go = bare ? Child(name + i, parent.gameObject) : Child(name + i, parent.gameObject, typeof(T));
+			row[i] = typeof(T) == typeof(GameObject) ? go as T : go.GetComponent(typeof(T)) as T;
+		}
+		return row;
 	}
 
 	static GameObject Child(string name, GameObject parent, params Type[] components)
