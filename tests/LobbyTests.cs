@@ -23,6 +23,8 @@ public class LobbyTests : Session
 		LpLobbyControl lobby = LogIn();
 
 		lobby.OnPlayButtonClicked();
+		Assert.True(Run(() => lobby.pCurrState == LobbyState.Item));
+		lobby.OnPlayButtonClicked();
 		Assert.True(Run(() => CaramelBehaviour.gameRoot.activeSelf));
 
 		Assert.Empty(lobby.startupSequence);
@@ -48,6 +50,8 @@ public class LobbyTests : Session
 		lobby._hearts.SetCount(3);
 
 		lobby.OnLeaguePlayButtonClicked();
+		Assert.True(Run(() => lobby.pCurrState == LobbyState.Item));
+		lobby.OnPlayButtonClicked();
 		Assert.True(Run(() => CaramelBehaviour.gameRoot.activeSelf));
 
 		Assert.Empty(lobby.startupSequence);

@@ -6,8 +6,8 @@ using UnityEngine;
 using Xunit;
 
 // The play as the lobby runs it against the server stand-in: the item shop and the rare item before
-// a play, its payment, the bonus chance, the pause's restart, the result and its reports, the unsent
-// result restored, the league's tickets and ranking.
+// a play, its payment (also with an item package), the bonus chance, the pause's restart, the result
+// and its reports, the unsent result restored, the league's tickets and ranking.
 [Collection("Scene")]
 public class PlayLobbyTests : Session
 {
@@ -29,10 +29,18 @@ public class PlayLobbyTests : Session
 		Assert.True(Until(() => StageControl.instance.updatingTimer, 20f));
 	}
 
+	/// <summary>A play's start (the play or league button) through the item shop's start button.</summary>
+	void Enter(Action button)
+	{
+		button();
+		Assert.True(Run(() => _lobby.pCurrState == LobbyState.Item && _lobby.itemShop.gameObject.activeInHierarchy));
+		_lobby.OnPlayButtonClicked();
+	}
+
 	/// <summary>A play from the lobby's play button to its result panel.</summary>
 	void Play()
 	{
-		_lobby.OnPlayButtonClicked();
+		Enter(_lobby.OnPlayButtonClicked);
 		Begin();
 		Assert.True(Until(() => _lobby._result.gameObject.activeInHierarchy, 120f));
 	}
@@ -43,6 +51,7 @@ public class PlayLobbyTests : Session
 		_lobby._result.OnCloseButtonClicked();
 		if (_lobby._result._newRecord.gameObject.activeSelf) _lobby._result._newRecord.OnClose();
 		if (_lobby._result._levelup.gameObject.activeSelf) _lobby._result._levelup.OnClose();
+		if (_lobby._result._rankingup.gameObject.activeSelf) _lobby._result._rankingup.SendMessage("OnCloseButtonClicked");
 	}
 
 	/// <summary>The second play's start: the item shop, the items toggled, the rare item offered.</summary>
@@ -53,7 +62,6 @@ public class PlayLobbyTests : Session
 		_lobby.OnPlayButtonClicked();
 		Assert.True(Run(() => _lobby.pCurrState == LobbyState.Item));
 		ItemShop shop = _lobby.itemShop;
-		Assert.True(shop.gameObject.activeInHierarchy);
 		foreach (int i in items) shop._purchaseItem[i].Click();
 		_lobby.OnPlayButtonClicked();
 		Assert.True(Run(() => _lobby._rareItemPopup.gameObject.activeInHierarchy));
@@ -89,28 +97,47 @@ public class PlayLobbyTests : Session
 	}
 
 	[Fact]
-	public void ThePausesRestartStartsANewPlayThroughTheItemShop()
+	public void ThePausesRestartOfANewUsersFirstPlayStartsANewPlayThroughTheItemShop()
 	{
 		LogIn();
-		Shop();
-		_lobby._rareItemPopup.SendMessage("OnCloseButtonClicked");
+		Enter(_lobby.OnPlayButtonClicked);
 		Begin();
 		StageControl.instance.Pause();
-		StageControl.instance.Restart();
-		Assert.True(Run(() => _lobby.pCurrState == LobbyState.Item && _lobby.gameObject.activeInHierarchy));
-		_lobby.OnPlayButtonClicked();
-		Assert.True(Run(() => _lobby._rareItemPopup.gameObject.activeInHierarchy));
-		_lobby._rareItemPopup.SendMessage("OnCloseButtonClicked");
-		Assert.True(Run(() => CaramelBehaviour.gameRoot.activeSelf));
-		Assert.Equal(3u, _lobby.gameSequence);
+		Enter(StageControl.instance.Restart);
+		Begin();
+		Assert.Equal(2u, _lobby.gameSequence);
+		Assert.True(Run(() => _lobby._hearts.count == 3));
 	}
 
 	[Fact]
-	public void AResultRaisesTheLevelAndReportsItsNewRecordAndLevelUp()
+	public void APlayWithAnItemPackageTakesAHeartAndOneOfItsPlaysButNoRubies()
+	{
+		LogIn();
+		_lobby.PackageItemEventButtonClicked();
+		Reply<XXP_TELRERO_V29_4_ItemPackageInfoToC>();
+		_lobby._mainBoard.Find("ItemPackageTicket").gameObject.SendMessage("BuyItemPackage3");
+		Okay();
+		Reply<XXP_TELRERO_V29_4_BuyItemPackageToC>();
+		int rubies = _lobby.rubies;
+		Enter(_lobby.OnPlayButtonClicked);
+		Begin();
+		Assert.True(Run(() => _lobby._hearts.count == 4));
+		Assert.Equal(rubies, _lobby.rubies);
+		Assert.Equal(65f, StageControl.instance.duration);
+		StageControl.instance.Pause();
+		Enter(StageControl.instance.Restart);
+		Assert.Equal("29/30", _lobby.itemShop._packagePlayCount_shadow.Text);
+	}
+
+	[Fact]
+	public void AResultRaisesTheLevelAndReportsItsNewRecordLevelUpAndTheFriendItPassed()
 	{
 		LogIn();
 		Play();
 		Assert.NotNull(Reply<XXP_LINEPANGPANG_SinglePlayNewRecordResultToC>());
+		XXP_LINEPANGPANG_SinglePlayRankingResultToC up = Reply<XXP_LINEPANGPANG_SinglePlayRankingResultToC>();
+		Assert.InRange(up.otherUserScore, 10000u, up.score - 1);
+		Assert.Equal(up.rank + 1, up.otherUserRank);
 		Assert.Equal(_lobby._level.Text, _replies.OfType<XXP_LINEPANGPANG_V3_SinglePlayLvUpResultToC>().Last().lv.ToString());
 		Assert.NotEqual("1", _lobby._level.Text);
 
@@ -120,6 +147,9 @@ public class PlayLobbyTests : Session
 		Assert.True(_lobby._result._levelup.gameObject.activeInHierarchy);
 		_lobby._result._levelup.OnClose();
 		Assert.False(_lobby._result._levelup.gameObject.activeInHierarchy);
+		Assert.True(_lobby._result._rankingup.gameObject.activeInHierarchy);
+		Assert.Equal(up.otherUserNick, _lobby._result._rankingup._opponentNick.Text);
+		_lobby._result._rankingup.SendMessage("OnCloseButtonClicked");
 		Assert.Equal(LobbyState.Main, _lobby.pCurrState);
 	}
 
@@ -130,7 +160,7 @@ public class PlayLobbyTests : Session
 		try
 		{
 			LogIn();
-			_lobby.OnPlayButtonClicked();
+			Enter(_lobby.OnPlayButtonClicked);
 			Begin();
 			Assert.True(Until(() => PlayerPrefs.HasKey(Scoreboard.LASTRESULT), 120f));
 			Host.Quit();
@@ -153,13 +183,13 @@ public class PlayLobbyTests : Session
 		Assert.Equal("5", _lobby._leagueTicketNum[0].Text);
 		for (int ticket = 5; ticket > 1; ticket--)
 		{
-			_lobby.OnLeaguePlayButtonClicked();
+			Enter(_lobby.OnLeaguePlayButtonClicked);
 			Begin();
 			StageControl.instance.Pause();
 			StageControl.instance.Quit();
 			Assert.True(Run(() => _lobby._leagueTicketNum[0].Text == (ticket - 1).ToString()));
 		}
-		_lobby.OnLeaguePlayButtonClicked();
+		Enter(_lobby.OnLeaguePlayButtonClicked);
 		Begin();
 		Assert.True(Until(() => _lobby._result.gameObject.activeInHierarchy, 120f));
 		Close();
@@ -178,7 +208,7 @@ public class PlayLobbyTests : Session
 	{
 		LogIn();
 		_lobby._hearts.SetCount(0);
-		_lobby.OnPlayButtonClicked();
+		Enter(_lobby.OnPlayButtonClicked);
 		Assert.True(Run(() => _lobby._heartRefill.gameObject.activeInHierarchy));
 		_lobby._heartRefill.SendMessage("OnCloseButtonClicked");
 		Assert.Equal(_lobby._popups, _lobby._heartRefill.transform.parent);

@@ -1,12 +1,14 @@
 // Game server stand-in: the play's replies. The join carries the item shop's price list and the
-// inventory's items; a play start offers the pre-game items (from the user's second play on) and a
+// inventory's items; a play start offers the pre-game items and (from the user's second play on) a
 // rare item; a play's payment is charged once per game number (hearts or a league ticket, the items
-// and the rare item bought, the inventory items used); a result counts once per game number, also
-// when it is restored after a restart: coins, experience and levels, the best scores, the league
-// score, the bonus chance's price; the new record and level-up reports follow the result's reply;
-// a league start without tickets is refused; the league ranking lists the user's row.
+// and the rare item bought, the inventory items used, or an item package's play); a result counts
+// once per game number, also when it is restored after a restart: coins, experience and levels, the
+// best scores, the league score, the bonus chance's price; the new record, level-up and ranking-up
+// reports follow the result's reply; a league start without tickets is refused; the league ranking
+// lists the user's row.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using XDR;
 
 public static partial class Replies
@@ -36,8 +38,7 @@ public static partial class Replies
 	static bool ApplyPlay(Member member, IMessage request, IMessage reply, Dictionary<string, long> result)
 	{
 		if (request is XXP_TELRERO_V41_0_MainPlayStartToS || request is XXP_LINEPANGPANG_V41_0_LeagueMainPlayStartToS) {
-			// A new user's first play starts without the item shop.
-			result["enableGameItem"] = member["playCount"] > 0 ? 1 : 0;
+			result["enableGameItem"] = 1;
 			if (request is XXP_LINEPANGPANG_V41_0_LeagueMainPlayStartToS && member["leagueTicketCount"] == 0) result["errCode"] = ERR_NOT_ENOUGH_LEAGUE_TICKET;
 		}
 		else if (request is XXP_TELRERO_V44_0_PreLeaguePlayStartToS) {
@@ -80,16 +81,18 @@ public static partial class Replies
 	/// <summary>
 	/// A play's payment, once per game number (the bonus chance's Go sends it again): the game's
 	/// heart or league ticket (the state named ticket), the items and the rare item bought, and the
-	/// inventory items used.
+	/// inventory items used. While an item package is owned, its items are the play's (the item
+	/// shop selects them all) and the package's plays count down instead.
 	/// </summary>
 	static void Pay(Member member, IMessage request, Dictionary<string, long> result, string ticket)
 	{
 		result["bonusChanceRareItemPrice"] = BONUS_CHANCE_PRICE;
 		uint seq = Field<uint>(request, "gameSeq");
 		if (member["paidSeq"] == seq) return;
+		bool package = member["enableItemPackage"] != 0;
 		long price = Field<bool>(request, "buyRareItem") ? RARE_ITEM_PRICE : 0;
-		foreach (long code in Field<List<long>>(request, "buyGameItemCodeList")) price += ITEM_PRICE * (code + 1);
-		List<byte> used = Field<List<byte>>(request, "useInventoryItemList");
+		foreach (long code in package ? new List<long>() : Field<List<long>>(request, "buyGameItemCodeList")) price += ITEM_PRICE * (code + 1);
+		List<byte> used = package ? new List<byte>() : Field<List<byte>>(request, "useInventoryItemList");
 		if (member[ticket] == 0 || used.Exists(i => member["item" + i] == 0)) result["errCode"] = ERR_FAILED;
 		else if (member["cash"] < price) result["errCode"] = ERR_NOT_ENOUGH_CASH;
 		else {
@@ -97,6 +100,7 @@ public static partial class Replies
 			member[ticket] -= 1;
 			member["cash"] -= price;
 			foreach (byte i in used) member["item" + i] -= 1;
+			if (package && --member["ItemPackageCount"] == 0) member["enableItemPackage"] = 0;
 		}
 	}
 
@@ -128,6 +132,14 @@ public static partial class Replies
 			return;
 		}
 		if (score > member["bestScore"]) reports.Add(new XXP_LINEPANGPANG_SinglePlayNewRecordResultToC { bestScore = score });
+		// The friend ranking orders the week's best scores: a score past a friend's is reported with
+		// the best of the friends passed, now just below the user.
+		Member.Friend passed = member.friends.FindAll(f => f.score >= member["thisWeekBestScore"] && f.score < score).OrderBy(f => f.score).LastOrDefault();
+		if (passed != null) {
+			ushort rank = (ushort) (1 + member.friends.Count(f => f.score > score));
+			reports.Add(new XXP_LINEPANGPANG_SinglePlayRankingResultToC { userNo = member.number, nick = "User " + member.number, rank = rank, score = score,
+				otherUserNo = passed.number, otherUserNick = passed.nick, otherUserRank = (ushort) (rank + 1), otherUserScore = passed.score });
+		}
 		member["bestScore"] = Math.Max(member["bestScore"], score);
 		member["thisWeekBestScore"] = Math.Max(member["thisWeekBestScore"], score);
 	}
