@@ -13,7 +13,7 @@ public class LobbyTests : Session
 		Assert.Equal(LoginState.Succeeded, lobby.loginState);
 		Assert.Equal(5, lobby._hearts.count);
 		Assert.Equal("1", lobby._level.Text);
-		Assert.Equal(5, lobby._rankingList.Count);	// three friends, the user's row and the add-friend row
+		Assert.Equal(6, lobby._rankingList.Count);	// three friends, the event friend, the user's row and the add-friend row
 		Assert.Equal(3, lobby._rankingList.MyIndex);
 	}
 

@@ -426,6 +426,8 @@ public class Bootstrap : MonoBehaviour
 		for (int i = 0; i < 8; i++) faces[i] = new Texture2D();
 		typeof(RaidEventRankingItem).GetField("_anonymousTextures", hidden).SetValue(rankingItem.GetComponent<RaidEventRankingItem>(), faces);
 		typeof(RaidEventRanking).GetField("_rankingItemPrefab", hidden).SetValue(typeof(LpLobbyControl).GetField("_raidEventRanking", hidden).GetValue(control), rankingItem);
+		// The raid's notice, its lobby state.
+		Screen(control, LobbyState.RaidEventNotice, (RaidEventNotice)typeof(LpLobbyControl).GetField("_raidEventNotice", hidden).GetValue(control));
 
 		GameObject loading = new GameObject("mainLoadingBrown");
 		loading.transform.parent = transform;

@@ -511,7 +511,7 @@ public class NoticePopup : Sprite
 		{
 			Logger.Log("if (_info == null)");			
 		}
-		else
+		else if (hasMoreNotices)
 		{
 			_info.noticeList.RemoveFirst();
 		}

@@ -1,7 +1,8 @@
 // Game server stand-in: friends and heart mails. The join carries the pop-coin rewards; answers
 // the friend lists (to invite, to ask for a heart), an invite, a heart asked for or sent (each
-// once a friend, for pop coins), the friend ranking (the user and the friends by score), a
-// friend's profile, and the heart mails: a heart sent for a request, the heart of a heart-and-ruby
+// once a friend, for pop coins), the friend ranking (the user, the friends and the event friend by
+// score; a dormant friend has no score this week), a wake-up gift to a dormant friend (once, for
+// rubies), a friend's profile, and the heart mails: a heart sent for a request, the heart of a heart-and-ruby
 // mail (the mail rule adds its rubies).
 using System.Collections.Generic;
 using XDR;
@@ -9,12 +10,15 @@ using XDR;
 public static partial class Replies
 {
 	// TELRERO_ERROR_CODE: ERR_EXCEED_GIVEHP_COUNT, ERR_CANNOT_GIVEHP, ERR_EXCEED_REQHP_COUNT,
-	// ERR_CANNOT_REQHP, ERR_EXCEED_INVITE_COUNT, ERR_CANNOT_INVITE, ERR_CANNOT_FIND_USER.
+	// ERR_CANNOT_REQHP, ERR_EXCEED_INVITE_COUNT, ERR_CANNOT_INVITE, ERR_CANNOT_FIND_USER,
+	// ERR_EXCEED_DORMANT_COUNT.
 	const int ERR_EXCEED_GIVEHP_COUNT = 0x00020000 + 16, ERR_CANNOT_GIVEHP = 0x00020000 + 17,
 		ERR_EXCEED_REQHP_COUNT = 0x00020000 + 18, ERR_CANNOT_REQHP = 0x00020000 + 19,
-		ERR_EXCEED_INVITE_COUNT = 0x00020000 + 20, ERR_CANNOT_INVITE = 0x00020000 + 21, ERR_CANNOT_FIND_USER = 0x00010000 + 4;
-	// The pop coins for an invite, a heart sent, a heart asked for (XXP_LINEPANGPANG_V9_BonusCoinInfoToC).
-	const int INVITE_COINS = 100, GIVE_HEART_COINS = 10, ASK_HEART_COINS = 10;
+		ERR_EXCEED_INVITE_COUNT = 0x00020000 + 20, ERR_CANNOT_INVITE = 0x00020000 + 21, ERR_CANNOT_FIND_USER = 0x00010000 + 4,
+		ERR_EXCEED_DORMANT_COUNT = 0x00020000 + 48;
+	// The pop coins for an invite, a heart sent, a heart asked for (XXP_LINEPANGPANG_V9_BonusCoinInfoToC);
+	// the rubies for a wake-up gift.
+	const int INVITE_COINS = 100, GIVE_HEART_COINS = 10, ASK_HEART_COINS = 10, WAKE_UP_CASH = 3;
 
 	static void JoinFriends(Member member, List<IMessage> extras)
 	{
@@ -78,12 +82,35 @@ public static partial class Replies
 				XXP_TELRERO_V41_0_FriendRankingInfo row = new XXP_TELRERO_V41_0_FriendRankingInfo();
 				row.userNo = friend.number;
 				row.nick = friend.nick;
-				row.rankingScore = friend.score;
+				row.rankingScore = friend.dormant ? 0 : friend.score;
 				row.remainGiveHPSec = (ushort) (friend.given ? 3600 : 0);
+				row.isDormant = friend.dormant;
+				row.isDormantGift = friend.dormant && !friend.woken;
 				rows.Add(row);
 			}
-			rows.Sort((a, b) => b.rankingScore.CompareTo(a.rankingScore));
+			// The event friend: its reward's type and the image that tells it.
+			XXP_TELRERO_V41_0_FriendRankingInfo npc = new XXP_TELRERO_V41_0_FriendRankingInfo();
+			npc.userNo = member.eventFriend.number;
+			npc.nick = member.eventFriend.nick;
+			npc.rankingScore = member.eventFriend.score;
+			npc.isNPC = true;
+			npc.rewardType = 1;
+			npc.rewardURL = Art;
+			rows.Add(npc);
+			// By score; the user above a friend of the same score.
+			rows.Sort((a, b) => a.rankingScore != b.rankingScore ? b.rankingScore.CompareTo(a.rankingScore) : (b == me).CompareTo(a == me));
 			for (int i = 0; i < rows.Count; i++) rows[i].rank = (ushort) (i + 1);
+		}
+		else if (request is XXP_LINEPANGPANG_V9_3_GiveHPnCashFriendToS) {
+			// A wake-up gift to a dormant friend (once a friend) earns the user rubies.
+			Member.Friend friend = member.friends.Find(f => f.number == ((XXP_LINEPANGPANG_V9_3_GiveHPnCashFriendToS) request).friendUserNo);
+			if (friend == null || !friend.dormant) result["errCode"] = ERR_CANNOT_GIVEHP;
+			else if (friend.woken) result["errCode"] = ERR_EXCEED_DORMANT_COUNT;
+			else {
+				friend.woken = true;
+				member["cash"] += WAKE_UP_CASH;
+			}
+			result["doGiveAnotherFriend"] = member.friends.Exists(f => f.dormant && !f.woken) ? 1 : 0;
 		}
 		else if (request is XXP_LINEPANGPANG_V8_FriendGameInfoToS) {
 			// A friend's profile from the friend's state, the user's own from the user's.

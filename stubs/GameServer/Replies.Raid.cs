@@ -2,7 +2,8 @@
 // by user number) in plays; a user's score is the target blocks popped, a team's the sum of its
 // players'. Three steps of 10, 20, 30 blocks each give a step reward; past the last the raid is over
 // for the user: the final-step reward, the team reward (the team ahead, a tie counting as ahead) and
-// the ranking reward are sent, and the reward tab is offered, whose block cookies are claimed once.
+// the ranking reward are sent, and the reward tab is offered, whose block cookies are claimed once;
+// once claimed, the next raid starts at the user's next join, which carries its notice.
 // A cheer is taken once a raid; the ranking lists the players by score, 50 a page.
 using System.Collections.Generic;
 using XDR;
@@ -17,6 +18,16 @@ public static partial class Replies
 
 	static void JoinRaid(Member member, List<IMessage> extras)
 	{
+		if (member["raidStep"] > RAID_STEPS && member["raidRewarded"] != 0) {
+			// The next raid starts: the join carries its notice (the period, the team, the target).
+			foreach (string name in new[] { "raidCount", "raidCheered", "raidPlayed", "raidRewarded" }) member[name] = 0;
+			member["raidStep"] = 1;
+			XXP_LINEPANGPANG_V40_0_RaidEventMainToC notice = new XXP_LINEPANGPANG_V40_0_RaidEventMainToC();
+			Dictionary<string, long> result = new Dictionary<string, long>();
+			ApplyRaid(member, null, notice, result);
+			Fill(notice, member, null, result);
+			extras.Add(notice);
+		}
 		if (member["raidStep"] <= RAID_STEPS) {
 			XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC score = new XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC();
 			score.teamId = RaidTeam(member);
@@ -157,14 +168,14 @@ public static partial class Replies
 	}
 
 	/// <summary>
-	/// The reward tab: the block cookies ready to claim, or once claimed the wait for the next raid.
+	/// The reward tab: the block cookies ready to claim, or once claimed the next raid, due at the
+	/// next join.
 	/// </summary>
 	static XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC RaidReward(Member member)
 	{
 		XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC reward = new XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC();
 		reward.available = member["raidRewarded"] == 0;
 		reward.totalSeconds = RAID_REWARD_SECONDS;
-		reward.remainSecondsNextRaid = reward.available ? 0 : RAID_REWARD_SECONDS;
 		return reward;
 	}
 }

@@ -4,9 +4,11 @@
 // a play advances the day's mission, the quest, the candies and the pockets. What a server sends on
 // its own (a mission or quest done, a pocket or candy reward due, a review or coupon offer) waits in
 // the member's outbox and goes out after the reply; a new user's login rewards go out once the
-// lobby shows its main screen (its league info request).
+// lobby shows its main screen (its league info request). Each join opens the cross promotion's
+// banner, a blank image.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using XDR;
 
@@ -31,6 +33,9 @@ public static partial class Replies
 	static readonly int[,] _whiteDayRewards = { { 400, 103 }, { 1, 5 }, { 1000, 31 }, { 3, 1 }, { 106, 1 } };
 	static readonly int[,] _fairyTaleRewards = { { 1, 10 }, { 2, 5 }, { 1000, 32 }, { 3, 2 }, { 106, 1 } };
 	const int CANDY_GOAL = 30, QUEST_PRICE = 3, LAST_QUEST = 300, REVIEW_CASH = 5, CASHBACK = 20;
+	// The events' images (the cross promotion's banner, the event friend's reward): blank, beside
+	// the stand-in.
+	static readonly string Art = "file://" + Path.Combine(AppContext.BaseDirectory, "blank.png");
 
 	static bool ApplySeason(Member member, IMessage request, IMessage reply, Dictionary<string, long> result)
 	{
@@ -182,6 +187,8 @@ public static partial class Replies
 		extras.Add(new XXP_LINEPANGPANG_V30_2_OpenWhiteDayCandyEventToC { isOpen = true });
 		extras.Add(new XXP_TELRERO_V30_7_OpenCollectSallyBlockEventToC { isOpen = true });
 		extras.Add(new XXP_TELRERO_V31_6_OpenDormantFriendEventToC { isOpen = true });
+		// The cross promotion's banner, each join (the user may mute it for the day).
+		extras.Add(new XXP_TELRERO_V29_3_OpenCrossPromotionToC { isOpen = true, onSidebarButton = true, url = Art, pubId = "promotion1" });
 		if (member["welcomed"]++ > 0) return;
 		// The welcome notice gives 100 coins; the notice carries the new totals.
 		member["coin"] += 100;

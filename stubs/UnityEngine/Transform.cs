@@ -64,18 +64,19 @@ namespace UnityEngine
 			if (!gameObject._asset) Scene.ActivationChanged(gameObject, was);
 		}
 
+		// The first child of the path's first name that holds the rest of the path.
 		public Transform Find(string name)
 		{
-			Transform t = this;
-			foreach (string part in name.Split('/'))
+			name = name.TrimStart('/');
+			if (name.Length == 0) return this;
+			int slash = name.IndexOf('/');
+			string part = slash < 0 ? name : name.Substring(0, slash);
+			foreach (Transform c in _children)
 			{
-				if (part.Length == 0) continue;
-				Transform next = null;
-				foreach (Transform c in t._children) if (c.name == part) { next = c; break; }
-				if (next == null) return null;
-				t = next;
+				Transform found = c.name != part ? null : slash < 0 ? c : c.Find(name.Substring(slash + 1));
+				if (found != null) return found;
 			}
-			return t;
+			return null;
 		}
 		public Transform FindChild(string name) { return Find(name); }
 
