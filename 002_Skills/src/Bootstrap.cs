@@ -180,13 +180,10 @@ public class Bootstrap : MonoBehaviour
 			bingo._BingoRowArray[r] = new LpBingoRow();
 			typeof(LpBingoRow).GetField("_BingoRow", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(bingo._BingoRowArray[r], units);
 		}
-		bingo._HorizontalBingoLine = new GameObject[5];
-		bingo._VerticalBingoLine = new GameObject[5];
-		bingo._DiagonalBingoLine = new GameObject[2];
-		for (int i = 0; i < 5; i++) bingo._HorizontalBingoLine[i] = Child("horizontal" + i, bingo.gameObject);
-		for (int i = 0; i < 5; i++) bingo._VerticalBingoLine[i] = Child("vertical" + i, bingo.gameObject);
-		for (int i = 0; i < 2; i++) bingo._DiagonalBingoLine[i] = Child("diagonal" + i, bingo.gameObject);
-		bingo._ButtonArray = new UIButton[] { Child("button0", bingo.gameObject, typeof(UIButton)).GetComponent<UIButton>(), Child("button1", bingo.gameObject, typeof(UIButton)).GetComponent<UIButton>() };
+		bingo._HorizontalBingoLine = Row<GameObject>(bingo, "horizontal", 5);
+		bingo._VerticalBingoLine = Row<GameObject>(bingo, "vertical", 5);
+		bingo._DiagonalBingoLine = Row<GameObject>(bingo, "diagonal", 2);
+		bingo._ButtonArray = Row<UIButton>(bingo, "button", 2);
 		// The minimon bingo's five rows of five pans.
 		MinimonBigo minimonBingo = control._minimonBingoMain;
 		BingoPan[][] pans = new BingoPan[5][];
@@ -402,14 +399,11 @@ public class Bootstrap : MonoBehaviour
 		Screen(control, LobbyState.RaidEventMain, raid);
 		typeof(RaidEventMain).GetField("_rewardIcon", hidden).SetValue(raid, Child("_rewardIcon", raid.gameObject, typeof(RewardIcon)).GetComponent<RewardIcon>());
 		((GameObject)typeof(RaidEventMain).GetField("_cheerUpButton", hidden).GetValue(raid)).transform.parent = Child("fingerButton", raid.gameObject).transform;
-		minimonBingo.horizontalBingo = new GameObject[5];
-		minimonBingo.verticalBingo = new GameObject[5];
-		minimonBingo.diagonalBingo = new GameObject[2];
-		for (int i = 0; i < 5; i++) minimonBingo.horizontalBingo[i] = Child("horizontal" + i, minimonBingo.gameObject);
-		for (int i = 0; i < 5; i++) minimonBingo.verticalBingo[i] = Child("vertical" + i, minimonBingo.gameObject);
-		for (int i = 0; i < 2; i++) minimonBingo.diagonalBingo[i] = Child("diagonal" + i, minimonBingo.gameObject);
-		minimonBingo._buttons = new UIButton[] { Child("button0", minimonBingo.gameObject, typeof(UIButton)).GetComponent<UIButton>(), Child("button1", minimonBingo.gameObject, typeof(UIButton)).GetComponent<UIButton>() };
-		minimonBingo._resultPopup._bingoDesc = new SpriteText[] { Child("desc0", minimonBingo._resultPopup.gameObject, typeof(SpriteText)).GetComponent<SpriteText>(), Child("desc1", minimonBingo._resultPopup.gameObject, typeof(SpriteText)).GetComponent<SpriteText>() };
+		minimonBingo.horizontalBingo = Row<GameObject>(minimonBingo, "horizontal", 5);
+		minimonBingo.verticalBingo = Row<GameObject>(minimonBingo, "vertical", 5);
+		minimonBingo.diagonalBingo = Row<GameObject>(minimonBingo, "diagonal", 2);
+		minimonBingo._buttons = Row<UIButton>(minimonBingo, "button", 2);
+		minimonBingo._resultPopup._bingoDesc = Row<SpriteText>(minimonBingo._resultPopup, "desc", 2);
 		minimonBingo._newOneEffect.gameObject.AddComponent<Animation>();
 		bingo.pNewOneEffect.gameObject.AddComponent<Animation>();
 		LpQuestCollectionEvent_SambaCarnival samba = control._questCollectionEventManager._sambaCarnival;
