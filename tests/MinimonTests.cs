@@ -38,6 +38,16 @@ public class MinimonTests : Session
 	}
 
 	[Fact]
+	public void TheGridBuildsFiveRowsAndADragToItsEndBuildsTheRest()
+	{
+		MinimonMain main = OpenMain();
+		Assert.True(Run(() => main._list.Count == 6));
+		main._list.Drag(1f);
+		Assert.True(Run(() => main._list.Count == 11));
+		Assert.Equal(Name(MinimonList.Juring), Frame(main._list, 6, 1)._minimonName.Text);
+	}
+
+	[Fact]
 	public void ALeadAndAHelperAreEquippedThroughThePopupsOnceTheSlotIsOpen()
 	{
 		MinimonMain main = OpenMain();

@@ -5,13 +5,17 @@
 //                                   refused when the object is hidden or is a disabled control
 //   type <object path> <text>       a user's typing into that field (in place of what it holds), on the
 //                                   keyboard a tap on it has opened, then Done; refused as a click is
-//   slide <object path> <value>     a user's drag of that slider to a value from 0 to 1; refused as a click is
+//   slide <object path> <value>     a user's drag of that slider, or of that scroll list, to a value from 0
+//                                   (top) to 1 (end); refused as a click is
 //   drop                            the game server stand-in cuts every client's connection
 //   wait <seconds>                  lets the frames run before the next line is read
 //   board                           prints the jewels' colours, a row of columns 0-6 a line
 //   swap <col> <row> <col2> <row2>  a user's drag from one jewel onto another: the touch begins on the
 //                                   first, moves onto the second and ends there, a frame each
 //   quit                            ends (as does the end of the input): OnApplicationQuit, PlayerPrefs saved
+// An object path is the engine's (GameObject.Find: of several children of a name, the first that holds
+// the rest of the path); a part name#N names the Nth (from 0) of the children of that name, such as
+// a list's rows: /Lobby/_shop/_shopList/_keyItem(Clone)#1 is the second.
 // The game server stand-in runs in the same process, on the port of the game's settings (or the
 // port given as the first argument, which the client is then pointed at). PlayerPrefs live in
 // PlayerPrefs.txt under the user's local data folder, so that a setting survives a restart.
@@ -147,7 +151,7 @@ static class Program
 	/// </summary>
 	static GameObject Shown(string path)
 	{
-		GameObject go = GameObject.Find(path);
+		GameObject go = Find(path);
 		if (go == null)
 		{
 			Console.WriteLine("no object " + path + " (or hidden)");
@@ -165,13 +169,42 @@ static class Program
 	}
 
 	/// <summary>
-	/// A drag of the slider's thumb: the slider takes the value and calls its delegate.
+	/// The object at the path; a part name#N is the Nth of its parent's children of that name.
+	/// </summary>
+	static GameObject Find(string path)
+	{
+		int hash = path.LastIndexOf('#'), n;
+		if (hash < 0) return GameObject.Find(path);
+		int slash = path.LastIndexOf('/', hash), end = path.IndexOf('/', hash);
+		if (end < 0) end = path.Length;
+		string name = path.Substring(slash + 1, hash - slash - 1);
+		GameObject parent = slash > 0 ? Find(path.Substring(0, slash)) : null;
+		if (parent == null || !int.TryParse(path.Substring(hash + 1, end - hash - 1), out n)) return null;
+		foreach (Transform row in parent.transform)
+			if (row.name == name && n-- == 0)
+			{
+				Transform t = end == path.Length ? row : row.Find(path.Substring(end + 1));
+				return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
+			}
+		return null;
+	}
+
+	/// <summary>
+	/// A drag of the slider's thumb: the slider takes the value and calls its delegate. A drag of a
+	/// scroll list moves it there and tells the row reached.
 	/// </summary>
 	static void Slide(string path, float value)
 	{
 		GameObject go = Shown(path);
+		UIScrollList list = go != null ? go.GetComponent<UIScrollList>() : null;
+		if (list != null)
+		{
+			list.Drag(value);
+			Console.WriteLine("list " + path + " = " + list.ScrollPosition);
+			return;
+		}
 		UISlider slider = go != null ? go.GetComponent<UISlider>() : null;
-		if (go != null && slider == null) Console.WriteLine("no slider at " + path);
+		if (go != null && slider == null) Console.WriteLine("no slider or list at " + path);
 		if (slider == null)
 			return;
 		slider.Value = value;

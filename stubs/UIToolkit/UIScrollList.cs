@@ -1,5 +1,6 @@
 // Part of the stand-in for the sprite/UI toolkit: a scroll list holding real items (clones of a
-// prefab, parented under the list). Scrolling only stores the position; layout is inert.
+// prefab, parented under the list). Scrolling only stores the position, and a user's drag (the host's)
+// also tells the row it reaches; layout is inert.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -89,6 +90,15 @@ public class UIScrollList : MonoBehaviour
 	}
 
 	public void ScrollListTo(float pos) { _scrollPos = pos; }
+	// A user's drag to a position from 0 to 1: the row reached, as ScrollToItem maps rows, then the release.
+	public void Drag(float pos)
+	{
+		_scrollPos = Mathf.Clamp01(pos);
+		if (OnListDragged != null)
+			OnListDragged(Mathf.RoundToInt(_scrollPos * Math.Max(0, items.Count - 1)));
+		if (OnPointerReleased != null)
+			OnPointerReleased();
+	}
 	public void ScrollToItem(int index, float scrollTime)
 	{
 		_scrollPos = items.Count > 1 ? Mathf.Clamp01((float)index / (items.Count - 1)) : 0f;
