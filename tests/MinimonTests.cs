@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // The minimon screens and the frames: the lobby built by Bootstrap, logged in to the game server
-// stand-in as a new user (pets 3, 4, 5 ×10, 6 ×5 and the lead 13; five keys; frames 0, 6 and 7).
+// stand-in as a new user (pets 3, 4, 5 ×10, 6 ×5 and the lead 13; five keys; frames 0 and 94).
 [Collection("Scene")]
 public class MinimonTests : Session
 {
@@ -163,17 +163,17 @@ public class MinimonTests : Session
 		_lobby._sideMenuControl.FrameButtonClicked();
 		Reply<XXP_TELRERO_V9_5_FrameInventoryToC>();
 		FrameListItemContainer row = (FrameListItemContainer)_lobby._userFrame._list.GetItem(0);
-		Assert.Equal(7, row.frames[1]._index);
+		Assert.Equal(94, row.frames[3]._index);
 
-		row.frames[1].SendMessage("OnClicked");
-		Assert.Equal(7, Reply<XXP_TELRERO_V7_EquipFrameToC>().equipFrameIndex);
-		Assert.True(row.frames[1]._selectBorder.gameObject.activeSelf);
+		row.frames[3].SendMessage("OnClicked");
+		Assert.Equal(94, Reply<XXP_TELRERO_V7_EquipFrameToC>().equipFrameIndex);
+		Assert.True(row.frames[3]._selectBorder.gameObject.activeSelf);
 		Assert.False(row.frames[0]._selectBorder.gameObject.activeSelf);
 		_replies.Clear();
 
 		UserFrameControlNew.instance.OnClickedFrame(5);
 		Reply<XXP_TELRERO_V7_EquipFrameToC>();
 		Assert.True(YesNoDialog.instance.gameObject.activeSelf);
-		Assert.True(row.frames[1]._selectBorder.gameObject.activeSelf);
+		Assert.True(row.frames[3]._selectBorder.gameObject.activeSelf);
 	}
 }

@@ -97,6 +97,21 @@ public class PlayLobbyTests : Session
 	}
 
 	[Fact]
+	public void TheBonusScoreItemAndTheSpecialBonusRareItemAddTheirPercentagesOfTheScoreToTheTotal()
+	{
+		LogIn();
+		Shop(2);
+		_replies.Clear();
+		_lobby._rareItemPopup.OnPurchasingButtonClicked();
+		Okay();
+		Begin();
+		Assert.True(Until(() => _lobby._result.gameObject.activeInHierarchy, 120f));
+		uint score = Reply<XXP_LINEPANGPANG_V40_0_SinglePlayResultToC>().score;
+		Assert.Equal(string.Format("{0:N0}(10% + 20%)", score / 10 + score / 5), _lobby._result._itemBonus.Text);
+		Assert.True(Until(() => _lobby._result._totalScore.Text == (score + score / 10 + score / 5).ToString("N0"), 5f));
+	}
+
+	[Fact]
 	public void ThePausesRestartOfANewUsersFirstPlayStartsANewPlayThroughTheItemShop()
 	{
 		LogIn();

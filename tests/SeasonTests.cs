@@ -113,7 +113,14 @@ public class SeasonTests : Session
 		Play(20);
 		Reply<XXP_LINEPANGPANG_V30_2_RewardWhiteDayCandyEventToC>();
 		Dismiss();
-		Shown("CandyRewardPopup");
+		// Its confirm opens the frame screen, where the frame won is open (the first row's third).
+		Shown("CandyRewardPopup").SendMessage("OnConfirmButtonClicked");
+		Assert.Equal(1, Reply<XXP_TELRERO_V9_5_FrameInventoryToC>().frameInventory[95]);
+		FrameItems frame = ((FrameListItemContainer)_lobby._userFrame._list.GetItem(0)).frames[2];
+		Assert.Equal(LobbyState.UserFrame, _lobby.pCurrState);
+		frame.SendMessage("OnClicked");
+		Assert.Equal(95, Reply<XXP_TELRERO_V7_EquipFrameToC>().equipFrameIndex);
+		Assert.True(frame._selectBorder.gameObject.activeSelf);
 	}
 
 	[Fact]

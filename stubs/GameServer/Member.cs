@@ -37,9 +37,10 @@ public partial class Member
 		// A new user owns and leads Combie (13), whose skill is one refresh bomb per play.
 		{ "pet13", 1 }, { "equipPet", 13 },
 		// The minimon screens: pets to fuse twice (5), to evolve (6) with a last spurt item and to equip (3,
-		// 4); the helper's slot closed; no star points; the frames owned (0, 6, 7) and the one worn.
+		// 4); the helper's slot closed; no star points; the frames owned (0, 94, in the frame screen's first
+		// row) and the one worn.
 		{ "item0", 1 }, { "pet5", 10 }, { "pet6", 5 }, { "pet3", 1 }, { "pet4", 1 }, { "helpPet", 0 }, { "subSlotOpen", 0 },
-		{ "curStar2", 0 }, { "curStar3", 0 }, { "frame0", 1 }, { "frame6", 1 }, { "frame7", 1 }, { "equipFrameIndex", 0 },
+		{ "curStar2", 0 }, { "curStar3", 0 }, { "frame0", 1 }, { "frame94", 1 }, { "equipFrameIndex", 0 },
 		// The events: a lucky pocket of three kinds, a cashback spin, the pop quest's first floor.
 		{ "gold", 1 }, { "silver", 1 }, { "bronze", 1 }, { "remainSpinCount", 1 }, { "questFloor", 1 },
 		// The timed events (cells a bit each, row by row): the bingo quest's board has row 0, column 0

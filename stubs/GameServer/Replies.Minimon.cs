@@ -20,7 +20,7 @@ public static partial class Replies
 	// TELRERO_ERROR_CODE.ERR_NOT_ENOUGH_INVENITEM.
 	const int ERR_NOT_ENOUGH_MATERIAL = 0x00020000 + 23;
 	const int PETS = 40, HATCHED = 20, EVOLVE_PETS = 5, EVOLVE_CASH = 10, SUB_SLOT_KEYS = 3, STAR_POINTS = 3,
-		STAR2_COINS = 300, STAR3_CASH = 3, FRAMES = 8;
+		STAR2_COINS = 300, STAR3_CASH = 3, FRAMES = (int) FrameIndex.FRAME_QUEST_LEGEND + 1;
 	// An evolution's four materials, one to each slot of the screen (MaterialType: a chest, a key, coins,
 	// the last spurt item): the state each is taken from and how many.
 	static readonly int[] _materialTypes = { 5, 3, 4, 100 };

@@ -3,9 +3,9 @@
 // rare item; a play's payment is charged once per game number (hearts or a league ticket, the items
 // and the rare item bought, the inventory items used, or an item package's play); a result counts
 // once per game number, also when it is restored after a restart: coins, experience and levels, the
-// best scores, the league score, the bonus chance's price; the new record, level-up and ranking-up
-// reports follow the result's reply; a league start without tickets is refused; the league ranking
-// lists the user's row.
+// bonus items' scores, the best scores, the league score, the bonus chance's price; the new record,
+// level-up and ranking-up reports follow the result's reply; a league start without tickets is
+// refused; the league ranking lists the user's row.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,6 +18,9 @@ public static partial class Replies
 	// The item shop: item n (ItemType n) costs ITEM_PRICE × (n + 1) rubies; rare item 100 + t
 	// (RareItemType_V5 t) costs RARE_ITEM_PRICE, one of the six offered per game in turn.
 	const long ITEM_PRICE = 50, RARE_ITEM_PRICE = 300, RARE_ITEM_CODE = 100, BONUS_CHANCE_PRICE = 500;
+	// The bonus items by item code, and the score bonus each gives in percent: the bonus score item
+	// (ItemType.IT_ADD_BONUSSCORE) and the special bonus rare item (RIT_V5_SPECIAL_BONUS).
+	static readonly Dictionary<long, long> _bonusPer = new Dictionary<long, long> { { 3, 10 }, { RARE_ITEM_CODE + 3, 20 } };
 	// Level n takes 10n experience; a level-up gives LEVEL_UP_CASH rubies.
 	const long LEVEL_UP_CASH = 5;
 
@@ -82,16 +85,21 @@ public static partial class Replies
 	/// A play's payment, once per game number (the bonus chance's Go sends it again): the game's
 	/// heart or league ticket (the state named ticket), the items and the rare item bought, and the
 	/// inventory items used. While an item package is owned, its items are the play's (the item
-	/// shop selects them all) and the package's plays count down instead.
+	/// shop selects them all) and the package's plays count down instead. The reply gives the bonus
+	/// items' percentages, which the play's result adds.
 	/// </summary>
 	static void Pay(Member member, IMessage request, Dictionary<string, long> result, string ticket)
 	{
 		result["bonusChanceRareItemPrice"] = BONUS_CHANCE_PRICE;
 		uint seq = Field<uint>(request, "gameSeq");
+		bool rare = Field<bool>(request, "buyRareItem");
+		List<long> codes = Field<List<long>>(request, "buyGameItemCodeList");
+		result["gameItemBonusPer"] = codes.Sum(c => _bonusPer.GetValueOrDefault(c));
+		result["rareItemBonusPer"] = rare ? _bonusPer.GetValueOrDefault(Field<long>(request, "buyRareItemCode")) : 0;
 		if (member["paidSeq"] == seq) return;
 		bool package = member["enableItemPackage"] != 0;
-		long price = Field<bool>(request, "buyRareItem") ? RARE_ITEM_PRICE : 0;
-		foreach (long code in package ? new List<long>() : Field<List<long>>(request, "buyGameItemCodeList")) price += ITEM_PRICE * (code + 1);
+		long price = rare ? RARE_ITEM_PRICE : 0;
+		foreach (long code in package ? new List<long>() : codes) price += ITEM_PRICE * (code + 1);
 		List<byte> used = package ? new List<byte>() : Field<List<byte>>(request, "useInventoryItemList");
 		if (member[ticket] == 0 || used.Exists(i => member["item" + i] == 0)) result["errCode"] = ERR_FAILED;
 		else if (member["cash"] < price) result["errCode"] = ERR_NOT_ENOUGH_CASH;
@@ -99,6 +107,8 @@ public static partial class Replies
 			member["paidSeq"] = seq;
 			member[ticket] -= 1;
 			member["cash"] -= price;
+			member["itemBonusPer"] = result["gameItemBonusPer"];
+			member["rareBonusPer"] = result["rareItemBonusPer"];
 			foreach (byte i in used) member["item" + i] -= 1;
 			if (package && --member["ItemPackageCount"] == 0) member["enableItemPackage"] = 0;
 		}
@@ -106,22 +116,29 @@ public static partial class Replies
 
 	/// <summary>
 	/// A play's result, once per game number: coins, experience (levels up, each with its report
-	/// and rubies), the best scores (a new record reported) or the league score, and the bonus
-	/// chance's price when it was used.
+	/// and rubies), the bonus items' scores (the percentages paid for this game of the score), the
+	/// best scores of the total (a new record reported) or the league score, and the bonus chance's
+	/// price when it was used.
 	/// </summary>
 	static void Played(Member member, IMessage request, Dictionary<string, long> result)
 	{
-		uint seq = Field<uint>(request, "gameSeq"), score = Field<uint>(request, "score");
+		uint seq = Field<uint>(request, "gameSeq"), played = Field<uint>(request, "score");
 		if (member["resultSeq"] == seq) return;
 		member["resultSeq"] = seq;
+		bool paid = member["paidSeq"] == seq;
+		result["itemBonusScoreRate"] = paid ? member["itemBonusPer"] : 0;
+		result["rareItemBonusScoreRate"] = paid ? member["rareBonusPer"] : 0;
+		result["itemBonusScore"] = played * result["itemBonusScoreRate"] / 100;
+		result["rareItemBonusScore"] = played * result["rareItemBonusScoreRate"] / 100;
+		uint score = (uint) (played + result["itemBonusScore"] + result["rareItemBonusScore"]);
 		// A restored result's reply shows no result panel, so it gets no reports.
 		List<IMessage> reports = request.GetName().Contains("Restore") ? new List<IMessage>() : member.outbox;
-		result["rewardCoin"] = score / 100;
-		result["rewardExp"] = score / 1000;
-		member["coin"] += score / 100;
+		result["rewardCoin"] = played / 100;
+		result["rewardExp"] = played / 1000;
+		member["coin"] += played / 100;
 		member["playCount"] += 1;
 		if (Field<bool>(request, "useBonusChanceRareItem")) member["cash"] = Math.Max(0, member["cash"] - BONUS_CHANCE_PRICE);
-		for (member["exp"] += score / 1000; member["exp"] >= 10 * member["lv"]; member["lv"] += 1) {
+		for (member["exp"] += played / 1000; member["exp"] >= 10 * member["lv"]; member["lv"] += 1) {
 			member["exp"] -= 10 * member["lv"];
 			member["cash"] += LEVEL_UP_CASH;
 			reports.Add(new XXP_LINEPANGPANG_V3_SinglePlayLvUpResultToC { lv = (byte) (member["lv"] + 1), lvUpRewardCash = (byte) LEVEL_UP_CASH });

@@ -32,7 +32,8 @@ public static partial class Replies
 	// and count; 400 a minimon (Chupa, 103), 1000 a frame.
 	static readonly int[,] _whiteDayRewards = { { 400, 103 }, { 1, 5 }, { 1000, 31 }, { 3, 1 }, { 106, 1 } };
 	static readonly int[,] _fairyTaleRewards = { { 1, 10 }, { 2, 5 }, { 1000, 32 }, { 3, 2 }, { 106, 1 } };
-	const int CANDY_GOAL = 30, QUEST_PRICE = 3, LAST_QUEST = 300, REVIEW_CASH = 5, CASHBACK = 20;
+	// The candy goal's reward: frame CANDY_FRAME (reward code 1000 a frame, its count the frame).
+	const int CANDY_GOAL = 30, CANDY_FRAME = 95, QUEST_PRICE = 3, LAST_QUEST = 300, REVIEW_CASH = 5, CASHBACK = 20;
 	// The events' images (the cross promotion's banner, the event friend's reward): blank, beside
 	// the stand-in.
 	static readonly string Art = "file://" + Path.Combine(AppContext.BaseDirectory, "blank.png");
@@ -114,7 +115,7 @@ public static partial class Replies
 			result["goalPoint"] = CANDY_GOAL;
 			result["curPoint"] = member["candy"];
 			result["rewardType"] = 1000;
-			result["rewardCount"] = 30;
+			result["rewardCount"] = CANDY_FRAME;
 		}
 		else if (reply is XXP_LINEPANGPANG_V30_2_WhiteDayMinimonEventMainToC) {
 			// Slot i is cleared by the (i+1)th play.
@@ -250,8 +251,8 @@ public static partial class Replies
 		long candy = member["candy"];
 		member["candy"] += play.blockCount.Sum(b => (long) b);
 		if (candy < CANDY_GOAL && member["candy"] >= CANDY_GOAL) {
-			member["candyFrame"] = 1;
-			member.outbox.Add(new XXP_LINEPANGPANG_V30_2_RewardWhiteDayCandyEventToC { rewardType = 1000, rewardCount = 30 });
+			member["frame" + CANDY_FRAME] = 1;
+			member.outbox.Add(new XXP_LINEPANGPANG_V30_2_RewardWhiteDayCandyEventToC { rewardType = 1000, rewardCount = CANDY_FRAME });
 		}
 		if (member["reviewOffered"]++ == 0) member.outbox.Add(new XXP_TELRERO_V6_ReviewEventToC { rewardCash = REVIEW_CASH });
 	}
