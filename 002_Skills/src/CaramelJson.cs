@@ -175,9 +175,9 @@ public static class CaramelJson
                 if( (tokensStack.Peek() as Token)._type == TokenType.Array 
                 || (tokensStack.Peek() as Token)._type == TokenType.Key )
                 {
-                    // Only a letter or digit starts an unquoted scalar, and only directly inside
+                    // Only a letter, digit or minus sign starts an unquoted scalar, and only directly inside
                     // an array or right after a key.
-                    if (Char.IsLetterOrDigit(c))
+                    if (Char.IsLetterOrDigit(c) || c == '-')
                     {
                         tokensStack.Push(new Token(null, TokenType.NonString));
                         bufferSb.Length = 0;
@@ -190,9 +190,9 @@ public static class CaramelJson
                 {
                     bufferSb.Append( c );	
                         
-                    // An escaped quote is copied along with its backslash and skipped over so it
+                    // An escaped quote or backslash is copied along with its backslash and skipped over so it
                     // does not end the string.
-                    if( c == '\\' && jsonString[i+1] == '"' )
+                    if( c == '\\' && ( jsonString[i+1] == '"' || jsonString[i+1] == '\\' ) )
                     {
                         bufferSb.Append( jsonString[i+1] );
                         ++i;
