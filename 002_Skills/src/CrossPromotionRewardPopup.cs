@@ -40,7 +40,8 @@ public class CrossPromotionRewardPopup : MonoBehaviour {
 
 	void OnCloseButtonClicked()
 	{
-		// Closing this way destroys the popup without pumping the notification queue.
+		// Closing this way advances the notification queue and destroys the popup.
+		Caramel.instance.controller.PumpNotification();
 		Destroy(this.gameObject);
 	}
 }
