@@ -40,6 +40,8 @@ public class DailyQuestControl : CaramelBehaviour {
 	public  XXP_LINEPANGPANG_V6_DailyMission[]	_dailyMission = new XXP_LINEPANGPANG_V6_DailyMission[8];
 	public  MissionCard[]	_missionCard;
 	eDailyQuest _selectDay = eDailyQuest.Err;
+	// Days whose mission request is awaiting a reply, in the order they were sent.
+	Queue<eDailyQuest> _pendingDays = new Queue<eDailyQuest>();
 
     /// <summary>
     /// Dropping the cache on disable makes the next open fetch every day again.
@@ -357,6 +359,7 @@ public class DailyQuestControl : CaramelBehaviour {
 				RetryConnect();
 				return;
 			}
+			_pendingDays.Enqueue( _selectDay );
 			LobbyRelay(
 				CaramelBehaviour.MakeMessage(
                     typeof( XXP_LINEPANGPANG_V6_DailyMissionToS ),
@@ -381,6 +384,7 @@ public class DailyQuestControl : CaramelBehaviour {
 				RetryConnect();
 				return;
 			}
+			_pendingDays.Enqueue( _selectDay );
 			LobbyRelay(
 				CaramelBehaviour.MakeMessage(
                     typeof( XXP_LINEPANGPANG_V6_DailyMissionToS ),
@@ -443,10 +447,13 @@ public class DailyQuestControl : CaramelBehaviour {
 	/// The first reply for a day is cached; a later one is shown but does not replace it.
 	/// </summary>
 	public void OnDailyMission( XXP_TELRERO_V6_DailyMissionToC temp ) {
-		if ( null == _dailyMission[ (int)_selectDay ] ) {
-			_dailyMission[ (int)_selectDay ] = temp.dailyMission;
+		eDailyQuest day = _pendingDays.Count > 0 ? _pendingDays.Dequeue() : _selectDay;
+		if ( null == _dailyMission[ (int)day ] ) {
+			_dailyMission[ (int)day ] = temp.dailyMission;
 		}
-		InitSelectQuest( temp.dailyMission );
+		if ( day == _selectDay ) {
+			InitSelectQuest( temp.dailyMission );
+		}
     }
 
 	void EnableReceiveButton() {
