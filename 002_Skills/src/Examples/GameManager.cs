@@ -34,6 +34,7 @@ namespace Examples
 				// A duplicate manager arriving with a reloaded scene destroys itself, leaving the
 				// first instance and its SDK setup in place.
 				Destroy(gameObject);
+				return;
 			}
 			
 			DontDestroyOnLoad (gameObject);
