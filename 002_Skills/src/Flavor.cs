@@ -240,10 +240,23 @@ public class Flavor {
 
 			// Null
 			if(pair.Value == null) {
-				// Only null, bool, int, uint, long, ulong, string and byte, int and uint arrays
-				// get a type byte. Any other value is written as a key alone, while the count
-				// above still includes it, so Load then reads the next data out of step.
+				// Values of a type without a case below are written as Null so the stream
+				// stays in step with the count above.
 				writer.Write((byte)Ingredient.Type.Null);
+			}
+
+			// Byte
+			else if(pair.Value is byte) {
+				writer.Write((byte)Ingredient.Type.Byte);
+
+				writer.Write((byte)pair.Value);
+			}
+
+			// Error
+			else if(pair.Value is Caramel.Error) {
+				writer.Write((byte)Ingredient.Type.Error);
+
+				writer.Write((int)(Caramel.Error)pair.Value);
 			}
 
 			// Bool
@@ -319,6 +332,33 @@ public class Flavor {
 				foreach(uint val in value) {
 					writer.Write(val);
 				}
+			}
+
+			// LongArray
+			else if(pair.Value is long[]) {
+				writer.Write((byte)Ingredient.Type.LongArray);
+
+				long[] value = (long[])pair.Value;
+				writer.Write(value.Length);
+				foreach(long val in value) {
+					writer.Write(val);
+				}
+			}
+
+			// StringArray
+			else if(pair.Value is string[]) {
+				writer.Write((byte)Ingredient.Type.StringArray);
+
+				string[] value = (string[])pair.Value;
+				writer.Write(value.Length);
+				foreach(string val in value) {
+					writer.Write(val ?? string.Empty);
+				}
+			}
+
+			// Other types
+			else {
+				writer.Write((byte)Ingredient.Type.Null);
 			}
 		}
 	}
@@ -400,6 +440,29 @@ public class Flavor {
 					uval[j] = reader.ReadUInt32();
 				}
 				_ingredients[key] = uval;
+				break;
+
+			// LongArray
+			case Ingredient.Type.LongArray:
+				long[] lval = new long[reader.ReadInt32()];
+				for(int j = 0; j < lval.Length; j++) {
+					lval[j] = reader.ReadInt64();
+				}
+				_ingredients[key] = lval;
+				break;
+
+			// StringArray
+			case Ingredient.Type.StringArray:
+				string[] sval = new string[reader.ReadInt32()];
+				for(int j = 0; j < sval.Length; j++) {
+					sval[j] = reader.ReadString();
+				}
+				_ingredients[key] = sval;
+				break;
+
+			// Error
+			case Ingredient.Type.Error:
+				_ingredients[key] = (Caramel.Error)reader.ReadInt32();
 				break;
 			}
 		}
