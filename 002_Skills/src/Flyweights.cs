@@ -39,6 +39,10 @@ public class Flyweights : MonoBehaviour
     SortedList< int, List< Fly > > _idleEffects = new SortedList< int, List< Fly > >();
     SortedList< int, List< Fly > > _busyEffects = new SortedList< int, List< Fly > >();
 
+    // Counts how many times each object has been handed out, so a lifetime timer can tell
+    // whether its object has since gone to another caller.
+    Dictionary< GameObject, int > _acquireCount = new Dictionary< GameObject, int >();
+
     public Fly Acquire( int sort )
     {
         List< Fly > retValue;
@@ -84,6 +88,9 @@ public class Flyweights : MonoBehaviour
     //  We don't want objects to pop back(i.e. release) into the world mid-animation. Wait until object's animations are complete before releasing.
     IEnumerator _TrackLifetime(GameObject go, float lifetime)
     {
+        int stamp = 0;
+        if (go != null) _acquireCount.TryGetValue(go, out stamp);
+
         yield return new WaitForSeconds(lifetime);
         
         // Unity's bool conversion is false for a destroyed object, so an object destroyed during
@@ -97,6 +104,9 @@ public class Flyweights : MonoBehaviour
                 yield return null;
         }
 
+        int current;
+        if (_acquireCount.TryGetValue(go, out current) == false || current != stamp) yield break;
+
         // Resets the rotation so the next caller gets the object unrotated.
         go.transform.rotation = Quaternion.identity;
 
@@ -106,6 +116,10 @@ public class Flyweights : MonoBehaviour
     void _AddToBusyList(int sort, Fly fly)
     {
         List<Fly> busyObjects;
+
+        int count;
+        _acquireCount.TryGetValue(fly.go, out count);
+        _acquireCount[fly.go] = count + 1;
 
         if (this._busyEffects.TryGetValue(sort, out busyObjects))
         {
@@ -241,7 +255,10 @@ public class Flyweights : MonoBehaviour
         // The check runs before the add, so a pool holds up to capacity + 1 idle objects: with
         // capacity 7, adds are kept while the count is 0 to 7, giving 8.
         if (idleObjects.Count > _capacities[sort])
+        {
+            _acquireCount.Remove(fly.go);
             GameObject.Destroy(fly.go);
+        }
         else
         {
             fly.go.transform.parent = this.transform;
@@ -262,14 +279,14 @@ public class Flyweights : MonoBehaviour
     public virtual void Start()
     {
         // Every template gets 3 initial objects and capacity 7, unless the lists are already set.
-        if (_initialSize == null)
+        if (_initialSize == null || _initialSize.Count == 0)
         {
             _initialSize = new List<int>(_templates.Length);
             for (int i = 0; i < _templates.Length; i++)
                 _initialSize.Add(INITIAL_SIZE);
         }
 
-        if (_capacities == null)
+        if (_capacities == null || _capacities.Count == 0)
         {
             _capacities = new List<int>(_templates.Length);
             for (int i = 0; i < _templates.Length; ++i)
@@ -324,7 +341,10 @@ public class Flyweights : MonoBehaviour
                     // before ++i below.
                     SpriteRoot sprite = _managers[i].CreateSprite(closure_t);
                     if (sprite == false)
+                    {
                         Logger.LogError(closure_t.name);
+                        return null;
+                    }
 
                     return sprite.gameObject;
                 };
