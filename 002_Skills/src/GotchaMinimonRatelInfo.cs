@@ -274,7 +274,8 @@ public class GotchaMinimonRatelInfo : CaramelBehaviour
 			
 			string value = Bootstrap.instance.GetUIText(eUITextGuid);
 
-			kcGlobalText.globalization[langIndex] = value;
+			if (langIndex < kcGlobalText.globalization.Length)
+				kcGlobalText.globalization[langIndex] = value;
     		kcGlobalText.Text = value;
     	}
     }
