@@ -26,14 +26,13 @@ public class JSONObject
 
     public override bool Equals(object obj)
     {
-        // Throws NullReferenceException when the wrapped value is null, for example the result of
-        // a missing key.
-        return _value.Equals(obj);
+        // A null wrapped value, for example the result of a missing key, equals only null.
+        return object.Equals(_value, obj);
     }
 
     public override int GetHashCode()
     {
-        return _value.GetHashCode();
+        return _value == null ? 0 : _value.GetHashCode();
     }
 
     public override string ToString()
