@@ -33,9 +33,9 @@ internal class LastLobby
 		// culture reading it back the same way.
 		if (DateTime.TryParse(savedTimeString, out savedTime)) {
 			var duration = DateTime.Now - savedTime;
-			// The id is returned only when at least ten minutes (600 seconds) have passed since it
+			// The id is returned only when fewer than ten minutes (600 seconds) have passed since it
 			// was saved.
-			if(duration.TotalSeconds >= 10 * 60) {
+			if(duration.TotalSeconds < 10 * 60) {
 				var savedId = PlayerPrefs.GetString(LAST_LOBBY, string.Empty);
 				uint id;
 				if (uint.TryParse(savedId, out id)) {
