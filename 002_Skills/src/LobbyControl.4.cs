@@ -10,8 +10,8 @@ public partial class LobbyControl : CaramelBehaviour, Scene
     {
         if (msg.errCode != 0)
         {
-            // Only ERR_GOTCHACASH_NOT_OPENED carries on past this block. Any other error shows its
-            // dialog, hides the bonus ruby button and returns before state or rubies change.
+            // ERR_GOTCHACASH_NOT_OPENED carries on past this block only while spins remain. Any other
+            // error shows its dialog, hides the bonus ruby button and returns before state or rubies change.
             TELRERO_ERROR_CODE errorType = (TELRERO_ERROR_CODE)msg.errCode;
             //캐쉬백 이 비활성 상태면 에러 발생치 않도록
             if (errorType != TELRERO_ERROR_CODE.ERR_GOTCHACASH_NOT_OPENED)
@@ -23,10 +23,14 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 
             _shop.ShowBonusRubyButton(msg.remainSpinCount != 0);
             _shop.SetCashBackSpinCount(msg.remainSpinCount);
+            if (msg.remainSpinCount == 0)
+            {
+                return;
+            }
         }
 
         Logger.Log("XXP_TELRERO_V6_GotchaCashBackInfoToC >> remainSpinCount = " + msg.remainSpinCount);     
-        // Every path that reaches here shows the button, including the not-opened case above.
+        // Every path that reaches here shows the button.
         _shop.ShowBonusRubyButton(true);
         _shop.SetCashBackSpinCount(msg.remainSpinCount);
 
@@ -177,8 +181,8 @@ public partial class LobbyControl : CaramelBehaviour, Scene
         Logger.Log("OnDailyBonusSpin");
         if (msg.errCode != 0)
         {
-            // Codes not listed in this switch fall out of it, and the spin result below is still
-            // applied.
+            // Codes not listed in this switch show the error dialog and return before the spin
+            // result below is applied.
             switch (((TELRERO_ERROR_CODE)msg.errCode))
             {
                 case TELRERO_ERROR_CODE.ERR_DAILYBONUS_EXCEED_HP:
@@ -190,6 +194,9 @@ public partial class LobbyControl : CaramelBehaviour, Scene
                     return;
                 case TELRERO_ERROR_CODE.ERR_DAILYBONUS_NOT_ENOUGH_LEVEL:
                     CaramelBehaviour.ShowOkayDialog(string.Format(StringValues.DailyBonusLevelLimit, msg.limitLv));
+                    return;
+                default:
+                    ShowErrorDialog(msg.errCode);
                     return;
             }
         }
