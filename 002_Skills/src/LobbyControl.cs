@@ -727,8 +727,8 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		if (CaramelBehaviour.walkingBrown)
 		{
 			CaramelBehaviour.walkingBrown.position = new Vector3(320f, -700f, 90f);
+			CaramelBehaviour.walkingBrown.gameObject.SetActive(false);
 		}
-		CaramelBehaviour.walkingBrown.gameObject.SetActive(false);
 		this._popcoins = 0;
 		// Every popup under _popups starts hidden.
 		foreach (Transform transform in this._popups)
@@ -753,6 +753,7 @@ public partial class LobbyControl : CaramelBehaviour, Scene
 		CaramelBehaviour.RemoveHandler<string>(ref CaramelBehaviour.caramel.OnLogin, new Caramel.Handler<string>(OnLogin));
 		CaramelBehaviour.RemoveHandler(ref CaramelBehaviour.caramel.OnUpdateLobbies, new Caramel.Handler(OnUpdateLobbies));
 		CaramelBehaviour.RemoveHandler<Lobby>(ref CaramelBehaviour.caramel.OnJoinLobby, new Caramel.Handler<Lobby>(OnJoinLobby));
+		CaramelBehaviour.RemoveHandler<XDR.IMessage[]>(ref CaramelBehaviour.caramel.OnRelayLobby, new Caramel.Handler<XDR.IMessage[]>(OnRelayLobby));
 		CaramelBehaviour.RemoveHandler<Flavor>(ref Caramel.instance.OnFlavor, new Caramel.Handler<Flavor>(OnLoadingSocial));
 	}
 
