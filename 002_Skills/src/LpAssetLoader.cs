@@ -87,13 +87,12 @@ public class LpAssetLoader {
         T _kT = null;
 
         if (m_kcAssetManager != null) {
-            // Unlike the other single-item loads, the full path is passed to the bundle search
-            // here, not just the file name, so a path with folders may not match bundle entries
-            // that the other overloads would find.
-            UnityEngine.Object _kObject = m_kcAssetManager.FindObjectRecursiveAssetBundleDic(strFilePath);
-            // A direct cast: if the bundle search finds an object of another type, this throws
-            // InvalidCastException instead of falling back to Resources.
-            _kT = (T)_kObject;
+            // As in the other single-item loads, only the file name is passed to the bundle search.
+            string strFileName = System.IO.Path.GetFileName(strFilePath);
+            UnityEngine.Object _kObject = m_kcAssetManager.FindObjectRecursiveAssetBundleDic(strFileName);
+            // If the bundle search finds an object of another type, the result is null and the
+            // load falls back to Resources.
+            _kT = _kObject as T;
         }
 
         if (null == _kT) {
@@ -293,13 +292,12 @@ public class LpAssetLoader {
             UnityEngine.AssetBundle kcAsset = m_kcAssetManager.GetAssetBundle(strAssetName);
             // kcAsset is dereferenced without a check, so a bundle name that GetAssetBundle does
             // not resolve to a bundle makes this throw rather than return null.
-            UnityEngine.Object[] kcObjectArray = kcAsset.LoadAll();
+            UnityEngine.Object[] kcObjectArray = kcAsset.LoadAll(typeof(T));
             if (kcObjectArray != null) {
                 int nArrayCount = kcObjectArray.Length;
                 kcReturnObject = new T[nArrayCount];
                 for (int i = 0; i < nArrayCount; ++i) {
-                    // Every object in the bundle is cast to T with no filter, so one object of
-                    // another type makes the whole call throw.
+                    // Only objects of type T are loaded from the bundle, so each one casts to T.
                     kcReturnObject[i] = (T)kcObjectArray[i];
                 }
             }
