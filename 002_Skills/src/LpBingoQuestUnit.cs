@@ -69,7 +69,7 @@ public class LpBingoQuestUnit : MonoBehaviour
         // no minimon could be created.
         ClearMinimon();
 
-        // Without a manager no minimons exist, and SetState would then fail on null references.
+        // Without a manager no minimons exist, so InitBingoQuestUnit stops before SetState.
         if(null == MinimonManager.Instance )
         {
             return;
@@ -114,6 +114,11 @@ public class LpBingoQuestUnit : MonoBehaviour
     public void InitBingoQuestUnit( MinimonList eMinimonType, ELpBingoQuestUnitState eState )
     {
         CreateMinimon(eMinimonType);
+        if(null == m_kcShadowMinimon || null == m_kcActiveMinimon)
+        {
+            return;
+        }
+
         SetState(eState);
     }
 
