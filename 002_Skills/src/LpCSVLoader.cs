@@ -265,8 +265,19 @@ public class LpCSVLoader
         continue;
       }
 
-      // The index advances before the bounds check, so the last line of the text is never passed
-      // to Parse.
+      // 데이터를 추출
+      for (int nColumn = 0, nDataLength = splits.Length; nColumn < nDataLength; ++nColumn)
+      { 
+        splits[nColumn] = splits[nColumn].Replace("\"", " ");
+        splits[nColumn] = splits[nColumn].Trim(); 
+      }
+
+      // The last line is passed to Parse unless it is the empty text after a trailing line break.
+      if (strLine.Length > 0 || nIndex + 1 < strLienDataList.Length)
+      {
+        Parse(splits);
+      }
+
       nIndex++;
       if (nIndex >= strLienDataList.Length)
       {
@@ -277,15 +288,6 @@ public class LpCSVLoader
         LoadCompleteEvent();
         return true;
       }
-
-      // 데이터를 추출
-      for (int nColumn = 0, nDataLength = splits.Length; nColumn < nDataLength; ++nColumn)
-      { 
-        splits[nColumn] = splits[nColumn].Replace("\"", " ");
-        splits[nColumn] = splits[nColumn].Trim(); 
-      }
-
-      Parse(splits);
 
       // 다음 줄을 읽어 드린다. 
       strLine = strLienDataList[nIndex];
@@ -324,6 +326,11 @@ public class LpCSVLoader
         continue;
       }
 
+      if (line.Length > 0 || i + 1 < strLienDataList.Length)
+      {
+        Parse(splits);
+      }
+
       i++;
       if (i >= strLienDataList.Length)
       {
@@ -332,8 +339,6 @@ public class LpCSVLoader
         LoadCompleteEvent();
         return true;
       }
-
-      Parse(splits);
 
       line = strLienDataList[i];
     }
@@ -370,6 +375,11 @@ public class LpCSVLoader
         continue;
       }
 
+      if (line.Length > 0 || i + 1 < strFileDataList.Length)
+      {
+        Parse(splits);
+      }
+
       i++;
       if (i >= strFileDataList.Length)
       {
@@ -378,8 +388,6 @@ public class LpCSVLoader
         // Unlike the other loaders, this one does not call LoadCompleteEvent.
         return true;
       }
-
-      Parse(splits);
 
       line = strFileDataList[i];
     }
