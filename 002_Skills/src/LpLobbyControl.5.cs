@@ -163,10 +163,10 @@ public partial class LpLobbyControl: CaramelBehaviour, Scene
 				Debug.Log("XXP_LINEPANGPANG_V21_CouponGiftMailLeftTimeToC");
 
 				XXP_LINEPANGPANG_V21_CouponGiftMailLeftTimeToC leftTime = msg as XXP_LINEPANGPANG_V21_CouponGiftMailLeftTimeToC;
-				// TimeSpan.Hours is only the hour component and drops whole days. For example,
-				// 90000 seconds (25 hours) is shown as 1 hour 0 minutes.
+				// TimeSpan.Hours is only the hour component and drops whole days, so the total hours
+				// are used. For example, 90000 seconds is shown as 25 hours 0 minutes.
 				TimeSpan t = TimeSpan.FromSeconds (leftTime.remainSec);
-				string time = string.Format(StringValues.BC_LeftCouponTime, t.Hours.ToString(), t.Minutes.ToString());
+				string time = string.Format(StringValues.BC_LeftCouponTime, ((long)t.TotalHours).ToString(), t.Minutes.ToString());
 				ShowOkayDialog(time, null, null);
 			}
 				break;
