@@ -79,8 +79,8 @@ public class LpQuestCollectionEvent_SambaCarnival : QuestCollectionEvent2
         // Must run before base.InitializeUI, because the base may call OnRewardStateCompleted,
         // which writes into m_bIsShowWearingEffect.
         InitWearOpenData();
-        // Hides every outfit first; outfits reappear only when each completed reward's reveal
-        // finishes.
+        // Hides every outfit first; an outfit reappears when its completed reward is shown, after
+        // the reveal the first time.
         SetActiveClothes(0);
 
         base.InitializeUI(msg, MISSION_COUNT);
@@ -120,7 +120,14 @@ public class LpQuestCollectionEvent_SambaCarnival : QuestCollectionEvent2
         go.SetBGState(1);
         // index must be below MISSION_COUNT and below the length of _ClothesArray, or this line
         // and the reveal will throw.
+        if(m_bIsShowWearingEffect[index])
+        {
+            if(null != _ClothesArray[index])
+                _ClothesArray[index].SetActive(true);
+            return;
+        }
         m_bIsShowWearingEffect[index] = true;
+        SaveWearOpenData();
 
         StartCoroutine(ShowWearOpenDirection(go, index));
     }
@@ -269,6 +276,16 @@ public class LpQuestCollectionEvent_SambaCarnival : QuestCollectionEvent2
                                     // entries that parse.
                                     m_bIsShowWearingEffect[i] = isWearOpen;
                     }
+    }
+
+    private void SaveWearOpenData()
+    {
+        string[] strOpenData = new string[m_bIsShowWearingEffect.Length];
+        for(int i = 0; i < strOpenData.Length; i++)
+            strOpenData[i] = m_bIsShowWearingEffect[i].ToString();
+
+        PlayerPrefs.SetString("WearOpen", string.Join(",", strOpenData));
+        PlayerPrefs.Save();
     }
 
     /// <summary>
