@@ -87,7 +87,8 @@ public class MinimonFrame : MonoBehaviour
 	{
 		if (null != _minimonBase)
 		{
-			_parentContainer.RemoveChild(_minimonBase._minimon.gameObject);
+			if (null != _parentContainer)
+				_parentContainer.RemoveChild(_minimonBase._minimon.gameObject);
 			Destroy(_minimonBase.gameObject);
 		}
 
@@ -110,7 +111,8 @@ public class MinimonFrame : MonoBehaviour
 	{
 		if (null != _minimonBase)
 		{
-			_parentContainer.RemoveChild(_minimonBase._minimon.gameObject);
+			if (null != _parentContainer)
+				_parentContainer.RemoveChild(_minimonBase._minimon.gameObject);
 			Destroy(_minimonBase.gameObject);
 		}
 
