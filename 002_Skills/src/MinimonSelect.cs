@@ -174,7 +174,7 @@ public class MinimonSelect : CaramelBehaviour {
 		} else {
 			_specialMark.gameObject.SetActive(!hasMinimon && !onSale);
 			_birthDay.gameObject.SetActive(false);
-			_saleEnded.gameObject.SetActive(true);
+			_saleEnded.gameObject.SetActive(!onSale);
 		}
 		
 		if(hasMinimon) {
