@@ -498,6 +498,13 @@ public class NoticePopup : Sprite
 		
 		yield return www;
 		
+		if (!string.IsNullOrEmpty(www.error))
+		{
+			Logger.LogError("download failed : " + www.error);
+			ClosePopup();
+			yield break;
+		}
+		
 		completed(www);
 	}
 	
