@@ -281,8 +281,8 @@ public class PopQuestListItem : UIListItemContainer
 			}
 		}
 		_popUserList.Clear();
-		// The caller's list is kept by reference for the next comparison.
-		_popUserList = userList;
+		// A copy of the caller's list is kept for the next comparison.
+		_popUserList = new List<XXP_LINEPANGPANG_V25_QuestUserInfo>(userList);
 		
 	}
 
