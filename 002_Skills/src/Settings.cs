@@ -135,7 +135,7 @@ public class Settings : CaramelBehaviour {
         }
     }
     public void PushModeSetting() {
-        if (!pushMode) {
+        if (pushMode) {
             Logger.Log.Invoke("Push On");
             CaramelController.CaramelString("TRUE", new long[]{1L, 23L});
         } else {
@@ -246,7 +246,7 @@ public class Settings : CaramelBehaviour {
         // Only a changed push flag sends a value. The cache is then updated, so closing again
         // without a change sends nothing.
         if (_cachedPushMode != pushMode) {
-            if (!pushMode) {
+            if (pushMode) {
                 Logger.Log.Invoke("Push On");
                 CaramelController.CaramelString("TRUE", new long[]{1L, 23L});
             } else {
