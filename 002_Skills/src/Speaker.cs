@@ -379,7 +379,7 @@ public class Speaker : MonoBehaviour
 			{
 				if(clip!=null && clip.name == clipName)
 				{
-					_clips.Add(tag,clip);
+					_clips[tag] = clip;
 					Logger.Log("already loaded AudioClip : " + filename);
 					return true;
 				}
