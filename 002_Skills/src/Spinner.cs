@@ -128,7 +128,7 @@ public abstract class Spinner : CaramelBehaviour
 			
 			RandomizeFrame(sprite);
 			
-			AnimatePosition.Do(sprite.gameObject, EZAnimation.ANIM_MODE.By, _upper, Vector3.zero,
+			AnimatePosition.Do(sprite.gameObject, EZAnimation.ANIM_MODE.FromTo, _upper, Vector3.zero,
 				EZAnimation.GetInterpolator(EZAnimation.EASING_TYPE.Linear), _roundTime, Time.deltaTime,
 				null,
 				anim => {
@@ -154,7 +154,7 @@ public abstract class Spinner : CaramelBehaviour
 			
 			FinalizeFrame(sprite);
 			
-			AnimatePosition.Do(sprite.gameObject, EZAnimation.ANIM_MODE.By, _upper, Vector3.zero,
+			AnimatePosition.Do(sprite.gameObject, EZAnimation.ANIM_MODE.FromTo, _upper, Vector3.zero,
 				EZAnimation.GetInterpolator(EZAnimation.EASING_TYPE.Spring), _roundTime, Time.deltaTime,
 				null,
 				anim => {
