@@ -735,7 +735,7 @@ public class StageControl : CaramelBehaviour, Scene
 			// The background shows only while the raid is open and the block type differs from -4,
 			// the field's default.
 			_redWhiteEventBG.SetActive( 
-					LpLobbyControl.instance.isOpenRaidRedWhite && ! ( 
+					null != LpLobbyControl.instance && LpLobbyControl.instance.isOpenRaidRedWhite && ! ( 
 					_raidRedWhiteHyperBlockType == -4 
 					)
 				);
