@@ -183,11 +183,14 @@ public class TreasureRateItem : MonoBehaviour
 		{ 
 			// The children are removed from the container before the frame is destroyed, so the
 			// container drops no reference to an object that is already gone.
-			for (int i=0; i<_frame.transform.childCount; ++i)
+			if (null != _parentContainer)
 			{
-				_parentContainer.RemoveChild(_frame.transform.GetChild(i).gameObject);
+				for (int i=0; i<_frame.transform.childCount; ++i)
+				{
+					_parentContainer.RemoveChild(_frame.transform.GetChild(i).gameObject);
+				}
+				_parentContainer.RemoveChild(_frame.gameObject);
 			}
-			_parentContainer.RemoveChild(_frame.gameObject);
 			Object.Destroy(_frame.gameObject);
 		}
 
