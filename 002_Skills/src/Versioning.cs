@@ -100,14 +100,21 @@ class Versioning
 
 	/// <summary>
 	/// A missing file or a parse error keeps the current list, and a parse error also deletes the
-	/// file so the next load starts fresh. Only an empty file makes the list null and returns
+	/// file so the next load starts fresh. An empty file also keeps the current list and returns
 	/// false.
 	/// </summary>
 	public static bool Load()
 	{
 		try
 		{
-			_dictionary = ReadXml(_path);
+			var loaded = ReadXml(_path);
+
+			if (loaded == null)
+			{
+				return false;
+			}
+
+			_dictionary = loaded;
 		}
 		catch (FileNotFoundException e)
 		{
