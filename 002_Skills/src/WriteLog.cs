@@ -121,7 +121,8 @@ public class WriteLog
   {
     if (_file==null)
     {
-      Start();
+      _file = new FileStream(pathForDocumentsFile(GetFileName()), FileMode.Append, FileAccess.Write);
+      _sw = new StreamWriter(_file);
     }
 
     if (_sw!=null)
