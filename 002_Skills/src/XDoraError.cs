@@ -27,7 +27,7 @@ class XDoraError
     public const UInt32 ServicePause            = 0x10000000 + 14;
     public const UInt32 DifferentDeviceId       = 0x10000000 + 15; //Device ID contains different values.
 
-    public const UInt32 INVITE = 0x10003000;
+    public const UInt32 INVITE = 0x10002000;
     /// <summary>
     /// Invitation failures are offsets from 0x10002000, so IV_TimeoutInvite is 0x10002005.
     /// </summary>
@@ -36,17 +36,17 @@ class XDoraError
     public const UInt32 IV_OtherInvite     = 0x10002000 + 3;
     public const UInt32 IV_CancelInvite    = 0x10002000 + 4;
     public const UInt32 IV_TimeoutInvite   = 0x10002000 + 5;
-    public const UInt32 R_SHOP = 0x10002000;
+    public const UInt32 R_SHOP = 0x10003000;
 
     /// <summary>
-    /// Item and shop failures are offsets from INVITE, so IT_OverMoney is 0x10003003.
+    /// Item and shop failures are offsets from R_SHOP, so IT_OverMoney is 0x10003003.
     /// </summary>
-    public const UInt32 IT_InvalideItem          = INVITE + 1;
-    public const UInt32 IT_InvalidItemCount      = INVITE + 2;
-    public const UInt32 IT_OverMoney             = INVITE + 3;
-    public const UInt32 IT_MaxBuyCount           = INVITE + 4;
-    public const UInt32 IT_NotExistItem          = INVITE + 5;
-    public const UInt32 IT_ItemOverTime          = INVITE + 6;
-    public const UInt32 IT_ItemOverCount         = INVITE + 7;
-    public const UInt32 IT_ItemNotEmpty          = INVITE + 8;
+    public const UInt32 IT_InvalideItem          = R_SHOP + 1;
+    public const UInt32 IT_InvalidItemCount      = R_SHOP + 2;
+    public const UInt32 IT_OverMoney             = R_SHOP + 3;
+    public const UInt32 IT_MaxBuyCount           = R_SHOP + 4;
+    public const UInt32 IT_NotExistItem          = R_SHOP + 5;
+    public const UInt32 IT_ItemOverTime          = R_SHOP + 6;
+    public const UInt32 IT_ItemOverCount         = R_SHOP + 7;
+    public const UInt32 IT_ItemNotEmpty          = R_SHOP + 8;
 }
