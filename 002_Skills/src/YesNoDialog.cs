@@ -22,6 +22,7 @@ public class YesNoDialog : CaramelBehaviour
 	public SpriteText _yesNoStyleDenyMSG;
 	public SpriteText _yesNoStyleOkayMSG;
 	bool layerChanged;
+	bool shown;
 	public PackedSprite _toppingImage;
 	/// <summary>
 	/// Awake assigns _instance during Instantiate, so the component fetched here is that same
@@ -50,7 +51,7 @@ public class YesNoDialog : CaramelBehaviour
 		_toppingImage.gameObject.SetActive(false);
 	}
 
-	void Start() { gameObject.SetActive(false); }
+	void Start() { if (!shown) gameObject.SetActive(false); }
 
 	public static void Close()
 	{
@@ -212,6 +213,7 @@ public class YesNoDialog : CaramelBehaviour
 		_pos.z += 5;
 
 		transform.position = _pos;
+		shown = true;
 		gameObject.SetActive(true);
 		message.Text = msg;
 	}
@@ -224,15 +226,15 @@ public class YesNoDialog : CaramelBehaviour
 		// leaves it visible.
 		gameObject.SetActive(false);
 
-		if (_deny != null)
-		{
-			_deny();
-		}
-
 		if (layerChanged)
 		{
 			ResetMask(1 << LayerMask.NameToLayer("Default"));
 			layerChanged = false;
+		}
+
+		if (_deny != null)
+		{
+			_deny();
 		}
 	}
 
@@ -242,15 +244,15 @@ public class YesNoDialog : CaramelBehaviour
 		Speaker.instance.Play(SoundTags.Button);
 		gameObject.SetActive(false);
 
-		if (_okay != null)
-		{
-			_okay();
-		}
-
 		if (layerChanged)
 		{
 			ResetMask(1 << LayerMask.NameToLayer("Default"));
 			layerChanged = false;
+		}
+
+		if (_okay != null)
+		{
+			_okay();
 		}
 	}
     public static void EnableToppingImage(bool bEnable)
