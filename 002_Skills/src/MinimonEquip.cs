@@ -95,7 +95,10 @@ public class MinimonEquip : CaramelBehaviour
 
         if(null != _minimonBase)
         {
-            _parentContainer.RemoveChild(_minimonBase._minimon.gameObject);
+            if (null != _parentContainer)
+            {
+                _parentContainer.RemoveChild(_minimonBase._minimon.gameObject);
+            }
             Destroy(_minimonBase.gameObject);
         }
 
@@ -148,7 +151,10 @@ public class MinimonEquip : CaramelBehaviour
         // made, so the slot never holds two.
         if(null != _minimonBase)
         {
-            _parentContainer.RemoveChild(_minimonBase._minimon.gameObject);
+            if (null != _parentContainer)
+            {
+                _parentContainer.RemoveChild(_minimonBase._minimon.gameObject);
+            }
             Destroy(_minimonBase.gameObject);
         }
 
