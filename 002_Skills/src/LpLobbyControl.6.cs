@@ -454,8 +454,8 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     }
 
     /// <summary>
-    /// A "not opened" reply goes on to open the spin screen like a success. Any other error returns
-    /// after the dialog.
+    /// A "not opened" reply goes on to open the spin screen like a success while spins remain; with
+    /// none left it only hides the bonus button. Any other error returns after the dialog.
     /// </summary>
     void OnCashBackInfo(XXP_TELRERO_V6_GotchaCashBackInfoToC msg)
     {
@@ -468,6 +468,8 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                     bool bEnable = msg.remainSpinCount != 0;
                     _shop.ShowBonusRubyButton(bEnable);
                     _shop.SetCashBackSpinCount(msg.remainSpinCount);
+                    if (!bEnable)
+                        return;
 
                     break;
                 default:
@@ -637,7 +639,8 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     void OnDailyBonusSpin(XXP_TELRERO_V25_DailyBonusSpinToC msg)
     {
         Debug.Log("OnDailyBonusSpin");
-        // The spin button is unlocked before any dialog. Error codes without a case show nothing.
+        // The spin button is unlocked before any dialog. Error codes without a case show the error
+        // dialog.
         if (msg.errCode != 0)
         {
             TELRERO_ERROR_CODE error = (TELRERO_ERROR_CODE)msg.errCode;
@@ -653,6 +656,9 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
                     break;
                 case TELRERO_ERROR_CODE.ERR_DAILYBONUS_NOT_ENOUGH_LEVEL:
                     ShowOkayDialog(string.Format(StringValues.DailyBonusLevelLimit, msg.limitLv), null, null);
+                    break;
+                default:
+                    ShowErrorDialog(msg.errCode, null);
                     break;
             }
             return;
