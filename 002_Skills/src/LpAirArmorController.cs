@@ -27,6 +27,7 @@ public class LpAirArmorController : CaramelBehaviour
 		else if( m_kcInstance != this )
 		{
 			Destroy( gameObject );
+			return;
 		}
 
 		DontDestroyOnLoad( gameObject );
