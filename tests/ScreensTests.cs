@@ -121,6 +121,21 @@ public class ScreensTests : Session
 	}
 
 	[Fact]
+	public void ADialogMadeByItsFirstShowStaysShown()
+	{
+		LogIn();
+		// As in a scene without the dialog: the first show makes it from its prefab.
+		UnityEngine.Object.Destroy(YesNoDialog.instance.gameObject);
+		Host.Step(1f / 30f);
+
+		CaramelBehaviour.ShowOkayDialog(StringValues.NeedMoreRubies);
+		Host.Step(1f / 30f);
+
+		Assert.True(YesNoDialog.instance.gameObject.activeSelf);
+		Assert.Equal(StringValues.NeedMoreRubies, YesNoDialog.instance.message.Text);
+	}
+
+	[Fact]
 	public void RewardIconsShowTimePlusAsAnItemAndNameIt()
 	{
 		Host.Reset();

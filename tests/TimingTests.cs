@@ -100,6 +100,26 @@ public class TimingTests
 	}
 
 	[Fact]
+	public void EachDailyBonusReelStopsWithItsResultFaceAtTheCentre()
+	{
+		SlotMachine slots = null;
+		Boot(l => {	// the reels' faces at their art's size, which parks the spare faces above
+			slots = l._slotmachine;
+			foreach (Spinner.Slot slot in slots._slots)
+				foreach (PackedSprite face in slot._items) face.SetSize(100f, 100f);
+		});
+		Caramel.instance.OnRelayLobby(new XDR.IMessage[] { new XXP_TELRERO_V25_DailyBonusSpinToC { result = 2, hp = 5 } });
+
+		Run(() => !slots.spinning);
+		foreach (Spinner.Slot slot in slots._slots)
+		{
+			List<PackedSprite> shown = slot._items.FindAll(face => face.gameObject.activeSelf);
+			Assert.Single(shown);
+			Assert.Equal(Vector3.zero, shown[0].transform.localPosition);
+		}
+	}
+
+	[Fact]
 	public void TheMusicVolumeSetInSettingsIsTheSpeakersAfterARestart()
 	{
 		string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N"));
