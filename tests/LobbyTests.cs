@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -56,5 +57,29 @@ public class LobbyTests : Session
 
 		Assert.Empty(lobby.startupSequence);
 		Assert.Equal(5, lobby._hearts.count);
+	}
+
+	[Fact]
+	public void ALoginSoonAfterAPlayJoinsThePlaysLobbyAgain()
+	{
+		Host.PlayerPrefsPath = Path.GetTempFileName();
+		try
+		{
+			LogIn();
+			uint drawn = Caramel.instance.joinedLobby._id;
+			// A play started a minute ago in the other lobby left its id and time.
+			uint played = Caramel.instance.lobbies.Keys[0] == drawn ? Caramel.instance.lobbies.Keys[1] : Caramel.instance.lobbies.Keys[0];
+			PlayerPrefs.SetString("LastLobby", played.ToString());
+			PlayerPrefs.SetString("LastLobbyTime", DateTime.Now.AddMinutes(-1).ToString());
+			Host.Quit();
+
+			LogIn();
+			Assert.Equal(played, Caramel.instance.joinedLobby._id);
+		}
+		finally
+		{
+			File.Delete(Host.PlayerPrefsPath);
+			Host.PlayerPrefsPath = null;
+		}
 	}
 }
