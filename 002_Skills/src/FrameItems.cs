@@ -68,10 +68,13 @@ public class FrameItems : MonoBehaviour
 		{
 			// Children are unregistered before the frame itself, in reverse of the order they are
 			// added below. Removal comes before Destroy so the container lets go of them first.
-			for (int i = 0; i < _frame.transform.childCount; ++i)
-				_parentContainer.RemoveChild(_frame.transform.GetChild(i).gameObject);
+			if (null != _parentContainer)
+			{
+				for (int i = 0; i < _frame.transform.childCount; ++i)
+					_parentContainer.RemoveChild(_frame.transform.GetChild(i).gameObject);
 
-			_parentContainer.RemoveChild(_frame.gameObject);
+				_parentContainer.RemoveChild(_frame.gameObject);
+			}
 			
 			Destroy(_frame.gameObject);
 		}
