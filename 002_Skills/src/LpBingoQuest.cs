@@ -820,7 +820,8 @@ public class LpBingoQuest : CaramelBehaviour
 			int									nLangIndex =			GlobalText.GetLanguageIndex(LPUIManager.language);
 			// The localized slot is overwritten as well, so a language refresh of the GlobalText
 			// keeps the server's mission title.
-			_QuestDescription.globalization[nLangIndex] =				strMissionTitle;
+			if (nLangIndex < _QuestDescription.globalization.Length)
+				_QuestDescription.globalization[nLangIndex] =				strMissionTitle;
 			_QuestDescription.Text =											strMissionTitle;
 		}
 

@@ -196,7 +196,8 @@ public class LpBlockCollectionEvent_Concert : CaramelBehaviour
 			
 			Debug.Log("LpBlockCollectionEvent::SetGlobalText() Text : " + strText);
 			
-			kcGlobalText.globalization[nIndex] = strText;
+			if (nIndex < kcGlobalText.globalization.Length)
+				kcGlobalText.globalization[nIndex] = strText;
 			kcGlobalText.Text = strText;
 		}
 		

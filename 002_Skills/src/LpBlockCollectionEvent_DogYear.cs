@@ -189,7 +189,8 @@ public class LpBlockCollectionEvent_DogYear : CaramelBehaviour {
 
             // The text is stored in the slot for the active language as well as in Text, so both
             // hold the same string.
-            kcGlobalText.globalization[nLanguageIndexInt] = strTextBox;
+            if (nLanguageIndexInt < kcGlobalText.globalization.Length)
+                kcGlobalText.globalization[nLanguageIndexInt] = strTextBox;
             kcGlobalText.Text = strTextBox;
         }
     }

@@ -210,7 +210,8 @@ public class LpBlockCollectionEvent_Earth : CaramelBehaviour
 
             Debug.Log("LpBlockCollectionEvent::SetGlobalText() Text : " + strTextBox);
 
-            kcGlobalText.globalization[nLanguageIndexInt] = strTextBox;
+            if (nLanguageIndexInt < kcGlobalText.globalization.Length)
+                kcGlobalText.globalization[nLanguageIndexInt] = strTextBox;
             kcGlobalText.Text = strTextBox;
         }
     }

@@ -197,7 +197,8 @@ public class LpBlockCollectionEvent_Harvest : CaramelBehaviour
 
             Debug.Log("LpBlockCollectionEvent::SetGlobalText() Text : " + strTextBox);
 
-            kcGlobalText.globalization[nLanguageIndexInt] = strTextBox;
+            if (nLanguageIndexInt < kcGlobalText.globalization.Length)
+                kcGlobalText.globalization[nLanguageIndexInt] = strTextBox;
             kcGlobalText.Text = strTextBox;
         }
     }

@@ -194,7 +194,8 @@ public class LpBlockCollectionEvent_LoveHeart : CaramelBehaviour
 
             Debug.Log("LpBlockCollectionEvent::SetGlobalText() Text : " + strTextBox);
 
-            kcGlobalText.globalization[nLanguageIndexInt] = strTextBox;
+            if (nLanguageIndexInt < kcGlobalText.globalization.Length)
+                kcGlobalText.globalization[nLanguageIndexInt] = strTextBox;
             kcGlobalText.Text = strTextBox;
         }
     }

@@ -61,7 +61,8 @@ public class LpBlockCollectionEvent_SteamPunk : CaramelBehaviour
             int idx = GlobalText.GetLanguageIndex(LPUIManager.language);
             string utf8Text = Bootstrap.instance.GetUIText(eUITextGuid);
             Debug.Log("LpBlockCollectionEvent::SetGlobalText() Text : " + utf8Text);
-            kcGlobalText.globalization[idx] = utf8Text;
+            if (idx < kcGlobalText.globalization.Length)
+                kcGlobalText.globalization[idx] = utf8Text;
             kcGlobalText.Text = utf8Text;
         }
     }

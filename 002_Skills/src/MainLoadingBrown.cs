@@ -112,7 +112,8 @@ public class MainLoadingBrown : MonoBehaviour
 			Debug.Log ("MainLoadingBrown::SetLoadingText() Text : " + sText);
 			// Only the entry for the current language is overwritten. Other languages keep their
 			// text.
-			_LoadingText[(int)eState].globalization[nIndex] = sText;
+			if (nIndex < _LoadingText[(int)eState].globalization.Length)
+				_LoadingText[(int)eState].globalization[nIndex] = sText;
 		}
 	}
 }

@@ -301,7 +301,8 @@ public class MinimonFusion : CaramelBehaviour
         {
             int language_index = GlobalText.GetLanguageIndex(LPUIManager.language);
             string resultText = Bootstrap.instance.GetUIText(eUITextGuid);
-            kcGlobalText.globalization[language_index] = resultText;
+            if (language_index < kcGlobalText.globalization.Length)
+                kcGlobalText.globalization[language_index] = resultText;
             kcGlobalText.Text = resultText;
         }
     }

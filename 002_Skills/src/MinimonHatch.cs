@@ -461,7 +461,8 @@ public class MinimonHatch : CaramelBehaviour
 			string value = Bootstrap.instance.GetUIText(eUITextGuid);
 			// The string is stored in the current language slot as well as shown, so a later
 			// refresh from globalization keeps it.
-			kcGlobalText.globalization[num] = value;
+			if (num < kcGlobalText.globalization.Length)
+				kcGlobalText.globalization[num] = value;
 			kcGlobalText.Text = value;
 		}
 	}

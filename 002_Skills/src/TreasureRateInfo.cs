@@ -121,7 +121,8 @@ public class TreasureRateInfo : CaramelBehaviour
 			string szText = Bootstrap.instance.GetUIText(eUITextGuid);
 			// The text is written into the current language's slot so that later language
 			// refreshes keep it.
-			kcGlobalText.globalization[nLanguageIndex] = szText;
+			if (nLanguageIndex < kcGlobalText.globalization.Length)
+				kcGlobalText.globalization[nLanguageIndex] = szText;
 			kcGlobalText.Text = szText; 
 		}
 	}
