@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // The lobby's event rows and banners, logged in to the game server stand-in: the ranking's event
-// friend and dormant friend, the cross promotion's banner, and the notice of the next raid.
+// friend and dormant friend, the cross promotion's banner and reward, and the notice of the next raid.
 [Collection("Scene")]
 public class EventFriendsTests : Session
 {
@@ -84,6 +84,20 @@ public class EventFriendsTests : Session
 		Reply<XXP_LINEPANGPANG_V24_GiftMailListToC>();
 		for (int frame = 0; frame < 10; frame++) Host.Step(1f / 30f);
 		Assert.Null(GameObject.Find("CGPBasePopup"));
+	}
+
+	[Fact]
+	public void TheCrossPromotionsRewardClosedByItsCrossShowsTheNextQueuedPopup()
+	{
+		LogIn();
+		CrossPromotionRewardPopup reward = null;
+		while (reward == null && Caramel.instance.controller.PumpNotification())
+			reward = (CrossPromotionRewardPopup)Object.FindObjectOfType(typeof(CrossPromotionRewardPopup));
+		Assert.NotNull(reward);
+		Assert.Null(Object.FindObjectOfType(typeof(Pop2CouponPopup)));
+
+		Tap(reward, "OnCloseButtonClicked");
+		Assert.NotNull(Object.FindObjectOfType(typeof(Pop2CouponPopup)));
 	}
 
 	[Fact]
