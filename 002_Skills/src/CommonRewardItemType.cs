@@ -1,4 +1,4 @@
-// The server's reward codes (RewardIcon.SetReward, LpLobbyControl.10.cs).
+// The server's reward codes (RewardIcon.SetReward, LpLobbyControl.SingleEvents.cs).
 public enum CommonRewardItemType
 {
 	REWARD_TYPE_ITEM_RUBY = 1,
