@@ -1,152 +1,196 @@
 using UnityEngine;
+using System;
 using System.Collections.Generic;
 
 namespace Skills
 {
-    class MinimonColorSplashInserter : MinimonInserter
+    /// <summary>
+    /// Passive skill: each time elapsed stage time passes a threshold, one random jewel with no
+    /// equipment gets this skill. Thresholds fire once each.
+    /// </summary>
+    class MinimonInserter : RandomSelector, Stage.IPassive
     {
-        private Jewel.Category _targetCategory = Jewel.Category.None;
+        private Equipment _equipment;
+        private MinimonState _minimonState;
+        private MinimonList _minimon;
+        protected List<float> _thresholds = new List<float>();
 
-        public MinimonColorSplashInserter(Jewel.Category targetCategory, int count, MinimonState minimonState)
-            : base(Equipment.ColorSplash,minimonState)
-        {
-            _targetCategory = targetCategory;
-            for (int i = 0; i < count; ++i)
-            {
-                _thresholds.Add(UnityEngine.Random.Range(5f, 55f));
-            }
-
-            // Prefers plain pieces of the target colour and falls back to any piece; the fallback
-            // needs a non-empty list.
-            JewelSelection = (jewels) =>
-            {
-                List<Jewel> candidates = jewels.FindAll((Jewel x) =>
-                {
-                    return (x.category == _targetCategory && x.equipped == Equipment.None);
-                });
-                if (candidates.Count > 0)
-                {
-                    return candidates[UnityEngine.Random.Range(0, candidates.Count)];
-                }
-
-                return jewels[UnityEngine.Random.Range(0, jewels.Count)];
-            };
-        }
-
-        protected override void OnSkillExecuted(Stage s, Jewel j)
-        {
-            FlyMinimonToTargetJewel(s, j, (jewel) =>
-            {
-                if (_targetCategory != Jewel.Category.None)
-                {
-                    jewel.SetBasicBlockCategory(_targetCategory);
-                }
-                PutJewelEquipMark(jewel, Equipment.ColorSplash);
-            });
-        }
-    }
-
-    class MinimonColorChangeInserter : MinimonInserter
-    {
-        private Jewel.Category _targetCategory = Jewel.Category.None;
-
-        public MinimonColorChangeInserter(Jewel.Category targetCategory, int count, MinimonState minimonState)
-            : base(Equipment.None, minimonState)
-        {
-            _targetCategory = targetCategory;
-            for (int i = 0; i < count; ++i)
-            {
-                _thresholds.Add(UnityEngine.Random.Range(5f, 55f));
-            }
-
-            // Prefers plain pieces not already of the target colour and falls back to any piece.
-            JewelSelection = (jewels) =>
-            {
-                List<Jewel> candidates = jewels.FindAll((Jewel x) =>
-                {
-                    return (x.category != _targetCategory && x.equipped == Equipment.None);
-                });
-                if (candidates.Count > 0)
-                {
-                    return candidates[UnityEngine.Random.Range(0, candidates.Count)];
-                }
-
-                return jewels[UnityEngine.Random.Range(0, jewels.Count)];
-            };
-        }
-
-        protected override void OnSkillExecuted(Stage s, Jewel j)
-        {
-            FlyMinimonToTargetJewel(s, j, (jewel) =>
-            {
-                if (_targetCategory != Jewel.Category.None)
-                {
-                    jewel.SetBasicBlockCategory(_targetCategory);
-                }
-            });
-        }
-    }
-
-    class MinimonItemInserter : MinimonInserter
-    {
         /// <summary>
-        /// Grade 0 rolls the count: 80 percent one piece, 15 percent two, 5 percent three. Any
-        /// other grade is used as the count directly.
+        /// Only HelpMinimon1 uses the help minimon. Leader and every other state use the main
+        /// minimon.
         /// </summary>
-        public MinimonItemInserter(int grade, MinimonState minimonState)
-            : base(Equipment.Mission, minimonState)
+        public MinimonInserter(Equipment e, MinimonState minimonState)
         {
-            int count = 0;
-            if (grade == 0)
+            _equipment = e;
+            _minimonState = minimonState;
+            if (_minimonState == MinimonState.LeadMinimon)
             {
-                int ratio = UnityEngine.Random.Range(0, 100);
-                if (ratio < 80)
-                {
-                    count = 1;
-                }
-                else if (ratio < 95)
-                {
-                    count = 2;
-                }
-                else
-                {
-                    count = 3;
-                }
-                Logger.Log("minimon item block count = " + count);
+                _minimon = StageControl.instance.minimon;
+            }
+            else if (_minimonState == MinimonState.HelpMinimon1)
+            {
+                _minimon = StageControl.instance.helpMinimon;
             }
             else
             {
-                count = grade;
-            }
-
-            for (int i = 0; i < count; ++i)
-            {
-                // Times are drawn independently between 3 and 50 seconds, so two may coincide.
-                _thresholds.Add(UnityEngine.Random.Range(3f, 50f));
+                _minimon = StageControl.instance.minimon;
             }
         }
-    }
 
-    class MinimonHyperInserter : MinimonInserter
-    {
-        public MinimonHyperInserter(int count, MinimonState minimonState)
-            : base (Equipment.Hyper, minimonState)
+        protected virtual void OnJewelSelected(Jewel j) { }
+
+        private static Equipment[] _hyperList = { Equipment.Hyper1, Equipment.Hyper3, Equipment.Hyper2 };
+        private static Equipment[] _itemList = { Equipment.Multiplier, Equipment.ColorSplash, Equipment.TimePlus };
+
+        public float elapsed
         {
-            for (int i = 0; i < count; ++i)
+            get { return StageControl.instance.elapsed; }
+        }
+
+        public void PutSpecials(Stage s)
+        {
+            Collect(_jewels);
+            // Skips null or already equipped jewels and stops after the first usable one, so each
+            // call affects at most one jewel.
+            while (_jewels.Count > 0)
             {
-                _thresholds.Add(UnityEngine.Random.Range(3f, 50f));
+                Jewel j = Select();
+                if (!j || j.equipped != Equipment.None)
+                {
+                    continue;
+                }
+
+                OnSkillExecuted(s, j);
+                break;
             }
         }
-    }
 
-    class MinimonHyper3Inserter : MinimonInserter
-    {
-        public MinimonHyper3Inserter(int count, MinimonState minimonState)
-            : base(Equipment.Hyper3, minimonState)
+        protected void FlyMinimonToTargetJewel(Stage s, Jewel j, Action<Jewel> d)
         {
-            for (int i = 0; i < count; ++i)
+            Fly flyMinimon = s.minimonfly.MinimonFlyAcquire(_minimon);
+            // With no pooled object, the skill is not applied at all, because d is never called.
+            if (null != flyMinimon.go)
             {
-                _thresholds.Add(UnityEngine.Random.Range(3f, 50f));
+                // These match the resting positions in ShowPlayMinimon, so the flight starts where
+                // the creature is shown. The leader sits at 490 when a help minimon is present.
+                Vector3 MINIMON_START_POS = new Vector3(567f, -760f, -200);
+                if (_minimonState == MinimonState.LeadMinimon)
+                {
+                    if (s.controls.helpMinimon == MinimonList.None)
+                    {
+                        MINIMON_START_POS = new Vector3(567f, -760f, -200f);
+                    }
+                    else
+                    {
+                        MINIMON_START_POS = new Vector3(490f, -760f, -200f);
+                    }
+                }
+                else if (_minimonState == MinimonState.HelpMinimon1)
+                {
+                    MINIMON_START_POS = new Vector3(567f, -760f, -200);
+                }
+
+                // Shares the jewel's parent, so its local position and the jewel's are in the same
+                // space.
+                flyMinimon.go.transform.parent = j.transform.parent;
+                flyMinimon.go.transform.localPosition = MINIMON_START_POS;
+                Vector3 jpos = j.transform.localPosition;
+                // Keeps the creature's depth (-200) instead of the jewel's z.
+                jpos.z = MINIMON_START_POS.z;
+
+                float burstDelay = 0.7f;
+                AnimatePosition.Do(
+                    (GameObject)flyMinimon,
+                    EZAnimation.ANIM_MODE.FromTo,
+                    MINIMON_START_POS,
+                    jpos,
+                    EZAnimation.GetInterpolator(EZAnimation.EASING_TYPE.ExponentialOut),
+                    burstDelay,
+                    0f,
+                    anim =>
+                    {
+                        Speaker.instance.Play(SoundTags.MinimonHyper1);
+                        flyMinimon.flyMinimon._particle.Play();
+                        if (null != d)
+                        {
+                            d(j);
+                        }
+                    },
+                    anim =>
+                    {
+                        Speaker.instance.Play(SoundTags.MinimonHyper2);
+                        flyMinimon.flyMinimon._particle.Clear();
+                        // Resets the position before release, so a reused pooled instance starts
+                        // clean.
+                        flyMinimon.go.transform.localPosition = MINIMON_START_POS;
+                        s.minimonfly.Release(flyMinimon.go);
+                    }
+                );
+            }
+        }
+
+        protected void PutJewelEquipMark(Jewel j, Equipment e)
+        {
+            j.PutMark(e);
+        }
+
+        protected void DefaultSkillAction(Jewel j)
+        {
+            // Random.Range with ints excludes the upper bound, so each of the three entries has an
+            // equal chance. Other equipment values do nothing here.
+            if (_equipment == Equipment.Hyper)
+            {
+                Equipment equip = _hyperList[UnityEngine.Random.Range(0, _hyperList.Length)];
+                j.Hyperize(equip);
+                Scoreboard.instance.HyperizeCount();
+            }
+            else if (_equipment == Equipment.Mission)
+            {
+                Equipment eqItem = _itemList[UnityEngine.Random.Range(0, _itemList.Length)];
+                j.PutMark(eqItem);
+            }
+            else if (_equipment == Equipment.Hyper3)
+            {
+                j.Hyperize(Equipment.Hyper3);
+                Scoreboard.instance.HyperizeCount();
+            }
+        }
+
+        protected virtual void OnSkillExecuted(Stage s, Jewel j)
+        {
+            // Only these three kinds fly to the jewel. All others mark it at once.
+            if (_equipment == Equipment.Hyper ||
+                _equipment == Equipment.Mission ||
+                _equipment == Equipment.Hyper3)
+            {
+                FlyMinimonToTargetJewel(s, j, DefaultSkillAction);
+            }
+            else
+            {
+                PutJewelEquipMark(j, _equipment);
+            }
+        }
+
+        public void React(Stage s)
+        {
+            // Also removes itself when no thresholds were ever set.
+            if (_thresholds.Count == 0)
+            {
+                s.Remove(this);
+                return;
+            }
+
+            for (int i = 0; i < _thresholds.Count; ++i)
+            {
+                if (elapsed > _thresholds[i])
+                {
+                    // Removing the threshold before acting makes it fire once. The break stops
+                    // indices from shifting mid-loop, and any other passed thresholds fire on
+                    // later calls.
+                    _thresholds.RemoveAt(i);
+                    PutSpecials(s);
+                    break;
+                }
             }
         }
     }
