@@ -22,7 +22,7 @@ public sealed class XXP_TELRERO_V29_4_ItemPackageInfoToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 245600810;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -117,7 +117,7 @@ public sealed class XXP_TELRERO_V29_4_ItemPackageInfoToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 216943082;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -211,7 +211,7 @@ public sealed class XXP_TELRERO_V29_4_BuyItemPackageToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 160643834;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -286,7 +286,7 @@ public sealed class XXP_TELRERO_V29_4_BuyItemPackageToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 173225130;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -357,7 +357,7 @@ public sealed class XXP_TELRERO_V29_4_RewardItemPacakgeToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 5872554;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -427,7 +427,7 @@ public sealed class XXP_TELRERO_V29_6_UnequipSubPetToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 189759034;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -495,7 +495,7 @@ public sealed class XXP_TELRERO_V29_6_UnequipSubPetToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 234020202;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -560,7 +560,7 @@ public sealed class XXP_TELRERO_V29_7_OpenXMasTreeEventToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 214168170;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -625,7 +625,7 @@ public sealed class XXP_TELRERO_V29_7_XMasTreeEventMainToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 83591770;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -719,7 +719,7 @@ public sealed class XXP_TELRERO_V29_7_XMasTreeEventMainToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 183286874;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -826,7 +826,7 @@ public sealed class XXP_TELRERO_V29_7_XMasTreeEventRewardToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 127671034;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -895,7 +895,7 @@ public sealed class XXP_TELRERO_V29_7_OpenXMasPackageEventToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 46601898;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -960,7 +960,7 @@ public sealed class XXP_TELRERO_V29_7_XMasPackageEventMainToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 86264762;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -1031,7 +1031,7 @@ public sealed class XXP_TELRERO_V29_7_XMasPackageEventMainToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 152883642;
+        return nMsgID;
     }
 
     public override string GetName()
@@ -1104,7 +1104,7 @@ public sealed class XXP_TELRERO_V29_7_BuyXMasPackageToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 4838810;
+        return nMsgID;
     }
 
     public override string GetName()

@@ -26,7 +26,7 @@ public sealed class XXP_LINEPANGPANG_AcceptAllMailToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 71651146;
+        return nMsgID;
     }
 
     public override string GetName()

@@ -25,7 +25,7 @@ public sealed class XXP_LINEPANGPANG_AcceptAllMailToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 175329226;
+        return nMsgID;
     }
 
     public override string GetName()

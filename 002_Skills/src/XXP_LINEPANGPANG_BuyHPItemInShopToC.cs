@@ -30,7 +30,7 @@ public sealed class XXP_LINEPANGPANG_BuyHPItemInShopToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 88007770;
+        return nMsgID;
     }
 
     public override string GetName()

@@ -26,7 +26,7 @@ public sealed class XXP_LINEPANGPANG_BuyHPItemInShopToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 3284810;
+        return nMsgID;
     }
 
     public override string GetName()

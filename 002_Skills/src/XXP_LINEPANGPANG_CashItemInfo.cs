@@ -32,7 +32,7 @@ public sealed class XXP_LINEPANGPANG_CashItemInfo : XDR.IMessage
 
     public override int GetID()
     {
-        return 182178234;
+        return nMsgID;
     }
 
     public override string GetName()

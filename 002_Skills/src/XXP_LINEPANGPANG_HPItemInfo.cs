@@ -29,7 +29,7 @@ public sealed class XXP_LINEPANGPANG_HPItemInfo : XDR.IMessage
 
     public override int GetID()
     {
-        return 131831610;
+        return nMsgID;
     }
 
     public override string GetName()

@@ -25,7 +25,7 @@ public sealed class XXP_LINEPANGPANG_HPShopToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 24122794;
+        return nMsgID;
     }
 
     public override string GetName()

@@ -28,7 +28,7 @@ public sealed class XXP_LINEPANGPANG_InviteFriendToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 53020026;
+        return nMsgID;
     }
 
     public override string GetName()

@@ -29,7 +29,7 @@ public sealed class XXP_LINEPANGPANG_InviteFriendToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 237771674;
+        return nMsgID;
     }
 
     public override string GetName()

@@ -24,7 +24,7 @@ public sealed class XXP_LINEPANGPANG_ShareChangedRankingToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 180654746;
+        return nMsgID;
     }
 
     public override string GetName()

@@ -27,7 +27,7 @@ public sealed class XXP_LINEPANGPANG_ShareChangedRankingToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 46932730;
+        return nMsgID;
     }
 
     public override string GetName()

@@ -27,7 +27,7 @@ public sealed class XXP_LINEPANGPANG_ShareLevelUpToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 159045018;
+        return nMsgID;
     }
 
     public override string GetName()

@@ -29,7 +29,7 @@ public sealed class XXP_LINEPANGPANG_ShareLevelUpToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 158001738;
+        return nMsgID;
     }
 
     public override string GetName()

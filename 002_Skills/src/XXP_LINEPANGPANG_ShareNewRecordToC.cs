@@ -26,7 +26,7 @@ public sealed class XXP_LINEPANGPANG_ShareNewRecordToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 172137226;
+        return nMsgID;
     }
 
     public override string GetName()

@@ -29,7 +29,7 @@ public sealed class XXP_LINEPANGPANG_ShareNewRecordToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 166475386;
+        return nMsgID;
     }
 
     public override string GetName()

@@ -23,7 +23,7 @@ public sealed class XXP_LINEPANGPANG_V3_PaySinglePlayCostToC : XDR.IMessage
 
 	public override int GetID()
 	{
-		return 134579674;
+		return nMsgID;
 	}
 
 	public override string GetName()

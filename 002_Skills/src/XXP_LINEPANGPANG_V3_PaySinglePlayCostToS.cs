@@ -28,7 +28,7 @@ public sealed class XXP_LINEPANGPANG_V3_PaySinglePlayCostToS : XDR.IMessage
 
 	public override int GetID()
 	{
-		return 80859626;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -22,7 +22,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToS : IMessage
 
 	public override int GetID()
 	{
-		return 261515850;
+		return nMsgID;
 	}
 
 	public override string GetName()

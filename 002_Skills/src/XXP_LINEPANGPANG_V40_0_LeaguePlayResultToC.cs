@@ -73,7 +73,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_LeaguePlayResultToC : IMessage
 
 	public override int GetID()
 	{
-		return 103301018;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -69,7 +69,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_LeaguePlayResultToS : IMessage
 
 	public override int GetID()
 	{
-		return 67475114;
+		return nMsgID;
 	}
 
 	public override string GetName()

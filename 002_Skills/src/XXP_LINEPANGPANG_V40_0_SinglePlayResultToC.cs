@@ -95,7 +95,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_SinglePlayResultToC : IMessage
 
 	public override int GetID()
 	{
-		return 27415386;
+		return nMsgID;
 	}
 
 	public override string GetName()

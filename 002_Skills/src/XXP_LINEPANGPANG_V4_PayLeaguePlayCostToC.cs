@@ -23,7 +23,7 @@ public sealed class XXP_LINEPANGPANG_V4_PayLeaguePlayCostToC : XDR.IMessage
 
 	public override int GetID()
 	{
-		return 138973802;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -28,7 +28,7 @@ public sealed class XXP_LINEPANGPANG_V4_PayLeaguePlayCostToS : XDR.IMessage
 
 	public override int GetID()
 	{
-		return 169262410;
+		return nMsgID;
 	}
 
 	public override string GetName()

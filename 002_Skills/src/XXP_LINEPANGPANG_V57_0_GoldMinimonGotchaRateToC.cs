@@ -41,7 +41,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToC : XDR.IMessa
 
     public override int GetID()
     {
-        return 93987930;
+        return nMsgID;
     }
 
 

@@ -20,7 +20,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToS : XDR.IMessa
 
     public override int GetID()
     {
-        return 174288490;
+        return nMsgID;
     }
 
 

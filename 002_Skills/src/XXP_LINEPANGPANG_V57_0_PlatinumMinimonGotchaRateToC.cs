@@ -41,7 +41,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToC : XDR.IM
 
     public override int GetID()
     {
-        return 213173242;
+        return nMsgID;
     }
 
 

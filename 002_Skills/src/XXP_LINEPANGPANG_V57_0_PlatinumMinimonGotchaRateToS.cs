@@ -20,7 +20,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToS : XDR.IM
 
     public override int GetID()
     {
-        return 170270074;
+        return nMsgID;
     }
 
 

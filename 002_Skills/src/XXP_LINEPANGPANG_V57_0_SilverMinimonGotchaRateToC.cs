@@ -41,7 +41,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_SilverMinimonGotchaRateToC : XDR.IMes
 
     public override int GetID()
     {
-        return 236963626;
+        return nMsgID;
     }
 
 

@@ -44,7 +44,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_TreasureChestRateToC : XDR.IMessage
 
     public override int GetID()
     {
-        return 133097898;
+        return nMsgID;
     }
 
 

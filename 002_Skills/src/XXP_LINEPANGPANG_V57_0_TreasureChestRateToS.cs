@@ -20,7 +20,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_TreasureChestRateToS : XDR.IMessage
 
     public override int GetID()
     {
-        return 130387514;
+        return nMsgID;
     }
 
 

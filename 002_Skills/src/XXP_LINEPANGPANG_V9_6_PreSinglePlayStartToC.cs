@@ -37,7 +37,7 @@ public sealed class XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToC : XDR.IMessage
 
 	public override int GetID()
 	{
-		return 35915290;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -24,7 +24,7 @@ public sealed class XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToS : XDR.IMessage
 
 	public override int GetID()
 	{
-		return 161865322;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -23,7 +23,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventNotifyFinalStepRewardToC : IMessa
 
 	public override int GetID()
 	{
-		return 176676090;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -28,7 +28,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC : IMessage
 
 	public override int GetID()
 	{
-		return 255459354;
+		return nMsgID;
 	}
 
 	public override string GetName()

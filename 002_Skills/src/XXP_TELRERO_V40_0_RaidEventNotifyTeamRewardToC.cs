@@ -23,7 +23,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC : IMessage
 
 	public override int GetID()
 	{
-		return 9890922;
+		return nMsgID;
 	}
 
 	public override string GetName()

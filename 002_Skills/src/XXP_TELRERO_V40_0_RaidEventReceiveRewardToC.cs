@@ -26,7 +26,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventReceiveRewardToC : IMessage
 
 	public override int GetID()
 	{
-		return 184384410;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -42,7 +42,7 @@ public sealed class XXP_TELRERO_V41_0_EvolvePetMainToC : IMessage
 
 	public override int GetID()
 	{
-		return 180914378;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -22,7 +22,7 @@ public sealed class XXP_TELRERO_V41_0_EvolvePetMainToS : IMessage
 
 	public override int GetID()
 	{
-		return 240837930;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -34,7 +34,7 @@ public sealed class XXP_TELRERO_V41_0_FriendPetInfoToC : IMessage
 
 	public override int GetID()
 	{
-		return 30285738;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -22,7 +22,7 @@ public sealed class XXP_TELRERO_V41_0_GoldHatchPetRateListToS : IMessage
 
 	public override int GetID()
 	{
-		return 12104362;
+		return nMsgID;
 	}
 
 	public override string GetName()

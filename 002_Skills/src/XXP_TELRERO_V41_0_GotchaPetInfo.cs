@@ -30,7 +30,7 @@ public sealed class XXP_TELRERO_V41_0_GotchaPetInfo : IMessage
 
 	public override int GetID()
 	{
-		return 218632522;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -24,7 +24,7 @@ public sealed class XXP_TELRERO_V41_0_LastLeagueRankingToS : IMessage
 
 	public override int GetID()
 	{
-		return 174762394;
+		return nMsgID;
 	}
 
 	public override string GetName()

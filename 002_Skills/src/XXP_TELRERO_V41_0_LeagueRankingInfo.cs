@@ -34,7 +34,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueRankingInfo : IMessage
 
 	public override int GetID()
 	{
-		return 70226138;
+		return nMsgID;
 	}
 
 	public override string GetName()

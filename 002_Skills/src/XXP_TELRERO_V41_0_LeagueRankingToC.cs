@@ -36,7 +36,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueRankingToC : IMessage
 
 	public override int GetID()
 	{
-		return 81880922;
+		return nMsgID;
 	}
 
 	public override string GetName()

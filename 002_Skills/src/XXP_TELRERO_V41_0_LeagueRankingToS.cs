@@ -23,7 +23,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueRankingToS : IMessage
 
 	public override int GetID()
 	{
-		return 110864618;
+		return nMsgID;
 	}
 
 	public override string GetName()

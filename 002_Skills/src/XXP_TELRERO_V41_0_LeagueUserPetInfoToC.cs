@@ -34,7 +34,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueUserPetInfoToC : IMessage
 
 	public override int GetID()
 	{
-		return 242819322;
+		return nMsgID;
 	}
 
 	public override string GetName()

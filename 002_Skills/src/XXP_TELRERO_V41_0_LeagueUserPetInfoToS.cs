@@ -24,7 +24,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueUserPetInfoToS : IMessage
 
 	public override int GetID()
 	{
-		return 213237402;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -56,7 +56,7 @@ public sealed class XXP_TELRERO_V41_0_OpenTreasureChestToC : IMessage
 
 	public override int GetID()
 	{
-		return 91903434;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -21,7 +21,7 @@ public sealed class XXP_TELRERO_V41_0_OpenTreasureChestToS : IMessage
 
 	public override int GetID()
 	{
-		return 194535274;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -25,7 +25,7 @@ public sealed class XXP_TELRERO_V41_0_SilverHatchPetRateListToC : IMessage
 
 	public override int GetID()
 	{
-		return 191722410;
+		return nMsgID;
 	}
 
 	public override string GetName()

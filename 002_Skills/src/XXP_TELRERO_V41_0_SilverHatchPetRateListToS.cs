@@ -21,7 +21,7 @@ public sealed class XXP_TELRERO_V41_0_SilverHatchPetRateListToS : IMessage
 
 	public override int GetID()
 	{
-		return 188676442;
+		return nMsgID;
 	}
 
 	public override string GetName()

@@ -23,7 +23,7 @@ public sealed class XXP_TELRERO_V9_6_LeagueMainPlayStartToC : XDR.IMessage
 	}
 	public override int GetID()
 	{
-		return 223272346;
+		return nMsgID;
 	}
 	public override string GetName()
 	{

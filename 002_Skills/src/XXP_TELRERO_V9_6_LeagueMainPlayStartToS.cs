@@ -18,7 +18,7 @@ public sealed class XXP_TELRERO_V9_6_LeagueMainPlayStartToS : XDR.IMessage
 	}
 	public override int GetID()
 	{
-		return 187050682;
+		return nMsgID;
 	}
 	public override string GetName()
 	{

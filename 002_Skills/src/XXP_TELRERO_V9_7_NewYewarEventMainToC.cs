@@ -24,7 +24,7 @@ public sealed class XXP_TELRERO_V9_7_NewYewarEventMainToC : XDR.IMessage
 	}
 	public override int GetID()
 	{
-		return 60334682;
+		return nMsgID;
 	}
 	public override string GetName()
 	{

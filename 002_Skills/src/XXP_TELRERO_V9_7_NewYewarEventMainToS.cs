@@ -16,7 +16,7 @@ public sealed class XXP_TELRERO_V9_7_NewYewarEventMainToS : XDR.IMessage
 	}
 	public override int GetID()
 	{
-		return 116408042;
+		return nMsgID;
 	}
 	public override string GetName()
 	{

@@ -26,7 +26,7 @@ public sealed class XXP_TELRERO_V9_7_OpenNewYearEventPocketToC : XDR.IMessage
 	}
 	public override int GetID()
 	{
-		return 114845114;
+		return nMsgID;
 	}
 	public override string GetName()
 	{

@@ -17,7 +17,7 @@ public sealed class XXP_TELRERO_V9_7_OpenNewYearEventPocketToS : XDR.IMessage
 	}
 	public override int GetID()
 	{
-		return 11448218;
+		return nMsgID;
 	}
 	public override string GetName()
 	{

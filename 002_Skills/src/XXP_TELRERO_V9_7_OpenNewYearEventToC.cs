@@ -18,7 +18,7 @@ public sealed class XXP_TELRERO_V9_7_OpenNewYearEventToC : XDR.IMessage
 	}
 	public override int GetID()
 	{
-		return 234706314;
+		return nMsgID;
 	}
 	public override string GetName()
 	{

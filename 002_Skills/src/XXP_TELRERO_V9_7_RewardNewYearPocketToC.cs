@@ -16,7 +16,7 @@ public sealed class XXP_TELRERO_V9_7_RewardNewYearPocketToC : XDR.IMessage
 	}
 	public override int GetID()
 	{
-		return 255591034;
+		return nMsgID;
 	}
 	public override string GetName()
 	{

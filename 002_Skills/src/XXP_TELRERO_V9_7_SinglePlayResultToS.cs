@@ -28,7 +28,7 @@ public sealed class XXP_TELRERO_V9_7_SinglePlayResultToS : XDR.IMessage
 	}
 	public override int GetID()
 	{
-		return 246506170;
+		return nMsgID;
 	}
 	public override string GetName()
 	{
