@@ -20,7 +20,7 @@ public sealed class CYLERIX_TELRERO_V30_9_FriendRankingToS : IMessage {
 	}
 
 	public override int GetID() {
-		return (int) nMsgID;
+		return nMsgID;
 	}
 
 	public override string GetName() {
@@ -35,7 +35,7 @@ public sealed class CYLERIX_TELRERO_V30_9_FriendRankingToS : IMessage {
 		int nSize = 0;
 
 		if (bSubMessageFlag == false) {
-			nSize += Serializer.GetIntLength((int) nMsgID);
+			nSize += Serializer.GetIntLength(nMsgID);
 		}	// if
 
 		nSize += Serializer.GetLongLength(userNo);
@@ -46,7 +46,7 @@ public sealed class CYLERIX_TELRERO_V30_9_FriendRankingToS : IMessage {
 
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false) {
-			stream.Write(IPAddress.HostToNetworkOrder((int) nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}	// if
 
 		Serializer.SaveLong(stream, userNo);

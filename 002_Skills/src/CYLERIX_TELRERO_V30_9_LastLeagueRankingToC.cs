@@ -27,7 +27,7 @@ public sealed class CYLERIX_TELRERO_V30_9_LastLeagueRankingToC : IMessage {
 	}
 
 	public override int GetID() {
-		return (int) nMsgID;
+		return nMsgID;
 	}
 
 	public override string GetName() {
@@ -38,7 +38,7 @@ public sealed class CYLERIX_TELRERO_V30_9_LastLeagueRankingToC : IMessage {
 		int nSize = 0;
 
 		if (bSubMessageFlag == false) {
-			nSize += Serializer.GetIntLength((int) nMsgID);
+			nSize += Serializer.GetIntLength(nMsgID);
 		}	// if
 
 		nSize += Serializer.GetIntLength(errCode);
@@ -57,7 +57,7 @@ public sealed class CYLERIX_TELRERO_V30_9_LastLeagueRankingToC : IMessage {
 
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false) {
-			stream.Write(IPAddress.HostToNetworkOrder((int) nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}	// if
 
 		Serializer.SaveInt(stream, errCode);

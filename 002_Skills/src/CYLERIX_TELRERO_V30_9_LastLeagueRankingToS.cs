@@ -19,7 +19,7 @@ public sealed class CYLERIX_TELRERO_V30_9_LastLeagueRankingToS : IMessage {
 	}
 
 	public override int GetID() {
-		return (int) nMsgID;
+		return nMsgID;
 	}
 
 	public override string GetName() {
@@ -33,7 +33,7 @@ public sealed class CYLERIX_TELRERO_V30_9_LastLeagueRankingToS : IMessage {
 		int nSize = 0;
 
 		if (bSubMessageFlag == false) {
-			nSize += Serializer.GetIntLength((int) nMsgID);
+			nSize += Serializer.GetIntLength(nMsgID);
 		}	// if
 
 		nSize += Serializer.GetLongLength(userNo);
@@ -43,7 +43,7 @@ public sealed class CYLERIX_TELRERO_V30_9_LastLeagueRankingToS : IMessage {
 
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false) {
-			stream.Write(IPAddress.HostToNetworkOrder((int) nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}	// if
 
 		Serializer.SaveLong(stream, userNo);

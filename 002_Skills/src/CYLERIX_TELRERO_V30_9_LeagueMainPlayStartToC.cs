@@ -32,7 +32,7 @@ public sealed class CYLERIX_TELRERO_V30_9_LeagueMainPlayStartToC : IMessage {
 	}
 
 	public override int GetID() {
-		return (int) nMsgID;
+		return nMsgID;
 	}
 
 	public override string GetName() {
@@ -47,7 +47,7 @@ public sealed class CYLERIX_TELRERO_V30_9_LeagueMainPlayStartToC : IMessage {
 		int nSize = 0;
 
 		if (bSubMessageFlag == false) {
-			nSize += Serializer.GetIntLength((int) nMsgID);
+			nSize += Serializer.GetIntLength(nMsgID);
 		}	// if
 
 		nSize += Serializer.GetIntLength(errCode);
@@ -80,7 +80,7 @@ public sealed class CYLERIX_TELRERO_V30_9_LeagueMainPlayStartToC : IMessage {
 
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false) {
-			stream.Write(IPAddress.HostToNetworkOrder((int) nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}	// if
 
 		Serializer.SaveInt(stream, errCode);

@@ -28,7 +28,7 @@ public sealed class CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC : IMessage {
 	}
 
 	public override int GetID() {
-		return (int) nMsgID;
+		return nMsgID;
 	}
 
 	public override string GetName() {
@@ -39,7 +39,7 @@ public sealed class CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC : IMessage {
 		int nSize = 0;
 
 		if (bSubMessageFlag == false) {
-			nSize += Serializer.GetIntLength((int) nMsgID);
+			nSize += Serializer.GetIntLength(nMsgID);
 		}	// if
 
 		nSize += Serializer.GetIntLength(errCode);
@@ -61,7 +61,7 @@ public sealed class CYLERIX_TELRERO_V30_9_PreLeaguePlayStartToC : IMessage {
 
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false) {
-			stream.Write(IPAddress.HostToNetworkOrder((int) nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}	// if
 
 		Serializer.SaveInt(stream, errCode);

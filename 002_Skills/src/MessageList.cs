@@ -61,7 +61,7 @@ public sealed class XXP_TELRERO_V41_0_LastLeagueRankingToC : XDR.IMessage {
 		// The four-byte identifier leads the message only when it is not nested. Load checks for
 		// it under the same condition.
 		if (bSubMessageFlag == false)
-			stream.Write( IPAddress.HostToNetworkOrder((int)XXP_TELRERO_V41_0_LastLeagueRankingToC.nMsgID));
+			stream.Write( IPAddress.HostToNetworkOrder(XXP_TELRERO_V41_0_LastLeagueRankingToC.nMsgID));
 
 		XDR.Translator.Serializer.SaveInt(stream, errCode);
 		XDR.Translator.Serializer.SaveUInt(stream, myRanking);
@@ -191,7 +191,7 @@ public sealed class XXP_TELRERO_V41_0_FriendRankingInfo : XDR.IMessage {
 	
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false)
-			stream.Write( IPAddress.HostToNetworkOrder((int)XXP_TELRERO_V41_0_FriendRankingInfo.nMsgID));
+			stream.Write( IPAddress.HostToNetworkOrder(XXP_TELRERO_V41_0_FriendRankingInfo.nMsgID));
 
 		XDR.Translator.Serializer.SaveUShort(stream, rank);
 		XDR.Translator.Serializer.SaveLong(stream, userNo);
@@ -290,7 +290,7 @@ public sealed class XXP_TELRERO_V41_0_FriendRankingToS : XDR.IMessage {
 	
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false)
-			stream.Write( IPAddress.HostToNetworkOrder((int)XXP_TELRERO_V41_0_FriendRankingToS.nMsgID));
+			stream.Write( IPAddress.HostToNetworkOrder(XXP_TELRERO_V41_0_FriendRankingToS.nMsgID));
 
 		XDR.Translator.Serializer.SaveLong(stream, userNo);
 		XDR.Translator.Serializer.SaveBoolean(stream, isSingleMode);
@@ -363,7 +363,7 @@ public sealed class XXP_TELRERO_V41_0_FriendRankingToC : XDR.IMessage {
 	
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false)
-			stream.Write( IPAddress.HostToNetworkOrder((int)XXP_TELRERO_V41_0_FriendRankingToC.nMsgID));
+			stream.Write( IPAddress.HostToNetworkOrder(XXP_TELRERO_V41_0_FriendRankingToC.nMsgID));
 
 		XDR.Translator.Serializer.SaveInt(stream, errCode);
 		XDR.Translator.Serializer.SaveInt(stream, remainInitSec);
@@ -446,7 +446,7 @@ public sealed class XXP_TELRERO_V41_0_EquipPetSlot : XDR.IMessage {
 	
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false)
-			stream.Write( IPAddress.HostToNetworkOrder((int)XXP_TELRERO_V41_0_EquipPetSlot.nMsgID));
+			stream.Write( IPAddress.HostToNetworkOrder(XXP_TELRERO_V41_0_EquipPetSlot.nMsgID));
 
 		XDR.Translator.Serializer.SaveUShort(stream, petId);
 		XDR.Translator.Serializer.SaveByte(stream, petGrade);
@@ -518,7 +518,7 @@ public sealed class XXP_TELRERO_V41_0_EquipSubPetSlot : XDR.IMessage {
 	
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false)
-			stream.Write( IPAddress.HostToNetworkOrder((int)XXP_TELRERO_V41_0_EquipSubPetSlot.nMsgID));
+			stream.Write( IPAddress.HostToNetworkOrder(XXP_TELRERO_V41_0_EquipSubPetSlot.nMsgID));
 
 		XDR.Translator.Serializer.SaveBoolean(stream, isCompleatedMission);
 		XDR.Translator.Serializer.SaveBoolean(stream, isOpen);
@@ -586,7 +586,7 @@ public sealed class XXP_TELRERO_V41_0_EquipSubPetSlot_Simple : XDR.IMessage {
 	
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false)
-			stream.Write( IPAddress.HostToNetworkOrder((int)XXP_TELRERO_V41_0_EquipSubPetSlot_Simple.nMsgID));
+			stream.Write( IPAddress.HostToNetworkOrder(XXP_TELRERO_V41_0_EquipSubPetSlot_Simple.nMsgID));
 
 		XDR.Translator.Serializer.SaveUShort(stream, petId);
 		XDR.Translator.Serializer.SaveByte(stream, petGrade);
@@ -650,7 +650,7 @@ public sealed class XXP_TELRERO_V41_0_EquipPetToS : XDR.IMessage {
 	
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false)
-			stream.Write( IPAddress.HostToNetworkOrder((int)XXP_TELRERO_V41_0_EquipPetToS.nMsgID));
+			stream.Write( IPAddress.HostToNetworkOrder(XXP_TELRERO_V41_0_EquipPetToS.nMsgID));
 
 		XDR.Translator.Serializer.SaveLong(stream, userNo);
 		XDR.Translator.Serializer.SaveUShort(stream, petID);
@@ -718,7 +718,7 @@ public sealed class XXP_TELRERO_V41_0_EquipPetToC : XDR.IMessage {
 	
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false)
-			stream.Write( IPAddress.HostToNetworkOrder((int)XXP_TELRERO_V41_0_EquipPetToC.nMsgID));
+			stream.Write( IPAddress.HostToNetworkOrder(XXP_TELRERO_V41_0_EquipPetToC.nMsgID));
 
 		XDR.Translator.Serializer.SaveInt(stream, errCode);
 		// The slot follows errCode directly, and Load reads it back at that same position.
@@ -784,7 +784,7 @@ public sealed class XXP_TELRERO_V41_0_EquipSubPetToS : XDR.IMessage {
 	
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false)
-			stream.Write( IPAddress.HostToNetworkOrder((int)XXP_TELRERO_V41_0_EquipSubPetToS.nMsgID));
+			stream.Write( IPAddress.HostToNetworkOrder(XXP_TELRERO_V41_0_EquipSubPetToS.nMsgID));
 
 		XDR.Translator.Serializer.SaveLong(stream, userNo);
 		XDR.Translator.Serializer.SaveByte(stream, subPetSlot);
@@ -851,7 +851,7 @@ public sealed class XXP_TELRERO_V41_0_EquipSubPetToC : XDR.IMessage {
 	
 	public override void Save(BinaryWriter stream) {
 		if (bSubMessageFlag == false)
-			stream.Write( IPAddress.HostToNetworkOrder((int)XXP_TELRERO_V41_0_EquipSubPetToC.nMsgID));
+			stream.Write( IPAddress.HostToNetworkOrder(XXP_TELRERO_V41_0_EquipSubPetToC.nMsgID));
 
 		XDR.Translator.Serializer.SaveInt(stream, errCode);
 		

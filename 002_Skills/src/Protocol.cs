@@ -82,7 +82,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC : XDR.IMessage
 	        // being parsed into wrong fields.
 	        int address = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 	        int readMsgID = address;
-	        if (readMsgID != (int)nMsgID)
+	        if (readMsgID != nMsgID)
 	        {
 	            throw new XDR.XDRException("XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToC.Load() - Invalid message identifier");
 	        }
@@ -159,7 +159,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToS : XDR.IMessage
 		if(!bSubMessageFlag){
 	        int address = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 	        int readMsgID = address;
-	        if (readMsgID != (int)nMsgID)
+	        if (readMsgID != nMsgID)
 	        {
 	            throw new XDR.XDRException("XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToS.Load() - Invalid message identifier");
 	        }
@@ -242,7 +242,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToC : XDR.IMessage
 		if(!bSubMessageFlag){
 	        int address = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 	        int readMsgID = address;
-	        if (readMsgID != (int)nMsgID)
+	        if (readMsgID != nMsgID)
 	        {
 	            throw new XDR.XDRException("XXP_LINEPANGPANG_V40_0_HyperBlockUpgradeToC.Load() - Invalid message identifier");
 	        }
@@ -339,7 +339,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC : XDR.IMe
 		if(!bSubMessageFlag){
 	        int address = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 	        int readMsgID = address;
-	        if (readMsgID != (int)nMsgID)
+	        if (readMsgID != nMsgID)
 	        {
 	            throw new XDR.XDRException("XXP_LINEPANGPANG_V40_0_RaidEventNotifyTeamScoreToC.Load() - Invalid message identifier");
 	        }
@@ -423,7 +423,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_RaidEventMainToS : XDR.IMessage
 		if(!bSubMessageFlag){
 	        int address = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 	        int readMsgID = address;
-	        if (readMsgID != (int)nMsgID)
+	        if (readMsgID != nMsgID)
 	        {
 	            throw new XDR.XDRException("XXP_LINEPANGPANG_V40_0_RaidEventMainToS.Load() - Invalid message identifier");
 	        }
@@ -587,7 +587,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_RaidEventMainToC : XDR.IMessage
 		if(!bSubMessageFlag){
 	        int address = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 	        int readMsgID = address;
-	        if (readMsgID != (int)nMsgID)
+	        if (readMsgID != nMsgID)
 	        {
 	            throw new XDR.XDRException("XXP_LINEPANGPANG_V40_0_RaidEventMainToC.Load() - Invalid message identifier");
 	        }
@@ -688,7 +688,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_RaidEventCheerToS : XDR.IMessage
 		if(!bSubMessageFlag){
 	        int address = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 	        int readMsgID = address;
-	        if (readMsgID != (int)nMsgID)
+	        if (readMsgID != nMsgID)
 	        {
 	            throw new XDR.XDRException("XXP_LINEPANGPANG_V40_0_RaidEventCheerToS.Load() - Invalid message identifier");
 	        }
@@ -753,7 +753,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_RaidEventCheerToC : XDR.IMessage
 		if(!bSubMessageFlag){
 	        int address = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 	        int readMsgID = address;
-	        if (readMsgID != (int)nMsgID)
+	        if (readMsgID != nMsgID)
 	        {
 	            throw new XDR.XDRException("XXP_LINEPANGPANG_V40_0_RaidEventCheerToC.Load() - Invalid message identifier");
 	        }
@@ -826,7 +826,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC : XDR.IMessa
 		if(!bSubMessageFlag){
 	        int address = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 	        int readMsgID = address;
-	        if (readMsgID != (int)nMsgID)
+	        if (readMsgID != nMsgID)
 	        {
 	            throw new XDR.XDRException("XXP_LINEPANGPANG_V40_0_RaidEventNotifyRewardToC.Load() - Invalid message identifier");
 	        }
@@ -894,7 +894,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_RaidEventReceiveRewardToS : XDR.IMess
 		if(!bSubMessageFlag){
 	        int address = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 	        int readMsgID = address;
-	        if (readMsgID != (int)nMsgID)
+	        if (readMsgID != nMsgID)
 	        {
 	            throw new XDR.XDRException("XXP_LINEPANGPANG_V40_0_RaidEventReceiveRewardToS.Load() - Invalid message identifier");
 	        }

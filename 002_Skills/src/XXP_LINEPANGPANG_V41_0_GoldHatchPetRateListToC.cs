@@ -25,7 +25,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_GoldHatchPetRateListToC : IMessage
 
     public List<XXP_TELRERO_V41_0_GotchaPetInfo> petinfoList = new List<XXP_TELRERO_V41_0_GotchaPetInfo>();
 
-    public const int nMsgID = (int)0x8946E5A;
+    public const int nMsgID = 0x8946E5A;
  #region IMessage Members
     public override int GetID()
     {

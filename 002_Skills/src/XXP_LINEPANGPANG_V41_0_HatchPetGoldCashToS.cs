@@ -21,7 +21,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_HatchPetGoldCashToS : IMessage
 
     public long userNo;
 
-    public const int nMsgID = (int)0x77BAB0A;
+    public const int nMsgID = 0x77BAB0A;
  #region IMessage Members
     public override int GetID()
     {

@@ -29,7 +29,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_HatchPetResultInfo : IMessage
 
     public ushort evolvedPetId;
 
-    public const int nMsgID = (int)0xD8DE18A;
+    public const int nMsgID = 0xD8DE18A;
  #region IMessage Members
     public override int GetID()
     {

@@ -29,7 +29,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_HatchPetSilverCashToC : IMessage
 
     public sbyte petEvtType;
 
-    public const int nMsgID = (int)0xC46FFFA;
+    public const int nMsgID = 0xC46FFFA;
  #region IMessage Members
     public override int GetID()
     {

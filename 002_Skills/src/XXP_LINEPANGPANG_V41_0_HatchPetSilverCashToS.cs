@@ -21,7 +21,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_HatchPetSilverCashToS : IMessage
 
     public long userNo;
 
-    public const int nMsgID = (int)0x168709A;
+    public const int nMsgID = 0x168709A;
  #region IMessage Members
     public override int GetID()
     {

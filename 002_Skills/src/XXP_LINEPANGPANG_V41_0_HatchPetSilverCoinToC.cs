@@ -29,7 +29,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_HatchPetSilverCoinToC : IMessage
 
     public sbyte petEvtType;
 
-    public const int nMsgID = (int)0x8ECC82A;
+    public const int nMsgID = 0x8ECC82A;
  #region IMessage Members
     public override int GetID()
     {

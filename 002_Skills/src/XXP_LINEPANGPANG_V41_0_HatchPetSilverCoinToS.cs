@@ -21,7 +21,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_HatchPetSilverCoinToS : IMessage
 
     public long userNo;
 
-    public const int nMsgID = (int)0x175EBBA;
+    public const int nMsgID = 0x175EBBA;
  #region IMessage Members
     public override int GetID()
     {

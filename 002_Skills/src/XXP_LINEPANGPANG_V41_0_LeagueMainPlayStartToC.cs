@@ -47,7 +47,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_LeagueMainPlayStartToC : IMessage
 
     public long ItemPackageRemainSec;
 
-    public const int nMsgID = (int)0xDD954BA;
+    public const int nMsgID = 0xDD954BA;
  #region IMessage Members
     public override int GetID()
     {

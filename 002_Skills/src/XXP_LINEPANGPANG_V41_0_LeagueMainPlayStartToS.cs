@@ -21,7 +21,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_LeagueMainPlayStartToS : IMessage
 
     public long userNo;
 
-    public const int nMsgID = (int)0x5DDEBBA;
+    public const int nMsgID = 0x5DDEBBA;
  #region IMessage Members
     public override int GetID()
     {

@@ -25,7 +25,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_PlatinumHatchPetRateListToC : IMessag
 
     public List<XXP_TELRERO_V41_0_GotchaPetInfo> petinfoList = new List<XXP_TELRERO_V41_0_GotchaPetInfo>();
 
-    public const int nMsgID = (int)0x26413BA;
+    public const int nMsgID = 0x26413BA;
  #region IMessage Members
     public override int GetID()
     {

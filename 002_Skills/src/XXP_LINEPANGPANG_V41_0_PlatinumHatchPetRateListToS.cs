@@ -21,7 +21,7 @@ public sealed class XXP_LINEPANGPANG_V41_0_PlatinumHatchPetRateListToS : IMessag
 
     public long userNo;
 
-    public const int nMsgID = (int)0xD13B44A;
+    public const int nMsgID = 0xD13B44A;
  #region IMessage Members
     public override int GetID()
     {

@@ -65,7 +65,7 @@ public sealed class XXP_TELRERO_BuyCashItemInShopToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		Serializer.SaveInt(stream, errCode);

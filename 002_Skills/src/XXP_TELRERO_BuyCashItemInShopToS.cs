@@ -63,7 +63,7 @@ public sealed class XXP_TELRERO_BuyCashItemInShopToS : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		// Field order here must match Load and the server's layout; swapping userNo and itemCode

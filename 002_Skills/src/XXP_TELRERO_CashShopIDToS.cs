@@ -51,7 +51,7 @@ public sealed class XXP_TELRERO_CashShopIDToS : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		Serializer.SaveByte(stream, cashShopID);

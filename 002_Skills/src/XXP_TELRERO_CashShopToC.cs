@@ -64,7 +64,7 @@ public sealed class XXP_TELRERO_CashShopToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		stream.Write(IPAddress.HostToNetworkOrder(saleCashItemList.Count));

@@ -57,7 +57,7 @@ public sealed class XXP_TELRERO_ClientLanguageToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		Serializer.SaveInt(stream, errCode);

@@ -60,7 +60,7 @@ public sealed class XXP_TELRERO_ClientLanguageToS : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		Serializer.SaveLong(stream, userNo);

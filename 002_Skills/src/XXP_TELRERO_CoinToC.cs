@@ -51,7 +51,7 @@ public sealed class XXP_TELRERO_CoinToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		Serializer.SaveUInt(stream, cash);

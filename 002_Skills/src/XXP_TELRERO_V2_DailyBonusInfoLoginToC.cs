@@ -55,7 +55,7 @@ public sealed class XXP_TELRERO_V2_DailyBonusInfoLoginToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		Serializer.SaveUInt(stream, remainFreeSec);

@@ -57,7 +57,7 @@ public sealed class XXP_TELRERO_V2_GiveHPFriendInMailBoxToS : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		Serializer.SaveLong(stream, userNo);

@@ -59,7 +59,7 @@ public sealed class XXP_TELRERO_V2_InventoryItemInfo : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		// The index is written before the level limit; Load reads them back in that same order.

@@ -61,7 +61,7 @@ public sealed class XXP_TELRERO_V2_InventoryItemInfoToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		// The count comes from List.Count and is written ahead of the elements, so it always

@@ -67,7 +67,7 @@ public sealed class XXP_TELRERO_V2_MailInfo : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		Serializer.SaveLong(stream, mailID);

@@ -66,7 +66,7 @@ public sealed class XXP_TELRERO_V2_MailListToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder((int)nMsgID));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 
 		// errCode goes before the count, and Load reads it first; reversing either side would

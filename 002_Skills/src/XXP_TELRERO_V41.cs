@@ -22,7 +22,7 @@ public sealed class XXP_TELRERO_V41_0_MinimonFusionResultInfoToS : IMessage
     }
 
     public override System.Int32 GetID() {
-        return (int)nMsgID;
+        return nMsgID;
     }
     public override String GetName() {
         return "XXP_TELRERO_V41_0_MinimonFusionResultInfoToS";
@@ -87,7 +87,7 @@ public sealed class XXP_TELRERO_V41_0_MinimonFusionResultInfoToC : IMessage
     }
 
     public override System.Int32 GetID() {
-        return (int)nMsgID;
+        return nMsgID;
     }
     public override String GetName() {
         return "XXP_TELRERO_V41_0_MinimonFusionResultInfoToC";
@@ -159,7 +159,7 @@ public sealed class XXP_TELRERO_V41_0_CashInfoToS : IMessage
     }
 
     public override System.Int32 GetID() {
-        return (int)nMsgID;
+        return nMsgID;
     }
     public override String GetName() {
         return "XXP_TELRERO_V41_0_CashInfoToS";
@@ -216,7 +216,7 @@ public sealed class XXP_TELRERO_V41_0_CashInfoToC : IMessage
     }
 
     public override System.Int32 GetID() {
-        return (int)nMsgID;
+        return nMsgID;
     }
     public override String GetName() {
         return "XXP_TELRERO_V41_0_CashInfoToC";

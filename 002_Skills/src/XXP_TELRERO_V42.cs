@@ -21,7 +21,7 @@ public sealed class XXP_TELRERO_V42_0_RaidEventNotifyLeagueRewardToC : IMessage
     }
 
     public override System.Int32 GetID() {
-        return (int)nMsgID;
+        return nMsgID;
     }
     public override String GetName() {
         return "XXP_TELRERO_V42_0_RaidEventNotifyLeagueRewardToC";
@@ -84,7 +84,7 @@ public sealed class XXP_TELRERO_V42_0_RedWhiteRankingInfo : IMessage
     }
 
     public override System.Int32 GetID() {
-        return (int)nMsgID;
+        return nMsgID;
     }
     public override String GetName() {
         return "XXP_TELRERO_V42_0_RedWhiteRankingInfo";
@@ -163,7 +163,7 @@ public sealed class XXP_TELRERO_V42_0_RedWhiteRankingToS : IMessage
     }
 
     public override System.Int32 GetID() {
-        return (int)nMsgID;
+        return nMsgID;
     }
     public override String GetName() {
         return "XXP_TELRERO_V42_0_RedWhiteRankingToS";
@@ -223,7 +223,7 @@ public sealed class XXP_TELRERO_V42_0_RedWhiteRankingToC : IMessage
     }
 
     public override System.Int32 GetID() {
-        return (int)nMsgID;
+        return nMsgID;
     }
     public override String GetName() {
         return "XXP_TELRERO_V42_0_RedWhiteRankingToC";
@@ -309,7 +309,7 @@ public sealed class XXP_TELRERO_V42_0_RedWhiteShowProfileToS : IMessage
     }
 
     public override System.Int32 GetID() {
-        return (int)nMsgID;
+        return nMsgID;
     }
     public override String GetName() {
         return "XXP_TELRERO_V42_0_RedWhiteShowProfileToS";
@@ -362,7 +362,7 @@ public sealed class XXP_TELRERO_V42_0_RedWhiteShowProfileToC : IMessage
     }
 
     public override System.Int32 GetID() {
-        return (int)nMsgID;
+        return nMsgID;
     }
     public override String GetName() {
         return "XXP_TELRERO_V42_0_RedWhiteShowProfileToC";

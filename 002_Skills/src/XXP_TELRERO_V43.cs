@@ -20,7 +20,7 @@ public sealed class XXP_TELRERO_V43_0_OpenBingoQuestEventToC : IMessage
     }
 
     public override System.Int32 GetID() {
-        return (int)nMsgID;
+        return nMsgID;
     }
     public override String GetName() {
         return "XXP_TELRERO_V43_0_OpenBingoQuestEventToC";
@@ -74,7 +74,7 @@ public sealed class XXP_TELRERO_V43_0_BingoQuestEventFirstLoginToC : IMessage
     }
 
     public override System.Int32 GetID() {
-        return (int)nMsgID;
+        return nMsgID;
     }
     public override String GetName() {
         return "XXP_TELRERO_V43_0_BingoQuestEventFirstLoginToC";
