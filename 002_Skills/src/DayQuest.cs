@@ -83,7 +83,7 @@ public class DayQuest : MonoBehaviour {
 	public void SetStatus( eDailyQuestStatus status ) {
 		_status = status;
 		_star.SetActive(false);
-		if ( 0 == (int)_status ) { //클리어
+		if ( eDailyQuestStatus.clear == _status ) { //클리어
 			_clearFail.gameObject.SetActive(true);
 			_clearFail.SetCurFrame(0);
 			_dayOfWeek.SetCurFrame( (int)eQuestStand.clear );

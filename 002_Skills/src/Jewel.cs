@@ -655,7 +655,7 @@ public class Jewel : MonoBehaviour {
 			
 			this.equipped = (Equipment)nResultCOLOR2;			
 			
-			if( (int)eQuipmentColor == 0 )
+			if( eQuipmentColor == Equipment.None )
         	{
 		    	bDataCheck = true;
 			}
@@ -666,7 +666,7 @@ public class Jewel : MonoBehaviour {
 			
 			this.equipped = (Equipment)nResultPLUS_SEC2;			
 			
-			if( (int)eQuipmentColor == 0 )
+			if( eQuipmentColor == Equipment.None )
         	{
 		    	bDataCheck = true;
 			}
@@ -676,7 +676,7 @@ public class Jewel : MonoBehaviour {
  			eQuipmentColor = (Equipment)nResultMULTIPLIER;
 			
 			this.equipped = (Equipment)nResultMULTIPLIER;			
-			if( (int)eQuipmentColor == 0 )
+			if( eQuipmentColor == Equipment.None )
         	{
 		    	bDataCheck = true;
 			}	
@@ -687,7 +687,7 @@ public class Jewel : MonoBehaviour {
 			
 			this.equipped = (Equipment)nResultTREASURE;			
 						
-			if( (int)eQuipmentColor == 0 )
+			if( eQuipmentColor == Equipment.None )
         	{
 		    	bDataCheck = true;
 			}
@@ -698,7 +698,7 @@ public class Jewel : MonoBehaviour {
 			
 			this.equipped = (Equipment)nResultCHRIST_MAS_BELL;			
 						
-			if( (int)eQuipmentColor == 0 )
+			if( eQuipmentColor == Equipment.None )
         	{
 		    	bDataCheck = true;
 			}
@@ -715,7 +715,7 @@ public class Jewel : MonoBehaviour {
 			
 			this.equipped = (Equipment)nResultLEAGUE_TICKET;			
 						
-			if( (int)eQuipmentColor == 0 )
+			if( eQuipmentColor == Equipment.None )
         	{
 		    	bDataCheck = true;
 			}
@@ -838,7 +838,7 @@ public class Jewel : MonoBehaviour {
 
 		// The spin animation follows the candy bar level: 0 for none, 1 for CandyBar1, 2 for
 		// anything higher.
-		if( (int)StageControl.instance._minimonCandyBar == 0 )
+		if( StageControl.instance._minimonCandyBar == CandyBarCount.None )
 		{
 			rb._spin.PlayAnim(0);
 		}

@@ -542,12 +542,12 @@ public class Stage : CaramelBehaviour, ISkills
                 controls.StartTimer();
             }
 
-            if((int)this.controls.minimon != 0)
+            if(this.controls.minimon != MinimonList.None)
             {
                 this.AddLast(new Skills.ShowPlayMinimon(this.controls.minimon, true));
             }
 
-            if((int)this.controls.helpMinimon != 0)
+            if(this.controls.helpMinimon != MinimonList.None)
             {
                 this.AddLast(new Skills.ShowPlayMinimon(this.controls.helpMinimon, false));
             }
@@ -1296,7 +1296,7 @@ public class Stage : CaramelBehaviour, ISkills
 
             foreach (Jewel k in Jewel.board)
             {
-                if (k && (int)k.equipped == 0)
+                if (k && k.equipped == Equipment.None)
                 {
                     k.sprite.PlayAnim((int)k.category);
                     k.sprite.PauseAnim();
@@ -2371,7 +2371,7 @@ public class Stage : CaramelBehaviour, ISkills
                 {
                     if (!jewel.sprite.IsAnimating())
                     {     
-                        if ((int)jewel.equipped == 0)
+                        if (jewel.equipped == Equipment.None)
                         {
                             // The delegate resets the sprite to frame 0 and then removes itself,
                             // so it runs only once.
@@ -3212,7 +3212,7 @@ public class Stage : CaramelBehaviour, ISkills
             {
                 foreach (Jewel j in Jewel.board)
                 {
-                    if (null != j && (int)j.equipped == 0)
+                    if (null != j && j.equipped == Equipment.None)
                     {
                         j.sprite.PlayAnim((int)j.category);
                         j.sprite.PauseAnim();
