@@ -1126,13 +1126,12 @@ public partial class Scoreboard : CaramelBehaviour
 		private bool	_easyCombo;
 		public ChainJudge()
 		{
-			List<float> _normalIntervals = new List<float>();
+			_normalIntervals = new List<float>();
 			_normalIntervals.Add(3f);
 			_normalIntervals.Add(2.5f);
 			_normalIntervals.Add(2f);
 			_normalIntervals.Add(1.5f);
 			_normalIntervals.Add(1.2f);
-			this._normalIntervals = _normalIntervals;
 
 			_easyIntervals = new List<float>();
 			_easyIntervals.Add(3.3f);
@@ -1140,7 +1139,6 @@ public partial class Scoreboard : CaramelBehaviour
 			_easyIntervals.Add(2.2f);
 			_easyIntervals.Add(1.65f);
 			_easyIntervals.Add(1.32f);
-			this._easyIntervals = _easyIntervals;
 
 			_minimon7Intervals = new List<float>();
 			_minimon7Intervals.Add(3.21f);
