@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -14,12 +13,12 @@ public static class Extensions
     /// </summary>
     public static void Invoke<T>(this T obj, Method del, float delay) where T : MonoBehaviour
     {
-        obj.Invoke(((MemberInfo)del.Method).Name, delay);
+        obj.Invoke(del.Method.Name, delay);
     }
 
     public static void InvokeRepeating<T>(this T obj, Method del, float delay, float interval) where T : MonoBehaviour
     {
-        obj.InvokeRepeating(((MemberInfo)del.Method).Name, delay, interval);
+        obj.InvokeRepeating(del.Method.Name, delay, interval);
     }
 
     /// <summary>
@@ -27,11 +26,11 @@ public static class Extensions
     /// </summary>
     public static void CancelInvoke<T>(this T obj, Method del) where T : MonoBehaviour
     {
-        obj.CancelInvoke(((MemberInfo)del.Method).Name);
+        obj.CancelInvoke(del.Method.Name);
     }
 
     public static bool IsInvoking<T>(this T obj, Method del) where T : MonoBehaviour
     {
-        return obj.IsInvoking(((MemberInfo)del.Method).Name);
+        return obj.IsInvoking(del.Method.Name);
     }
 }

@@ -1917,7 +1917,7 @@ public class Stage : CaramelBehaviour, ISkills
                 // The swap is complete only when both position animations have finished. _count is
                 // raised once in each start callback and lowered once in each completion, so the
                 // jewels land and NewState runs once.
-                if (--((Stage.Swap)this)._count == 0)
+                if (--_count == 0)
                 {
                     _lhs.Land();
                     _rhs.Land();
