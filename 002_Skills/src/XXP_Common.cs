@@ -41,7 +41,7 @@ public sealed class XXP_TELRERO_V29_4_ItemPackageInfoToS : XDR.IMessage
         // the two would make the length 4 bytes off.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(245600810);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetLongLength(this.userNo);
         // The "+ 0" marks that no further fields follow userNo.
@@ -54,7 +54,7 @@ public sealed class XXP_TELRERO_V29_4_ItemPackageInfoToS : XDR.IMessage
         {
             // The identifier is always sent big-endian, whatever the host byte order. Load undoes
             // this with NetworkToHostOrder.
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(245600810));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
     }
@@ -66,7 +66,7 @@ public sealed class XXP_TELRERO_V29_4_ItemPackageInfoToS : XDR.IMessage
             // The header is read and compared before any field, so a stream holding a different
             // message fails here. No fields of this object are overwritten in that case.
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 245600810)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_4_ItemPackageInfoToS.Load() - Invalid message identifier");
             }
@@ -134,7 +134,7 @@ public sealed class XXP_TELRERO_V29_4_ItemPackageInfoToC : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(216943082);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetIntLength(this.errCode);
         num += XDR.Translator.Serializer.GetUIntLength(this.saleRemainSec);
@@ -149,7 +149,7 @@ public sealed class XXP_TELRERO_V29_4_ItemPackageInfoToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(216943082));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveInt(stream, this.errCode);
         XDR.Translator.Serializer.SaveUInt(stream, this.saleRemainSec);
@@ -164,7 +164,7 @@ public sealed class XXP_TELRERO_V29_4_ItemPackageInfoToC : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 216943082)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_4_ItemPackageInfoToC.Load() - Invalid message identifier");
             }
@@ -224,7 +224,7 @@ public sealed class XXP_TELRERO_V29_4_BuyItemPackageToS : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(160643834);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetLongLength(this.userNo);
         // Total without sub-message flag: 4-byte header plus the userNo and itemPackageType
@@ -236,7 +236,7 @@ public sealed class XXP_TELRERO_V29_4_BuyItemPackageToS : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(160643834));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
         XDR.Translator.Serializer.SaveSByte(stream, this.itemPackageType);
@@ -247,7 +247,7 @@ public sealed class XXP_TELRERO_V29_4_BuyItemPackageToS : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 160643834)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_4_BuyItemPackageToS.Load() - Invalid message identifier");
             }
@@ -299,7 +299,7 @@ public sealed class XXP_TELRERO_V29_4_BuyItemPackageToC : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(173225130);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetIntLength(this.errCode);
         return num + XDR.Translator.Serializer.GetIntLength(this.cash);
@@ -309,7 +309,7 @@ public sealed class XXP_TELRERO_V29_4_BuyItemPackageToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(173225130));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveInt(stream, this.errCode);
         XDR.Translator.Serializer.SaveInt(stream, this.cash);
@@ -320,7 +320,7 @@ public sealed class XXP_TELRERO_V29_4_BuyItemPackageToC : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 173225130)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_4_BuyItemPackageToC.Load() - Invalid message identifier");
             }
@@ -370,7 +370,7 @@ public sealed class XXP_TELRERO_V29_4_RewardItemPacakgeToC : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(5872554);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         return num + XDR.Translator.Serializer.GetUIntLength(this.playCount);
     }
@@ -379,7 +379,7 @@ public sealed class XXP_TELRERO_V29_4_RewardItemPacakgeToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(5872554));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveUInt(stream, this.playCount);
     }
@@ -389,7 +389,7 @@ public sealed class XXP_TELRERO_V29_4_RewardItemPacakgeToC : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 5872554)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_4_RewardItemPacakgeToC.Load() - Invalid message identifier");
             }
@@ -440,7 +440,7 @@ public sealed class XXP_TELRERO_V29_6_UnequipSubPetToS : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(189759034);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetLongLength(this.userNo);
         return num + XDR.Translator.Serializer.GetByteLength(this.subPetSlot);
@@ -450,7 +450,7 @@ public sealed class XXP_TELRERO_V29_6_UnequipSubPetToS : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(189759034));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
         XDR.Translator.Serializer.SaveByte(stream, this.subPetSlot);
@@ -461,7 +461,7 @@ public sealed class XXP_TELRERO_V29_6_UnequipSubPetToS : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 189759034)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_6_UnequipSubPetToS.Load() - Invalid message identifier");
             }
@@ -508,7 +508,7 @@ public sealed class XXP_TELRERO_V29_6_UnequipSubPetToC : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(234020202);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         return num + XDR.Translator.Serializer.GetIntLength(this.errCode);
     }
@@ -517,7 +517,7 @@ public sealed class XXP_TELRERO_V29_6_UnequipSubPetToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(234020202));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveInt(stream, this.errCode);
     }
@@ -527,7 +527,7 @@ public sealed class XXP_TELRERO_V29_6_UnequipSubPetToC : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 234020202)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_6_UnequipSubPetToC.Load() - Invalid message identifier");
             }
@@ -573,7 +573,7 @@ public sealed class XXP_TELRERO_V29_7_OpenXMasTreeEventToC : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(214168170);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         return num + XDR.Translator.Serializer.GetBooleanLength(this.isOpen);
     }
@@ -582,7 +582,7 @@ public sealed class XXP_TELRERO_V29_7_OpenXMasTreeEventToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(214168170));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveBoolean(stream, this.isOpen);
     }
@@ -592,7 +592,7 @@ public sealed class XXP_TELRERO_V29_7_OpenXMasTreeEventToC : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 214168170)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_7_OpenXMasTreeEventToC.Load() - Invalid message identifier");
             }
@@ -638,7 +638,7 @@ public sealed class XXP_TELRERO_V29_7_XMasTreeEventMainToS : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(83591770);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetLongLength(this.userNo);
         return num + 0;
@@ -648,7 +648,7 @@ public sealed class XXP_TELRERO_V29_7_XMasTreeEventMainToS : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(83591770));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
     }
@@ -658,7 +658,7 @@ public sealed class XXP_TELRERO_V29_7_XMasTreeEventMainToS : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 83591770)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_7_XMasTreeEventMainToS.Load() - Invalid message identifier");
             }
@@ -736,7 +736,7 @@ public sealed class XXP_TELRERO_V29_7_XMasTreeEventMainToC : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(183286874);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetIntLength(this.errCode);
         num += XDR.Translator.Serializer.GetByteLength(this.startMon);
@@ -759,7 +759,7 @@ public sealed class XXP_TELRERO_V29_7_XMasTreeEventMainToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(183286874));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveInt(stream, this.errCode);
         XDR.Translator.Serializer.SaveByte(stream, this.startMon);
@@ -781,7 +781,7 @@ public sealed class XXP_TELRERO_V29_7_XMasTreeEventMainToC : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 183286874)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_7_XMasTreeEventMainToC.Load() - Invalid message identifier");
             }
@@ -839,7 +839,7 @@ public sealed class XXP_TELRERO_V29_7_XMasTreeEventRewardToC : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(127671034);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         return num + XDR.Translator.Serializer.GetByteLength(this.missionNo);
     }
@@ -848,7 +848,7 @@ public sealed class XXP_TELRERO_V29_7_XMasTreeEventRewardToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(127671034));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveByte(stream, this.missionNo);
     }
@@ -858,7 +858,7 @@ public sealed class XXP_TELRERO_V29_7_XMasTreeEventRewardToC : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 127671034)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_7_XMasTreeEventRewardToC.Load() - Invalid message identifier");
             }
@@ -908,7 +908,7 @@ public sealed class XXP_TELRERO_V29_7_OpenXMasPackageEventToC : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(46601898);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         return num + XDR.Translator.Serializer.GetBooleanLength(this.isOpen);
     }
@@ -917,7 +917,7 @@ public sealed class XXP_TELRERO_V29_7_OpenXMasPackageEventToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(46601898));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveBoolean(stream, this.isOpen);
     }
@@ -927,7 +927,7 @@ public sealed class XXP_TELRERO_V29_7_OpenXMasPackageEventToC : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 46601898)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_7_OpenXMasPackageEventToC.Load() - Invalid message identifier");
             }
@@ -973,7 +973,7 @@ public sealed class XXP_TELRERO_V29_7_XMasPackageEventMainToS : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(86264762);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetLongLength(this.userNo);
         return num + 0;
@@ -983,7 +983,7 @@ public sealed class XXP_TELRERO_V29_7_XMasPackageEventMainToS : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(86264762));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
     }
@@ -993,7 +993,7 @@ public sealed class XXP_TELRERO_V29_7_XMasPackageEventMainToS : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 86264762)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_7_XMasPackageEventMainToS.Load() - Invalid message identifier");
             }
@@ -1044,7 +1044,7 @@ public sealed class XXP_TELRERO_V29_7_XMasPackageEventMainToC : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(152883642);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetIntLength(this.errCode);
         return num + XDR.Translator.Serializer.GetUIntLength(this.remainSec);
@@ -1054,7 +1054,7 @@ public sealed class XXP_TELRERO_V29_7_XMasPackageEventMainToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(152883642));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveInt(stream, this.errCode);
         XDR.Translator.Serializer.SaveUInt(stream, this.remainSec);
@@ -1065,7 +1065,7 @@ public sealed class XXP_TELRERO_V29_7_XMasPackageEventMainToC : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 152883642)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_TELRERO_V29_7_XMasPackageEventMainToC.Load() - Invalid message identifier");
             }
@@ -1117,7 +1117,7 @@ public sealed class XXP_TELRERO_V29_7_BuyXMasPackageToS : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(4838810);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetLongLength(this.userNo);
         // Total without sub-message flag: 4-byte header plus the userNo length plus the packageNo
@@ -1129,7 +1129,7 @@ public sealed class XXP_TELRERO_V29_7_BuyXMasPackageToS : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(4838810));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
         XDR.Translator.Serializer.SaveByte(stream, this.packageNo);
@@ -1140,7 +1140,7 @@ public sealed class XXP_TELRERO_V29_7_BuyXMasPackageToS : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 4838810)
+            if (num != nMsgID)
             {
                 // Thrown before userNo is read, so a mismatched stream leaves the fields
                 // unchanged.

@@ -41,7 +41,7 @@ public sealed class XXP_LINEPANGPANG_AcceptAllMailToC : XDR.IMessage
         // emits.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(71651146);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetIntLength(this.errCode);
         return num + XDR.Translator.Serializer.GetUShortLength(this.hp);
@@ -51,7 +51,7 @@ public sealed class XXP_LINEPANGPANG_AcceptAllMailToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(IPAddress.HostToNetworkOrder(71651146));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         // errCode comes before hp. Swapping them breaks the wire layout with no error, because no
         // field carries its own tag.
@@ -65,7 +65,7 @@ public sealed class XXP_LINEPANGPANG_AcceptAllMailToC : XDR.IMessage
         {
             // The ID is read raw and byte-swapped, to mirror the HostToNetworkOrder write in Save.
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 71651146)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_AcceptAllMailToC.Load() - Invalid message identifier");
             }

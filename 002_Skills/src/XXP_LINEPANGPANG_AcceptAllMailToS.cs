@@ -40,7 +40,7 @@ public sealed class XXP_LINEPANGPANG_AcceptAllMailToS : XDR.IMessage
         // all see the same flag, or the byte counts drift.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(175329226);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         return num + XDR.Translator.Serializer.GetLongLength(this.userNo);
     }
@@ -51,7 +51,7 @@ public sealed class XXP_LINEPANGPANG_AcceptAllMailToS : XDR.IMessage
         {
             // The ID is written big-endian, so the Load check on the other side compares equal
             // values.
-            stream.Write(IPAddress.HostToNetworkOrder(175329226));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
     }
@@ -63,7 +63,7 @@ public sealed class XXP_LINEPANGPANG_AcceptAllMailToS : XDR.IMessage
             // A mismatched ID means the stream holds some other message, so reading stops here and
             // no field is touched.
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 175329226)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_AcceptAllMailToS.Load() - Invalid message identifier");
             }

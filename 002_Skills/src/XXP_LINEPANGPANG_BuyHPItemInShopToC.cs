@@ -44,7 +44,7 @@ public sealed class XXP_LINEPANGPANG_BuyHPItemInShopToC : XDR.IMessage
         // Without the flag, the ID is added to the total. The rest is the sum of the four fields.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(88007770);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetIntLength(this.errCode);
         num += XDR.Translator.Serializer.GetUShortLength(this.hp);
@@ -56,7 +56,7 @@ public sealed class XXP_LINEPANGPANG_BuyHPItemInShopToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(IPAddress.HostToNetworkOrder(88007770));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         // The sizes mix int, ushort, uint and ushort. Reordering any two of these shifts every
         // later field on the wire, so Save and Load must change together.
@@ -72,7 +72,7 @@ public sealed class XXP_LINEPANGPANG_BuyHPItemInShopToC : XDR.IMessage
         {
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
             // The ID is checked before any of the four fields is overwritten.
-            if (num != 88007770)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_BuyHPItemInShopToC.Load() - Invalid message identifier");
             }

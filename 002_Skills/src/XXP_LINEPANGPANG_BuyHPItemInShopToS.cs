@@ -40,7 +40,7 @@ public sealed class XXP_LINEPANGPANG_BuyHPItemInShopToS : XDR.IMessage
         // The ID is counted only when this is sent top-level.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(3284810);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetLongLength(this.userNo);
         return num + XDR.Translator.Serializer.GetLongLength(this.itemCode);
@@ -51,7 +51,7 @@ public sealed class XXP_LINEPANGPANG_BuyHPItemInShopToS : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             // Byte-swapped to network order, mirroring the read in Load.
-            stream.Write(IPAddress.HostToNetworkOrder(3284810));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
         XDR.Translator.Serializer.SaveLong(stream, this.itemCode);
@@ -63,7 +63,7 @@ public sealed class XXP_LINEPANGPANG_BuyHPItemInShopToS : XDR.IMessage
         {
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
             // A wrong ID throws before userNo or itemCode is read.
-            if (num != 3284810)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_BuyHPItemInShopToS.Load() - Invalid message identifier");
             }

@@ -46,7 +46,7 @@ public sealed class XXP_LINEPANGPANG_CashItemInfo : XDR.IMessage
         // The ID is counted only when not nested, as in the other messages here.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(182178234);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         // The string length depends on its UTF-8 encoding, so this message's size varies with
         // itemCode and is not fixed.
@@ -61,7 +61,7 @@ public sealed class XXP_LINEPANGPANG_CashItemInfo : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(IPAddress.HostToNetworkOrder(182178234));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         // The same "utf-8" name is used in GetLength, Save and Load. Changing it in only one place
         // makes the sized length differ from the bytes written.
@@ -80,7 +80,7 @@ public sealed class XXP_LINEPANGPANG_CashItemInfo : XDR.IMessage
         {
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
             // A wrong ID throws before the string is read.
-            if (num != 182178234)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_CashItemInfo.Load() - Invalid message identifier");
             }

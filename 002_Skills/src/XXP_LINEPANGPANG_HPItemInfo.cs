@@ -44,7 +44,7 @@ public sealed class XXP_LINEPANGPANG_HPItemInfo : XDR.IMessage
         // used, or every later list element is misread.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(131831610);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetLongLength(this.itemCode);
         num += XDR.Translator.Serializer.GetUShortLength(this.count);
@@ -57,7 +57,7 @@ public sealed class XXP_LINEPANGPANG_HPItemInfo : XDR.IMessage
         {
             // Written only when standalone. Inside the shop list, whether it appears depends on
             // the flag at save time.
-            stream.Write(IPAddress.HostToNetworkOrder(131831610));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.itemCode);
         XDR.Translator.Serializer.SaveUShort(stream, this.count);
@@ -70,7 +70,7 @@ public sealed class XXP_LINEPANGPANG_HPItemInfo : XDR.IMessage
         {
             // The ID check runs only if the flag was not set before Load.
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 131831610)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_HPItemInfo.Load() - Invalid message identifier");
             }

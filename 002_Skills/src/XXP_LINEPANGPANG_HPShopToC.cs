@@ -38,7 +38,7 @@ public sealed class XXP_LINEPANGPANG_HPShopToC : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(24122794);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         // The 4 covers the item count, which BinaryWriter writes as a 4-byte int. Example:
         // standalone with 2 items, the total is the ID length plus 4 plus each item's message
@@ -55,7 +55,7 @@ public sealed class XXP_LINEPANGPANG_HPShopToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(IPAddress.HostToNetworkOrder(24122794));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         // The count goes before the items so Load knows how many to read. An empty list writes
         // only this 0.
@@ -71,7 +71,7 @@ public sealed class XXP_LINEPANGPANG_HPShopToC : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 24122794)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_HPShopToC.Load() - Invalid message identifier");
             }

@@ -43,7 +43,7 @@ public sealed class XXP_LINEPANGPANG_InviteFriendToC : XDR.IMessage
         // saving.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(53020026);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetIntLength(this.errCode);
         num += XDR.Translator.Serializer.GetUIntLength(this.friendIndex);
@@ -54,7 +54,7 @@ public sealed class XXP_LINEPANGPANG_InviteFriendToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(IPAddress.HostToNetworkOrder(53020026));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         // The order is errCode, friendIndex, hp. The last field is a ushort, so the payload ends
         // with a short read.
@@ -69,7 +69,7 @@ public sealed class XXP_LINEPANGPANG_InviteFriendToC : XDR.IMessage
         {
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
             // A mismatched ID throws before any field changes.
-            if (num != 53020026)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_InviteFriendToC.Load() - Invalid message identifier");
             }

@@ -43,7 +43,7 @@ public sealed class XXP_LINEPANGPANG_InviteFriendToS : XDR.IMessage
         // The header is counted only when not nested. The fields always count.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(237771674);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetLongLength(this.userNo);
         num += XDR.Translator.Serializer.GetLongLength(this.friendUserNo);
@@ -55,7 +55,7 @@ public sealed class XXP_LINEPANGPANG_InviteFriendToS : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             // The ID is what tells this apart from the share requests that share its field layout.
-            stream.Write(IPAddress.HostToNetworkOrder(237771674));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
         XDR.Translator.Serializer.SaveLong(stream, this.friendUserNo);
@@ -68,7 +68,7 @@ public sealed class XXP_LINEPANGPANG_InviteFriendToS : XDR.IMessage
         {
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
             // This check is what keeps same-shaped share messages from loading as an invite.
-            if (num != 237771674)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_InviteFriendToS.Load() - Invalid message identifier");
             }

@@ -39,7 +39,7 @@ public sealed class XXP_LINEPANGPANG_ShareChangedRankingToC : XDR.IMessage
         // errCode.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(180654746);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         return num + XDR.Translator.Serializer.GetIntLength(this.errCode);
     }
@@ -49,7 +49,7 @@ public sealed class XXP_LINEPANGPANG_ShareChangedRankingToC : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             // Byte-swapped to network order to match the read in Load.
-            stream.Write(IPAddress.HostToNetworkOrder(180654746));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveInt(stream, this.errCode);
     }
@@ -60,7 +60,7 @@ public sealed class XXP_LINEPANGPANG_ShareChangedRankingToC : XDR.IMessage
         {
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
             // The ID is checked before errCode is read, so a foreign message never sets errCode.
-            if (num != 180654746)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_ShareChangedRankingToC.Load() - Invalid message identifier");
             }

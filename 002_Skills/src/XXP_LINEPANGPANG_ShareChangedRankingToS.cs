@@ -42,7 +42,7 @@ public sealed class XXP_LINEPANGPANG_ShareChangedRankingToS : XDR.IMessage
         // the two longs.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(46932730);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetLongLength(this.userNo);
         return num + XDR.Translator.Serializer.GetLongLength(this.friendUserNo);
@@ -53,7 +53,7 @@ public sealed class XXP_LINEPANGPANG_ShareChangedRankingToS : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             // Byte-swapped to network order to match the NetworkToHostOrder read in Load.
-            stream.Write(IPAddress.HostToNetworkOrder(46932730));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
         XDR.Translator.Serializer.SaveLong(stream, this.friendUserNo);
@@ -65,7 +65,7 @@ public sealed class XXP_LINEPANGPANG_ShareChangedRankingToS : XDR.IMessage
         {
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
             // A wrong ID throws at once, before either user number is read.
-            if (num != 46932730)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_ShareChangedRankingToS.Load() - Invalid message identifier");
             }

@@ -42,7 +42,7 @@ public sealed class XXP_LINEPANGPANG_ShareLevelUpToC : XDR.IMessage
         // sizing and saving.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(159045018);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetIntLength(this.errCode);
         return num + XDR.Translator.Serializer.GetUIntLength(this.friendIndex);
@@ -52,7 +52,7 @@ public sealed class XXP_LINEPANGPANG_ShareLevelUpToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(IPAddress.HostToNetworkOrder(159045018));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         // errCode is written first whether or not the call succeeded, so friendIndex is always
         // present too.
@@ -67,7 +67,7 @@ public sealed class XXP_LINEPANGPANG_ShareLevelUpToC : XDR.IMessage
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
             // An unexpected ID throws before any field is read, so the fields keep their earlier
             // values.
-            if (num != 159045018)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_ShareLevelUpToC.Load() - Invalid message identifier");
             }

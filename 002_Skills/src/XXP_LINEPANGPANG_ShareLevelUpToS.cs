@@ -44,7 +44,7 @@ public sealed class XXP_LINEPANGPANG_ShareLevelUpToS : XDR.IMessage
         // leaves it out.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(158001738);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         // The length is the sum of the fields in Save order. Adding a field means updating
         // GetLength, Save and Load together.
@@ -57,7 +57,7 @@ public sealed class XXP_LINEPANGPANG_ShareLevelUpToS : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(IPAddress.HostToNetworkOrder(158001738));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
         XDR.Translator.Serializer.SaveLong(stream, this.friendUserNo);
@@ -70,7 +70,7 @@ public sealed class XXP_LINEPANGPANG_ShareLevelUpToS : XDR.IMessage
         {
             // The ID check runs only when this object was not marked as a sub-message before Load.
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 158001738)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_ShareLevelUpToS.Load() - Invalid message identifier");
             }

@@ -41,7 +41,7 @@ public sealed class XXP_LINEPANGPANG_ShareNewRecordToC : XDR.IMessage
         // writes.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(172137226);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetIntLength(this.errCode);
         return num + XDR.Translator.Serializer.GetUIntLength(this.friendIndex);
@@ -51,7 +51,7 @@ public sealed class XXP_LINEPANGPANG_ShareNewRecordToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(IPAddress.HostToNetworkOrder(172137226));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         // The order is errCode, then friendIndex, and it must match the peer's layout.
         XDR.Translator.Serializer.SaveInt(stream, this.errCode);
@@ -64,7 +64,7 @@ public sealed class XXP_LINEPANGPANG_ShareNewRecordToC : XDR.IMessage
         {
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
             // Same layout as the level-up reply, so this ID check is what tells the two apart.
-            if (num != 172137226)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_ShareNewRecordToC.Load() - Invalid message identifier");
             }

@@ -44,7 +44,7 @@ public sealed class XXP_LINEPANGPANG_ShareNewRecordToS : XDR.IMessage
         // lengths count.
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(166475386);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetLongLength(this.userNo);
         num += XDR.Translator.Serializer.GetLongLength(this.friendUserNo);
@@ -57,7 +57,7 @@ public sealed class XXP_LINEPANGPANG_ShareNewRecordToS : XDR.IMessage
         {
             // The ID is the only thing telling this layout apart from the level-up request on the
             // wire, so a wrong value here is read as the other message.
-            stream.Write(IPAddress.HostToNetworkOrder(166475386));
+            stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
         XDR.Translator.Serializer.SaveLong(stream, this.friendUserNo);
@@ -71,7 +71,7 @@ public sealed class XXP_LINEPANGPANG_ShareNewRecordToS : XDR.IMessage
             // This check is all that stops a level-up request with the same layout from loading as
             // this one.
             int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 166475386)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_ShareNewRecordToS.Load() - Invalid message identifier");
             }

@@ -37,7 +37,7 @@ public sealed class XXP_LINEPANGPANG_V3_PaySinglePlayCostToC : XDR.IMessage
 		// An embedded sub-message carries no ID header.
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(134579674);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		num += XDR.Translator.Serializer.GetIntLength(this.errCode);
 		num += XDR.Translator.Serializer.GetUShortLength(this.hp);
@@ -49,7 +49,7 @@ public sealed class XXP_LINEPANGPANG_V3_PaySinglePlayCostToC : XDR.IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(134579674));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		XDR.Translator.Serializer.SaveInt(stream, this.errCode);
 		XDR.Translator.Serializer.SaveUShort(stream, this.hp);
@@ -62,7 +62,7 @@ public sealed class XXP_LINEPANGPANG_V3_PaySinglePlayCostToC : XDR.IMessage
 		if (!this.bSubMessageFlag)
 		{
 			int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (num != 134579674)
+			if (num != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_LINEPANGPANG_V3_PaySinglePlayCostToC.Load() - Invalid message identifier");
 			}

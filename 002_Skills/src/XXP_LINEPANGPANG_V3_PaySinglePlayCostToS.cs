@@ -43,7 +43,7 @@ public sealed class XXP_LINEPANGPANG_V3_PaySinglePlayCostToS : XDR.IMessage
 		// nor expected. That is why GetLength, Save and Load all test the same flag.
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(80859626);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		num += XDR.Translator.Serializer.GetLongLength(this.userNo);
 		num += XDR.Translator.Serializer.GetUIntLength(this.gameSeq);
@@ -66,7 +66,7 @@ public sealed class XXP_LINEPANGPANG_V3_PaySinglePlayCostToS : XDR.IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(80859626));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		XDR.Translator.Serializer.SaveLong(stream, this.userNo);
 		XDR.Translator.Serializer.SaveUInt(stream, this.gameSeq);
@@ -91,7 +91,7 @@ public sealed class XXP_LINEPANGPANG_V3_PaySinglePlayCostToS : XDR.IMessage
 		if (!this.bSubMessageFlag)
 		{
 			int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (num != 80859626)
+			if (num != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_LINEPANGPANG_V3_PaySinglePlayCostToS.Load() - Invalid message identifier");
 			}

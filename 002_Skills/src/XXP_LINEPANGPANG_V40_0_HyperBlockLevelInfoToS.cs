@@ -35,7 +35,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToS : IMessage
 		int num = 0;
 		if (!this.bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(261515850);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		// The ID header's length plus the long's length. If this is a sub-message, only the long
 		// is counted.
@@ -46,7 +46,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToS : IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(261515850));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveLong(stream, this.userNo);
 	}
@@ -57,7 +57,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToS : IMessage
 		{
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			// The ID is checked before userNo is read, so a wrong message never changes userNo.
-			if (num != 261515850)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_LINEPANGPANG_V40_0_HyperBlockLevelInfoToS.Load() - Invalid message identifier");
 			}

@@ -89,7 +89,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_LeaguePlayResultToC : IMessage
 		int num = 0;
 		if (!this.bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(103301018);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		num += Serializer.GetIntLength(this.errCode);
 		num += Serializer.GetUIntLength(this.score);
@@ -126,7 +126,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_LeaguePlayResultToC : IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(103301018));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveInt(stream, this.errCode);
 		Serializer.SaveUInt(stream, this.score);
@@ -168,7 +168,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_LeaguePlayResultToC : IMessage
 		if (!this.bSubMessageFlag)
 		{
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (num != 103301018)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_LINEPANGPANG_V40_0_LeaguePlayResultToC.Load() - Invalid message identifier");
 			}

@@ -82,7 +82,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_LeaguePlayResultToS : IMessage
 		int num = 0;
 		if (!this.bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(67475114);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		num += Serializer.GetLongLength(this.userNo);
 		num += Serializer.GetUIntLength(this.gameSeq);
@@ -137,7 +137,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_LeaguePlayResultToS : IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(67475114));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveLong(stream, this.userNo);
 		Serializer.SaveUInt(stream, this.gameSeq);
@@ -195,7 +195,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_LeaguePlayResultToS : IMessage
 		if (!this.bSubMessageFlag)
 		{
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (num != 67475114)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_LINEPANGPANG_V40_0_LeaguePlayResultToS.Load() - Invalid message identifier");
 			}

@@ -114,7 +114,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_SinglePlayResultToC : IMessage
 		// Save and Load.
 		if (!this.bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(27415386);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		num += Serializer.GetIntLength(this.errCode);
 		num += Serializer.GetUIntLength(this.score);
@@ -169,7 +169,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_SinglePlayResultToC : IMessage
 		{
 			// HostToNetworkOrder makes the int big-endian before BinaryWriter writes it, which
 			// matches the byte order used by the Serializer calls.
-			stream.Write(IPAddress.HostToNetworkOrder(27415386));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveInt(stream, this.errCode);
 		Serializer.SaveUInt(stream, this.score);
@@ -223,7 +223,7 @@ public sealed class XXP_LINEPANGPANG_V40_0_SinglePlayResultToC : IMessage
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			// A mismatched ID means the bytes belong to another message type, so decoding stops
 			// before any field is touched.
-			if (num != 27415386)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_LINEPANGPANG_V40_0_SinglePlayResultToC.Load() - Invalid message identifier");
 			}

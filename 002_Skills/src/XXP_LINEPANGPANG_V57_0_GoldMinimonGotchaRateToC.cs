@@ -60,7 +60,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToC : XDR.IMessa
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(93987930);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetIntLength(this.errCode);
         num += XDR.Translator.Serializer.GetBooleanLength(this.isEvent);
@@ -87,7 +87,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToC : XDR.IMessa
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(93987930));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveInt(stream, this.errCode);
         XDR.Translator.Serializer.SaveBoolean(stream, this.isEvent);
@@ -112,7 +112,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToC : XDR.IMessa
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 93987930)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToC.Load() - Invalid message identifier");
             }

@@ -39,7 +39,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToS : XDR.IMessa
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(174288490);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         return num + XDR.Translator.Serializer.GetLongLength(this.userNo);
     }
@@ -49,7 +49,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToS : XDR.IMessa
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(174288490));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
     }
@@ -63,7 +63,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToS : XDR.IMessa
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 174288490)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_V57_0_GoldMinimonGotchaRateToS.Load() - Invalid message identifier");
             }

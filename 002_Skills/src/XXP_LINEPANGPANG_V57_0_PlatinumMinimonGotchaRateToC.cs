@@ -60,7 +60,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToC : XDR.IM
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(213173242);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetIntLength(this.errCode);
         num += XDR.Translator.Serializer.GetBooleanLength(this.isEvent);
@@ -87,7 +87,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToC : XDR.IM
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(213173242));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveInt(stream, this.errCode);
         XDR.Translator.Serializer.SaveBoolean(stream, this.isEvent);
@@ -112,7 +112,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToC : XDR.IM
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 213173242)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToC.Load() - Invalid message identifier");
             }

@@ -39,7 +39,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToS : XDR.IM
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(170270074);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         return num + XDR.Translator.Serializer.GetLongLength(this.userNo);
     }
@@ -49,7 +49,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToS : XDR.IM
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(170270074));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveLong(stream, this.userNo);
     }
@@ -63,7 +63,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToS : XDR.IM
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 170270074)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_V57_0_PlatinumMinimonGotchaRateToS.Load() - Invalid message identifier");
             }

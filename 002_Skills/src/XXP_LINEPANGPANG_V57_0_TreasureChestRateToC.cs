@@ -59,7 +59,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_TreasureChestRateToC : XDR.IMessage
         int num = 0;
         if (!this.bSubMessageFlag)
         {
-            num += XDR.Translator.Serializer.GetIntLength(133097898);
+            num += XDR.Translator.Serializer.GetIntLength(nMsgID);
         }
         num += XDR.Translator.Serializer.GetIntLength(this.errCode);
         num += XDR.Translator.Serializer.GetBooleanLength(this.isEvent);
@@ -83,7 +83,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_TreasureChestRateToC : XDR.IMessage
     {
         if (!this.bSubMessageFlag)
         {
-            stream.Write(System.Net.IPAddress.HostToNetworkOrder(133097898));
+            stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
         }
         XDR.Translator.Serializer.SaveInt(stream, this.errCode);
         XDR.Translator.Serializer.SaveBoolean(stream, this.isEvent);
@@ -111,7 +111,7 @@ public sealed class XXP_LINEPANGPANG_V57_0_TreasureChestRateToC : XDR.IMessage
         if (!this.bSubMessageFlag)
         {
             int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-            if (num != 133097898)
+            if (num != nMsgID)
             {
                 throw new XDR.XDRException("XXP_LINEPANGPANG_V57_0_TreasureChestRateToC.Load() - Invalid message identifier");
             }

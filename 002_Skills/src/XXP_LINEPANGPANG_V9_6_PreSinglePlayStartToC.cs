@@ -51,7 +51,7 @@ public sealed class XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToC : XDR.IMessage
 		// An embedded sub-message has no ID header.
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(35915290);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		num += XDR.Translator.Serializer.GetIntLength(this.errCode);
 		num += XDR.Translator.Serializer.GetUIntLength(this.gameSeq);
@@ -77,7 +77,7 @@ public sealed class XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToC : XDR.IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(35915290));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		XDR.Translator.Serializer.SaveInt(stream, this.errCode);
 		XDR.Translator.Serializer.SaveUInt(stream, this.gameSeq);
@@ -102,7 +102,7 @@ public sealed class XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToC : XDR.IMessage
 		if (!this.bSubMessageFlag)
 		{
 			int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (num != 35915290)
+			if (num != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToC.Load() - Invalid message identifier");
 			}

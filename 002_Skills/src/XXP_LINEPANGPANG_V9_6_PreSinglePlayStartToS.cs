@@ -38,7 +38,7 @@ public sealed class XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToS : XDR.IMessage
 		// An embedded sub-message has no ID header.
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(161865322);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		num += XDR.Translator.Serializer.GetLongLength(this.userNo);
 		// Four bytes for the count prefix of each of the two lists.
@@ -59,7 +59,7 @@ public sealed class XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToS : XDR.IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(161865322));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		XDR.Translator.Serializer.SaveLong(stream, this.userNo);
 		stream.Write(System.Net.IPAddress.HostToNetworkOrder(this.buyGameItemCodeList.Count));
@@ -81,7 +81,7 @@ public sealed class XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToS : XDR.IMessage
 		if (!this.bSubMessageFlag)
 		{
 			int num = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (num != 161865322)
+			if (num != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_LINEPANGPANG_V9_6_PreSinglePlayStartToS.Load() - Invalid message identifier");
 			}

@@ -36,7 +36,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventNotifyFinalStepRewardToC : IMessa
 		int num = 0;
 		if (!bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(176676090);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		// Same two-int layout as the team reward notice; only the identifier tells them apart on
 		// the wire.
@@ -48,7 +48,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventNotifyFinalStepRewardToC : IMessa
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(176676090));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveInt(stream, rewardType);
 		Serializer.SaveInt(stream, rewardCount);
@@ -61,7 +61,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventNotifyFinalStepRewardToC : IMessa
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			// Rejects any stream whose leading identifier is not this message's, before any field
 			// is read.
-			if (num != 176676090)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V40_0_RaidEventNotifyFinalStepRewardToC.Load() - Invalid message identifier");
 			}

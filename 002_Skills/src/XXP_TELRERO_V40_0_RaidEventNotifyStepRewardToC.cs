@@ -41,7 +41,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC : IMessage
 		int num = 0;
 		if (!bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(255459354);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		// Field order here must match Save and Load exactly: two bytes, then two ints.
 		num += Serializer.GetByteLength(totalStep);
@@ -54,7 +54,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(255459354));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveByte(stream, totalStep);
 		Serializer.SaveByte(stream, currentStep);
@@ -69,7 +69,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC : IMessage
 			// The identifier is only present when this is not a sub-message; the flag must be set
 			// before Load to match the sender.
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (num != 255459354)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V40_0_RaidEventNotifyStepRewardToC.Load() - Invalid message identifier");
 			}

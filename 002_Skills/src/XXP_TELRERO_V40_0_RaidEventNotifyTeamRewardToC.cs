@@ -38,7 +38,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC : IMessage
 		{
 			// The identifier counts toward the length only when it is actually written, mirroring
 			// Save.
-			num += Serializer.GetIntLength(9890922);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		num += Serializer.GetIntLength(rewardType);
 		return num + Serializer.GetIntLength(rewardCount);
@@ -48,7 +48,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(9890922));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveInt(stream, rewardType);
 		Serializer.SaveInt(stream, rewardCount);
@@ -60,7 +60,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC : IMessage
 		{
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			// An identifier mismatch throws instead of returning partially filled fields.
-			if (num != 9890922)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V40_0_RaidEventNotifyTeamRewardToC.Load() - Invalid message identifier");
 			}

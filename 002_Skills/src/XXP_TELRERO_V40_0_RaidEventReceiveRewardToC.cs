@@ -41,7 +41,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventReceiveRewardToC : IMessage
 		// must drop it too.
 		if (!bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(184384410);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		num += Serializer.GetIntLength(errCode);
 		num += Serializer.GetByteLength(raidType);
@@ -54,7 +54,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventReceiveRewardToC : IMessage
 		{
 			// The identifier is written big-endian explicitly, since BinaryWriter alone writes
 			// little-endian.
-			stream.Write(IPAddress.HostToNetworkOrder(184384410));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveInt(stream, errCode);
 		Serializer.SaveByte(stream, raidType);
@@ -68,7 +68,7 @@ public sealed class XXP_TELRERO_V40_0_RaidEventReceiveRewardToC : IMessage
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			// A mismatched identifier means the bytes belong to another message; reading on would
 			// misparse every field.
-			if (num != 184384410)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V40_0_RaidEventReceiveRewardToC.Load() - Invalid message identifier");
 			}

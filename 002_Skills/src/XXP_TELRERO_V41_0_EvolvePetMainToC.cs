@@ -55,7 +55,7 @@ public sealed class XXP_TELRERO_V41_0_EvolvePetMainToC : IMessage
 		int length = 0;
 		if (!bSubMessageFlag)
 		{
-			length += Serializer.GetIntLength(180914378);
+			length += Serializer.GetIntLength(nMsgID);
 		}
 		length += Serializer.GetIntLength(errCode);
 		// A single signed byte for the price type, per the serializer's SByte length.
@@ -85,7 +85,7 @@ public sealed class XXP_TELRERO_V41_0_EvolvePetMainToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(180914378));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveInt(stream, errCode);
 		// The order of these fields is the wire contract, and swapping any two scalars would
@@ -115,7 +115,7 @@ public sealed class XXP_TELRERO_V41_0_EvolvePetMainToC : IMessage
 		if (!bSubMessageFlag)
 		{
 			int receivedID = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (receivedID != 180914378)
+			if (receivedID != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_EvolvePetMainToC.Load() - Invalid message identifier");
 			}

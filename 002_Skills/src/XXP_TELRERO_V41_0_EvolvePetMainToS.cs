@@ -35,7 +35,7 @@ public sealed class XXP_TELRERO_V41_0_EvolvePetMainToS : IMessage
 		int length = 0;
 		if (!bSubMessageFlag)
 		{
-			length += Serializer.GetIntLength(240837930);
+			length += Serializer.GetIntLength(nMsgID);
 		}
 		return length + Serializer.GetLongLength(userNo);
 	}
@@ -44,7 +44,7 @@ public sealed class XXP_TELRERO_V41_0_EvolvePetMainToS : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(240837930));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveLong(stream, userNo);
 	}
@@ -55,7 +55,7 @@ public sealed class XXP_TELRERO_V41_0_EvolvePetMainToS : IMessage
 		if (!bSubMessageFlag)
 		{
 			int receivedID = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (receivedID != 240837930)
+			if (receivedID != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_EvolvePetMainToS.Load() - Invalid message identifier");
 			}

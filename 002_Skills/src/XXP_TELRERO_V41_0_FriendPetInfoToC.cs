@@ -49,7 +49,7 @@ public sealed class XXP_TELRERO_V41_0_FriendPetInfoToC : IMessage
 		// flag must be set the same way on both ends.
 		if (!bSubMessageFlag)
 		{
-			length += Serializer.GetIntLength(30285738);
+			length += Serializer.GetIntLength(nMsgID);
 		}
 		length += Serializer.GetIntLength(errCode);
 		length += Serializer.GetLongLength(friendUserNo);
@@ -74,7 +74,7 @@ public sealed class XXP_TELRERO_V41_0_FriendPetInfoToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(30285738));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveInt(stream, errCode);
 		Serializer.SaveLong(stream, friendUserNo);
@@ -101,7 +101,7 @@ public sealed class XXP_TELRERO_V41_0_FriendPetInfoToC : IMessage
 			// The identifier is read only for a top-level message, and any other value rejects the
 			// whole buffer before fields are touched.
 			int receivedID = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (receivedID != 30285738)
+			if (receivedID != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_FriendPetInfoToC.Load() - Invalid message identifier");
 			}

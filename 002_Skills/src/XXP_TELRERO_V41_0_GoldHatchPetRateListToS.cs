@@ -36,7 +36,7 @@ public sealed class XXP_TELRERO_V41_0_GoldHatchPetRateListToS : IMessage
 		// A nested copy omits the identifier, giving 8 bytes instead of 12.
 		if (!bSubMessageFlag)
 		{
-			length += Serializer.GetIntLength(12104362);
+			length += Serializer.GetIntLength(nMsgID);
 		}
 		return length + Serializer.GetLongLength(userNo);
 	}
@@ -45,7 +45,7 @@ public sealed class XXP_TELRERO_V41_0_GoldHatchPetRateListToS : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(12104362));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveLong(stream, userNo);
 	}
@@ -57,7 +57,7 @@ public sealed class XXP_TELRERO_V41_0_GoldHatchPetRateListToS : IMessage
 			// Rejects a buffer whose identifier belongs to another message, such as the silver
 			// request.
 			int receivedID = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (receivedID != 12104362)
+			if (receivedID != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_GoldHatchPetRateListToS.Load() - Invalid message identifier");
 			}

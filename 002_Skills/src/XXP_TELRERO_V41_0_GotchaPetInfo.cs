@@ -43,7 +43,7 @@ public sealed class XXP_TELRERO_V41_0_GotchaPetInfo : IMessage
 		int length = 0;
 		if (!bSubMessageFlag)
 		{
-			length += Serializer.GetIntLength(218632522);
+			length += Serializer.GetIntLength(nMsgID);
 		}
 		// The size is the sum of fixed-width fields plus the optional 4-byte identifier.
 		length += Serializer.GetUShortLength(id);
@@ -57,7 +57,7 @@ public sealed class XXP_TELRERO_V41_0_GotchaPetInfo : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(218632522));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveUShort(stream, id);
 		// The three booleans follow grade in this exact order, which Load repeats.
@@ -74,7 +74,7 @@ public sealed class XXP_TELRERO_V41_0_GotchaPetInfo : IMessage
 			// When the entry is nested in a list, the parent's flag setting decides whether this
 			// identifier is expected.
 			int receivedID = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (receivedID != 218632522)
+			if (receivedID != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_GotchaPetInfo.Load() - Invalid message identifier");
 			}

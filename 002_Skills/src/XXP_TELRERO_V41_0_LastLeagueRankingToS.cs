@@ -37,7 +37,7 @@ public sealed class XXP_TELRERO_V41_0_LastLeagueRankingToS : IMessage
 		int num = 0;
 		if (!bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(174762394);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		// Twelve bytes follow the identifier: the long userNo and the int rankingOffset.
 		num += Serializer.GetLongLength(userNo);
@@ -48,7 +48,7 @@ public sealed class XXP_TELRERO_V41_0_LastLeagueRankingToS : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(174762394));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveLong(stream, userNo);
 		Serializer.SaveInt(stream, rankingOffset);
@@ -61,7 +61,7 @@ public sealed class XXP_TELRERO_V41_0_LastLeagueRankingToS : IMessage
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			// Only this identifier distinguishes the request from the current ranking request,
 			// which has an identical body.
-			if (num != 174762394)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_LastLeagueRankingToS.Load() - Invalid message identifier");
 			}

@@ -47,7 +47,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueRankingInfo : IMessage
 		int num = 0;
 		if (!bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(70226138);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		num += Serializer.GetUIntLength(rank);
 		num += Serializer.GetLongLength(userNo);
@@ -64,7 +64,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueRankingInfo : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(70226138));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveUInt(stream, rank);
 		Serializer.SaveLong(stream, userNo);
@@ -84,7 +84,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueRankingInfo : IMessage
 			// When nested in the ranking reply this check is skipped, because the sub-message flag
 			// then suppresses the identifier.
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (num != 70226138)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_LeagueRankingInfo.Load() - Invalid message identifier");
 			}

@@ -49,7 +49,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueRankingToC : IMessage
 		int num = 0;
 		if (!bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(81880922);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		num += Serializer.GetIntLength(errCode);
 		num += Serializer.GetUIntLength(myRanking);
@@ -72,7 +72,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueRankingToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(81880922));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveInt(stream, errCode);
 		Serializer.SaveUInt(stream, myRanking);
@@ -94,7 +94,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueRankingToC : IMessage
 		if (!bSubMessageFlag)
 		{
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (num != 81880922)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_LeagueRankingToC.Load() - Invalid message identifier");
 			}

@@ -36,7 +36,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueRankingToS : IMessage
 		int num = 0;
 		if (!bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(110864618);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		num += Serializer.GetLongLength(userNo);
 		// Body is eight bytes of userNo plus four of rankingOffset, so twelve bytes follow any
@@ -48,7 +48,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueRankingToS : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(110864618));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveLong(stream, userNo);
 		Serializer.SaveInt(stream, rankingOffset);
@@ -60,7 +60,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueRankingToS : IMessage
 		{
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			// A mismatch throws before userNo or rankingOffset is read.
-			if (num != 110864618)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_LeagueRankingToS.Load() - Invalid message identifier");
 			}

@@ -48,7 +48,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueUserPetInfoToC : IMessage
 		// Skips the identifier bytes for nested use, which keeps the size in step with Save.
 		if (!bSubMessageFlag)
 		{
-			length += Serializer.GetIntLength(242819322);
+			length += Serializer.GetIntLength(nMsgID);
 		}
 		length += Serializer.GetIntLength(errCode);
 		length += Serializer.GetLongLength(leagueUserNo);
@@ -73,7 +73,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueUserPetInfoToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(242819322));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveInt(stream, errCode);
 		Serializer.SaveLong(stream, leagueUserNo);
@@ -98,7 +98,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueUserPetInfoToC : IMessage
 		{
 			// Reads and checks the identifier only when this is not a sub-message, mirroring Save.
 			int receivedID = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (receivedID != 242819322)
+			if (receivedID != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_LeagueUserPetInfoToC.Load() - Invalid message identifier");
 			}

@@ -39,7 +39,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueUserPetInfoToS : IMessage
 		// instead of 20.
 		if (!bSubMessageFlag)
 		{
-			length += Serializer.GetIntLength(213237402);
+			length += Serializer.GetIntLength(nMsgID);
 		}
 		length += Serializer.GetLongLength(userNo);
 		return length + Serializer.GetLongLength(leagueUserNo);
@@ -49,7 +49,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueUserPetInfoToS : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(213237402));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveLong(stream, userNo);
 		Serializer.SaveLong(stream, leagueUserNo);
@@ -62,7 +62,7 @@ public sealed class XXP_TELRERO_V41_0_LeagueUserPetInfoToS : IMessage
 			// Fails fast on an identifier mismatch, so a misrouted buffer is never parsed as two
 			// longs.
 			int receivedID = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (receivedID != 213237402)
+			if (receivedID != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_LeagueUserPetInfoToS.Load() - Invalid message identifier");
 			}

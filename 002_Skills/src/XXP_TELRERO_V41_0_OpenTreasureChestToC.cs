@@ -69,7 +69,7 @@ public sealed class XXP_TELRERO_V41_0_OpenTreasureChestToC : IMessage
 		int num = 0;
 		if (!bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(91903434);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		num += Serializer.GetIntLength(errCode);
 		num += Serializer.GetByteLength(chestCount);
@@ -105,7 +105,7 @@ public sealed class XXP_TELRERO_V41_0_OpenTreasureChestToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(91903434));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveInt(stream, errCode);
 		Serializer.SaveByte(stream, chestCount);
@@ -142,7 +142,7 @@ public sealed class XXP_TELRERO_V41_0_OpenTreasureChestToC : IMessage
 		if (!bSubMessageFlag)
 		{
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (num != 91903434)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_OpenTreasureChestToC.Load() - Invalid message identifier");
 			}

@@ -34,7 +34,7 @@ public sealed class XXP_TELRERO_V41_0_OpenTreasureChestToS : IMessage
 		int num = 0;
 		if (!bSubMessageFlag)
 		{
-			num += Serializer.GetIntLength(194535274);
+			num += Serializer.GetIntLength(nMsgID);
 		}
 		// Total is the four-byte identifier, when present, plus the long userNo.
 		return num + Serializer.GetLongLength(userNo);
@@ -44,7 +44,7 @@ public sealed class XXP_TELRERO_V41_0_OpenTreasureChestToS : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(194535274));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveLong(stream, userNo);
 	}
@@ -55,7 +55,7 @@ public sealed class XXP_TELRERO_V41_0_OpenTreasureChestToS : IMessage
 		{
 			// Reads and checks the identifier before userNo so a wrong message is caught early.
 			int num = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (num != 194535274)
+			if (num != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_OpenTreasureChestToS.Load() - Invalid message identifier");
 			}

@@ -38,7 +38,7 @@ public sealed class XXP_TELRERO_V41_0_SilverHatchPetRateListToC : IMessage
 		int length = 0;
 		if (!bSubMessageFlag)
 		{
-			length += Serializer.GetIntLength(191722410);
+			length += Serializer.GetIntLength(nMsgID);
 		}
 		length += Serializer.GetIntLength(errCode);
 		// Four bytes for the list count, even when petinfoList is empty.
@@ -54,7 +54,7 @@ public sealed class XXP_TELRERO_V41_0_SilverHatchPetRateListToC : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(191722410));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveInt(stream, errCode);
 		// The count precedes the entries so the reader knows how many to load.
@@ -70,7 +70,7 @@ public sealed class XXP_TELRERO_V41_0_SilverHatchPetRateListToC : IMessage
 		if (!bSubMessageFlag)
 		{
 			int receivedID = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (receivedID != 191722410)
+			if (receivedID != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_SilverHatchPetRateListToC.Load() - Invalid message identifier");
 			}

@@ -35,7 +35,7 @@ public sealed class XXP_TELRERO_V41_0_SilverHatchPetRateListToS : IMessage
 		// The identifier is counted only for a top-level message.
 		if (!bSubMessageFlag)
 		{
-			length += Serializer.GetIntLength(188676442);
+			length += Serializer.GetIntLength(nMsgID);
 		}
 		return length + Serializer.GetLongLength(userNo);
 	}
@@ -44,7 +44,7 @@ public sealed class XXP_TELRERO_V41_0_SilverHatchPetRateListToS : IMessage
 	{
 		if (!bSubMessageFlag)
 		{
-			stream.Write(IPAddress.HostToNetworkOrder(188676442));
+			stream.Write(IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		Serializer.SaveLong(stream, userNo);
 	}
@@ -55,7 +55,7 @@ public sealed class XXP_TELRERO_V41_0_SilverHatchPetRateListToS : IMessage
 		{
 			// A wrong identifier throws XDRException instead of reading userNo.
 			int receivedID = IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (receivedID != 188676442)
+			if (receivedID != nMsgID)
 			{
 				throw new XDRException("XXP_TELRERO_V41_0_SilverHatchPetRateListToS.Load() - Invalid message identifier");
 			}

@@ -34,7 +34,7 @@ public sealed class XXP_TELRERO_V9_6_LeagueMainPlayStartToC : XDR.IMessage
 		int num = 0;
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(223272346);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		num += XDR.Translator.Serializer.GetIntLength(this.errCode);
 		num += XDR.Translator.Serializer.GetBooleanLength(this.enableGameItem);
@@ -53,7 +53,7 @@ public sealed class XXP_TELRERO_V9_6_LeagueMainPlayStartToC : XDR.IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(223272346));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		XDR.Translator.Serializer.SaveInt(stream, this.errCode);
 		XDR.Translator.Serializer.SaveBoolean(stream, this.enableGameItem);
@@ -73,7 +73,7 @@ public sealed class XXP_TELRERO_V9_6_LeagueMainPlayStartToC : XDR.IMessage
 		if (!this.bSubMessageFlag)
 		{
 			int i = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (i != 223272346)
+			if (i != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_TELRERO_V9_6_LeagueMainPlayStartToC.Load() - Invalid message identifier");
 			}

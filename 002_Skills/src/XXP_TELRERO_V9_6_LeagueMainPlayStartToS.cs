@@ -31,7 +31,7 @@ public sealed class XXP_TELRERO_V9_6_LeagueMainPlayStartToS : XDR.IMessage
 		// standalone message, as in Save and Load.
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(187050682);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		num += XDR.Translator.Serializer.GetLongLength(this.userNo);
 		num += XDR.Translator.Serializer.GetUIntLength(this.leagueSeq);
@@ -41,7 +41,7 @@ public sealed class XXP_TELRERO_V9_6_LeagueMainPlayStartToS : XDR.IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(187050682));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		XDR.Translator.Serializer.SaveLong(stream, this.userNo);
 		XDR.Translator.Serializer.SaveUInt(stream, this.leagueSeq);
@@ -54,7 +54,7 @@ public sealed class XXP_TELRERO_V9_6_LeagueMainPlayStartToS : XDR.IMessage
 			int i = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			// A mismatch means the stream holds some other message, and Load throws before reading
 			// any field.
-			if (i != 187050682)
+			if (i != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_TELRERO_V9_6_LeagueMainPlayStartToS.Load() - Invalid message identifier");
 			}

@@ -35,7 +35,7 @@ public sealed class XXP_TELRERO_V9_7_NewYewarEventMainToC : XDR.IMessage
 		int num = 0;
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(60334682);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		num += XDR.Translator.Serializer.GetIntLength(this.errCode);
 		num += XDR.Translator.Serializer.GetByteLength(this.startMon);
@@ -51,7 +51,7 @@ public sealed class XXP_TELRERO_V9_7_NewYewarEventMainToC : XDR.IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(60334682));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		// The order is errCode, the four date bytes, then the pockets from platinum to bronze, and
 		// Load and GetLength repeat it exactly. Swapping two fields of the same type raises no
@@ -71,7 +71,7 @@ public sealed class XXP_TELRERO_V9_7_NewYewarEventMainToC : XDR.IMessage
 		if (!this.bSubMessageFlag)
 		{
 			int i = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (i != 60334682)
+			if (i != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_TELRERO_V9_7_NewYewarEventMainToC.Load() - Invalid message identifier");
 			}

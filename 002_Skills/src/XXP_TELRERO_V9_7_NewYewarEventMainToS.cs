@@ -27,7 +27,7 @@ public sealed class XXP_TELRERO_V9_7_NewYewarEventMainToS : XDR.IMessage
 		int num = 0;
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(116408042);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		return num + XDR.Translator.Serializer.GetLongLength(this.userNo);
 	}
@@ -36,7 +36,7 @@ public sealed class XXP_TELRERO_V9_7_NewYewarEventMainToS : XDR.IMessage
 		if (!this.bSubMessageFlag)
 		{
 			// Written big-endian so that any host byte order reads the same identifier.
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(116408042));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		XDR.Translator.Serializer.SaveLong(stream, this.userNo);
 	}
@@ -46,7 +46,7 @@ public sealed class XXP_TELRERO_V9_7_NewYewarEventMainToS : XDR.IMessage
 		{
 			int i = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			// Load throws on any other identifier and leaves userNo untouched in that case.
-			if (i != 116408042)
+			if (i != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_TELRERO_V9_7_NewYewarEventMainToS.Load() - Invalid message identifier");
 			}

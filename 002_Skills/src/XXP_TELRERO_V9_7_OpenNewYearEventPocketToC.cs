@@ -37,7 +37,7 @@ public sealed class XXP_TELRERO_V9_7_OpenNewYearEventPocketToC : XDR.IMessage
 		int num = 0;
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(114845114);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		// Every field here must appear in the same order in Save and Load, so adding a field means
 		// adding it in all three places.
@@ -59,7 +59,7 @@ public sealed class XXP_TELRERO_V9_7_OpenNewYearEventPocketToC : XDR.IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(114845114));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		XDR.Translator.Serializer.SaveInt(stream, this.errCode);
 		// rewardResultType and rewardCount are written one after the other with no tag, so the
@@ -80,7 +80,7 @@ public sealed class XXP_TELRERO_V9_7_OpenNewYearEventPocketToC : XDR.IMessage
 		if (!this.bSubMessageFlag)
 		{
 			int i = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (i != 114845114)
+			if (i != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_TELRERO_V9_7_OpenNewYearEventPocketToC.Load() - Invalid message identifier");
 			}

@@ -28,7 +28,7 @@ public sealed class XXP_TELRERO_V9_7_OpenNewYearEventPocketToS : XDR.IMessage
 		int num = 0;
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(11448218);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		num += XDR.Translator.Serializer.GetLongLength(this.userNo);
 		return num + XDR.Translator.Serializer.GetIntLength(this.porketType);
@@ -38,7 +38,7 @@ public sealed class XXP_TELRERO_V9_7_OpenNewYearEventPocketToS : XDR.IMessage
 		if (!this.bSubMessageFlag)
 		{
 			// Big-endian, matching the NetworkToHostOrder read in Load.
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(11448218));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		XDR.Translator.Serializer.SaveLong(stream, this.userNo);
 		XDR.Translator.Serializer.SaveInt(stream, this.porketType);
@@ -50,7 +50,7 @@ public sealed class XXP_TELRERO_V9_7_OpenNewYearEventPocketToS : XDR.IMessage
 			int i = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			// Any other identifier throws before userNo or porketType is read, so both keep their
 			// previous values.
-			if (i != 11448218)
+			if (i != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_TELRERO_V9_7_OpenNewYearEventPocketToS.Load() - Invalid message identifier");
 			}

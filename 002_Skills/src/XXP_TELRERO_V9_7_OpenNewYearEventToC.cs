@@ -29,7 +29,7 @@ public sealed class XXP_TELRERO_V9_7_OpenNewYearEventToC : XDR.IMessage
 		int num = 0;
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(234706314);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		num += XDR.Translator.Serializer.GetBooleanLength(this.isOpen);
 		num += 4;
@@ -46,7 +46,7 @@ public sealed class XXP_TELRERO_V9_7_OpenNewYearEventToC : XDR.IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(234706314));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		XDR.Translator.Serializer.SaveBoolean(stream, this.isOpen);
 		// Entries follow in the dictionary's enumeration order, and the reader does not depend on
@@ -63,7 +63,7 @@ public sealed class XXP_TELRERO_V9_7_OpenNewYearEventToC : XDR.IMessage
 		if (!this.bSubMessageFlag)
 		{
 			int i = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (i != 234706314)
+			if (i != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_TELRERO_V9_7_OpenNewYearEventToC.Load() - Invalid message identifier");
 			}

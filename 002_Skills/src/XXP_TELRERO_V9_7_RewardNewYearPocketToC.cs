@@ -27,7 +27,7 @@ public sealed class XXP_TELRERO_V9_7_RewardNewYearPocketToC : XDR.IMessage
 		int num = 0;
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(255591034);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		return num + XDR.Translator.Serializer.GetSByteLength(this.newYearRewardPocket);
 	}
@@ -36,7 +36,7 @@ public sealed class XXP_TELRERO_V9_7_RewardNewYearPocketToC : XDR.IMessage
 		if (!this.bSubMessageFlag)
 		{
 			// Big-endian so the identifier check in Load matches on any host.
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(255591034));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		XDR.Translator.Serializer.SaveSByte(stream, this.newYearRewardPocket);
 	}
@@ -46,7 +46,7 @@ public sealed class XXP_TELRERO_V9_7_RewardNewYearPocketToC : XDR.IMessage
 		{
 			int i = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
 			// A wrong identifier throws and leaves newYearRewardPocket unchanged.
-			if (i != 255591034)
+			if (i != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_TELRERO_V9_7_RewardNewYearPocketToC.Load() - Invalid message identifier");
 			}

@@ -39,7 +39,7 @@ public sealed class XXP_TELRERO_V9_7_SinglePlayResultToS : XDR.IMessage
 		int num = 0;
 		if (!this.bSubMessageFlag)
 		{
-			num += XDR.Translator.Serializer.GetIntLength(246506170);
+			num += XDR.Translator.Serializer.GetIntLength(nMsgID);
 		}
 		num += XDR.Translator.Serializer.GetLongLength(this.userNo);
 		num += XDR.Translator.Serializer.GetUIntLength(this.gameSeq);
@@ -63,7 +63,7 @@ public sealed class XXP_TELRERO_V9_7_SinglePlayResultToS : XDR.IMessage
 	{
 		if (!this.bSubMessageFlag)
 		{
-			stream.Write(System.Net.IPAddress.HostToNetworkOrder(246506170));
+			stream.Write(System.Net.IPAddress.HostToNetworkOrder(nMsgID));
 		}
 		XDR.Translator.Serializer.SaveLong(stream, this.userNo);
 		XDR.Translator.Serializer.SaveUInt(stream, this.gameSeq);
@@ -88,7 +88,7 @@ public sealed class XXP_TELRERO_V9_7_SinglePlayResultToS : XDR.IMessage
 		if (!this.bSubMessageFlag)
 		{
 			int i = System.Net.IPAddress.NetworkToHostOrder(stream.ReadInt32());
-			if (i != 246506170)
+			if (i != nMsgID)
 			{
 				throw new XDR.XDRException("XXP_TELRERO_V9_7_SinglePlayResultToS.Load() - Invalid message identifier");
 			}
