@@ -866,7 +866,7 @@ public class CaramelBehaviour : MonoBehaviour {
 			// Messages with this id are read as XXP_COMM_CompressMsgListToC. Only its inflated
 			// entries are added to the list, never the container itself. An entry whose nMsgId is
 			// not registered is skipped after setting the error.
-			if (message.GetID() == 36998522) {
+			if (message.GetID() == XXP_COMM_CompressMsgListToC.nMsgID) {
 				foreach (_COMM_CompressMsg csmsg in ((XXP_COMM_CompressMsgListToC) message).vecMsg) {
 					if (!caramel.protocols.TryGetValue(csmsg.nMsgId, out type)) {
 						caramel.SetError(Caramel.Error.ProtocolNotFound, csmsg.nMsgId.ToString(), "nMsgId=" + csmsg.nMsgId);

@@ -77,7 +77,7 @@ public class GiftControl : CaramelBehaviour {
 		if(caramel.joinedLobby == null) return null;
 		// 1
 		// cashShopList
-		const int idCashShopList = 214532186; // interface.TypeTable["XXP_TELRERO_CashShopToC"] _.idMessage = 214532186 
+		const int idCashShopList = XXP_TELRERO_CashShopToC.nMsgID; // interface.TypeTable["XXP_TELRERO_CashShopToC"] _.idMessage = 214532186 
 		XDR.IMessage msgCashShopList;
 		// The shop list is read from the lobby join extras by message id, not requested. It is
 		// null if absent.

@@ -418,7 +418,7 @@ public class ItemShop : UnityEngine.MonoBehaviour
 
 		IMessage responseMessage;
 		// If the lobby has no stored inventory response, every spin toggle is locked.
-		if (lobby != null && lobby._extras.TryGetValue(233733754, out responseMessage))
+		if (lobby != null && lobby._extras.TryGetValue(XXP_TELRERO_V2_InventoryItemInfoToC.nMsgID, out responseMessage))
 		{
 			var response = responseMessage as XXP_TELRERO_V2_InventoryItemInfoToC;
 
@@ -457,7 +457,7 @@ public class ItemShop : UnityEngine.MonoBehaviour
 		IMessage responseMessage;
 
 		// If the lobby has no stored shop response, all three purchase items are locked.
-		if (lobby != null && lobby._extras.TryGetValue(29382138, out responseMessage))
+		if (lobby != null && lobby._extras.TryGetValue(XXP_TELRERO_V6_1_GameItemShopToC.nMsgID, out responseMessage))
 		{
 			var response = responseMessage as XXP_TELRERO_V6_1_GameItemShopToC;
 

@@ -132,7 +132,7 @@ public class ShopControl : CaramelBehaviour
 		}
 		
 		XDR.IMessage msg;
-		if (!caramel.joinedLobby._extras.TryGetValue(214532186, out msg))
+		if (!caramel.joinedLobby._extras.TryGetValue(XXP_TELRERO_CashShopToC.nMsgID, out msg))
 		{
 			Logger.LogError("unable to find cash shop list");
 			return null;
@@ -149,7 +149,7 @@ public class ShopControl : CaramelBehaviour
 		}
 
 		XDR.IMessage msg;
-		if (!caramel.joinedLobby._extras.TryGetValue(27321466, out msg))
+		if (!caramel.joinedLobby._extras.TryGetValue(XXP_LINEPANGPANG_V24_TreasureKeyShopToC.nMsgID, out msg))
 		{
 			Logger.LogError("unable to find treasure key shop list");
 			return null;
@@ -375,7 +375,7 @@ public class ShopControl : CaramelBehaviour
 		}
 
 		XDR.IMessage msg;
-		if (!caramel.joinedLobby._extras.TryGetValue(24122794, out msg))
+		if (!caramel.joinedLobby._extras.TryGetValue(XXP_LINEPANGPANG_HPShopToC.nMsgID, out msg))
 		{
 			Logger.LogError("unable to find HPShopToC");
 			return null;
