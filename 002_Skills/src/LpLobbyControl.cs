@@ -594,7 +594,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     public MainNews _slideNews;
     public GameObject _cashBackEvent;
     
-    #region Reactor to send-gift, 2014-11-03 step9
+    #region Reactor to send-gift, 2014-11-03
     PopCoinReward _popcoinRewardInfo;
 	public bool sendGiftRubyEnable { get; private set; }
 
@@ -730,7 +730,7 @@ public partial class LpLobbyControl : CaramelBehaviour, Scene
     public NewYearEvent _luckyPocketEvent;
     #endregion
     
-    #region RareItem, 2014-11-03 step7
+    #region RareItem, 2014-11-03
 	public RareItemPopup _rareItemPopup;
 	public UltraHyperRareItemPopup _ultraHyperRareItemPopup;
 	public LimitedRareItemPopup _limitedRareItemPopup;
