@@ -321,13 +321,13 @@ public class CaramelBehaviour : MonoBehaviour {
 				}
 				
 				reduce.gameObject.SetActive(false);
-				
-				UIManager.instance.UnlockInput();
-
-				if (null != completed) {
-					completed();
-				}
 			}
+		}
+		
+		UIManager.instance.UnlockInput();
+
+		if (null != completed) {
+			completed();
 		}
 	}
 #endregion
