@@ -834,24 +834,25 @@ public class Jewel : MonoBehaviour {
 		}
 
 		var ball = (GameObject)Jewel.hyperEffects.Acquire(2);
-		var rb = ball.GetComponent<RainbowBall>();
-
-		// The spin animation follows the candy bar level: 0 for none, 1 for CandyBar1, 2 for
-		// anything higher.
-		if( StageControl.instance._minimonCandyBar == CandyBarCount.None )
-		{
-			rb._spin.PlayAnim(0);
-		}
-		else if( StageControl.instance._minimonCandyBar == CandyBarCount.CandyBar1 )
-		{
-			rb._spin.PlayAnim(1);
-		}
-		else
-		{
-			rb._spin.PlayAnim(2);
-		}
 
 		if (null != ball) {
+			var rb = ball.GetComponent<RainbowBall>();
+
+			// The spin animation follows the candy bar level: 0 for none, 1 for CandyBar1, 2 for
+			// anything higher.
+			if( StageControl.instance._minimonCandyBar == CandyBarCount.None )
+			{
+				rb._spin.PlayAnim(0);
+			}
+			else if( StageControl.instance._minimonCandyBar == CandyBarCount.CandyBar1 )
+			{
+				rb._spin.PlayAnim(1);
+			}
+			else
+			{
+				rb._spin.PlayAnim(2);
+			}
+
 			Speaker.instance.Play(SoundTags.FallRainbowBall);
 			var from = StageControl.instance._rainbowBall.transform.localPosition;
 			// The ball starts one unit in front of its source, and the target uses the same depth
